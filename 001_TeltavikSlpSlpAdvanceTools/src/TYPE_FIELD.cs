@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.SlpDbServer;
+using Teltavik.Slp.SlpUI;
+
+using VBBarCode;
+
+
+namespace Teltavik.Slp.SlpAdvanceTools {
+	#region 變數資料類型宣告
+	// 欄位資料型態
+	enum TYPE_FIELD { UNITTYPE , PRINTID , TYPE_FIELD_END };
+	#endregion
+}

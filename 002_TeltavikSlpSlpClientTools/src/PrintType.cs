@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.Utils;
+using Teltavik.Slp.InterChangeCenter;
+using Teltavik.Slp.SlpDbServer;
+using Teltavik.Slp.SlpUI;
+
+namespace Teltavik.Slp.SlpClientTools
+{
+    /// <summary>
+    /// The two print modes, one for adding and one for editing.
+    /// </summary>
+    public enum PrintType { PrintAdd, PrintEdit }
+
+}
