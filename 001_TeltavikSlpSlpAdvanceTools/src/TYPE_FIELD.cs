@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.SlpDbServer;
-using Teltavik.Slp.SlpUI;
 
-using VBBarCode;
 
 
 namespace Teltavik.Slp.SlpAdvanceTools {

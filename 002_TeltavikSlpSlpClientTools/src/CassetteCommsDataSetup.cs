@@ -19,7 +19,7 @@ namespace Teltavik.Slp.SlpClientTools
 	{
 		private ButtonEx buttonCancel;
 		private ButtonEx buttonOk;
-		private ImageList imageList1;
+		private System.Windows.Forms.ImageList imageList1;
 		private ButtonEx buttonAdd;
 		private ButtonEx buttonDelete;
 		private ButtonEx buttonUp;

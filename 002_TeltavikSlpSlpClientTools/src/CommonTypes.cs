@@ -118,7 +118,9 @@ namespace Teltavik.Slp.SlpClientTools
         SelectAddEdit = 4,
         EditDelete = 5,
         AddEdit = 6,
-        SelectionListMode_End = 7,
+        ResultOnly = 7,
+        ChangeResult = 8,
+        SelectionListMode_End = 9,
     }
 
     public enum SlpLoginType : int

@@ -8,7 +8,6 @@ using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.UI.Behavior;
 using Teltavik.Slp.Utils;
 using System.Runtime.InteropServices;
-using Teltavik.Slp.Accessory.Language;
 using Teltavik.Slp.Resource;
 
 namespace Teltavik.Slp.SlpClientTools
@@ -558,7 +557,7 @@ namespace Teltavik.Slp.SlpClientTools
 
                 // Switches the hidden text box to a font that can show the user-defined glyph. The
                 // font stays set for later keystrokes because nothing here resets it.
-                textBox1.Font = new Font("MingLiU_HKSCS-ExtB", 9, System.Drawing.GraphicsUnit.Point);
+                textBox1.Font = new System.Drawing.Font("MingLiU_HKSCS-ExtB", 9, System.Drawing.GraphicsUnit.Point);
             }
 
             try

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Teltavik.Slp;
-using Teltavik.Slp.DbServer;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI;
 using Teltavik.Slp.UI.WinControls;

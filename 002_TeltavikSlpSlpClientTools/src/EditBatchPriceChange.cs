@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using Teltavik.Slp.SlpApp;
-using Teltavik.Slp.SlpAccessory;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.ScaleDb;

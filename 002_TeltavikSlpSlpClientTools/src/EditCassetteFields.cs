@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using Teltavik.Slp.Setup;
 
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.Diagnostics;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.UI.HelpSystem;
-using Teltavik.Slp.Security;
 using Teltavik.Slp.AppLogic;
 
 

@@ -8,7 +8,6 @@ using System.Data;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.UI.HelpSystem;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.ScaleDb;

@@ -1,9 +1,7 @@
 namespace Teltavik.Slp.SlpClientTools
 {
-    public class EditGeneralSetup : Teltavik.Slp.UI.WinControls.FormEx
+    public partial class EditGeneralSetup : Teltavik.Slp.UI.WinControls.FormEx
     {
-        private System.Windows.Forms.TextBox textCoOLDeptNo;
-
         /// <summary>
         /// Returns whether a menu tree node is on by default for the SILK edition. Node names that
         /// are not listed fall through to false. This list is a superset-style list compared with

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Setup;
 using System.Text;
-using Teltavik.Slp.DbServer;
 using System.Diagnostics;
 using Teltavik.Slp.Accessory;
 using Teltavik.Slp.AppLogic;

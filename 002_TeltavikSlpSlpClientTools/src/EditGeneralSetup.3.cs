@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using Teltavik.Slp.UI.WinControls;
 
-using Teltavik.Slp.Models;
-using Teltavik.Slp.Infrastructure;
 using System.IO.Ports;
 using System.ServiceProcess;
 

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Applogic;
-using Teltavik.Slp.UI.Resources;
-using Teltavik.Slp.Applogic.DataLib;
 
 namespace Teltavik.Slp.SlpClientTools
 {

@@ -8,7 +8,6 @@ using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.Common;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Data;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Resource;

@@ -9,7 +9,6 @@ using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
-using SlpAccessory;
 
 namespace Teltavik.Slp.SlpClientTools
 {

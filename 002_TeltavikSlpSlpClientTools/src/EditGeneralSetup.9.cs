@@ -4,9 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.SequenceData;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.SlpAppLogic;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.UI.WinControls;
 

@@ -2,11 +2,8 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Threading;
 using System.ServiceProcess;
-using Teltavik.Slp.Shared;
-using Teltavik.Slp.BaseDB;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.SystemLog;
 using Teltavik.Slp.UI.WinControls;
 using Microsoft.Win32;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -143,7 +144,7 @@ namespace Teltavik.Slp.SlpClientTools
         private Teltavik.Slp.UI.Menus.MenuItemEx menuCopyKeyboard;
         private Teltavik.Slp.UI.Menus.MenuItemEx menuItem5;
         private Teltavik.Slp.UI.Menus.MenuItemEx menuKeyboard;
-        private ImageList imageList1;
+        private System.Windows.Forms.ImageList imageList1;
         private ButtonEx buttonDelete;
         private ButtonEx buttonEdit;
         private ContextMenu contextMenu1;

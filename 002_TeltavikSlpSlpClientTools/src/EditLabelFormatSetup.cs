@@ -17,8 +17,6 @@ namespace Teltavik.Slp.SlpClientTools
 	using Teltavik.Slp.ScaleDb;
 	using Teltavik.Slp.Utils;
 	using Teltavik.Slp.AppLogic;
-	using Teltavik.Slp.AppLogic.Hardware;
-	using Teltavik.Slp.AppLogic.Hardware.Printer;
 	using System.IO.Ports;
 	using Teltavik.Slp.Resource;
 

@@ -7,7 +7,6 @@ using System.Data;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
-using Teltavik.Slp.SlpAccessory;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.UI.WinControls;
 

@@ -44,7 +44,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private MenuItemEx menuPaste;
 		private MainMenu mainMenu1;
 		private MenuItemEx menuEdit;
-		private ImageList imageList1;
+		private System.Windows.Forms.ImageList imageList1;
 		private MenuItemEx menuEditCut;
 		private MenuItemEx menuEditCopy;
 		private MenuItemEx menuEditPaste;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.ScaleDb;
-using Teltavik.Slp.SlpServices;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Resource;
 

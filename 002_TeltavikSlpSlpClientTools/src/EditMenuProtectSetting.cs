@@ -3,12 +3,10 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections;
 
-using Teltavik.Slp.SlpServices;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.SlpScaleAccessory;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 

@@ -8,7 +8,6 @@ using System.Text;
 using System.Data;
 using System.Runtime.InteropServices;
 
-using Teltavik.Global;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.AppLogic;

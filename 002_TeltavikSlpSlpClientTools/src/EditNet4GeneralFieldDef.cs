@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections;
 using System.Resources;
-using Teltavik.Slp.SlpDataSetTableAdapters;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;

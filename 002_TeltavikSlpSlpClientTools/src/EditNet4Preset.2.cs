@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.SlpApp;
-using Teltavik.Slp.SlpApp.Net4Preset;
 using Teltavik.Slp.UI.WinControls;
 
 namespace Teltavik.Slp.SlpClientTools

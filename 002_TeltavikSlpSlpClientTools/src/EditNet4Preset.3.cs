@@ -777,7 +777,7 @@ namespace Teltavik.Slp.SlpClientTools
         /// </summary>
         public void OnClick()
         {
-            if (this.m_nSelectLocation == Net4PresetLocNo.Main)
+            if (m_nSelectLocation == Net4PresetLocNo.Main)
             {
                 // m_bFirst is true only while the simulated click runs, and false again once it
                 // returns. This lets the button handler tell this call apart from a user click.
@@ -785,49 +785,49 @@ namespace Teltavik.Slp.SlpClientTools
                 buttonMain.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.Right)
+            else if (m_nSelectLocation == Net4PresetLocNo.Right)
             {
                 m_bFirst = true;
                 buttonRight.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.Lower)
+            else if (m_nSelectLocation == Net4PresetLocNo.Lower)
             {
                 m_bFirst = true;
                 buttonLower.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.Function)
+            else if (m_nSelectLocation == Net4PresetLocNo.Function)
             {
                 m_bFirst = true;
                 buttonFunction.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.Subtotal)
+            else if (m_nSelectLocation == Net4PresetLocNo.Subtotal)
             {
                 m_bFirst = true;
                 buttonSubTotal.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.Operator)
+            else if (m_nSelectLocation == Net4PresetLocNo.Operator)
             {
                 m_bFirst = true;
                 buttonOperator.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.Selfservice)
+            else if (m_nSelectLocation == Net4PresetLocNo.Selfservice)
             {
                 m_bFirst = true;
                 buttonSelfService.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.SelfservicePlu)
+            else if (m_nSelectLocation == Net4PresetLocNo.SelfservicePlu)
             {
                 m_bFirst = true;
                 buttonSelfServicePlu.PerformClick();
                 m_bFirst = false;
             }
-            else if (this.m_nSelectLocation == Net4PresetLocNo.SelfserviceSearch)
+            else if (m_nSelectLocation == Net4PresetLocNo.SelfserviceSearch)
             {
                 m_bFirst = true;
                 buttonSelfServiceSearch.PerformClick();

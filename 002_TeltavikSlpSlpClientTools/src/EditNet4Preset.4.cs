@@ -3,12 +3,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Posperipheral.Cmn;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.NeofonSndClient;
-using Teltavik.Slp.msgSenderClient;
 using System.Data;
 using Teltavik.Slp.ScaleDb;
 #endregion

@@ -9,7 +9,6 @@ using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Utility;
 
 namespace Teltavik.Slp.SlpClientTools
 {
@@ -38,7 +37,7 @@ namespace Teltavik.Slp.SlpClientTools
 			ArrayList nPageIdList = null;
 			ArrayList aPagenameList = null;
 
-			switch (this.m_nSelectLocation)
+			switch (m_nSelectLocation)
 			{
 				case Net4PresetLocNo.Main:		
 					nPageIdList = m_aPageIdList_Main;
@@ -114,7 +113,7 @@ namespace Teltavik.Slp.SlpClientTools
 					int nKeyLocation = m_tablePresetKey.GetNumericValue(dr, 2);
 					if (nKeyGroupNo == nSelectGrpNo &&
 						nKeyPageNo == nSelectPageNo &&
-						nKeyLocation == (int)this.m_nSelectLocation)
+						nKeyLocation == (int)m_nSelectLocation)
 					{
 						dr.Delete();
 					}
@@ -166,7 +165,7 @@ namespace Teltavik.Slp.SlpClientTools
 				// group.
 				int nSelect = 1;
 				SortedDictionary<int,string> dicGroup=null;
-				switch (this.m_nSelectLocation)
+				switch (m_nSelectLocation)
 				{
 					case Net4PresetLocNo.Main:		
 						nSelect = this.m_nSelectGroup_Main;
@@ -220,7 +219,7 @@ namespace Teltavik.Slp.SlpClientTools
 						{
 							int nKeyGroupNo = m_tablePresetKey.GetNumericValue(dr, 3);
 							int nKeyLocation = m_tablePresetKey.GetNumericValue(dr, 2);
-							if (nKeyGroupNo == nSelect && nKeyLocation == (int)this.m_nSelectLocation)
+							if (nKeyGroupNo == nSelect && nKeyLocation == (int)m_nSelectLocation)
 							{
 								m_tablePresetKey.SetValue(dr, 28, dlg.m_sName);
 							}
@@ -248,7 +247,7 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					int n2;
 					ArrayList nameListList = null;
-					switch (this.m_nSelectLocation)
+					switch (m_nSelectLocation)
 					{
 						case Net4PresetLocNo.Main:		
 							nameListList = m_aPageNames_Main;
@@ -382,7 +381,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 			// 取得对应组和页的预设项列表
 			foreach (DataRow dr in m_datatablePresetKey.Select(
-				"KeyLocation=" + ((int)this.m_nSelectLocation).ToString() +
+				"KeyLocation=" + ((int)m_nSelectLocation).ToString() +
 				" and GroupNo = " + ngroupNo.ToString() + 
 				" and PageNo = " + npageNo.ToString(), "GroupNo,PageNo,KeyId"))
 			{

@@ -17,7 +17,6 @@ using System.Text;
 using System.Drawing.Drawing2D;
 using System.Diagnostics.Eventing.Reader;
 using Teltavik.Slp.Printer.DBData;
-using Teltavik.Slp.SlpControl;
 using static Teltavik.Slp.Printer.DBData.SIMPLE_PLULIST;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 namespace Teltavik.Slp.SlpClientTools

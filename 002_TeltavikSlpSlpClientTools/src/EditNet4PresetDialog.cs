@@ -5,11 +5,9 @@ using System.Data;
 using System.Resources;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
-using AppLogic;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.SlpDbServer;
-using Teltavik.Slp.SlpComplexDlg;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.Accessory;
@@ -83,7 +81,7 @@ namespace Teltavik.Slp.SlpClientTools
 
             // The three collections chosen here belong to the selected location. Every later
             // change in this method goes to that location only.
-            switch (this.m_nSelectLocation)
+            switch (m_nSelectLocation)
             {
                 case Net4PresetLocNo.Main:
                     dicGroup = this.m_dicGroup_Main;
@@ -154,7 +152,7 @@ namespace Teltavik.Slp.SlpClientTools
                 groupname.m_nGroupNo = nNewNumber;
                 // The dialog gets the same dictionary as dicGroup so it can check the chosen
                 // number against the existing groups.
-                switch (this.m_nSelectLocation)
+                switch (m_nSelectLocation)
                 {
                     case Net4PresetLocNo.Main:
                         groupname.m_dicGroup = this.m_dicGroup_Main;
@@ -293,7 +291,7 @@ namespace Teltavik.Slp.SlpClientTools
                 System.Collections.ArrayList aryPageNames = null;
                 int nReplaceGroup = 1;
 
-                switch (this.m_nSelectLocation)
+                switch (m_nSelectLocation)
                 {
                     case Net4PresetLocNo.Main:
                         dicGroup = this.m_dicGroup_Main;
@@ -555,7 +553,7 @@ namespace Teltavik.Slp.SlpClientTools
             System.Collections.ArrayList aryPageNames = null;
             System.Collections.ArrayList aryPageIdList = null;
 
-            switch (this.m_nSelectLocation)
+            switch (m_nSelectLocation)
             {
                 case Net4PresetLocNo.Main:
                     nSelectGroup = m_nSelectGroup_Main;
@@ -651,7 +649,7 @@ namespace Teltavik.Slp.SlpClientTools
                 nFocusSelect = nSelectIdx - 1;
             }
 
-            switch (this.m_nSelectLocation)
+            switch (m_nSelectLocation)
             {
                 case Net4PresetLocNo.Main:
                     this.m_nSelectGroup_Main = nFocusSelect;
@@ -726,7 +724,7 @@ namespace Teltavik.Slp.SlpClientTools
             System.Collections.ArrayList aryPageIdList = null;
             System.Collections.ArrayList aryPageNames = null;
 
-            switch (this.m_nSelectLocation)
+            switch (m_nSelectLocation)
             {
                 case Net4PresetLocNo.Main:
                     aryPageIdList = m_aPageIdList_Main;
@@ -823,7 +821,7 @@ namespace Teltavik.Slp.SlpClientTools
                 int nSelectgroup = 1;
                 int nReplacePage = 1;
 
-                switch (this.m_nSelectLocation)
+                switch (m_nSelectLocation)
                 {
                     case Net4PresetLocNo.Main:
                         aryPageIdList = m_aPageIdList_Main;

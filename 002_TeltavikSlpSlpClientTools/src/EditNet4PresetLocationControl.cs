@@ -12,8 +12,6 @@ namespace Teltavik.Slp.SlpClientTools
 {
 	public partial class EditNet4Preset : Teltavik.Slp.UI.WinControls.FormEx
 	{
-		public static Net4PresetLocNo m_nSelectLocation;
-
 		/// <summary>
 		/// Builds preset-key rows for the selected location and group, repeating the layout
 		/// template page after page until the configured key maximum is reached or page 99 is

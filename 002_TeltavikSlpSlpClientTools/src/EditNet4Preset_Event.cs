@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.SlpUI.WinControls;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.ScaleDb;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.ScaleDb;
-using Teltavik.Slp.Scale;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Utils;

@@ -11,11 +11,8 @@ namespace Teltavik.Slp.SlpClientTools
     using System.Windows.Forms;
     using Teltavik.Slp.ScaleDb;
     using Teltavik.Slp.Setup;
-    using Teltavik.Slp.UI.Utilities;
     using Teltavik.Slp.AppLogic;
     using Teltavik.Slp.Resource;
-    using Teltavik.Slp.EventIF;
-    using Teltavik.Slp.DBServer.DataAccess;
     using Teltavik.Slp.UI.WinControls;
 
     #endregion

@@ -14,10 +14,8 @@ using Teltavik.Slp.Resource;
 using Teltavik.Slp.UI;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.UI.Menus;
-using Teltavik.Slp.UI.Grids;
 using Teltavik.Slp.Report;
 using Teltavik.Slp.SlpDbServer;
-using Teltavik.Slp.SlpDbServer.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
 {

@@ -1,5 +1,4 @@
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.SlpDb;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;

@@ -11,7 +11,6 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.SlpUI;
 using Teltavik.Slp.ScaleDb;
 
 namespace Teltavik.Slp.SlpClientTools

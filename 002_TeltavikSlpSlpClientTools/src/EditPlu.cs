@@ -9,14 +9,9 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.Instructions;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.ScaleDb;
-using Teltavik.Slp.WordBuilder;
-using Teltavik.Slp.ClientAccess;
-using Teltavik.Slp.Client;
-using Teltavik.Slp.Redundancy;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.UI;
 using Teltavik.Slp.UI.WinControls;

@@ -1,10 +1,8 @@
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Database;
 using Teltavik.Slp.Report;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.UI.WinControls.PLU;
 using Teltavik.Slp.Utils;
 using System;
 using System.ComponentModel;

@@ -10,8 +10,6 @@ using System.IO.Compression;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Utils;
-using Teltavik.Slp.DB;
-using Teltavik.Slp.ThreadUtils;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Resource;
 using System.Drawing.Imaging;

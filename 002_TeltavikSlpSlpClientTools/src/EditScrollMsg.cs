@@ -13,6 +13,245 @@ namespace Teltavik.Slp.SlpClientTools
 	using System.Windows.Forms;
 	public partial class EditScrollMsg : Teltavik.Slp.UI.WinControls.FormEx
 	{
+		private System.ComponentModel.Container components = null;
+		public Teltavik.Slp.AppLogic.SlpClient m_SlpClient;
+		public Teltavik.Slp.ScaleDb.SlpDbTable m_tableScrollMsg;
+		public DataRow m_dataRow;
+		public bool m_bIsAddNew;
+		private bool m_bIsSave = false;
+		public bool bIsCancel = false;
+
+		private bool m_bIsFormClosed = false;
+		public bool IsFormClosed {
+			get{return m_bIsFormClosed;}
+		}
+
+		private Teltavik.Slp.ScaleDb.SlpDbTable m_tableImage;
+		private Teltavik.Slp.ScaleDb.SlpDbTable m_tableImageUni8;
+		private Teltavik.Slp.ScaleDb.SlpDbTable m_tableImageUni10;
+		private Teltavik.Slp.ScaleDb.SlpDbTable m_tableFreeMsg;
+		private SlpDataTableId nSlpDataTableFreeMsg;
+		private Image m_Image;
+		private System.Collections.ArrayList m_aImageList;
+		private System.Collections.ArrayList m_aImageListNet4;
+		private System.Collections.ArrayList m_aImageListUni8;
+		private System.Collections.ArrayList m_aImageListUni10;
+		private int nSelectIndex;
+		private int nSelectIndexNet4;
+		private int nSelectIndexUni8;
+		private int nSelectIndexUni10;
+
+		System.Collections.ArrayList oldValue = new System.Collections.ArrayList();
+		System.Collections.ArrayList newValue = new System.Collections.ArrayList();
+
+		private ButtonEx buttonOK;
+		private ButtonEx buttonCancel;
+		private LabelTitleEx label1;
+		private TextBox textBoxMsg;
+		private LabelTitleEx label2;
+		private NumTextBoxCtrl numTextMessageNo;
+		private TabPage tabPage4;
+		private GroupBoxEx groupBoxEx3;
+		private ButtonEx buttonClearUni10;
+		private TextBox textMediaSelectedImage6Uni10;
+		private TextBox textMediaSelectedImage5Uni10;
+		private TextBox textMediaSelectedImage4Uni10;
+		private TextBox textMediaSelectedImage3Uni10;
+		private TextBox textMediaSelectedImage2Uni10;
+		private TextBox textMediaSelectedImage1Uni10;
+		private TextBox textMediaType5Uni10;
+		private TextBox textMediaType6Uni10;
+		private TextBox textMediaType4Uni10;
+		private TextBox textMediaType2Uni10;
+		private TextBox textMediaType3Uni10;
+		private TextBox textMediaType1Uni10;
+		private ButtonEx btnSelectUrlUni10;
+		private PictureBox pictureBoxImageUni10;
+		private Panel panel3;
+		private RadioButtonEx rdoImageSelectUrlUni10;
+		private RadioButtonEx rdoImageSelectImgUni10;
+		private LabelTitleEx Label63;
+		private ComboBoxEx comboBoxImageNoUni10;
+		private LabelTitleEx Label59;
+		private LabelTitleEx Label61;
+		private LabelTitleEx Label62;
+		private LabelTitleEx Label60;
+		private LabelTitleEx Label56;
+		private LabelTitleEx Label57;
+		private LabelTitleEx Label58;
+		private ComboBoxEx comboBoxSelImageFieldNoUni10;
+		private LabelTitleEx Label55;
+		private ButtonEx buttonSearchUni10;
+		private GroupBoxEx groupBoxEx4;
+		private ButtonEx buttonPlannerUni10;
+		private NumTextBoxCtrl numTextBoxNoOfTimeToDisUni10;
+		private LabelTitleEx Label53;
+		private ComboBoxEx comboBoxImageDisTypeUni10;
+		private LabelTitleEx Label54;
+		private ComboBoxEx comboBoxTextDisplayTypeUni10;
+		private LabelTitleEx Label52;
+		private ComboBoxEx comboBoxTextSpeedUni10;
+		private LabelTitleEx Label51;
+		private TabPage tabPage3;
+		private GroupBoxEx groupBoxEx1;
+		private ButtonEx buttonClearUni8;
+		private TextBox textMediaSelectedImage6Uni8;
+		private TextBox textMediaSelectedImage5Uni8;
+		private TextBox textMediaSelectedImage4Uni8;
+		private TextBox textMediaSelectedImage3Uni8;
+		private TextBox textMediaSelectedImage2Uni8;
+		private TextBox textMediaSelectedImage1Uni8;
+		private TextBox textMediaType5Uni8;
+		private TextBox textMediaType6Uni8;
+		private TextBox textMediaType4Uni8;
+		private TextBox textMediaType2Uni8;
+		private TextBox textMediaType3Uni8;
+		private TextBox textMediaType1Uni8;
+		private ButtonEx btnSelectUrlUni8;
+		private PictureBox pictureBoxImageUni8;
+		private Panel panel2;
+		private RadioButtonEx rdoImageSelectUrlUni8;
+		private RadioButtonEx rdoImageSelectImgUni8;
+		private LabelTitleEx labelTitleEx1;
+		private ComboBoxEx comboBoxImageNoUni8;
+		private LabelTitleEx label48;
+		private LabelTitleEx Labe50;
+		private LabelTitleEx labelTitleEx4;
+		private LabelTitleEx label49;
+		private LabelTitleEx label45;
+		private LabelTitleEx label46;
+		private LabelTitleEx label47;
+		private ComboBoxEx comboBoxSelImageFieldNoUni8;
+		private LabelTitleEx label44;
+		private ButtonEx buttonSearchUni8;
+		private GroupBoxEx groupBoxEx2;
+		private ButtonEx buttonPlannerUni8;
+		private NumTextBoxCtrl numTextBoxNoOfTimeToDisUni8;
+		private LabelTitleEx label42;
+		private ComboBoxEx comboBoxImageDisTypeUni8;
+		private LabelTitleEx label43;
+		private ComboBoxEx comboBoxTextDisplayTypeUni8;
+		private LabelTitleEx label41;
+		private ComboBoxEx comboBoxTextSpeedUni8;
+		private LabelTitleEx label40;
+		private TabPage tabPage2;
+		private GroupBoxEx groupBox2;
+		private ButtonEx buttonClear;
+		private TextBox textMediaSelectedImage6;
+		private TextBox textMediaSelectedImage5;
+		private TextBox textMediaSelectedImage4;
+		private TextBox textMediaSelectedImage3;
+		private TextBox textMediaSelectedImage2;
+		private TextBox textMediaSelectedImage1;
+		private TextBox textMediaType5;
+		private TextBox textMediaType6;
+		private TextBox textMediaType4;
+		private TextBox textMediaType2;
+		private TextBox textMediaType3;
+		private TextBox textMediaType1;
+		private ButtonEx btnSelectUrl;
+		private PictureBox pictureBoxImageNet4;
+		private Panel panel1;
+		private RadioButtonEx rdoImageSelectUrl;
+		private RadioButtonEx rdoImageSelectImg;
+		private LabelTitleEx label24;
+		private ComboBoxEx comboBoxImageNoNet4;
+		private LabelTitleEx label26;
+		private LabelTitleEx label27;
+		private LabelTitleEx label28;
+		private LabelTitleEx label29;
+		private LabelTitleEx label33;
+		private LabelTitleEx label30;
+		private LabelTitleEx label31;
+		private ComboBoxEx comboBoxSelImageFieldNo;
+		private LabelTitleEx label32;
+		private ButtonEx buttonSearchNet4;
+		private GroupBoxEx groupBox1;
+		private ButtonEx buttonPlanner;
+		private NumTextBoxCtrl numTextBoxNoOfTimeToDis;
+		private LabelTitleEx label20;
+		private ComboBoxEx comboBoxImageDisType;
+		private LabelTitleEx label21;
+		private ComboBoxEx comboBoxTextDisplayType;
+		private LabelTitleEx label22;
+		private ComboBoxEx comboBoxTextSpeed;
+		private LabelTitleEx label23;
+		private TabPage tabPage1;
+		private GroupBoxEx groupUni7;
+		private NumTextBoxCtrl numTextBoxWaitTm1;
+		private LabelTitleEx label10;
+		private ComboBoxEx comboImgSp;
+		private LabelTitleEx label9;
+		private ComboBoxEx comboDisTp;
+		private LabelTitleEx label8;
+		private ComboBoxEx comboMovSpd;
+		private LabelTitleEx label7;
+		private GroupBoxEx groupImage;
+		private NumTextBoxCtrl numTextBoxImage6;
+		private LabelTitleEx label11;
+		private ComboBoxEx comboNo;
+		private LabelTitleEx label19;
+		private NumTextBoxCtrl numTextBoxImage2;
+		private NumTextBoxCtrl numTextBoxImage3;
+		private NumTextBoxCtrl numTextBoxImage4;
+		private NumTextBoxCtrl numTextBoxImage5;
+		private NumTextBoxCtrl numTextBoxImage1;
+		private LabelTitleEx label18;
+		private LabelTitleEx label17;
+		private LabelTitleEx label16;
+		private LabelTitleEx label15;
+		private LabelTitleEx label14;
+		private LabelTitleEx label12;
+		private ComboBoxEx comboImageNo;
+		private LabelTitleEx label13;
+		private PictureBox pictureBoxImage;
+		private ButtonEx btnSearch;
+		private GroupBoxEx groupSR2000;
+		private ComboBoxEx comboBoxNoTimeFlash;
+		private LabelTitleEx label5;
+		private ComboBoxEx comboBoxSize;
+		private LabelTitleEx label6;
+		private ComboBoxEx comboBoxSpeed;
+		private LabelTitleEx label4;
+		private ComboBoxEx comboBoxDisplay;
+		private LabelTitleEx label3;
+		private GroupBoxEx groupAC4000;
+		private NumTextBoxCtrl numTextStartTime;
+		private LabelTitleEx labelStartTime;
+		private LabelTitleEx labelTime;
+		private CheckBoxEx checkBoxConsecutive;
+		private ComboBoxEx comboDisplayMode;
+		private LabelTitleEx labelDisplayMode;
+		private LabelTitleEx labelDisplayDay;
+		private ComboBoxEx comboDisplayDay;
+		private LabelTitleEx labelEndTime;
+		private NumTextBoxCtrl numTextEndTime;
+		private CheckBoxEx checkBoxReverse;
+		private TabEx tabEx1;
+
+		public EditScrollMsg()
+		{
+			// This call is required by the Windows Form Designer.
+			InitializeComponent();
+
+			Teltavik.Slp.Resource.ResourceManage.ChangeControlText(this.Controls);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
 		/// <summary>
 		/// Enables each settings group only when a scale model or country version that uses it is
 		/// present in the setup. Enabling depends on which models exist, not on the record being

@@ -10,7 +10,7 @@ using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using static Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools

@@ -4000,7 +4000,7 @@ namespace Teltavik.Slp.SlpClientTools
         private PageSetupDialog pageSetupDialog1;
         private ContextMenu contextMenu1;
         private MenuItemEx menuCut;
-        private ImageList imageList1;
+        private System.Windows.Forms.ImageList imageList1;
         private MenuItemEx menuCopy;
         private MenuItemEx menuPaste;
         private ButtonEx buttonOK;

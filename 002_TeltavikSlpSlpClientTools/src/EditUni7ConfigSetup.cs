@@ -11,10 +11,9 @@ using System.Resources;
 
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Accessory;
-using Teltavik.Slp.ShareObj;
-using Teltavik.Slp.Logging;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Setup;
+using Teltavik.Slp.ScaleDb;
 
 namespace Teltavik.Slp.SlpClientTools
 {

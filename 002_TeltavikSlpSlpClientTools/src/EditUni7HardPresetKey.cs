@@ -15,8 +15,6 @@ using Teltavik . Slp . Setup;
 using Teltavik . Slp . ScaleDb;
 using Teltavik . Slp . SlpApp;
 using Teltavik . Slp . AppLogic;
-using Teltavik . Slp . CommDev . Printer;
-using Teltavik . Slp . CommDev . Printer . Template;
 using Teltavik . Slp . Utils;
 using Teltavik . Slp . Resource;
 using Teltavik . Slp . UI . WinControls;

@@ -63,7 +63,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private Teltavik.Slp.UI.WinControls.ButtonEx buttonCancel;
 		private Teltavik.Slp.UI.WinControls.ComboBoxEx comboBoxBackColor;
 		private Teltavik.Slp.UI.WinControls.ComboBoxEx comboBoxTextColor;
-		private Teltavik.Slp.UI.NumTextBoxCtrl numTextKeyData;
+		private Teltavik.Slp.SlpClientTools.NumTextBoxCtrl numTextKeyData;
 		private Teltavik.Slp.UI.WinControls.LabelTitleEx labelKeyText;
 		private Teltavik.Slp.UI.WinControls.ComboBoxEx comboBoxCategory;
 		private Teltavik.Slp.UI.WinControls.ComboBoxEx comboBoxFont;
@@ -415,7 +415,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.label7 = new Teltavik.Slp.UI.WinControls.LabelTitleEx();
 			this.buttonOK = new Teltavik.Slp.UI.WinControls.ButtonEx();
 			this.buttonCancel = new Teltavik.Slp.UI.WinControls.ButtonEx();
-			this.numTextKeyData = new Teltavik.Slp.UI.NumTextBoxCtrl();
+			this.numTextKeyData = new Teltavik.Slp.SlpClientTools.NumTextBoxCtrl();
 			this.comboBoxCategory = new Teltavik.Slp.UI.WinControls.ComboBoxEx();
 			this.comboBoxFont = new Teltavik.Slp.UI.WinControls.ComboBoxEx();
 			this.groupBox1 = new Teltavik.Slp.UI.WinControls.GroupBoxEx();
@@ -670,7 +670,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.numTextKeyData.Name = "numTextKeyData";
 			this.numTextKeyData.Size = new System.Drawing.Size(76, 22);
 			this.numTextKeyData.TabIndex = 32;
-			this.numTextKeyData.ValueChanged += new Teltavik.Slp.UI.NumTextBoxCtrl.ValueChangedDelegate(this.numTextKeyData_ValueChanged);
+			this.numTextKeyData.ValueChanged += new Teltavik.Slp.SlpClientTools.NumTextBoxCtrl.ValueChangedDelegate(this.numTextKeyData_ValueChanged);
 			// 
 			// comboBoxCategory
 			// 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.Reports;
 
 namespace Teltavik.Slp.SlpClientTools
 {

@@ -14,7 +14,6 @@ using Teltavik.Slp.UI;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.UI.Menus;
 using DataResource = Teltavik.Slp.Resource.ResourceManage;
-using Teltavik.Slp.Misc;
 using Teltavik.Slp.Utils;
 
 
@@ -83,7 +82,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private MainMenu mainMenu1;
 		private MenuItemEx menuEdit;
 		private MenuItemEx menuEditCut;
-		private ImageList imageList1;
+		private System.Windows.Forms.ImageList imageList1;
 		private MenuItemEx menuEditCopy;
 		private MenuItemEx menuEditPaste;
 		private ButtonEx buttonEdit;

@@ -1683,7 +1683,7 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					int nSelectionListMode = ClientUtils.GetSelectionListMode((SlpDataTableId) field.m_nSelectId); 
 					// Any mode outside the defined range warns the user and cancels the browse.
-					if (nSelectionListMode < 0 || nSelectionListMode >= (int) SelectionListMode.LastElement)
+					if (nSelectionListMode < 0 || nSelectionListMode >= (int) SelectionListMode.SelectionListMode_End)
 					{
 						MessageBox.Show(ResourceManage.GetString("Log1020"), theApp.sSoftName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						return;

@@ -550,7 +550,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void AddTitle( SlpField field, Rectangle rectTitle, Panel panel, Color bkgColor)
 		{
 			LabelTitleEx lblTitle = new LabelTitleEx();
-			Font font = new Font( "Tahoma", 8, FontStyle.Bold);
+			System.Drawing.Font font = new System.Drawing.Font( "Tahoma", 8, FontStyle.Bold);
 			// The "exception" tag marks the title label so that other code can tell it apart from
 			// editor controls. Editors carry their SlpField in Tag instead.
 			lblTitle.Tag = "exception";
@@ -630,7 +630,7 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			int height = 22;
 			int width = rectField.Width;
-			Font font = new Font( "Arial", 8);
+			System.Drawing.Font font = new System.Drawing.Font( "Arial", 8);
 			// UNKNOWN-type fields get a title but no editor and no entry in the parallel lists.
 			if( field.m_nType != dbType.UNKNOWN)  // no SKIP field, this are no read values
 			{

@@ -619,7 +619,7 @@ namespace Teltavik.Slp.SlpClientTools
         private void AddTitle(SlpField field, Rectangle rectTitle, Panel panel, Color bkgColor)
         {
             LabelTitleEx labelTitle = new LabelTitleEx();
-            Font font = new Font("Tahoma", 8, FontStyle.Bold);
+            System.Drawing.Font font = new System.Drawing.Font("Tahoma", 8, FontStyle.Bold);
             // The literal tag "exception" is set on every title label.
             labelTitle.Tag = "exception";
             labelTitle.Location = rectTitle.Location;
@@ -737,7 +737,7 @@ namespace Teltavik.Slp.SlpClientTools
         {
             int nHeight = 22;
             int nWidth = rectField.Width;
-            Font font =new Font("Arial", 8); 
+            System.Drawing.Font font =new System.Drawing.Font("Arial", 8); 
             if (field.m_nType != dbType.DB_NULL)
             {
                 if (field.m_nType == dbType.DB_SIGN_INT)

@@ -13,7 +13,6 @@ using Teltavik.Slp.Utils;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Accessory;
 using System.Drawing.Printing;
-using Teltavik.Slp.Accessory.Exceptions;
 using System.Collections.Generic;
 using Teltavik.Slp.Setup;
 

@@ -8,7 +8,6 @@ using Teltavik.Slp.Common;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.SlpAccessory;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.UI.WinControls;
 namespace Teltavik.Slp.SlpClientTools

@@ -257,7 +257,7 @@ namespace Teltavik.Slp.SlpClientTools
         private Teltavik.Slp.UI.WinControls.ButtonEx buttonOK;
         private Teltavik.Slp.UI.WinControls.ButtonEx buttonDown;
         private Teltavik.Slp.UI.WinControls.ButtonEx buttonUp;
-        private ImageList imageList1;
+        private System.Windows.Forms.ImageList imageList1;
         private ColumnHeader columnHeader2;
         private Teltavik.Slp.UI.WinControls.ButtonEx buttonAddFiller;
         private ColumnHeader columnHeader1;

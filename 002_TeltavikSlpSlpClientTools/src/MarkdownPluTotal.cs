@@ -2,7 +2,6 @@ using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
-using Teltavik.Slp.WeighReport;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -8,8 +8,6 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Utils.Util;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.SlpHistory;
-using Teltavik.Slp.SlpSecurity;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Resource;
 

@@ -9,7 +9,6 @@ using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.ScaleDb;
-using Teltavik.Slp.SecurityApp;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.AppLogic;
 

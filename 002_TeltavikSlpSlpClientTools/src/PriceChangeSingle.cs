@@ -10,7 +10,6 @@ using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.UI;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Lib;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Resource;
 

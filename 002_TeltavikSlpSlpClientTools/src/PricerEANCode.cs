@@ -8,7 +8,6 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Utils.Util;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.SlpSecurity;
 using System.Windows.Forms;
 using Teltavik.Slp.Resource;
 

@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
-using Teltavik.Slp.InterChangeCenter;
 using Teltavik.Slp.SlpDbServer;
-using Teltavik.Slp.SlpUI;
 
 namespace Teltavik.Slp.SlpClientTools
 {

@@ -2,7 +2,6 @@ using System.Linq;
 
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.AppLogic.Settings;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpDbServer;
 

@@ -6,10 +6,8 @@ using System.Text;
 using System.Web;
 using System.Collections;
 
-using Teltavik.Scales;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.GlobalDef;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;

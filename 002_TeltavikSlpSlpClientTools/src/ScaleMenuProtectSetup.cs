@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.ServiceProcess;
-using Teltavik.Global;
 using Teltavik.Slp;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Setup;

@@ -28,7 +28,7 @@ namespace Teltavik.Slp.SlpClientTools
         public ScaleProdTotal(SlpClient slp_client)
             :base(slp_client)
         {
-            InitReportFileds(SlpApp.SlpApp.theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields);
+            InitReportFileds(SlpApp.theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields);
         }
 
         /// <summary>

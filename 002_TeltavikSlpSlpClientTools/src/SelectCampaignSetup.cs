@@ -8,15 +8,10 @@ using System.Text;
 using WMPLib;
 using System.Threading;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Wnd;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.AppDataSet;
-using Teltavik.Slp.ResRecord;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.SlpResource;
 using Teltavik.Slp.SlpDbServer;
-using Teltavik.Slp.SlpAccessory;
 
 namespace Teltavik.Slp.SlpClientTools {
 	/// <summary>
@@ -91,7 +86,7 @@ namespace Teltavik.Slp.SlpClientTools {
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectCampaignSetup));
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
-			this.selListCtrlCampaign = new Teltavik.Slp.SlpResource.SelectionListControl();
+			this.selListCtrlCampaign = new Teltavik.Slp.SlpClientTools.SelectionListControl();
 			this.SuspendLayout();
 			// 
 			// timer1

@@ -11,7 +11,6 @@ using Teltavik.Slp.Setup;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Utils;
-using Teltavik.Slp.Servers;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;

@@ -34,7 +34,7 @@ namespace Teltavik.Slp.SlpClientTools
         private ButtonEx buttonEdit;
         private ButtonEx buttonAdd;
         private ListViewEx listViewImage;
-        private ImageList imageList;
+        private System.Windows.Forms.ImageList imageList;
         private OpenFileDialog openFileDialog1;
 
         private int m_nColumnItem = -1;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.CoordinateTrans;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.Setup;

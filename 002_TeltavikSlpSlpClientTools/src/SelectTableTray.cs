@@ -9,10 +9,8 @@ using Teltavik.Slp.UI.WinControls;
 
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.ScaleDataTypes;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Accessories;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.UI;
 

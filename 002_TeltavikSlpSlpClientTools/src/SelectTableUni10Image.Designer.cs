@@ -212,7 +212,7 @@ namespace Teltavik.Slp.SlpClientTools
         /// <summary>
         /// ImageList Control
         /// </summary>
-        private ImageList imageList;
+        private System.Windows.Forms.ImageList imageList;
         private OpenFileDialog openFileDialog1;
         /// <summary>
         /// Parent control of operation button.

@@ -40,7 +40,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private ButtonEx buttonEdit;
 		private ButtonEx buttonAdd;
 		private ListViewEx listViewImage;
-		private ImageList imageList;
+		private System.Windows.Forms.ImageList imageList;
 		private OpenFileDialog openFileDialog1;
 		private Panel panelSelection;
 		private ButtonEx buttonSelect;

@@ -10,7 +10,6 @@ using Teltavik.Slp.Setup;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.UI;
-using Teltavik.Slp.UI.Utils;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 

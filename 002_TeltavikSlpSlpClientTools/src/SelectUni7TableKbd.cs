@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.UI.Utils;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 

@@ -9,7 +9,6 @@ using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.UI.Utils;
 using Teltavik.Slp.UI.WinControls;
 
 

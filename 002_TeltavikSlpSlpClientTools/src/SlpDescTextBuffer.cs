@@ -1,6 +1,4 @@
-using AppLogic;
 using System.Windows.Forms;
-using Teltavik.Slp.GeneralTypes;
 using System.Collections;
 
 

@@ -16,7 +16,6 @@ using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
-using Teltavik.Slp.DbServer;
 using System.Linq;
 
 namespace Teltavik.Slp.SlpClientTools

@@ -3,8 +3,6 @@ using System.Collections;
 
 using System.Windows.Forms;
 using Teltavik.Slp.SlpClientTools;
-using Teltavik.Slp.GeneralTypes;
-using AppLogic;
 
 
 namespace Teltavik.Slp.SlpClientTools

@@ -292,7 +292,7 @@ namespace Teltavik.Slp.SlpClientTools
                 string fname2 = Path.Combine(SlpApp.theApp.m_sWorkDirectory, "SlpSetupUtilLogin.bmp");
                 string fname3 = Path.Combine(SlpApp.theApp.m_sWorkDirectory, "SlpMainteUtilLogin.bmp");
 
-                if (this.m_loginType == SlpLoginType.Setup)
+                if (this.m_loginType == SlpLoginType.SetupUtil)
                 {
                     if (File.Exists(fname2))
                     {

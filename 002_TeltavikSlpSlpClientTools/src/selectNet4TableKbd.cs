@@ -6,11 +6,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.ScaleDef.Recs;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Server.TableUpDownLoad;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools

@@ -8,7 +8,6 @@ using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Teltavik.Slp.ScaleDb;
-using Teltavik.Slp.Server.TableUpDownLoad;
 
 namespace Teltavik.Slp.SlpClientTools
 {

@@ -72,7 +72,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			this.buttonClose = new Teltavik.Slp.UI.WinControls.ButtonEx();
 			this.labelHeaderNo = new Teltavik.Slp.UI.WinControls.LabelEx();
 			this.labelTareNo = new Teltavik.Slp.UI.WinControls.LabelTitleEx();
-			this.numTextTareNo = new Teltavik.Slp.SlpClientTools.Indicator.NumTextBoxCtrl();
+			this.numTextTareNo = new Teltavik.Slp.SlpClientTools.NumTextBoxCtrl();
 			this.labelHeaderName = new Teltavik.Slp.UI.WinControls.LabelEx();
 			this.descTextTareName = new Teltavik.Slp.SlpClientTools.Indicator.Control.IzDescTextBox();
 			this.labelHeaderSettings = new Teltavik.Slp.UI.WinControls.LabelEx();

@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Teltavik.Slp.AppLogic;
-using Teltavik.UI;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.SlpClientUI;
 using Teltavik.Slp.Common;
 
 namespace Teltavik.Slp.SlpClientTools.Indicator

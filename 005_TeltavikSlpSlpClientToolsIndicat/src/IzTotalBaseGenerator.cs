@@ -6,11 +6,9 @@ using System.Data;
 using System.Text;
 
 using Teltavik.Slp.AppLogic;
-using Teltavik.UI;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.SlpClientUI;
 using Teltavik.Slp.Common;
 using Teltavik.Slp.Utils;
 

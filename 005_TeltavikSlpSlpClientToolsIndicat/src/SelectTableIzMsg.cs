@@ -47,7 +47,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectTableIzMsg));
-            this.selectionList = new Teltavik.Slp.SlpClientTools.Indicator.SelectionListControl();
+            this.selectionList = new Teltavik.Slp.SlpClientTools.SelectionListControl();
             this.buttonMasterImport = new Teltavik.Slp.UI.WinControls.ButtonEx();
             this.SuspendLayout();
             // 

@@ -38,7 +38,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 		{
 			System.ComponentModel.ComponentResourceManager resources;
 			resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectTableIzOperators));
-			this.selectionList = new Teltavik.Slp.SlpClientTools.Indicator.SelectionListControl();
+			this.selectionList = new Teltavik.Slp.SlpClientTools.SelectionListControl();
 			this.buttonMasterImport = new Teltavik.Slp.UI.WinControls.ButtonEx();
 			this.SuspendLayout();
 			// 

@@ -1,0 +1,18 @@
+namespace Teltavik.Slp.ScaleDb
+{
+	/// <summary>
+	/// Columns of the PLU table. A PLU field id is its column, so these are also the ids of the
+	/// PLU fields (SlpSetup.m_aPluFields): 0 PLU number, 1 department, 2 sales mode, 4 preset group,
+	/// 62 price, 63 special price, 78 nutrition link, 79 nutrition flag, 92 POS code, 94 description.
+	/// </summary>
+	public enum SlpPluField
+	{
+		PLUNO = 0,
+		UNIT_TYPE = 2,
+		PRICE = 62,
+		PRICE_UNIT_PRICE = 62,
+		LINKED = 102,
+		LIMIT_WEIGHT = 103,
+		EXTMSGNO = 104
+	}
+}

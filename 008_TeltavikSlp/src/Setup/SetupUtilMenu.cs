@@ -1,0 +1,60 @@
+namespace Teltavik.Slp.Setup
+{
+	/// <summary>
+	/// Items of the setup utility (the list view's tags, 0..23) and of the scale menus
+	/// (MENU_TABLE_nnn is menu table nnn).
+	/// </summary>
+	public enum SetupUtilMenu
+	{
+		General = 0,
+		Database = 1,
+		Users = 2,
+		Scales = 3,
+		Prod = 4,
+		PluFields = 5,
+		StoreFields = 6,
+		Wm4000Fields = 7,
+		PresetKeys = 8,
+		Fonts = 9,
+		DefaultFonts = 10,
+		LabelSizes = 11,
+		ErrorCodes = 12,
+		PricePolicy = 13,
+		Email = 14,
+		CustomLog = 15,
+		PluImportSetup = 16,
+		ScaleConfig = 17,
+		LabelFormat = 18,
+		CampaignFlag = 19,
+		MenuProtect = 20,
+		ProdRepFields = 21,
+		ItemImportSetup = 22,
+		ItemFields = 23,
+		MENU_TABLE_100_SCALE = 100,
+		MENU_TABLE_201_MESSAGES = 201,
+		MENU_TABLE_220_MAKER = 220,
+		MENU_TABLE_221_MAKER = 221,
+		MENU_TABLE_230_ALLERGEN = 230,
+		MENU_TABLE_301_NUTRITION = 301,
+		MENU_TABLE_310_INGRED = 310,
+		MENU_TABLE_330_PLU_ALLERGEN = 330,
+		MENU_TABLE_334_COUPON_MAINTENANCE = 334,
+		MENU_TABLE_335_GRAPHICAL_COUPON = 335,
+		MENU_TABLE_431_NUTRITION = 431,
+		MENU_TABLE_436_ALLERGEN = 436,
+		MENU_TABLE_476_UNIT = 476,
+		MENU_TABLE_530_PLU = 530,
+		MENU_DATABASE = 1000,
+		MENU_DEPT_PREF = 1001,
+		MENU_GENERAL_PREF = 1002,
+		MENU_SETTINGS = 1003,
+		MENU_SETTINGS_CLIENT_SETTINGS = 1004,
+		MENU_IMPORTEXPORT = 1005,
+		MENU_RECORD_PLU = 1006,
+		MENU_RECORD_SCALE = 1007,
+		MENU_RECORD_INGRED = 1008,
+		MENU_RECORD_MESSAGE = 1009,
+		MENU_RECORD_MAKER = 1010,
+		MENU_RECORD_GRAPHICAL_COUPON = 1011
+	}
+}

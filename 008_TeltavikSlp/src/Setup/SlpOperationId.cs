@@ -1,0 +1,65 @@
+namespace Teltavik.Slp.Setup
+{
+	/// <summary>
+	/// Operations a user may be allowed; an operation permission is indexed by its value. The general
+	/// setup lists PluAll..UpperLimit-1 (passing over StoreMsgAll) and the user screen LOGIN..RIMX_CODE_EDIT,
+	/// so both ranges are contiguous and MULTI_WINDOW lies inside the second. EditGeneralSetup reads
+	/// permission 39 as ListLoad.
+	/// </summary>
+	public enum SlpOperationId
+	{
+		NO_OP = 0,
+		PluAll = 1,
+		StoreMsgAll = 2,
+		LOGIN = 3,
+		MULTI_WINDOW = 4,
+		ModifySetup = 5,
+		OtherSetup = 6,
+		LanKey = 7,
+		SaleOpeLocation = 8,
+		SwScaleOpRead = 9,
+		SCALE_CONTROL = 10,
+		ACTIVE = 11,
+		CHANGE_PLU_ACTIVE_STATUS = 12,
+		PLU_DISABLED = 13,
+		PLU_PRICE_CHANGE = 14,
+		BATCH_PRICE_CHANGE = 15,
+		HOP_LOCK_PLU = 16,
+		SLP_OPEID_SETLABLE = 17,
+		getsetupinfostringno = 18,
+		REPORTS = 19,
+		CURR_PRICE_BUILD = 20,
+		NEXT_PRICE_BUILD = 21,
+		FUTURE_PRICE_BUILD = 22,
+		PRICE_CLEAR = 23,
+		NUTRITION_CALC = 24,
+		TM_CLOCK = 25,
+		WEIGH_REQ = 26,
+		TM_AUTO_CALIBRATION = 27,
+		ONE_TIME_SETUP = 28,
+		COMM_TEST = 29,
+		TM_TOPUP_AUTO_CALIBRATION = 30,
+		PLUS_PER_TRAY = 31,
+		NUT_PLA_SET_MAINTENANCE = 32,
+		TM_SET_NEW_INDEX = 33,
+		STORAGE_PRICE_BUILD = 34,
+		POS_ITEMS = 35,
+		NEXT2_PRICE_BUILD = 36,
+		IMPORTEXPORT_PLANNER = 37,
+		EXPORT = 38,
+		ListLoad = 39,
+		PRICE_TICKET_PRINT = 40,
+		DATA_UPDATE = 41,
+		MAKER_MASTER = 42,
+		TM_RESENDHOT = 43,
+		LABEL_CREATE = 44,
+		BATCH_PRINT = 45,
+		AUTO_FUNCTION = 46,
+		CALORIE_CALC = 47,
+		PLU_BROWSER = 48,
+		STORE_DIRECTORY_UPDATE = 49,
+		TM_AUTO_TOPUP = 50,
+		RIMX_CODE_EDIT = 51,
+		UpperLimit = 52
+	}
+}

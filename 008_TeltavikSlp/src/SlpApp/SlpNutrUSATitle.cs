@@ -1,0 +1,19 @@
+namespace Teltavik.Slp.SlpApp
+{
+	/// <summary>
+	/// Positions of the free row captions of the USA nutrition label (0..4).
+	/// </summary>
+	public enum SlpNutrUSATitle
+	{
+		SLP_NUTRITIONUSATITLE_FREE1 = 0,
+		NUTRUSATITLE_FREELABEL1 = 0,
+		SLP_NUTRITIONUSATITLE_FREE2 = 1,
+		NUTRUSATITLE_FREELABEL2 = 1,
+		SLP_NUTRITIONUSATITLE_FREE3 = 2,
+		NUTRUSATITLE_FREELABEL3 = 2,
+		SLP_NUTRITIONUSATITLE_FREE4 = 3,
+		NUTRUSATITLE_FREELABEL4 = 3,
+		SLP_NUTRITIONUSATITLE_FREE5 = 4,
+		NUTRUSATITLE_FREELABEL5 = 4
+	}
+}

@@ -1,0 +1,366 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Teltavik.Slp.Resource;
+using Teltavik.Slp.SlpApp;
+
+namespace Teltavik.Slp.SlpClientTools.Indicator
+{
+	/// <summary>
+	/// The item list of the indicator item selection: lists the item summaries given in
+	/// ListIzItemSummary whose name contains the search text, keeps a selection the screen reads
+	/// back (SelectedItemNo, SelectedItemCode, SelectedItemNos, SelectedIzItemSummary) and
+	/// raises OnSelectedItemChanged and OnTriggerItem.
+	/// </summary>
+	public class IzItemListCtrl : UserControl
+	{
+		public delegate void OnSelectedItemChangedDelegate();
+		public delegate void OnTriggerItemDelegate();
+
+		/// <summary>The selected item changed.</summary>
+		public event OnSelectedItemChangedDelegate OnSelectedItemChanged;
+		/// <summary>An item was chosen (double click or Enter).</summary>
+		public event OnTriggerItemDelegate OnTriggerItem;
+
+		private const int COL_NO = 0;
+		private const int COL_CODE = 1;
+		private const int COL_NAME = 2;
+
+		private DataGridView m_grid;
+		private ArrayList m_aIzItemSummary = new ArrayList();
+		private ArrayList m_aListed = new ArrayList();
+		private string m_sSearchString = string.Empty;
+		private int m_nLinesPerItem = 1;
+		private bool m_bInSelect = false;
+
+		public IzItemListCtrl()
+		{
+			m_grid = new DataGridView();
+			m_grid.Dock = DockStyle.Fill;
+			m_grid.Name = "gridItem";
+			m_grid.VirtualMode = true;
+			m_grid.ReadOnly = true;
+			m_grid.AllowUserToAddRows = false;
+			m_grid.AllowUserToDeleteRows = false;
+			m_grid.AllowUserToResizeRows = false;
+			m_grid.RowHeadersVisible = false;
+			m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			m_grid.MultiSelect = true;
+			m_grid.BackgroundColor = SystemColors.Window;
+			m_grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+			m_grid.CellValueNeeded += new DataGridViewCellValueEventHandler(m_grid_CellValueNeeded);
+			m_grid.SelectionChanged += new EventHandler(m_grid_SelectionChanged);
+			m_grid.CellDoubleClick += new DataGridViewCellEventHandler(m_grid_CellDoubleClick);
+			m_grid.KeyDown += new KeyEventHandler(m_grid_KeyDown);
+			Controls.Add(m_grid);
+			Name = "IzItemListCtrl";
+			Size = new Size(600, 300);
+		}
+
+		#region Properties
+		/// <summary>
+		/// The item summaries (IzItemSummary) to choose from; setting it lists them again.
+		/// </summary>
+		public ArrayList ListIzItemSummary
+		{
+			get { return m_aListed; }
+			set
+			{
+				m_aIzItemSummary = value ?? new ArrayList();
+				RefreshList();
+			}
+		}
+
+		/// <summary>Only items whose name contains this text (ignoring case); empty for all.</summary>
+		public string SearchString
+		{
+			get { return m_sSearchString; }
+			set
+			{
+				m_sSearchString = value ?? string.Empty;
+				RefreshList();
+			}
+		}
+
+		/// <summary>A name search is in force.</summary>
+		public bool IsDescSearchMode
+		{
+			get { return m_sSearchString.Trim().Length > 0; }
+		}
+
+		/// <summary>Text lines each item takes in the list.</summary>
+		public int LinesPerItem
+		{
+			get { return m_nLinesPerItem; }
+			set
+			{
+				m_nLinesPerItem = Math.Max(1, value);
+				m_grid.RowTemplate.Height = Font.Height * m_nLinesPerItem + 6;
+			}
+		}
+
+		/// <summary>Row of the selected item; -1 for none. Setting it selects that row.</summary>
+		public int SelectedIdx
+		{
+			get { return m_grid.CurrentCell != null ? m_grid.CurrentCell.RowIndex : -1; }
+			set { SelectRow(value); }
+		}
+
+		/// <summary>The selected item's summary; null for none.</summary>
+		public IzItemSummary SelectedIzItemSummary
+		{
+			get
+			{
+				int nIdx = SelectedIdx;
+				return (nIdx >= 0 && nIdx < m_aListed.Count) ? (IzItemSummary)m_aListed[nIdx] : null;
+			}
+		}
+
+		/// <summary>
+		/// Number of the selected item; 0 for none. Setting it selects that item, or the next
+		/// higher number when it is not listed.
+		/// </summary>
+		public long SelectedItemNo
+		{
+			get
+			{
+				IzItemSummary item = SelectedIzItemSummary;
+				return item != null ? item.m_nItemNo : 0;
+			}
+			set
+			{
+				int nFound = -1;
+				for (int nIdx = 0; nIdx < m_aListed.Count; nIdx++)
+				{
+					long nItemNo = ((IzItemSummary)m_aListed[nIdx]).m_nItemNo;
+					if (nItemNo == value)
+					{
+						nFound = nIdx;
+						break;
+					}
+					if (nItemNo > value && (nFound < 0 || nItemNo < ((IzItemSummary)m_aListed[nFound]).m_nItemNo))
+						nFound = nIdx;
+				}
+				if (nFound >= 0)
+					SelectRow(nFound);
+			}
+		}
+
+		/// <summary>
+		/// Code of the selected item; empty for none. Setting it selects the first item whose
+		/// code starts with the text.
+		/// </summary>
+		public string SelectedItemCode
+		{
+			get
+			{
+				IzItemSummary item = SelectedIzItemSummary;
+				return item != null ? item.m_sItemCode : string.Empty;
+			}
+			set
+			{
+				if (string.IsNullOrEmpty(value))
+					return;
+				for (int nIdx = 0; nIdx < m_aListed.Count; nIdx++)
+				{
+					string sCode = ((IzItemSummary)m_aListed[nIdx]).m_sItemCode ?? string.Empty;
+					if (sCode.StartsWith(value, StringComparison.CurrentCultureIgnoreCase))
+					{
+						SelectRow(nIdx);
+						return;
+					}
+				}
+			}
+		}
+
+		/// <summary>Numbers (longs) of the selected items, in list order.</summary>
+		public ArrayList SelectedItemNos
+		{
+			get
+			{
+				ArrayList aRows = new ArrayList();
+				foreach (DataGridViewRow row in m_grid.SelectedRows)
+					aRows.Add(row.Index);
+				if (aRows.Count == 0 && SelectedIdx >= 0)
+					aRows.Add(SelectedIdx);
+				aRows.Sort();
+				ArrayList aItemNos = new ArrayList();
+				foreach (int nIdx in aRows)
+				{
+					if (nIdx < m_aListed.Count)
+						aItemNos.Add(((IzItemSummary)m_aListed[nIdx]).m_nItemNo);
+				}
+				return aItemNos;
+			}
+		}
+		#endregion
+
+		/// <summary>
+		/// Columns of the item search: number, code and name.
+		/// </summary>
+		public void InitSearchColumns()
+		{
+			m_grid.Columns.Clear();
+			AddColumn(ResourceManage.GetString("TitleNo"), 15, DataGridViewContentAlignment.MiddleRight);
+			AddColumn(ResourceManage.GetString("Item Code"), 25, DataGridViewContentAlignment.MiddleLeft);
+			AddColumn(ResourceManage.GetString("Item Name"), 60, DataGridViewContentAlignment.MiddleLeft);
+			m_grid.RowCount = m_aListed.Count;
+		}
+
+		private void AddColumn(string sTitle, int nWeight, DataGridViewContentAlignment alignment)
+		{
+			DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+			column.HeaderText = sTitle;
+			column.FillWeight = nWeight;
+			column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			column.SortMode = DataGridViewColumnSortMode.NotSortable;
+			column.DefaultCellStyle.Alignment = alignment;
+			m_grid.Columns.Add(column);
+		}
+
+		/// <summary>
+		/// Lists the items that pass the search again, keeping the selected item when it is still
+		/// listed.
+		/// </summary>
+		private void RefreshList()
+		{
+			long nSelected = SelectedItemNo;
+			if (m_grid.Columns.Count == 0)
+				InitSearchColumns();
+
+			m_aListed = new ArrayList();
+			string sSearch = m_sSearchString.Trim();
+			foreach (IzItemSummary item in m_aIzItemSummary)
+			{
+				if (sSearch.Length > 0 && (item.m_sItemName ?? string.Empty).IndexOf(sSearch, StringComparison.CurrentCultureIgnoreCase) < 0)
+					continue;
+				m_aListed.Add(item);
+			}
+
+			m_bInSelect = true;
+			try
+			{
+				m_grid.RowCount = 0;
+				m_grid.RowCount = m_aListed.Count;
+				m_grid.Invalidate();
+			}
+			finally
+			{
+				m_bInSelect = false;
+			}
+			if (m_aListed.Count > 0)
+			{
+				SelectedItemNo = nSelected;
+				if (SelectedIdx < 0)
+					SelectRow(0);
+			}
+			RaiseSelectedItemChanged();
+		}
+
+		private void SelectRow(int nIdx)
+		{
+			if (m_aListed.Count == 0 || m_grid.Columns.Count == 0)
+				return;
+			nIdx = Math.Max(0, Math.Min(nIdx, m_aListed.Count - 1));
+			m_grid.ClearSelection();
+			m_grid.CurrentCell = m_grid.Rows[nIdx].Cells[0];
+			m_grid.Rows[nIdx].Selected = true;
+		}
+
+		/// <summary>
+		/// Keys pressed in the screen's search boxes move the list; Enter chooses the selected
+		/// item.
+		/// </summary>
+		public void DoKeyDown(KeyEventArgs e)
+		{
+			int nIdx = SelectedIdx;
+			int nPage = Math.Max(1, m_grid.DisplayedRowCount(false));
+			switch (e.KeyCode)
+			{
+				case Keys.Up:
+					SelectRow(nIdx - 1);
+					break;
+				case Keys.Down:
+					SelectRow(nIdx + 1);
+					break;
+				case Keys.PageUp:
+					SelectRow(nIdx - nPage);
+					break;
+				case Keys.PageDown:
+					SelectRow(nIdx + nPage);
+					break;
+				case Keys.Return:
+					RaiseTriggerItem();
+					break;
+				default:
+					return;
+			}
+			e.Handled = true;
+		}
+
+		/// <summary>
+		/// Wheel turns over the screen's search boxes scroll the list.
+		/// </summary>
+		public void OnMouseWheel(object sender, MouseEventArgs e)
+		{
+			if (m_aListed.Count == 0)
+				return;
+			int nLines = -e.Delta * SystemInformation.MouseWheelScrollLines / 120;
+			m_grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(m_aListed.Count - 1, m_grid.FirstDisplayedScrollingRowIndex + nLines));
+		}
+
+		private void m_grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.RowIndex >= m_aListed.Count)
+				return;
+			IzItemSummary item = (IzItemSummary)m_aListed[e.RowIndex];
+			switch (e.ColumnIndex)
+			{
+				case COL_NO:
+					e.Value = item.m_nItemNo.ToString();
+					break;
+				case COL_CODE:
+					e.Value = item.m_sItemCode;
+					break;
+				case COL_NAME:
+					e.Value = item.m_sItemName;
+					break;
+			}
+		}
+
+		private void m_grid_SelectionChanged(object sender, EventArgs e)
+		{
+			if (!m_bInSelect)
+				RaiseSelectedItemChanged();
+		}
+
+		private void m_grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex >= 0)
+				RaiseTriggerItem();
+		}
+
+		private void m_grid_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Return)
+			{
+				RaiseTriggerItem();
+				e.Handled = true;
+			}
+		}
+
+		private void RaiseSelectedItemChanged()
+		{
+			if (OnSelectedItemChanged != null && SelectedIzItemSummary != null)
+				OnSelectedItemChanged();
+		}
+
+		private void RaiseTriggerItem()
+		{
+			if (OnTriggerItem != null && SelectedIzItemSummary != null)
+				OnTriggerItem();
+		}
+	}
+}

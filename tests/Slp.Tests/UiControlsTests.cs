@@ -1,0 +1,57 @@
+using System.Drawing;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+
+namespace Slp.Tests
+{
+	public class UiControlsTests
+	{
+		/// <summary>
+		/// The designer code ORs a colour flag with a style flag (SelectTableUni10Image's Bulk Load
+		/// button: GREEN | NODEFAULT); the button must keep both and paint the green face, while a
+		/// button with the same back colour and a plain kind paints that back colour.
+		/// </summary>
+		[Fact]
+		public void ButtonTypeCombinationPicksTheLook()
+		{
+			using (ButtonEx buttonBulkLoad = new ButtonEx())
+			using (ButtonEx buttonCancel = new ButtonEx())
+			{
+				buttonBulkLoad.BackImage = null;
+				buttonBulkLoad.ButtonType = ((ButtonEx.ButtonTypes)((ButtonEx.ButtonTypes.GREEN | ButtonEx.ButtonTypes.NODEFAULT)));
+				buttonBulkLoad.BackColor = Color.WhiteSmoke;
+				buttonBulkLoad.Font = new Font("Tahoma", 9F);
+				buttonBulkLoad.ImageSize = new Size(62, 30);
+				buttonBulkLoad.Size = new Size(62, 30);
+				buttonBulkLoad.Text = "Bulk Load";
+				buttonBulkLoad.UseVisualStyleBackColor = false;
+
+				buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
+				buttonCancel.BackColor = Color.WhiteSmoke;
+				buttonCancel.Size = new Size(62, 30);
+				buttonCancel.Text = "Cancel";
+
+				Assert.Equal(ButtonEx.ButtonTypes.NODEFAULT, buttonBulkLoad.ButtonType & ButtonEx.ButtonTypes.NODEFAULT);
+				Assert.Equal(ButtonEx.ButtonTypes.GREEN, buttonBulkLoad.ButtonType & ButtonEx.ButtonTypes.GREEN);
+
+				Color colorGreen = FacePixel(buttonBulkLoad);
+				Assert.True(colorGreen.G > colorGreen.R + 40 && colorGreen.G > colorGreen.B + 40, "face " + colorGreen);
+
+				Color colorPlain = FacePixel(buttonCancel);
+				Assert.True(colorPlain.R > 200 && colorPlain.G > 200 && colorPlain.B > 200, "face " + colorPlain);
+
+				Assert.Equal("Cancel", ButtonEx.GetToolTip(buttonCancel.ButtonType));
+			}
+		}
+
+		/// <summary>A pixel of the face, clear of the frame and the text.</summary>
+		private static Color FacePixel(ButtonEx button)
+		{
+			using (Bitmap bitmap = new Bitmap(button.Width, button.Height))
+			{
+				button.DrawToBitmap(bitmap, new Rectangle(0, 0, button.Width, button.Height));
+				return bitmap.GetPixel(3, 3);
+			}
+		}
+	}
+}
