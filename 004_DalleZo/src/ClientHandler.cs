@@ -324,7 +324,7 @@ namespace DalleZo
                 isNotHeader = false;
 
             //データ先頭を判定
-            for (i = 0; i < bytesReceived.Count - 1; i++)
+            for (i = 0; !isNotHeader && i < bytesReceived.Count - 1; i++)
             {
                 if (bytesReceived[i] == 0x0d && bytesReceived[i + 1] == 0x0a)
                 {

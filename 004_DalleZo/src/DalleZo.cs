@@ -85,7 +85,7 @@ namespace DalleZo
             {
                 // Each known connection is closed before the listener stops, so that client
                 // threads are released before shutdown.
-                for (int i = 0; i < listClientHandler.Count; i++)
+                for (int i = listClientHandler.Count - 1; i >= 0; i--)
                 {
                     ClientHandler.Close(listClientHandler[i]);
                 }
