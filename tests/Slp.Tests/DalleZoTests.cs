@@ -22,10 +22,7 @@ namespace Slp.Tests
 
 		static global::DalleZo.DalleZo NewService()
 		{
-			// Mono's test host has no entry assembly; running DalleZo's Main, which returns at once
-			// outside mono-service, makes DalleZo.exe the entry assembly whose folder the code uses.
-			if (Assembly.GetEntryAssembly() == null)
-				AppDomain.CurrentDomain.ExecuteAssembly(typeof(ClientHandler).Assembly.Location);
+			EntryAssembly.Folder(typeof(ClientHandler).Assembly);
 			return new global::DalleZo.DalleZo();
 		}
 

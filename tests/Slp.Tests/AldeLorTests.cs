@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using AldeLor;
+using TeltavikDriver;
+using Xunit;
+
+namespace Slp.Tests
+{
+	public class AldeLorTests
+	{
+		static string Folder()
+		{
+			return EntryAssembly.Folder(typeof(AldeLorExample.Program).Assembly);
+		}
+
+		static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		static SETUP_DEF Indicator(string name, int port)
+		{
+			SETUP_DEF setupDef = new SETUP_DEF();
+			setupDef.Ip = IPAddress.Loopback.ToString();
+			setupDef.Port = port;
+			setupDef.User = "indicator";
+			setupDef.Password = "indicator";
+			setupDef.ScaleName = name;
+			setupDef.ScaleNo = "1";
+			return setupDef;
+		}
+
+		static FtpOperatePara Para(TeltavikDriver.Process process, string file)
+		{
+			FtpOperatePara para = new FtpOperatePara();
+			para.processType = process;
+			para.dataType = 0;
+			para.originalFileName = file;
+			return para;
+		}
+
+		// Starts stubs/ftp_indicator.py serving root, and waits until it takes connections.
+		static System.Diagnostics.Process StartStandIn(string root, int port, [CallerFilePath] string here = "")
+		{
+			string stub = Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ftp_indicator.py");
+			System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "\"" + stub + "\" \"" + root + "\" " + port);
+			psi.UseShellExecute = false;
+			psi.RedirectStandardError = true;
+			System.Diagnostics.Process ftp = System.Diagnostics.Process.Start(psi);
+			ftp.ErrorDataReceived += (s, e) => { };
+			ftp.BeginErrorReadLine();
+			for (int tries = 0; ; tries++)
+			{
+				try
+				{
+					using (TcpClient probe = new TcpClient())
+						probe.Connect(IPAddress.Loopback, port);
+					return ftp;
+				}
+				catch (SocketException)
+				{
+					if (tries == 100 || ftp.HasExited)
+						throw;
+					System.Threading.Thread.Sleep(100);
+				}
+			}
+		}
+
+		[Fact]
+		public void UploadThenDownloadAgainstStandIn()
+		{
+			string folder = Folder();
+			string root = Path.Combine(Path.GetTempPath(), "indicator-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(root);
+			int port = FreePort();
+			System.Diagnostics.Process ftp = StartStandIn(root, port);
+			try
+			{
+				File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
+
+				FtpOperateThreadRes res = new FtpOperateThread().DoAction(Indicator("IndA", port), Para(TeltavikDriver.Process.upload, "items.csv"));
+				Assert.Equal(0, res.sts);
+				Assert.True(res.isScaleSuccess);
+				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(root, "ITEMCSV.TXT")));
+				Assert.True(File.Exists(Path.Combine(folder, "ITEMCSV.ANS")));
+				Assert.False(File.Exists(Path.Combine(root, "ITEMCSV.ANS")));
+
+				res = new FtpOperateThread().DoAction(Indicator("IndA", port), Para(TeltavikDriver.Process.download, "items.csv"));
+				Assert.Equal(0, res.sts);
+				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(folder, "IndA(" + IPAddress.Loopback + ")ITEMCSV.TXT")));
+				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(root, "ITEMDEL.TXT")));
+				Assert.True(File.Exists(Path.Combine(folder, "ITEMDEL.ANS")));
+				Assert.False(File.Exists(Path.Combine(root, "ITEMDEL.ANS")));
+			}
+			finally
+			{
+				ftp.Kill();
+				Directory.Delete(root, true);
+			}
+		}
+
+		[Fact]
+		public void RefusedConnectionEndsWithStatus9AfterTheRetries()
+		{
+			string folder = Folder();
+			File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
+
+			FtpOperateThreadRes res = new FtpOperateThread().DoAction(Indicator("IndRefused", FreePort()), Para(TeltavikDriver.Process.upload, "items.csv"));
+
+			Assert.Equal(9, res.sts);
+			Assert.False(res.isScaleSuccess);
+			string log = File.ReadAllText(Path.Combine(folder, "IndRefused(" + IPAddress.Loopback + ")FtpLog.txt"));
+			Assert.Equal(3, log.Split('\n').Count(line => line.Contains("FTP UPLOAD")));
+		}
+	}
+}
