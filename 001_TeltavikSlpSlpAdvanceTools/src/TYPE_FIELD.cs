@@ -5,7 +5,7 @@ using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.SlpDbServer;
 using Teltavik.Slp.SlpUI;
 
-using VBBarCode;
+using JalvoRia.VBBarCode;
 
 
 namespace Teltavik.Slp.SlpAdvanceTools {
