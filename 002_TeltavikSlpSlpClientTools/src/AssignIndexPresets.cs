@@ -506,12 +506,12 @@ namespace Teltavik.Slp.SlpClientTools
 
         private void EditCategoryPreset_FormClosed(object sender, EventArgs e)
         {
-            EditCategoryPreset editForm = (EditCategoryPreset)sender;
+            EditIndexPreset editForm = (EditIndexPreset)sender;
         }
 
         public bool ShowFormCategory(System.Data.DataRow row, long nRecNo, int nIdx)
         {
-            EditCategoryPreset editForm = new EditCategoryPreset();
+            EditIndexPreset editForm = new EditIndexPreset();
 
             try
             {

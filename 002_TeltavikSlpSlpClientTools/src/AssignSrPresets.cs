@@ -388,7 +388,7 @@ namespace Teltavik.Slp.SlpClientTools
 
                 if (row == null)
                 {
-                    SelSrKeyboardType selSrKbdTypeDlg = new SelSrKeyboardType();
+                    SelUni7KeyboardType selSrKbdTypeDlg = new SelUni7KeyboardType();
                     if (selSrKbdTypeDlg.ShowDialog() != DialogResult.OK)
                         return false;
 
@@ -528,7 +528,7 @@ namespace Teltavik.Slp.SlpClientTools
 
                 if (row == null)
                 {
-                    SelSrKeyboardType selSrKbdTypeDlg = new SelSrKeyboardType();
+                    SelUni7KeyboardType selSrKbdTypeDlg = new SelUni7KeyboardType();
                     if (selSrKbdTypeDlg.ShowDialog() != DialogResult.OK)
                         return false;
 

@@ -30,6 +30,9 @@ namespace Teltavik.Slp.SlpClientTools
         /// <summary>SLPクライアント</summary>
         public static SlpClient m_SlpClient = null;
 
+        /// <summary>The traceability table (string key), read by the transaction reports</summary>
+        public const SlpDataTableId SLPTABLE_TRACE = SlpDataTableId.SQL_TABLE_135;
+
         /// <summary>
         /// Get SLP Client object from web session.
         /// </summary>

@@ -362,6 +362,32 @@ namespace Teltavik.Slp.SlpClientTools
         }
 
         /// <summary>
+        /// Has the chosen scales clear their print-head counters and waits for them in the progress
+        /// dialog.
+        /// </summary>
+        /// <param name="aScaleIds">Ids of the chosen scales</param>
+        private void ClearSelectedScalesPrintHead(System.Collections.ArrayList aScaleIds)
+        {
+            if (aScaleIds == null || aScaleIds.Count == 0) return;
+
+            int nRequestId;
+            System.Collections.ArrayList aCmds = new System.Collections.ArrayList();
+            aCmds.Add(new SlpScaleCmd(SlpScaleOp.ClearPrintHead, 0));
+            SlpErrCode eErr = this.m_SlpClient.RequestScaleOp(aScaleIds, aCmds, out nRequestId);
+            if (eErr != SlpErrCode.ERR_OK)
+            {
+                ClientUtils.ShowErrorMessage(eErr);
+                return;
+            }
+            using (ScaleCommsProgress dlg = new ScaleCommsProgress())
+            {
+                dlg.m_nRequestId = nRequestId;
+                dlg.m_SlpClient = this.m_SlpClient;
+                dlg.ShowDialog();
+            }
+        }
+
+        /// <summary>
         /// Accepts only digits, control keys and the decimal point. A point is refused when the box
         /// is empty, when it already holds a point, or when more than four characters come before
         /// it, which keeps the value within 0 to 9999.999999.

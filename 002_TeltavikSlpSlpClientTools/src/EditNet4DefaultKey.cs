@@ -1,4 +1,5 @@
 using Teltavik.Slp.UI.WinControls;
+using System.Windows.Forms;
 
 namespace Teltavik.Slp.SlpClientTools
 {

@@ -31,7 +31,7 @@ namespace Teltavik.Slp.SlpClientTools
             // The page position is saved before listBoxPage is cleared. That lets the same slot be
             // selected again in the newly chosen group. If no page was selected, this is -1.
             int nTempPage = listBoxPage.SelectedIndex;
-            ArrayList arraylist;
+            System.Collections.Generic.SortedDictionary<int, string> arraylist;
             ArrayList arraylistPageId = null;
             ArrayList arraylistPage = null;
             int nGroup = 1;

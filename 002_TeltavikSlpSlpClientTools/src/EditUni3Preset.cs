@@ -1155,7 +1155,7 @@ namespace Teltavik.Slp.SlpClientTools
         /// </summary>
         void DoEditKey()
         {
-            EditUni3PresetKey dlg = new EditUni3PresetKey();
+            EditKeyboardKey dlg = new EditKeyboardKey();
 
             dlg.m_rowKeyUpper = GetDataTable().NewRow();
             dlg.m_bIsEdit = true;

@@ -1450,7 +1450,7 @@ namespace Teltavik.Slp.SlpClientTools
 			((SrPresetKeyTable)m_tableUni3SelfPresetKeys).GetDefaultKeyDataRows(
 				m_dataTableUni3SelfPresetKeys,
 				m_aPresetKeyRows,
-				m_nRecNo,
+				(int)m_nRecNo,
 				0,
 				nPageCountSrc - 1,
 				false);

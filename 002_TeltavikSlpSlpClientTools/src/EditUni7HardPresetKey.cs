@@ -747,7 +747,7 @@ namespace Teltavik . Slp . SlpClientTools
                         sKeyText = "";
                     }
                 }
-                this.textKeyText.Lines = EditUni7HardKeyboard.ParseKeyText(sKeyText);
+                this.textKeyText.Lines = EditUni3SelfPreset.ParseKeyText(sKeyText);
                 this.textKeyText.Enabled = true;
                 // If the stored value matches none of the three alignments, no radio button is
                 // checked. The preview then draws centred text.
@@ -1284,9 +1284,9 @@ namespace Teltavik . Slp . SlpClientTools
 
             fontDlg.ShowColor = true;
             if (m_nTableId == SlpDataTableId.PresetKeys)
-                fontDlg.Font = EditUni7HardKeyboard.GetTextFont(m_tablePresetKeys, row, 1);
+                fontDlg.Font = EditUni7Preset.GetTextFont(m_tablePresetKeys, row, 1);
             else if (m_nTableId == SlpDataTableId.PresetKeys2)
-                fontDlg.Font = EditUni7SelfPreset.GetTextFont(m_tablePresetKeys, row, 1);
+                fontDlg.Font = EditUni7Preset.GetTextFont(m_tablePresetKeys, row, 1);
 
             if (fontDlg.ShowDialog() == DialogResult.OK)
             {
@@ -1430,7 +1430,7 @@ namespace Teltavik . Slp . SlpClientTools
                 {
                     Brush bFont = new SolidBrush(Color.FromArgb(m_tablePresetKeys.GetNumericValue(m_rowKey, 5)));
                     String strText = textKeyText.Text;
-                    Font font = EditUni7HardKeyboard.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
+                    Font font = EditUni7Preset.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
                     StringFormat format = new StringFormat();
                     format.Alignment = GetStringAlignment();
                     format.LineAlignment = StringAlignment.Center;
@@ -1441,7 +1441,7 @@ namespace Teltavik . Slp . SlpClientTools
                 {
                     Brush bFont = new SolidBrush(Color.FromArgb(m_tablePresetKeys.GetNumericValue(m_rowKey, 5)));
                     String strText = textKeyText.Text;
-                    Font font = EditUni7SelfPreset.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
+                    Font font = EditUni7Preset.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
                     StringFormat format = new StringFormat();
                     format.Alignment = GetStringAlignment();
                     format.LineAlignment = StringAlignment.Center;
@@ -1452,11 +1452,11 @@ namespace Teltavik . Slp . SlpClientTools
             else if (m_nTableId == SlpDataTableId.PresetKeys)
             {
                 Brush bBorder = new SolidBrush(Color.FromArgb(m_tablePresetKeys.GetNumericValue(m_rowKey, 4)));
-                EditUni7HardKeyboard.DrawRoundedRect(e.Graphics, bBorder, (float)0, (float)0, rect.Width, rect.Height, (float)1.8);
+                EditUni3SelfPreset.DrawRoundedRect(e.Graphics, bBorder, (float)0, (float)0, rect.Width, rect.Height, (float)1.8);
 
                 Brush bFont = new SolidBrush(Color.FromArgb(m_tablePresetKeys.GetNumericValue(m_rowKey, 5)));
                 String strText = textKeyText.Text;
-                Font font = EditUni7HardKeyboard.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
+                Font font = EditUni7Preset.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
                 StringFormat format = new StringFormat();
                 format.Alignment = GetStringAlignment();
                 format.LineAlignment = StringAlignment.Center;
@@ -1466,10 +1466,10 @@ namespace Teltavik . Slp . SlpClientTools
             else if (m_nTableId == SlpDataTableId.PresetKeys2)
             {
                 Brush bBorder = new SolidBrush(Color.FromArgb(m_tablePresetKeys.GetNumericValue(m_rowKey, 4)));
-                EditUni7SelfPreset.DrawRoundedRect(e.Graphics, bBorder, (float)0, (float)0, rect.Width, rect.Height, (float)1.8);
+                EditUni3SelfPreset.DrawRoundedRect(e.Graphics, bBorder, (float)0, (float)0, rect.Width, rect.Height, (float)1.8);
                 Brush bFont = new SolidBrush(Color.FromArgb(m_tablePresetKeys.GetNumericValue(m_rowKey, 5)));
                 String strText = textKeyText.Text;
-                Font font = EditUni7SelfPreset.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
+                Font font = EditUni7Preset.GetTextFont(m_tablePresetKeys, m_rowKey, m_fScaling);
                 StringFormat format = new StringFormat();
                 format.Alignment = GetStringAlignment();
                 format.LineAlignment = StringAlignment.Center;

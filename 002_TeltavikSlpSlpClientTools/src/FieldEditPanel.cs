@@ -1786,7 +1786,7 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			if (OnCheckValueUsed == null)
 			{
-				return field.m_aValues;
+				return new SlpArrayList(field.m_aValues);
 			}
 			else
 			{

@@ -160,9 +160,9 @@ namespace Teltavik.Slp.SlpClientTools
 					return 0;
 
 				int nCount = 0;
-				foreach( SlpField field in m_FieldList.m_aFields)
+				foreach( SlpField @field in m_FieldList.m_aFields)
 				{
-					if( field.m_bIsEnabled && field.m_bIsDisplay)
+					if( @field.m_bIsEnabled && @field.m_bIsDisplay)
 						nCount++;
 				}
 				return nCount;

@@ -157,11 +157,11 @@ namespace Teltavik.Slp.SlpClientTools
                 if (SlpUtils.IsInDesignMode() || m_FieldList == null)
                     return 0;
                 int nCount = 0;
-                foreach (SlpField field in m_FieldList.m_aFields)
+                foreach (SlpField @field in m_FieldList.m_aFields)
                 {
                     // Only fields that are both enabled and displayed count. InitFields uses the
                     // same test, so this count sets the number of rows.
-                    if (field.m_bIsEnabled && field.m_bIsDisplay)
+                    if (@field.m_bIsEnabled && @field.m_bIsDisplay)
                         nCount++;
                 }
                 return nCount;

@@ -1769,7 +1769,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// </summary>
 		private void ImportOrExportSetup_Load(object sender, EventArgs e)
 		{
-			if (m_SelectSetupDataOps == SelectSetupDataOps.Save2File)
+			if (m_SelectSetupDataOps == SelectSetupDataOps.SaveToFile)
 			{
 				tabControl1.SelectedTab = tabPageSaveToFile;
 			}

@@ -185,7 +185,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// Called by the list control once for each row index. It returns false past the last row.
 		/// aStrings must have room for the columns added in GetColumnData.
 		/// </summary>
-		private bool GetItemData(int nIdx, ref String[] aStrings)
+		private bool GetItemData(int nIdx, ref String[] aStrings, ref object listViewItemTag)
 		{
 			if(nIdx < this.m_aRows.Count)
 			{

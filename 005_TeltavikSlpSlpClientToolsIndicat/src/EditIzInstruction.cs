@@ -205,10 +205,10 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			// 
 			this.numTextInstructionCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
 			this.numTextInstructionCode.Location = new System.Drawing.Point(188, 66);
-			this.numTextInstructionCode.MaximumValue = ((long)(99));
-			this.numTextInstructionCode.MinimumValue = ((long)(1));
+			this.numTextInstructionCode.MaximumValue = ((int)(99));
+			this.numTextInstructionCode.MinimumValue = ((int)(1));
 			this.numTextInstructionCode.Name = "numTextInstructionCode";
-			this.numTextInstructionCode.NumValue = ((long)(1));
+			this.numTextInstructionCode.NumValue = ((int)(1));
 			this.numTextInstructionCode.Size = new System.Drawing.Size(97, 22);
 			this.numTextInstructionCode.TabIndex = 12;
 			// 

@@ -201,10 +201,10 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			// 
 			this.numTextTareNo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
 			this.numTextTareNo.Location = new System.Drawing.Point(132, 67);
-			this.numTextTareNo.MaximumValue = ((long)(9999));
-			this.numTextTareNo.MinimumValue = ((long)(1));
+			this.numTextTareNo.MaximumValue = ((int)(9999));
+			this.numTextTareNo.MinimumValue = ((int)(1));
 			this.numTextTareNo.Name = "numTextTareNo";
-			this.numTextTareNo.NumValue = ((long)(1));
+			this.numTextTareNo.NumValue = ((int)(1));
 			this.numTextTareNo.Size = new System.Drawing.Size(48, 22);
 			this.numTextTareNo.TabIndex = 12;
 			// 

@@ -1,7 +1,8 @@
 // Stand-in for GrapeCity ActiveReports' SectionReport (the third-party report renderer, which
-// can't be had here). A report's DataSource is a list of objects; Run lays it out as text: one
-// heading line of the objects' public property names and one line a record, tab separated,
-// split into pages of PageSettings' paper, in Document. Run also writes that text to
+// can't be had here). A report's DataSource is a list of objects; Run lays it out as text: the
+// report's header lines, one heading line of the objects' fields (their public properties, or
+// the fields a report binds) and one line a record, tab separated, split into pages of
+// PageSettings' paper, in Document. Run also writes that text to
 // ReportOutput/<report name>.txt beside the program, so a run's report can be read.
 // Only the members the client calls.
 using System;
@@ -58,24 +59,23 @@ namespace GrapeCity.ActiveReports
 		/// </summary>
 		public void Run()
 		{
-			List<string> lines = new List<string>();
-			lines.Add(ReportName);
-			lines.Add(string.Empty);
+			List<string> lines = new List<string>(GetHeader());
 
 			IEnumerable records = DataSource as IEnumerable;
-			PropertyInfo[] columns = null;
+			bool bFirst = true;
 			if (records != null)
 			{
 				foreach (object record in records)
 				{
 					if (record == null)
 						continue;
-					if (columns == null)
+					IList<KeyValuePair<string, object>> fields = GetFields(record);
+					if (bFirst)
 					{
-						columns = GetColumns(record.GetType());
-						lines.Add(JoinNames(columns));
+						lines.Add(JoinNames(fields));
+						bFirst = false;
 					}
-					lines.Add(JoinValues(columns, record));
+					lines.Add(JoinValues(fields));
 				}
 			}
 
@@ -83,48 +83,67 @@ namespace GrapeCity.ActiveReports
 			WriteOutput(lines);
 		}
 
-		private static PropertyInfo[] GetColumns(Type type)
+		/// <summary>
+		/// Lines above the records: the report name and an empty line. A report with a page
+		/// header of its own gives its lines.
+		/// </summary>
+		protected virtual IList<string> GetHeader()
 		{
-			List<PropertyInfo> columns = new List<PropertyInfo>();
-			foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
-			{
-				if (property.CanRead && property.GetIndexParameters().Length == 0)
-					columns.Add(property);
-			}
-			return columns.ToArray();
+			return new string[] { ReportName, string.Empty };
 		}
 
-		private static string JoinNames(PropertyInfo[] columns)
+		/// <summary>
+		/// The columns of a record, each a heading and a value: its public properties by default.
+		/// A report that binds its own fields gives those.
+		/// </summary>
+		protected virtual IList<KeyValuePair<string, object>> GetFields(object record)
 		{
-			StringBuilder sb = new StringBuilder();
-			foreach (PropertyInfo column in columns)
+			List<KeyValuePair<string, object>> fields = new List<KeyValuePair<string, object>>();
+			foreach (PropertyInfo property in record.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (sb.Length > 0)
-					sb.Append('\t');
-				sb.Append(column.Name);
-			}
-			return sb.ToString();
-		}
-
-		private static string JoinValues(PropertyInfo[] columns, object record)
-		{
-			StringBuilder sb = new StringBuilder();
-			for (int i = 0; i < columns.Length; i++)
-			{
-				if (i > 0)
-					sb.Append('\t');
+				if (!property.CanRead || property.GetIndexParameters().Length != 0)
+					continue;
 				object value;
 				try
 				{
-					value = columns[i].GetValue(record, null);
+					value = property.GetValue(record, null);
 				}
 				catch (TargetInvocationException)
 				{
 					value = null;
 				}
-				sb.Append(Convert.ToString(value).Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' '));
+				fields.Add(new KeyValuePair<string, object>(property.Name, value));
+			}
+			return fields;
+		}
+
+		private static string JoinNames(IList<KeyValuePair<string, object>> fields)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (KeyValuePair<string, object> field in fields)
+			{
+				if (sb.Length > 0)
+					sb.Append('\t');
+				sb.Append(Clean(field.Key));
 			}
 			return sb.ToString();
+		}
+
+		private static string JoinValues(IList<KeyValuePair<string, object>> fields)
+		{
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < fields.Count; i++)
+			{
+				if (i > 0)
+					sb.Append('\t');
+				sb.Append(Clean(Convert.ToString(fields[i].Value)));
+			}
+			return sb.ToString();
+		}
+
+		private static string Clean(string sText)
+		{
+			return (sText ?? string.Empty).Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ');
 		}
 
 		private void WriteOutput(List<string> lines)

@@ -1289,12 +1289,13 @@ namespace Teltavik.Slp.AppLogic
 		#region Tables
 
 		/// <summary>
-		/// The data table of a table id, its rows loaded from the server.
+		/// The data table of a table id, its rows loaded from the server; a table with a class of
+		/// its own (SlpTableClasses) is made of that class, as the screens cast it.
 		/// </summary>
 		/// <param name="nTableId">Table id</param>
 		public SlpDbTable GetTable(SlpDataTableId nTableId)
 		{
-			SlpDbTable table = new SlpDbTable(Server, nTableId);
+			SlpDbTable table = Teltavik.Slp.SlpApp.SlpTableClasses.Create(Server, nTableId);
 			table.SessionId = m_nSessionId;
 			return table;
 		}

@@ -554,7 +554,9 @@ table BasePreset dn_scpreset_key KEY_FILE_DATA
 	+	KeyNo	int
 	+	LayoutKeyId	int
 table advcampaign CAMPAIGN SQL_TABLE_107
-	0	F0	int	key
+# EditPlanner finds a campaign by CampaignNo and shows its Name.
+	0	CampaignNo	int	key
+	1	Name	string
 	SlpDataTableFieldId.eTableCampaign_CampaignNo	eTableCampaign_CampaignNo	int
 	SlpDataTableFieldId.eTableCampaign_End	eTableCampaign_End	date
 	SlpDataTableFieldId.eTableCampaign_Name	eTableCampaign_Name	string
@@ -794,6 +796,28 @@ table Keyboard SQL_TABLE_104
 	KeyboardTable.Field.Index	Index	int
 	KeyboardTable.Field.Model	Model	int
 	KeyboardTable.Field.Name	Name	string
+# The keys of the keyboards (SelectTableKbd, EditKeyboard): the rows of a keyboard are its child
+# rows, one a slot.
+table KEYBOARD_EXTENSION_DATA
+	KeyboardKeyTable.Field.RemarksNo	RemarksNo	int	key
+	KeyboardKeyTable.Field.Index	Index	int	key
+	KeyboardKeyTable.Field.Type	Type	int
+	KeyboardKeyTable.Field.Pluno	Pluno	int
+	KeyboardKeyTable.Field.KeyCaption	KeyCaption	int
+	KeyboardKeyTable.Field.Remark	Remark	int
+	KeyboardKeyTable.Field.TextInfo	TextInfo	string
+	KeyboardKeyTable.Field.TextFont	TextFont	string
+	KeyboardKeyTable.Field.TextSize	TextSize	int
+	KeyboardKeyTable.Field.TextCharSet	TextCharSet	int
+	KeyboardKeyTable.Field.TextBold	TextBold	int
+	KeyboardKeyTable.Field.TextItalic	TextItalic	int
+	KeyboardKeyTable.Field.TextUnderline	TextUnderline	int
+	KeyboardKeyTable.Field.TextStrikeout	TextStrikeout	int
+	KeyboardKeyTable.Field.TextJust	TextJust	int
+	KeyboardKeyTable.Field.TextColorUpper	TextColorUpper	int
+	KeyboardKeyTable.Field.BkgColorUpper	BkgColorUpper	int
+	KeyboardKeyTable.Field.KeyDouble	KeyDouble	int
+	KeyboardKeyTable.Field.KeyDuplicate	KeyDuplicate	int
 table KEYBOARD_LAYOUT_DATA
 	KeyboardLayoutData.LAYOUT_KEY_ID	LayoutKeyId	int	key
 	PresetDefLayout_Table.KEYLOCATION	KeyLocation	int
@@ -998,6 +1022,7 @@ table PRESET_MEMO SQL_TABLE_102 SQL_TABLE_149
 table PresetKeys PresetKeys2 list
 	0	F0	int	key
 	1	F1	int
+	2	F2	int
 	4	F4	int
 	5	F5	int
 	6	F6	int
@@ -1122,6 +1147,11 @@ table SLP_TABLE_RANKMASTER
 table SLP_TABLE_RECEIPT_TEMPLATE
 	0	F0	int	key
 	SlpReceiptTemplate.REC_HEADER_FILTER	REC_HEADER_FILTER	int
+table SLP_TBL_ID_KEY_CATEGORY1 SLP_TBL_ID_KEY_INDEX1 list
+	0	F0	int	key
+	1	F1	int
+	2	F2	int
+	3	F3	string
 table SLP_TBL_ID_KEY_INDEX_PRESET SQL_TABLE_103 list
 	0	F0	int	key
 	1	F1	int
@@ -1162,13 +1192,13 @@ table SQL_TABLE_101 records 1-9999
 	1	F1	string
 	2	F2	string
 table scrollmsg SQL_TABLE_108
-	0	F0	int	key
+	0	Message_No	int	key
 	2	F2	int
 	3	F3	int
 	4	F4	int
 	5	F5	int
 	6	F6	int
-	7	F7	string
+	7	MessageData	string
 	8	F8	int
 	9	F9	int
 	10	F10	int
@@ -1334,6 +1364,14 @@ table TRANSACTIONS list
 	CustomerItemsTable.SlpDataIds.ENTRY_NO	ENTRY_NO	int
 	CustomerItemsTable.SlpDataIds.TRANS_DATE	TRANS_DATE	date
 	CustomerItemsTable.SlpDataIds.UNDEFINED	UNDEFINED	int
+# The keys of the UNI-7 presets (Uni7PresetKeyTable): one row a key, column 2 its type, 3 its
+# slot. A touch key is edited on the UNI7_PRESETS_KEY_FIELDS columns (EditUni7PresetKey), a
+# hard key on the hard keyboard's (EditUni7HardPresetKey), so the other columns hold text and
+# numbers alike.
+table UNI7_PRESET_KEY_TABLE columns 29 fill string list
+	0	F0	int	key
+	2	F2	int
+	3	F3	int
 table UNI3_PRESET_KEY_TABLE list
 	0	F0	int	key
 	3	F3	int

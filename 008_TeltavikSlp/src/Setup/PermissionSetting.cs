@@ -53,6 +53,17 @@ namespace Teltavik.Slp.Setup
 
 		//==========================================
 		/// <summary>
+		/// Returns the setting of a general setting id.
+		/// </summary>
+		/// <param name="nId">The id</param>
+		/// <returns>True when on</returns>
+		public bool GetSetting(SlpSettingId nId)
+		{
+			return GetSetting((int)nId);
+		}
+
+		//==========================================
+		/// <summary>
 		/// Sets the setting of an id.
 		/// </summary>
 		/// <param name="nId">The id</param>

@@ -22,6 +22,10 @@ namespace Teltavik.Slp.Setup
 		TOTAL_BY_SAME_PRICE = 10,
 		VAT_TOTAL_TABLE_ID = 11,
 		ID_SL_MARKDOWN_PLU_LOG = 12,
-		prod_for_returned_plu_report = 13
+		prod_for_returned_plu_report = 13,
+		/// <summary>Deposit returned records (DepositReturnedTotalForm)</summary>
+		DEPOSIT_RETURNED = 14,
+		/// <summary>Drawer open records (DrawerReportForm)</summary>
+		DRAWER_OPEN = 15
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace Teltavik.Slp.Setup
 {
@@ -22,6 +23,10 @@ namespace Teltavik.Slp.Setup
 		public string m_sStartKey;
 		/// <summary>Last record key (key commands), else null</summary>
 		public string m_sEndKey;
+		/// <summary>First record key by its parts (tables with a key of several columns), else null</summary>
+		public ArrayList m_aStartKeys;
+		/// <summary>Last record key by its parts (tables with a key of several columns), else null</summary>
+		public ArrayList m_aEndKeys;
 		/// <summary>True when the record is to be deleted</summary>
 		public bool m_bDelete;
 		/// <summary>A further value of the command (a graphic's second key, a "do not delete" mark, ...)</summary>
@@ -69,6 +74,22 @@ namespace Teltavik.Slp.Setup
 			m_nTableId = nTableId;
 			m_sStartKey = sStartKey;
 			m_sEndKey = sEndKey;
+		}
+
+		//==========================================
+		/// <summary>
+		/// A command on a range of record keys of several columns (one entry a key column).
+		/// </summary>
+		/// <param name="nOp">The operation</param>
+		/// <param name="nTableId">The table</param>
+		/// <param name="aStartKeys">First record key, by its columns</param>
+		/// <param name="aEndKeys">Last record key, by its columns</param>
+		public SlpScaleCmd(SlpScaleOp nOp, int nTableId, ArrayList aStartKeys, ArrayList aEndKeys)
+		{
+			m_nOp = nOp;
+			m_nTableId = nTableId;
+			m_aStartKeys = aStartKeys;
+			m_aEndKeys = aEndKeys;
 		}
 
 		//==========================================

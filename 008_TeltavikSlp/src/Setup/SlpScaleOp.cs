@@ -16,6 +16,7 @@ namespace Teltavik.Slp.Setup
 		SEND_PRODUCTION = 9,
 		SCALE_DELP = 10,
 		GoDownLoadMode = 11,
-		ClearErr = 12
+		ClearErr = 12,
+		ClearPrintHead = 13
 	}
 }

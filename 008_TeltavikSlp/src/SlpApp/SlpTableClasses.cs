@@ -68,6 +68,20 @@ namespace Teltavik.Slp.SlpApp
 			{
 				return new KeyboardTable(server, id);
 			}
+			if (id == SlpDataTableId.KEYBOARD_EXTENSION_DATA)
+			{
+				// The keys of the keyboards, by keyboard number and slot.
+				return new KeyboardKeyTable(server, id);
+			}
+			if (id == SlpDataTableId.Customers)
+			{
+				return new CustomerTable(server, id);
+			}
+			if (id == SlpDataTableId.TRANSACTIONS)
+			{
+				// The entries of the customer accounts.
+				return new CustomerItemsTable(server, id);
+			}
 			if (id == SlpDataTableId.SISC_TABLE_SRPRESETS)
 			{
 				return new SrPresetsTable(server, id);

@@ -38,6 +38,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private Table m_table;
 		private string m_sTitle;
 		private string m_sCondition;
+		private float m_fBodyLineHeight;
 		private int m_nNextRow;
 		private int m_nPage;
 
@@ -204,6 +205,7 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			m_sTitle = string.Empty;
 			m_sCondition = string.Empty;
+			m_fBodyLineHeight = 0;
 			List<string> names = new List<string>();
 			List<int> widths = new List<int>();
 			List<StringAlignment> aligns = new List<StringAlignment>();
@@ -264,6 +266,9 @@ namespace Teltavik.Slp.SlpClientTools
 				XmlElement root = doc.DocumentElement;
 				m_sTitle = root.GetAttribute("Title");
 				m_sCondition = root.GetAttribute("Condition");
+				float fHeight;
+				if (float.TryParse(root.GetAttribute("BodyEachLineHeight"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fHeight) && fHeight > 0)
+					m_fBodyLineHeight = fHeight;
 				foreach (XmlElement column in root.SelectNodes("Columns/Column"))
 				{
 					names.Add(column.GetAttribute("Name"));
@@ -296,7 +301,8 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// Font of the rows: the layout file's when it names one, otherwise the report font.
+		/// Font of the rows: the layout file's when it names one, otherwise the report font, at
+		/// the report file's body line height when it gives one.
 		/// </summary>
 		private Font GetRowFont()
 		{
@@ -316,7 +322,7 @@ namespace Teltavik.Slp.SlpClientTools
 					// A layout file that can't be read leaves the report font.
 				}
 			}
-			return SlpUtils.GetReportFont(10, FontStyle.Regular, GraphicsUnit.Point);
+			return SlpUtils.GetReportFont(m_fBodyLineHeight > 0 ? m_fBodyLineHeight : 10, FontStyle.Regular, GraphicsUnit.Point);
 		}
 
 		/// <summary>

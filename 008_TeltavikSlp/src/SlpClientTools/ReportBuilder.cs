@@ -39,6 +39,12 @@ namespace Teltavik.Slp.SlpClientTools
 		protected string printCondition = string.Empty;
 
 		/// <summary>
+		/// Height of a body line in points (as text; empty for the default), written to the
+		/// report file; PreviewControl prints the rows at that size.
+		/// </summary>
+		protected string bodyEachLineHeight = string.Empty;
+
+		/// <summary>
 		/// Relative width of each column (ints), in column order.
 		/// </summary>
 		protected ArrayList colWidthList = new ArrayList();
@@ -112,6 +118,8 @@ namespace Teltavik.Slp.SlpClientTools
 				writer.WriteStartElement("Report");
 				writer.WriteAttributeString("Title", reportTitle ?? string.Empty);
 				writer.WriteAttributeString("Condition", printCondition ?? string.Empty);
+				if (!string.IsNullOrEmpty(bodyEachLineHeight))
+					writer.WriteAttributeString("BodyEachLineHeight", bodyEachLineHeight);
 
 				writer.WriteStartElement("Columns");
 				int nCols = aFieldNames != null ? aFieldNames.Count : 0;

@@ -18,5 +18,36 @@ namespace Teltavik.Slp.UI.WinControls
 		/// Set by a double click so that the click that follows it is not taken as a second action.
 		/// </summary>
 		protected bool m_bIsDoubleClick;
+		/// <summary>The form's tool tip (made on first use)</summary>
+		private ToolTip m_ToolTip;
+
+		/// <summary>
+		/// The form's tool tip, which shows the tips of its controls; made on first use and
+		/// disposed with the form.
+		/// </summary>
+		public ToolTip ToolTip
+		{
+			get
+			{
+				if (m_ToolTip == null)
+				{
+					m_ToolTip = new ToolTip();
+				}
+				return m_ToolTip;
+			}
+		}
+
+		/// <summary>
+		/// Disposes the tool tip with the form.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_ToolTip != null)
+			{
+				m_ToolTip.Dispose();
+				m_ToolTip = null;
+			}
+			base.Dispose(disposing);
+		}
 	}
 }

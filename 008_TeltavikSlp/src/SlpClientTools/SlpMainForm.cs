@@ -1,0 +1,1436 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.Resource;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools.Indicator;
+using Teltavik.Slp.UI.Menus;
+using Teltavik.Slp.UI.WinControls;
+using Teltavik.Slp.Utils;
+
+namespace Teltavik.Slp.SlpClientTools
+{
+	/// <summary>
+	/// The client program's main window: an MDI parent whose menu reaches the program's screens.
+	/// Screens made to live inside it (the PLU list, the preset assignment lists, the range
+	/// delete, the database utilities, the indicator lists and editors) are shown as child forms,
+	/// one after another: a child that opens the next one through ShowNextForm is hidden until
+	/// that one closes (ReturnForm), and choosing another menu entry closes them all first. The
+	/// other screens are dialogs shown over it. The status bar shows the user, the database and
+	/// the scales' alarm state.
+	/// </summary>
+	public class SlpMainForm : FormEx, IParentForm
+	{
+		/// <summary>The client, set before the window is shown</summary>
+		public SlpClient m_SlpClient;
+
+		/// <summary>The child forms shown, the current one last</summary>
+		private readonly ArrayList m_aChildForms = new ArrayList();
+		/// <summary>True while the window closes its child forms to change the screen</summary>
+		private bool m_bMenuChanging = false;
+
+		private MainMenu mainMenu;
+		private StatusBar statusBar;
+		private StatusBarPanel panelUser;
+		private StatusBarPanel panelDb;
+		private StatusBarPanel panelAlarm;
+
+		public SlpMainForm()
+		{
+			InitializeComponent();
+		}
+
+		#region Layout
+		private void InitializeComponent()
+		{
+			this.mainMenu = new MainMenu();
+			this.statusBar = new StatusBar();
+			this.panelUser = new StatusBarPanel();
+			this.panelDb = new StatusBarPanel();
+			this.panelAlarm = new StatusBarPanel();
+			((System.ComponentModel.ISupportInitialize)(this.panelUser)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.panelDb)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.panelAlarm)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// statusBar
+			// 
+			this.statusBar.Name = "statusBar";
+			this.statusBar.ShowPanels = true;
+			this.statusBar.Panels.AddRange(new StatusBarPanel[] { this.panelUser, this.panelDb, this.panelAlarm });
+			this.statusBar.Dock = DockStyle.Bottom;
+			this.panelUser.AutoSize = StatusBarPanelAutoSize.Contents;
+			this.panelDb.AutoSize = StatusBarPanelAutoSize.Spring;
+			this.panelAlarm.AutoSize = StatusBarPanelAutoSize.Contents;
+			// 
+			// SlpMainForm
+			// 
+			this.AutoScaleMode = AutoScaleMode.None;
+			this.ClientSize = new Size(1024, 740);
+			this.Controls.Add(this.statusBar);
+			this.Font = new Font("Microsoft Sans Serif", 9F);
+			this.IsMdiContainer = true;
+			this.Menu = this.mainMenu;
+			this.Name = "SlpMainForm";
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.Text = "SLP";
+			this.Load += new EventHandler(this.SlpMainForm_Load);
+			this.FormClosing += new FormClosingEventHandler(this.SlpMainForm_FormClosing);
+			((System.ComponentModel.ISupportInitialize)(this.panelUser)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.panelDb)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.panelAlarm)).EndInit();
+			this.ResumeLayout(false);
+		}
+
+		/// <summary>A menu with its entries.</summary>
+		private static MenuItemEx SubMenu(string sText, params MenuItem[] aItems)
+		{
+			MenuItemEx menu = new MenuItemEx();
+			menu.Text = ResourceManage.GetString(sText);
+			foreach (MenuItem item in aItems)
+			{
+				if (item != null)
+				{
+					menu.MenuItems.Add(item);
+				}
+			}
+			return menu;
+		}
+
+		/// <summary>A menu entry; its text is looked up as it is given.</summary>
+		private static MenuItemEx Item(string sText, EventHandler onClick)
+		{
+			return ItemNamed(ResourceManage.GetString(sText), onClick);
+		}
+
+		/// <summary>A menu entry with a text already looked up.</summary>
+		private static MenuItemEx ItemNamed(string sText, EventHandler onClick)
+		{
+			MenuItemEx item = new MenuItemEx();
+			item.Text = sText;
+			item.Click += delegate(object sender, EventArgs e)
+			{
+				RunMenuEntry(onClick, sender, e);
+			};
+			return item;
+		}
+
+		/// <summary>
+		/// Runs a menu entry's handler; a failure is logged and told instead of ending the program.
+		/// </summary>
+		private static void RunMenuEntry(EventHandler onClick, object sender, EventArgs e)
+		{
+			try
+			{
+				onClick(sender, e);
+			}
+			catch (Exception ex)
+			{
+				SlpClient.m_EventLog.LogException(ex);
+				ClientUtils.ShowErrorMessage(SlpErrCode.ERR_UNEXPECT, ex.Message);
+			}
+		}
+
+		/// <summary>A separator line.</summary>
+		private static MenuItemEx Separator()
+		{
+			MenuItemEx item = new MenuItemEx();
+			item.Text = "-";
+			return item;
+		}
+
+		/// <summary>
+		/// An entry of a data table, named after the table; it is enabled when the edition has
+		/// the table and the user may view it.
+		/// </summary>
+		private MenuItemEx TableItem(SlpDataTableId nTableId, EventHandler onClick)
+		{
+			return TableItem(SlpUtils.GetSlpDataTableName(nTableId), nTableId, onClick);
+		}
+
+		/// <summary>An entry of a data table with a text of its own (looked up as given).</summary>
+		private MenuItemEx TableItem(string sText, SlpDataTableId nTableId, EventHandler onClick)
+		{
+			MenuItemEx item = Item(sText, onClick);
+			item.Operation = nTableId;
+			item.Enabled = ClientUtils.IsAvailableDataTable(nTableId) && ClientUtils.GetSelectionListMode(nTableId) != -1;
+			return item;
+		}
+
+		/// <summary>The table id an entry stands for.</summary>
+		private static SlpDataTableId TableOf(object sender)
+		{
+			return (SlpDataTableId)((MenuItemEx)sender).Operation;
+		}
+
+		/// <summary>
+		/// Builds the menus: File, Data, Presets, Scales, Reports and Indicator.
+		/// </summary>
+		private void BuildMenu()
+		{
+			this.mainMenu.MenuItems.Clear();
+
+			// The message tables, each listed through SelectRecNoFromTable.
+			MenuItemEx menuMessages = SubMenu("&Messages");
+			for (int nId = (int)SlpDataTableId.SQL_TABLE_002; nId <= (int)SlpDataTableId.SQL_TABLE_027; nId++)
+			{
+				SlpDataTableId nTableId = (SlpDataTableId)nId;
+				if (Enum.IsDefined(typeof(SlpDataTableId), nTableId) && MsgTextTable.IsMsgTable(nTableId)
+					&& ResourceManage.GetString("DataTable" + nId.ToString()) != "DataTable" + nId.ToString())
+				{
+					menuMessages.MenuItems.Add(TableItem(nTableId, new EventHandler(menuTable_Click)));
+				}
+			}
+
+			// The record lists the table switch of SelectRecNoFromTable opens.
+			MenuItemEx menuTables = SubMenu("&Tables");
+			foreach (SlpDataTableId nTableId in new SlpDataTableId[] {
+				SlpDataTableId.SQL_TABLE_101, SlpDataTableId.SQL_TABLE_106, SlpDataTableId.SQL_TABLE_107,
+				SlpDataTableId.SQL_TABLE_108, SlpDataTableId.SQL_TABLE_104, SlpDataTableId.SQL_TABLE_109,
+				SlpDataTableId.SQL_TABLE_103, SlpDataTableId.SQL_TABLE_102, SlpDataTableId.SQL_TABLE_149,
+				SlpDataTableId.SQL_TABLE_111, SlpDataTableId.SQL_TABLE_124, SlpDataTableId.SQL_TABLE_129,
+				SlpDataTableId.SQL_TABLE_132, SlpDataTableId.SQL_TABLE_136, SlpDataTableId.SQL_TABLE_134,
+				SlpDataTableId.SQL_TABLE_131, SlpDataTableId.SQL_TABLE_130, SlpDataTableId.SQL_TABLE_127,
+				SlpDataTableId.SQL_TABLE_126, SlpDataTableId.SQL_TABLE_143, SlpDataTableId.SQL_TABLE_147,
+				SlpDataTableId.SQL_TABLE_170 })
+			{
+				menuTables.MenuItems.Add(TableItem(nTableId, new EventHandler(menuTable_Click)));
+			}
+			menuTables.MenuItems.Add(TableItem(SlpDataTableId.SQL_TABLE_135, new EventHandler(menuTraceability_Click)));
+
+			// The image lists.
+			MenuItemEx menuImages = SubMenu("&Images",
+				TableItem(SlpDataTableId.SQL_TABLE_114, new EventHandler(menuImage_Click)),
+				TableItem(SlpDataTableId.SQL_TABLE_123, new EventHandler(menuImage_Click)),
+				TableItem(SlpDataTableId.SQL_TABLE_148, new EventHandler(menuImageNet4_Click)),
+				TableItem(SlpDataTableId.SQL_TABLE_174, new EventHandler(menuImageUni8_Click)),
+				TableItem(SlpDataTableId.SQL_TABLE_175, new EventHandler(menuImageUni10_Click)));
+
+			MenuItemEx menuPlu = TableItem("&PLU", SlpDataTableId.PLUS, new EventHandler(menuPlu_Click));
+
+			this.mainMenu.MenuItems.Add(SubMenu("&File",
+				Item("&Select Database", new EventHandler(menuSelectDb_Click)),
+				Item("Setup &Utility", new EventHandler(menuSetupUtility_Click)),
+				Item("&Database Utilities", new EventHandler(menuDbUtilities_Click)),
+				Item("&Currency Conversion", new EventHandler(menuCurrencyConvert_Click)),
+				Separator(),
+				Item("E&xit", new EventHandler(menuExit_Click))));
+
+			this.mainMenu.MenuItems.Add(SubMenu("&Data",
+				menuPlu,
+				menuMessages,
+				menuTables,
+				menuImages,
+				Separator(),
+				Item("&Allergen Settings", new EventHandler(menuAllergen_Click)),
+				TableItem("&Rank Master", SlpDataTableId.RankMaster, new EventHandler(menuRankMaster_Click)),
+				TableItem("Receipt &Descriptions", SlpDataTableId.ReceiptDescriptions, new EventHandler(menuReceiptDescriptions_Click)),
+				TableItem("&Label Specifications", SlpDataTableId.SLP_TBLID_LABELSPEC, new EventHandler(menuLabelSpec_Click)),
+				Item("&Promotion Message", new EventHandler(menuPromoMsg_Click))));
+
+			this.mainMenu.MenuItems.Add(SubMenu("&Presets",
+				Item("&Index Presets", new EventHandler(menuIndexPresets_Click)),
+				Item("&Category Presets", new EventHandler(menuCategoryPresets_Click)),
+				Item("&Memo Presets", new EventHandler(menuMemoPresets_Click)),
+				Item("&SR Presets", new EventHandler(menuSrPresets_Click)),
+				Item("UNI-&3 Presets", new EventHandler(menuUni3Presets_Click)),
+				Item("UNI-&7 Presets", new EventHandler(menuUni7Presets_Click)),
+				Item("&WM-AI Memo Presets", new EventHandler(menuWmaiMemoPresets_Click)),
+				Item("&NET Preset Keyboard", new EventHandler(menuNet4Preset_Click))));
+
+			this.mainMenu.MenuItems.Add(SubMenu("&Scales",
+				Item("&Send and Receive", new EventHandler(menuSendReceive_Click)),
+				Item("Receive Setup &Data", new EventHandler(menuReceiveSetupData_Click)),
+				Item("&FTP Send to SR-2000", new EventHandler(menuFtpSr2000_Click)),
+				Item("FTP Send to &UNI-7", new EventHandler(menuFtpUni7_Click)),
+				Item("&Compare Scales", new EventHandler(menuCompare_Click)),
+				Item("&Error Log", new EventHandler(menuErrorLog_Click)),
+				Item("Delete &Range", new EventHandler(menuDeleteRange_Click)),
+				Item("&Adjust Production Data", new EventHandler(menuAdjustProdData_Click)),
+				Separator(),
+				Item("WM-&Micro Trays", new EventHandler(menuWmMicroTrays_Click)),
+				Item("WM-&Nano Tray", new EventHandler(menuWmNanoTray_Click)),
+				Item("WM-A&I Tray", new EventHandler(menuWmaiTray_Click))));
+
+			MenuItemEx menuReports = Item("&Report Centre", new EventHandler(menuReports_Click));
+			menuReports.Enabled = ClientUtils.IsAvailableOperation(SlpOperationId.REPORTS);
+			this.mainMenu.MenuItems.Add(SubMenu("&Reports", menuReports));
+
+			// The indicator's reference tables, each listed by SelectTableIzMsg.
+			MenuItemEx menuIzTables = SubMenu("&Reference Tables");
+			foreach (SlpIzTableId nIzId in Enum.GetValues(typeof(SlpIzTableId)))
+			{
+				menuIzTables.MenuItems.Add(TableItem(IzDataTableId(nIzId), new EventHandler(menuIzTable_Click)));
+			}
+			this.mainMenu.MenuItems.Add(SubMenu("&Indicator",
+				Item("&Items", new EventHandler(menuIzItems_Click)),
+				TableItem("&Operators", SlpDataTableId.IzOperators, new EventHandler(menuIzOperators_Click)),
+				menuIzTables,
+				TableItem("&Tares", SlpDataTableId.TARE, new EventHandler(menuIzTare_Click)),
+				Item("I&nstructions", new EventHandler(menuIzInstruction_Click)),
+				TableItem("Instruction &Data", SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, new EventHandler(menuIzInstructionData_Click))));
+		}
+		#endregion
+
+		#region Window
+		private void SlpMainForm_Load(object sender, EventArgs e)
+		{
+			if (ClientUtils.m_AppIcon != null)
+			{
+				this.Icon = ClientUtils.m_AppIcon;
+			}
+			BuildMenu();
+			RefreshStatus();
+			CheckAlarmStatus();
+		}
+
+		/// <summary>Shows the program, user and database in the caption and status bar.</summary>
+		private void RefreshStatus()
+		{
+			this.Text = theApp.sSoftName + " - " + m_SlpClient.m_sUserName;
+			this.panelUser.Text = ResourceManage.GetString("User") + ": " + m_SlpClient.m_sUserName;
+			this.panelDb.Text = ResourceManage.GetString("Database") + ": " + m_SlpClient.GetDBName;
+		}
+
+		/// <summary>
+		/// Leaving the program closes the child forms first; one that holds on stops the close.
+		/// </summary>
+		private void SlpMainForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (!CloseChildForms())
+			{
+				e.Cancel = true;
+			}
+		}
+
+		private void menuExit_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+		#endregion
+
+		#region IParentForm
+		/// <summary>The child form shown now, null when none.</summary>
+		private Form CurrentForm
+		{
+			get { return (m_aChildForms.Count > 0) ? (Form)m_aChildForms[m_aChildForms.Count - 1] : null; }
+		}
+
+		/// <summary>The child form below the current one, the one ReturnForm goes back to.</summary>
+		public Form PreviousForm
+		{
+			get { return (m_aChildForms.Count > 1) ? (Form)m_aChildForms[m_aChildForms.Count - 2] : null; }
+		}
+
+		/// <summary>
+		/// Shows a form as the next child form, filling the window; the current one is hidden
+		/// until the new one closes.
+		/// </summary>
+		public void ShowNextForm(Form form)
+		{
+			if (form == null || m_aChildForms.Contains(form))
+			{
+				return;
+			}
+			Form current = CurrentForm;
+			form.MdiParent = this;
+			form.FormClosed += new FormClosedEventHandler(this.ChildForm_FormClosed);
+			m_aChildForms.Add(form);
+			form.WindowState = FormWindowState.Maximized;
+			form.Show();
+			if (current != null)
+			{
+				current.Hide();
+			}
+			form.Activate();
+		}
+
+		/// <summary>Closes the current child form; the previous one is shown again.</summary>
+		public void ReturnForm()
+		{
+			Form current = CurrentForm;
+			if (current != null)
+			{
+				current.Close();
+			}
+		}
+
+		/// <summary>
+		/// A child form closed: it leaves the list and, when it was the current one, the form
+		/// before it comes back (not while the menu closes them all).
+		/// </summary>
+		private void ChildForm_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			int nIdx = m_aChildForms.IndexOf(sender);
+			if (nIdx < 0)
+			{
+				return;
+			}
+			bool bWasCurrent = (nIdx == m_aChildForms.Count - 1);
+			m_aChildForms.RemoveAt(nIdx);
+			Form current = CurrentForm;
+			if (bWasCurrent && current != null && !m_bMenuChanging && !current.IsDisposed)
+			{
+				current.Show();
+				current.Activate();
+			}
+		}
+
+		/// <summary>
+		/// Closes every child form, the current one first, so another screen can be shown.
+		/// </summary>
+		/// <returns>False when a form would not close (it keeps changes the user did not leave)</returns>
+		private bool CloseChildForms()
+		{
+			m_bMenuChanging = true;
+			try
+			{
+				while (m_aChildForms.Count > 0)
+				{
+					Form form = CurrentForm;
+					form.Close();
+					if (m_aChildForms.Contains(form))
+					{
+						// Still open and shown: it kept its changes and stays.
+						if (!form.IsDisposed && form.Visible)
+						{
+							return false;
+						}
+						// A form that was never shown raises no closing events.
+						m_aChildForms.Remove(form);
+						form.Dispose();
+					}
+				}
+			}
+			finally
+			{
+				m_bMenuChanging = false;
+			}
+			return true;
+		}
+
+		/// <summary>True while the window closes its child forms to change the screen.</summary>
+		public bool IsMenuChnaging()
+		{
+			return m_bMenuChanging;
+		}
+
+		/// <summary>
+		/// Reads the scales' states again and shows in the status bar how many report an alarm.
+		/// </summary>
+		public void CheckAlarmStatus()
+		{
+			SlpArrayList aStatus;
+			if (m_SlpClient == null || m_SlpClient.GetScaleStatusList(out aStatus) != SlpErrCode.ERR_NONE)
+			{
+				this.panelAlarm.Text = string.Empty;
+				return;
+			}
+			int nAlarms = 0;
+			foreach (SlpScaleSts sts in aStatus)
+			{
+				if (sts.m_bIsEnabled && sts.m_bHasAlarm)
+				{
+					nAlarms++;
+				}
+			}
+			this.panelAlarm.Text = (nAlarms == 0)
+				? ResourceManage.GetString("No scale alarms")
+				: string.Format(ResourceManage.GetString("Scale alarms: {0}"), nAlarms);
+		}
+
+		/// <summary>
+		/// Lets the user choose a record of an indicator reference table (SelectTableIzMsg).
+		/// </summary>
+		/// <returns>True when a record was chosen; nValue is its number, otherwise nInitValue</returns>
+		public bool ShowRefDialog(SlpClient slpClient, SlpIzTableId nTableId, int nInitValue, out int nValue)
+		{
+			nValue = nInitValue;
+			using (SelectTableIzMsg dlg = new SelectTableIzMsg())
+			{
+				dlg.m_SlpClient = slpClient;
+				dlg.m_table = slpClient.GetTable(IzDataTableId(nTableId));
+				DataTable dataTable;
+				SlpErrCode nErr = dlg.m_table.Get(out dataTable);
+				if (nErr != SlpErrCode.ERR_NONE)
+				{
+					ClientUtils.ShowErrorMessage(nErr);
+					return false;
+				}
+				dlg.m_dataTable = dataTable;
+				dlg.m_nInitValue = nInitValue;
+				dlg.m_nSelectMode = SelectionListMode.Select;
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return false;
+				}
+				nValue = (int)dlg.GetSelectedRecNo();
+			}
+			return true;
+		}
+
+		/// <summary>The data table of an indicator reference table (they share their names).</summary>
+		private static SlpDataTableId IzDataTableId(SlpIzTableId nTableId)
+		{
+			return (SlpDataTableId)Enum.Parse(typeof(SlpDataTableId), nTableId.ToString());
+		}
+		#endregion
+
+		#region Helpers
+		/// <summary>
+		/// Shows a screen as the only child form, closing the ones shown before.
+		/// </summary>
+		private void OpenScreen(Form form)
+		{
+			if (!CloseChildForms())
+			{
+				form.Dispose();
+				return;
+			}
+			ShowNextForm(form);
+		}
+
+		/// <summary>A table with its stored rows; null (the error told) when they can't be read.</summary>
+		private SlpDbTable GetTableData(SlpDataTableId nTableId, out DataTable dataTable)
+		{
+			SlpDbTable table = m_SlpClient.GetTable(nTableId);
+			SlpErrCode nErr = table.Get(out dataTable);
+			if (nErr != SlpErrCode.ERR_NONE)
+			{
+				ClientUtils.ShowErrorMessage(nErr);
+				return null;
+			}
+			return table;
+		}
+
+		/// <summary>The preset key settings (read only).</summary>
+		private SlpPresetKeySetup GetPresetKeySettings()
+		{
+			object obj;
+			if (m_SlpClient.GetSetupObject(SlpSetupType.PresetKeySetup, false, out obj) != SlpErrCode.ERR_NONE)
+			{
+				return null;
+			}
+			return obj as SlpPresetKeySetup;
+		}
+
+		/// <summary>
+		/// Chooses one scale of a model (the choice is asked when there are several); -1 when
+		/// the database has none or the choice was cancelled.
+		/// </summary>
+		private int ChooseScale(SlpScaleModel nModel)
+		{
+			ArrayList aScales = ClientUtils.SelectScales(m_SlpClient, nModel, false);
+			if (aScales == null || aScales.Count == 0)
+			{
+				MessageBox.Show(ResourceManage.GetString("No scale of this model is assigned to the database."),
+					theApp.sSoftName);
+				return -1;
+			}
+			return Convert.ToInt32(aScales[0]);
+		}
+
+		/// <summary>
+		/// Chooses the scales of the database (all models) to work with; an empty list when there
+		/// are none, null when the choice was cancelled.
+		/// </summary>
+		private ArrayList ChooseScales()
+		{
+			using (SelectScales dlg = new SelectScales(m_SlpClient))
+			{
+				dlg.m_bShowOnlyConnnected = false;
+				dlg.m_bMultiSelect = true;
+				if (dlg.m_AllScales.Count == 0)
+				{
+					return new ArrayList();
+				}
+				if (dlg.IsSelectNeeded() && dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return null;
+				}
+				return dlg.m_SelectScales;
+			}
+		}
+
+		/// <summary>Shows an error unless it is a cancel.</summary>
+		private static void ShowResult(SlpErrCode nErr)
+		{
+			if (nErr != SlpErrCode.ERR_NONE && nErr != SlpErrCode.ERR_Cancelled)
+			{
+				ClientUtils.ShowErrorMessage(nErr);
+			}
+		}
+		#endregion
+
+		#region File
+		private void menuSelectDb_Click(object sender, EventArgs e)
+		{
+			if (!CloseChildForms())
+			{
+				return;
+			}
+			SlpErrCode nErr = ClientUtils.SelectDb(m_SlpClient);
+			if (nErr != SlpErrCode.ERR_DbMode)
+			{
+				ShowResult(nErr);
+			}
+			RefreshStatus();
+		}
+
+		/// <summary>The setup utility, for users whose profile may change the setup.</summary>
+		private void menuSetupUtility_Click(object sender, EventArgs e)
+		{
+			SlpUser user = m_SlpClient.m_UserSettings;
+			if (user != null && user.m_aOperationPermissions != null
+				&& !user.m_aOperationPermissions.GetSetting((int)SlpUserNames.SettingsSetup))
+			{
+				ClientUtils.ShowErrorMessage(SlpErrCode.ERR_PROFILE_NOT_PERMIT);
+				return;
+			}
+			if (!CloseChildForms())
+			{
+				return;
+			}
+			string sTitle = m_SlpClient.m_sTitle;
+			using (SetupUtility frm = new SetupUtility(false))
+			{
+				frm.m_SlpClient = m_SlpClient;
+				frm.m_SlpClient.m_sTitle = ResourceManage.GetString("SetupUtility");
+				frm.ShowDialog(this);
+			}
+			m_SlpClient.m_sTitle = sTitle;
+			BuildMenu();
+			RefreshStatus();
+		}
+
+		private void menuDbUtilities_Click(object sender, EventArgs e)
+		{
+			DbUtilities form = new DbUtilities();
+			form.m_SlpClient = m_SlpClient;
+			form.opentype = 0;
+			OpenScreen(form);
+		}
+
+		private void menuCurrencyConvert_Click(object sender, EventArgs e)
+		{
+			using (CurrencyConvertPriceSetting dlg = new CurrencyConvertPriceSetting())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.ShowDialog(this);
+			}
+		}
+		#endregion
+
+		#region Data
+		/// <summary>The PLU list with the tables its editors use.</summary>
+		private void menuPlu_Click(object sender, EventArgs e)
+		{
+			PluListForm form = new PluListForm();
+			form.m_SlpClient = m_SlpClient;
+			form.m_tablePlus = m_SlpClient.GetTable(SlpDataTableId.PLUS);
+			form.m_tablePresetConfig = m_SlpClient.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
+			form.m_tablePresetKey = m_SlpClient.GetTable(SlpDataTableId.KEY_FILE_DATA);
+			form.m_tablePresetDefLayout = m_SlpClient.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
+			form.m_tableDefLayoutAssign = m_SlpClient.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
+			OpenScreen(form);
+		}
+
+		/// <summary>A table's list and editor, as the table switch of SelectRecNoFromTable opens it.</summary>
+		private void menuTable_Click(object sender, EventArgs e)
+		{
+			SlpDataTableId nTableId = TableOf(sender);
+			int nValue;
+			ShowResult(ClientUtils.SelectRecNoFromTable(m_SlpClient, nTableId, 0,
+				(SelectionListMode)ClientUtils.GetSelectionListMode(nTableId), out nValue));
+		}
+
+		private void menuTraceability_Click(object sender, EventArgs e)
+		{
+			SlpDataTableId nTableId = TableOf(sender);
+			string sValue;
+			ShowResult(ClientUtils.SelectRecNoFromTable(m_SlpClient, nTableId, string.Empty,
+				(SelectionListMode)ClientUtils.GetSelectionListMode(nTableId), SlpScaleModel.SCALE_MODEL_ALL, out sValue));
+		}
+
+		private void menuImage_Click(object sender, EventArgs e)
+		{
+			ClientUtils.DoImage(TableOf(sender));
+		}
+
+		private void menuImageNet4_Click(object sender, EventArgs e)
+		{
+			ClientUtils.DoImageNet4(TableOf(sender));
+		}
+
+		private void menuImageUni8_Click(object sender, EventArgs e)
+		{
+			ClientUtils.DoImageUni8(TableOf(sender));
+		}
+
+		private void menuImageUni10_Click(object sender, EventArgs e)
+		{
+			ClientUtils.DoImageUni10(TableOf(sender));
+		}
+
+		private void menuAllergen_Click(object sender, EventArgs e)
+		{
+			DataTable dataAllergen, dataItems;
+			SlpDbTable tableAllergen = GetTableData(SlpDataTableId.ALLERGEN, out dataAllergen);
+			SlpDbTable tableItems = GetTableData(SlpDataTableId.AllergenItems, out dataItems);
+			if (tableAllergen == null || tableItems == null)
+			{
+				return;
+			}
+			using (SetupAllergenSetting dlg = new SetupAllergenSetting())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_tableAllergen = tableAllergen;
+				dlg.m_dataTableAllergen = dataAllergen;
+				dlg.m_tableAllergenItems = tableItems;
+				dlg.m_dataTableAllergenItems = dataItems;
+				dlg.ShowDialog(this);
+			}
+		}
+
+		private void menuRankMaster_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.RankMaster, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			SelectTableRankMaster form = new SelectTableRankMaster();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_nSelectMode = (SelectionListMode)ClientUtils.GetSelectionListMode(SlpDataTableId.RankMaster);
+			OpenScreen(form);
+		}
+
+		private void menuReceiptDescriptions_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.ReceiptDescriptions, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			using (EditReceiptDescriptions dlg = new EditReceiptDescriptions())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_table = table;
+				dlg.m_dataTable = dataTable;
+				dlg.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// The label specification: the first one stored, or a new one; the record is added and
+		/// written back when the dialog is left with OK.
+		/// </summary>
+		private void menuLabelSpec_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.SLP_TBLID_LABELSPEC, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			ArrayList aRows = new ArrayList(dataTable.Select());
+			aRows.Sort(new DbRowComparer(table));
+			bool bIsAddNew = (aRows.Count == 0);
+			DataRow row;
+			long nGroupNo;
+			if (bIsAddNew)
+			{
+				nGroupNo = m_SlpClient.GetUnusedRecordNo(SlpDataTableId.SLP_TBLID_LABELSPEC);
+				row = dataTable.NewRow();
+				table.SetDefaults(row, nGroupNo);
+			}
+			else
+			{
+				row = (DataRow)aRows[0];
+				nGroupNo = table.GetRecordNo(row);
+			}
+			using (EditLabelSpecifications dlg = new EditLabelSpecifications())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_tableLabelSpec = table;
+				dlg.m_dataRow = row;
+				dlg.m_bIsAddNew = bIsAddNew;
+				dlg.m_GroupNo = nGroupNo;
+				dlg.m_RecNo = bIsAddNew ? 1 : table.GetNumericValue(row, 1);
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+			}
+			if (bIsAddNew)
+			{
+				dataTable.Rows.Add(row);
+			}
+			ShowResult(table.Update(dataTable));
+			if (bIsAddNew)
+			{
+				m_SlpClient.LogAddition(table, nGroupNo);
+			}
+			else
+			{
+				m_SlpClient.LogUpdate(table, nGroupNo);
+			}
+		}
+
+		private void menuPromoMsg_Click(object sender, EventArgs e)
+		{
+			using (EditPromoMsg dlg = new EditPromoMsg())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_PromoMsgDef = new SlpPromoMsg();
+				dlg.m_dtStartTime = DateTime.Now;
+				dlg.ShowDialog(this);
+			}
+		}
+		#endregion
+
+		#region Presets
+		/// <summary>The index or category preset list (which one, its table tells).</summary>
+		private void OpenIndexPresets(SlpDataTableId nTableId)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(nTableId, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			AssignIndexPresets form = new AssignIndexPresets();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_tableKeyboardKeys = m_SlpClient.GetTable(nTableId);
+			OpenScreen(form);
+		}
+
+		private void menuIndexPresets_Click(object sender, EventArgs e)
+		{
+			OpenIndexPresets(SlpDataTableId.SLP_TBL_ID_KEY_INDEX1);
+		}
+
+		private void menuCategoryPresets_Click(object sender, EventArgs e)
+		{
+			OpenIndexPresets(SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1);
+		}
+
+		private void menuMemoPresets_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.PRESET_MEMO, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			AssignMemoPresets form = new AssignMemoPresets();
+			form.m_SlpClient = m_SlpClient;
+			form.m_PresetKeySettings = GetPresetKeySettings();
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			OpenScreen(form);
+		}
+
+		private void menuSrPresets_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.SISC_TABLE_SRPRESETS, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			AssignSrPresets form = new AssignSrPresets();
+			form.m_SlpClient = m_SlpClient;
+			form.m_PresetKeySettings = GetPresetKeySettings();
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_tableKeyboardKeys = m_SlpClient.GetTable(SlpDataTableId.PresetKeys);
+			OpenScreen(form);
+		}
+
+		private void menuUni3Presets_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable, dataTableSelf;
+			SlpDbTable table = GetTableData(SlpDataTableId.DT_EXT_UNI3_PRESET_LIST, out dataTable);
+			SlpDbTable tableSelf = GetTableData(SlpDataTableId.Uni3SelfPresets, out dataTableSelf);
+			if (table == null || tableSelf == null)
+			{
+				return;
+			}
+			AssignUni3Presets form = new AssignUni3Presets();
+			form.m_SlpClient = m_SlpClient;
+			form.m_PresetKeySettings = GetPresetKeySettings();
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_tableSelf = tableSelf;
+			form.m_dataTableSelf = dataTableSelf;
+			form.m_tableKeyboardKeys = m_SlpClient.GetTable(SlpDataTableId.UNI3_PRESET_KEY_TABLE);
+			form.m_tableUni3SelfKeys = m_SlpClient.GetTable(SlpDataTableId.UNI3_SELF_PRESET_KEY_TABLE);
+			OpenScreen(form);
+		}
+
+		private void menuUni7Presets_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable, dataTableSelf;
+			SlpDbTable table = GetTableData(SlpDataTableId.TBL_UNI7_PRESETS, out dataTable);
+			SlpDbTable tableSelf = GetTableData(SlpDataTableId.TBL_UNI7_SELF_PRESETS, out dataTableSelf);
+			if (table == null || tableSelf == null)
+			{
+				return;
+			}
+			AssignUni7Presets form = new AssignUni7Presets();
+			form.m_SlpClient = m_SlpClient;
+			form.m_PresetKeySettings = GetPresetKeySettings();
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_tableSelf = tableSelf;
+			form.m_dataTableSelf = dataTableSelf;
+			form.m_tableKeyboardKeys = m_SlpClient.GetTable(SlpDataTableId.UNI7_PRESET_KEY_TABLE);
+			form.m_tableUni7SelfKeys = m_SlpClient.GetTable(SlpDataTableId.TBL_UNI7_SELF_PRESETS);
+			OpenScreen(form);
+		}
+
+		private void menuWmaiMemoPresets_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.TBL_WMAIMEMOPRESETS, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			AssignWMAIMemoPresets form = new AssignWMAIMemoPresets();
+			form.m_SlpClient = m_SlpClient;
+			form.m_PresetKeySettings = GetPresetKeySettings();
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			OpenScreen(form);
+		}
+
+		/// <summary>
+		/// A new NET preset keyboard of the type chosen (SelectNet4KeyboardType): its keyboard
+		/// record and the configuration record of each key area are made with their defaults
+		/// and the preset editor opens on them.
+		/// </summary>
+		private void menuNet4Preset_Click(object sender, EventArgs e)
+		{
+			int nKeyboardType;
+			using (SelectNet4KeyboardType dlgType = new SelectNet4KeyboardType())
+			{
+				if (dlgType.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				nKeyboardType = dlgType.m_nKeyboardType;
+			}
+
+			DataTable dataPreset, dataPresetKey, dataConfig, dataDefLayout, dataPlu, dataDefLayoutAssign;
+			SlpDbTable tablePreset = GetTableData(SlpDataTableId.NetTk4KbdTable, out dataPreset);
+			SlpDbTable tablePresetKey = GetTableData(SlpDataTableId.dn_scpreset_key, out dataPresetKey);
+			SlpDbTable tableConfig = GetTableData(SlpDataTableId.AUTO_PRESET_KEY_DATA, out dataConfig);
+			SlpDbTable tableDefLayout = GetTableData(SlpDataTableId.KEYBOARD_LAYOUT_DATA, out dataDefLayout);
+			SlpDbTable tablePlu = GetTableData(SlpDataTableId.PLUS, out dataPlu);
+			SlpDbTable tableDefLayoutAssign = GetTableData(SlpDataTableId.KEY_GROUP_KEY_DATA, out dataDefLayoutAssign);
+			if (tablePreset == null || tablePresetKey == null || tableConfig == null || tableDefLayout == null
+				|| tablePlu == null || tableDefLayoutAssign == null)
+			{
+				return;
+			}
+
+			long nRecNo = m_SlpClient.GetUnusedRecordNo(SlpDataTableId.NetTk4KbdTable);
+			DataRow rowPreset = dataPreset.NewRow();
+			tablePreset.SetDefaults(rowPreset, nRecNo);
+
+			using (EditNet4Preset dlg = new EditNet4Preset())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_nKeyboardType = nKeyboardType;
+				dlg.m_bAddNew = true;
+				dlg.m_nRecNo = nRecNo;
+				dlg.m_tablePreset = tablePreset;
+				dlg.m_datatablePreset = dataPreset;
+				dlg.m_rowPreset = rowPreset;
+				dlg.m_tablePresetKey = tablePresetKey;
+				dlg.m_datatablePresetKey = dataPresetKey;
+				dlg.m_tableConfig = tableConfig;
+				dlg.m_datatableConfig = dataConfig;
+				dlg.m_tablePresetDefLayout = tableDefLayout;
+				dlg.m_datatablePresetDefLayout = dataDefLayout;
+				dlg.m_tablePlu = tablePlu;
+				dlg.m_datatablePlu = dataPlu;
+				dlg.m_tableDefLayoutAssign = tableDefLayoutAssign;
+				dlg.m_datatableDefLayoutAssign = dataDefLayoutAssign;
+				dlg.m_rowConfigMain = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Main);
+				dlg.m_rowConfigRight = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Right);
+				dlg.m_rowConfigLower = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Lower);
+				dlg.m_rowConfigFunction = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Function);
+				dlg.m_rowConfigSubTotal = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Subtotal);
+				dlg.m_rowConfigOperator = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Operator);
+				dlg.m_rowConfigSelfService = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Selfservice);
+				dlg.m_rowConfigSelfServicePlu = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.SelfservicePlu);
+				dlg.m_rowConfigSelfServiceSearch = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.SelfserviceSearch);
+				dlg.ShowDialog(this);
+			}
+		}
+
+		/// <summary>The configuration record of a key area of a new keyboard, with its defaults.</summary>
+		private static DataRow NewConfigRow(SlpDbTable tableConfig, DataTable dataConfig, long nKeyboardNo, Net4PresetLocNo nArea)
+		{
+			DataRow row = dataConfig.NewRow();
+			tableConfig.SetDefaults(row, nKeyboardNo, (long)nArea);
+			return row;
+		}
+		#endregion
+
+		#region Scales
+		/// <summary>Sends tables to the scales chosen, or receives them from one scale.</summary>
+		private void menuSendReceive_Click(object sender, EventArgs e)
+		{
+			ArrayList aScales = ChooseScales();
+			if (aScales == null)
+			{
+				return;
+			}
+			using (frm_SendReceive dlg = new frm_SendReceive())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_aScaleList = aScales;
+				dlg.m_nScaleIdx = (aScales.Count == 1) ? Convert.ToInt32(aScales[0]) : 0;
+				// The named tables the user may send and receive, in table number order.
+				ArrayList aIds = new ArrayList();
+				foreach (SlpDataTableId nId in Enum.GetValues(typeof(SlpDataTableId)))
+				{
+					string sKey = "DataTable" + ((int)nId).ToString();
+					if (!aIds.Contains(nId) && ResourceManage.GetString(sKey) != sKey
+						&& ClientUtils.IsAvailableDataTable(nId) && m_SlpClient.IsDataSendReceiveSupported(nId))
+					{
+						aIds.Add(nId);
+					}
+				}
+				aIds.Sort();
+				foreach (SlpDataTableId nId in aIds)
+				{
+					dlg.m_AvailableTableList.Add(nId);
+					dlg.m_sNameList.Add(SlpUtils.GetSlpDataTableName(nId));
+				}
+				dlg.ShowDialog(this);
+			}
+		}
+
+		/// <summary>Receives the setup data of the scale chosen in SetupReceiveData.</summary>
+		private void menuReceiveSetupData_Click(object sender, EventArgs e)
+		{
+			SlpSetupReceiveData receiveData;
+			using (SetupReceiveData dlg = new SetupReceiveData())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				receiveData = dlg.m_SlpSetupReceiveData;
+			}
+			if (receiveData == null || receiveData.m_nScaleId <= 0)
+			{
+				return;
+			}
+			ArrayList aScales = new ArrayList();
+			aScales.Add(receiveData.m_nScaleId);
+			ArrayList aCmds = new ArrayList();
+			aCmds.Add(new SlpScaleCmd(SlpScaleOp.SCALETOSERVER, receiveData.m_nDataType, 0L, 0L));
+			int nReqId;
+			SlpErrCode nErr = m_SlpClient.RequestScaleOp(aScales, aCmds, out nReqId);
+			if (nErr != SlpErrCode.ERR_NONE)
+			{
+				ClientUtils.ShowErrorMessage(nErr);
+				return;
+			}
+			using (ScaleCommsProgress progress = new ScaleCommsProgress())
+			{
+				progress.m_nRequestId = nReqId;
+				progress.m_SlpClient = m_SlpClient;
+				progress.IsVisbleProgress = false;
+				progress.ShowDialog(this);
+			}
+		}
+
+		/// <summary>Sends every file of a folder to the scales of a model over FTP.</summary>
+		private void FtpSend(SlpScaleModel nModel, bool bIsSr2000, bool bIsUni7)
+		{
+			ArrayList aScales = ClientUtils.SelectScales(m_SlpClient, nModel, false);
+			if (aScales == null || aScales.Count == 0)
+			{
+				MessageBox.Show(ResourceManage.GetString("No scale of this model is assigned to the database."),
+					theApp.sSoftName);
+				return;
+			}
+			string sFolder;
+			using (FolderBrowserDialog dlgFolder = new FolderBrowserDialog())
+			{
+				dlgFolder.SelectedPath = theApp.m_sWorkDirectory;
+				if (dlgFolder.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				sFolder = dlgFolder.SelectedPath;
+			}
+			using (FtpCommsProgress dlg = new FtpCommsProgress())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_aScales = aScales;
+				dlg.m_sFolder = sFolder;
+				dlg.m_bIsSr2000 = bIsSr2000;
+				dlg.m_bIsUni7 = bIsUni7;
+				dlg.ShowDialog(this);
+				ShowResult(dlg.m_nResult);
+			}
+		}
+
+		private void menuFtpSr2000_Click(object sender, EventArgs e)
+		{
+			FtpSend(SlpScaleModel.SLP_MODEL_SR2000, true, false);
+		}
+
+		private void menuFtpUni7_Click(object sender, EventArgs e)
+		{
+			FtpSend(SlpScaleModel.UNI_7, false, true);
+		}
+
+		/// <summary>
+		/// The comparison of the scales' PLUs with the database. The stand-in scales keep no data
+		/// of their own to compare, so no scale has a result yet.
+		/// </summary>
+		private void menuCompare_Click(object sender, EventArgs e)
+		{
+			ArrayList aScales = ChooseScales();
+			if (aScales == null)
+			{
+				return;
+			}
+			using (ScaleCompareSummary dlg = new ScaleCompareSummary())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_aScaleList = aScales;
+				dlg.m_nTableId = SlpDataTableId.PLUS;
+				dlg.m_CompareResults = new ArrayList();
+				dlg.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// The scales' error logs: the scales' states, and one log for each scale (the stand-in
+		/// scales report no errors).
+		/// </summary>
+		private void menuErrorLog_Click(object sender, EventArgs e)
+		{
+			SlpArrayList aStatus;
+			SlpErrCode nErr = m_SlpClient.GetScaleStatusList(out aStatus);
+			if (nErr != SlpErrCode.ERR_NONE)
+			{
+				ClientUtils.ShowErrorMessage(nErr);
+				return;
+			}
+			SlpArrayList aElogs = new SlpArrayList();
+			foreach (SlpScaleSts sts in aStatus)
+			{
+				SlpScaleElog elog = new SlpScaleElog();
+				elog.m_nId = sts.m_nId;
+				aElogs.Add(elog);
+			}
+			using (ScaleErrorLog dlg = new ScaleErrorLog())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_scaleStsList = aStatus;
+				dlg.m_aScaleElog = aElogs;
+				dlg.ShowDialog(this);
+			}
+			CheckAlarmStatus();
+		}
+
+		private void menuDeleteRange_Click(object sender, EventArgs e)
+		{
+			DeleteRange form = new DeleteRange();
+			form.m_SlpClient = m_SlpClient;
+			OpenScreen(form);
+		}
+
+		private void menuAdjustProdData_Click(object sender, EventArgs e)
+		{
+			using (AdjustProdData dlg = new AdjustProdData())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.ShowDialog(this);
+			}
+		}
+
+		private void menuWmMicroTrays_Click(object sender, EventArgs e)
+		{
+			int nScaleId = ChooseScale(SlpScaleModel.SLP_SM_WMMICRO);
+			if (nScaleId < 0)
+			{
+				return;
+			}
+			using (SelectWMMICROTrays dlg = new SelectWMMICROTrays())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_nScaleId = nScaleId;
+				dlg.m_sShowStr = m_SlpClient.GetScaleName(nScaleId);
+				dlg.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// Adds a tray of a scale through its editor (EditWMTray or EditWMAITray): a new record
+		/// with its defaults, the scale's trays to check the number against, and the record added
+		/// and written back when the editor is left with OK.
+		/// </summary>
+		private void AddWmTray(SlpScaleModel nModel, SlpDataTableId nTableId, bool bIsAi)
+		{
+			int nScaleId = ChooseScale(nModel);
+			if (nScaleId < 0)
+			{
+				return;
+			}
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(nTableId, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			ArrayList aRows = new ArrayList();
+			foreach (DataRow rowTray in dataTable.Rows)
+			{
+				if (Convert.ToInt32(rowTray[1]) == nScaleId)
+				{
+					aRows.Add(rowTray);
+				}
+			}
+			long nTrayNo = 1;
+			foreach (DataRow rowTray in aRows)
+			{
+				nTrayNo = Math.Max(nTrayNo, table.GetRecordNo(rowTray) + 1);
+			}
+			DataRow row = dataTable.NewRow();
+			table.SetDefaults(row, nTrayNo);
+			DialogResult result;
+			if (bIsAi)
+			{
+				using (EditWMAITray dlg = new EditWMAITray())
+				{
+					dlg.m_SlpClient = m_SlpClient;
+					dlg.m_tableTray = table;
+					dlg.m_dataRow = row;
+					dlg.m_bIsAddNew = true;
+					dlg.m_allList = aRows;
+					dlg.m_nScaleId = nScaleId;
+					dlg.m_nCurrentTrayNo = (int)nTrayNo;
+					dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
+					result = dlg.ShowDialog(this);
+				}
+			}
+			else
+			{
+				using (EditWMTray dlg = new EditWMTray())
+				{
+					dlg.m_SlpClient = m_SlpClient;
+					dlg.m_tableTray = table;
+					dlg.m_dataRow = row;
+					dlg.m_bIsAddNew = true;
+					dlg.m_allList = aRows;
+					dlg.m_nScaleId = nScaleId;
+					dlg.m_nCurrentTrayNo = (int)nTrayNo;
+					dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
+					result = dlg.ShowDialog(this);
+				}
+			}
+			if (result != DialogResult.OK)
+			{
+				return;
+			}
+			dataTable.Rows.Add(row);
+			ShowResult(table.Update(dataTable, "ScaleId"));
+			m_SlpClient.LogAddition(table, table.GetRecordNo(row));
+		}
+
+		private void menuWmNanoTray_Click(object sender, EventArgs e)
+		{
+			AddWmTray(SlpScaleModel.WM_NANO_BATCH, SlpDataTableId.ST6K_CONFIG_WMN_TRAY_TABLE, false);
+		}
+
+		private void menuWmaiTray_Click(object sender, EventArgs e)
+		{
+			AddWmTray(SlpScaleModel.WMAI, SlpDataTableId.WM_AI_TRAY_TABLEID, true);
+		}
+		#endregion
+
+		#region Reports
+		private void menuReports_Click(object sender, EventArgs e)
+		{
+			using (ReportSelect dlg = new ReportSelect())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.ShowDialog(this);
+			}
+		}
+		#endregion
+
+		#region Indicator
+		/// <summary>The indicator's items (SelectTableIzItem).</summary>
+		private void menuIzItems_Click(object sender, EventArgs e)
+		{
+			using (SelectTableIzItem dlg = new SelectTableIzItem())
+			{
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.ShowDialog(this);
+			}
+		}
+
+		private void menuIzOperators_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.IzOperators, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			SelectTableIzOperators form = new SelectTableIzOperators();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_nSelectMode = SelectionListMode.AddEditDelete;
+			OpenScreen(form);
+		}
+
+		private void menuIzTable_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(TableOf(sender), out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			SelectTableIzMsg form = new SelectTableIzMsg();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_nSelectMode = SelectionListMode.AddEditDelete;
+			OpenScreen(form);
+		}
+
+		/// <summary>The first record of a table, -1 when it has none.</summary>
+		private static long FirstRecNo(SlpDbTable table, DataTable dataTable)
+		{
+			long nFirst = -1;
+			foreach (DataRow row in dataTable.Rows)
+			{
+				long nRecNo = table.GetRecordNo(row);
+				if (nFirst < 0 || nRecNo < nFirst)
+				{
+					nFirst = nRecNo;
+				}
+			}
+			return nFirst;
+		}
+
+		/// <summary>The indicator tares: the editor on the first tare, or on a new one.</summary>
+		private void menuIzTare_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.TARE, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			EditIzTare form = new EditIzTare();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_nCurrentNo = FirstRecNo(table, dataTable);
+			if (form.m_nCurrentNo < 0)
+			{
+				SlpErrCode nErr = form.SetNewRecNo();
+				if (nErr != SlpErrCode.ERR_NONE)
+				{
+					form.Dispose();
+					ClientUtils.ShowErrorMessage(nErr);
+					return;
+				}
+			}
+			OpenScreen(form);
+		}
+
+		/// <summary>
+		/// The indicator instructions: the editor on the first instruction, or on a new one. The
+		/// instruction's lines are kept in the instruction data table.
+		/// </summary>
+		private void menuIzInstruction_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable, dataTableDetail;
+			SlpDbTable table = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out dataTable);
+			SlpDbTable tableDetail = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out dataTableDetail);
+			if (table == null || tableDetail == null)
+			{
+				return;
+			}
+			EditIzInstruction form = new EditIzInstruction();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_tableDetail = tableDetail;
+			form.m_dataTableDetail = dataTableDetail;
+			form.m_nCurrentNo = FirstRecNo(table, dataTable);
+			if (form.m_nCurrentNo < 0)
+			{
+				SlpErrCode nErr = form.SetNewRecNo();
+				if (nErr != SlpErrCode.ERR_NONE)
+				{
+					form.Dispose();
+					ClientUtils.ShowErrorMessage(nErr);
+					return;
+				}
+			}
+			OpenScreen(form);
+		}
+
+		/// <summary>The indicator instruction data: the editor on the first record, or on a new one.</summary>
+		private void menuIzInstructionData_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			EditIzInstructionData form = new EditIzInstructionData();
+			form.m_SlpClient = m_SlpClient;
+			form.m_table = table;
+			form.m_dataTable = dataTable;
+			form.m_tableInstruction = table;
+			form.m_dataTableInstruction = dataTable;
+			form.m_nCurrentNo = FirstRecNo(table, dataTable);
+			if (form.m_nCurrentNo < 0)
+			{
+				SlpErrCode nErr = form.SetNewRecNo();
+				if (nErr != SlpErrCode.ERR_NONE)
+				{
+					form.Dispose();
+					ClientUtils.ShowErrorMessage(nErr);
+					return;
+				}
+			}
+			OpenScreen(form);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,363 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The preset dialogs' tests run on their own, after the others: the clients share their
+	/// setup and the windows their display, so they keep clear of the other tests' windows and
+	/// clients.
+	/// </summary>
+	[CollectionDefinition("PresetDialogs", DisableParallelization = true)]
+	public class PresetDialogsCollection
+	{
+	}
+
+	/// <summary>
+	/// The preset and keyboard editors and their small dialogs, opened as their callers open them
+	/// on the server stand-in, and a preset's key edited and stored. Each test works in a data
+	/// folder of its own.
+	/// </summary>
+	[Collection("PresetDialogs")]
+	public class PresetDialogsTests : IDisposable
+	{
+		private readonly string m_sFolder;
+
+		public PresetDialogsTests()
+		{
+			m_sFolder = Path.Combine(Path.GetTempPath(), "PresetDialogsTests_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(m_sFolder);
+			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"), "ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
+		}
+
+		public void Dispose()
+		{
+			try
+			{
+				Directory.Delete(m_sFolder, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+
+		/// <summary>A client of the test's data folder, connected and logged in as the administrator.</summary>
+		private SlpClient Connect()
+		{
+			SlpClient client = new SlpClient();
+			client.m_sSetupFile = Path.Combine(m_sFolder, "SlpClient.ini");
+			SlpUserInfo userInfo;
+			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
+			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
+			return client;
+		}
+
+		/// <summary>Shows a screen without waiting for it, checks it opened, and closes it.</summary>
+		private static void ShowAndClose(Form form)
+		{
+			using (form)
+			{
+				form.Show();
+				Application.DoEvents();
+				Assert.True(form.Visible, form.GetType().Name);
+				form.Close();
+			}
+		}
+
+		/// <summary>The controls of a type on a form, in the order they were added.</summary>
+		private static List<T> Controls<T>(Control parent) where T : Control
+		{
+			List<T> found = new List<T>();
+			foreach (Control control in parent.Controls)
+			{
+				if (control is T)
+				{
+					found.Add((T)control);
+				}
+				found.AddRange(Controls<T>(control));
+			}
+			return found;
+		}
+
+		/// <summary>An index (or category) preset with the keys its caller, AssignIndexPresets, gives it.</summary>
+		private static EditIndexPreset NewPresetEditor(SlpClient client, SlpDataTableId nKeysId, int nKeys, long nRecNo, out DataTable keys)
+		{
+			EditIndexPreset form = new EditIndexPreset();
+			SlpDbTable table = client.GetTable(SlpDataTableId.SLP_TBL_ID_KEY_INDEX_PRESET);
+			SlpDbTable tableKeys = client.GetTable(nKeysId);
+			DataTable presets;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out presets));
+			Assert.Equal(SlpErrCode.ERR_NONE, tableKeys.GetChildRows(nRecNo, out keys));
+			for (int i = 0; i < nKeys; i++)
+			{
+				form.m_aKbdKeyRows.Add(null);
+			}
+			DataRow row = presets.NewRow();
+			table.SetDefaults(row, nRecNo);
+			form.m_SlpClient = client;
+			form.m_dataRowKeyboard = row;
+			form.m_tableKeyboard = table;
+			form.m_tableKeyboardKeys = tableKeys;
+			form.m_dataTableKeys = keys;
+			form.m_dataTableKeyboard = presets;
+			form.m_bIsAddNew = true;
+			return form;
+		}
+
+		/// <summary>A new SR preset (normal keyboard) as AssignSrPresets gives it to its editor.</summary>
+		private static EditSrPreset NewSrPresetEditor(SlpClient client, long nRecNo)
+		{
+			EditSrPreset form = new EditSrPreset();
+			SlpDbTable table = client.GetTable(SlpDataTableId.SISC_TABLE_SRPRESETS);
+			SlpDbTable tableKeys = client.GetTable(SlpDataTableId.PresetKeys);
+			DataTable presets, keys;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out presets));
+			Assert.Equal(SlpErrCode.ERR_NONE, tableKeys.GetChildRows(nRecNo, out keys));
+			int nPages = ((SrPresetsTable)table).NumDefaultPages();
+			for (int i = 0; i < SrPresetKeyTable.KEYS_PER_PAGE * nPages; i++)
+			{
+				form.m_aPresetKeyRows.Add(null);
+			}
+			DataRow row = presets.NewRow();
+			table.SetDefaults(row, nRecNo);
+			table.SetValue(row, 2, 0);
+			((SrPresetKeyTable)tableKeys).GetDefaultKeyDataRows(keys, form.m_aPresetKeyRows, (int)nRecNo, 0, nPages - 1, false);
+			form.m_SlpClient = client;
+			form.m_dataRowPresets = row;
+			form.m_tableSrPresets = table;
+			form.m_tableSrPresetKeys = tableKeys;
+			form.m_dataTableSrPresets = presets;
+			form.m_dataTableSrPresetKeys = keys;
+			form.m_PresetKeySettings = new SlpPresetKeySetup();
+			SlpField plu = new SlpField();
+			plu.m_nId = 1;
+			plu.m_sName = "PLU";
+			form.m_PresetKeySettings.m_aKeyTypesUni7.m_aFields.Add(plu);
+			form.m_oldRow = null;
+			form.m_nRecNo = nRecNo;
+			form.m_nIdx = 0;
+			form.m_aKbdRows = new ArrayList();
+			form.m_bIsAddNew = true;
+			form.m_bIsSelfService = false;
+			return form;
+		}
+
+		[Fact]
+		public void EachScreenOpensWithTheFieldsItsCallerSets()
+		{
+			SlpClient client = Connect();
+
+			ShowAndClose(new SelUni7KeyboardType());
+			ShowAndClose(new BenSelUni3KeyboardType());
+			SelUni3SelfKeyboardType pages = new SelUni3SelfKeyboardType();
+			pages.SeflKeyboardPages = 2;
+			ShowAndClose(pages);
+
+			EditPresetKeyColor colors = new EditPresetKeyColor();
+			SlpPresetKeyColor color = new SlpPresetKeyColor();
+			color.m_nColorNo = 1;
+			color.m_sColorName = "Red";
+			color.m_nColor = System.Drawing.Color.Red.ToArgb();
+			colors.m_aUni7PresetKeyColors = new SlpArrayList();
+			colors.m_aUni7PresetKeyColors.Add(color);
+			ShowAndClose(colors);
+
+			EditPresetKeyPageName pageName = new EditPresetKeyPageName();
+			pageName.textBoxName.Text = "Page 1";
+			pageName.m_bModified = false;
+			pageName.m_nTableId = SlpDataTableId.Uni3SelfPresets;
+			ShowAndClose(pageName);
+
+			EditNet4GroupPageName groupName = new EditNet4GroupPageName();
+			groupName.m_nType = 0;
+			groupName.m_sName = "Group 1";
+			groupName.m_nGroupNo = 1;
+			groupName.m_bIsNewFlag = false;
+			groupName.m_dicGroup = new SortedDictionary<int, string> { { 1, "Group 1" } };
+			ShowAndClose(groupName);
+
+			SlpDbTable memoPresets = client.GetTable(SlpDataTableId.PRESET_MEMO);
+			DataTable memoRows;
+			Assert.Equal(SlpErrCode.ERR_NONE, memoPresets.Get(out memoRows));
+			DataRow memo = memoRows.NewRow();
+			memoPresets.SetDefaults(memo, 1);
+			memoPresets.SetValue(memo, 1, "Memo 1");
+			memoRows.Rows.Add(memo);
+			AssignMscuKeyboard mscu = new AssignMscuKeyboard();
+			mscu.m_ScaleDef = new SlpScaleDef();
+			mscu.m_ScaleDef.m_nId = 1;
+			mscu.m_ScaleDef.m_sName = "MSCU";
+			mscu.m_ScaleDef.m_nModel = SlpScaleModel.MSCU12G;
+			mscu.m_aKbdRows = new ArrayList(memoRows.Rows);
+			mscu.m_table = memoPresets;
+			mscu.m_SlpClient = client;
+			ShowAndClose(mscu);
+
+			// The key dialog of the keyboards (EditKeyboard) and of the UNI-3 presets (EditUni3Preset)
+			foreach (SlpDataTableId nKeysId in new[] { SlpDataTableId.KEYBOARD_EXTENSION_DATA, SlpDataTableId.UNI3_PRESET_KEY_TABLE })
+			{
+				SlpDbTable tableKeys = client.GetTable(nKeysId);
+				DataTable keys;
+				Assert.Equal(SlpErrCode.ERR_NONE, tableKeys.GetChildRows(1, out keys));
+				EditKeyboardKey key = new EditKeyboardKey();
+				key.m_rowKeyUpper = keys.NewRow();
+				key.m_rowKeyLower = keys.NewRow();
+				tableKeys.SetDefaults(key.m_rowKeyUpper, 1, 0);
+				tableKeys.SetDefaults(key.m_rowKeyLower, 1, 1);
+				key.m_bIsEdit = true;
+				key.m_fWidth = 15;
+				key.m_fHeight = 15;
+				key.m_fDoubleWidth = 31;
+				key.m_fDoubleHeight = 0;
+				key.m_SlpClient = client;
+				key.m_tableKeyboardKeys = tableKeys;
+				key.m_PresetKeySettings = new SlpPresetKeySetup();
+				key.m_nModel = SlpScaleModel.Ac4000;
+				key.m_bIsPresetKey = true;
+				key.m_aCustomColors = new int[KeyboardKeyTable.MAX_TEXT_COLORS];
+				ShowAndClose(key);
+			}
+
+			DataTable indexKeys;
+			EditIndexPreset index = NewPresetEditor(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 36, 1, out indexKeys);
+			((IndexKeyTable)index.m_tableKeyboardKeys).GetDefaultKeyDataRows(indexKeys, index.m_aKbdKeyRows, 1);
+			ShowAndClose(index);
+			Assert.True(index.IsFormClosed);
+
+			ShowAndClose(NewSrPresetEditor(client, 1));
+
+			// A new UNI-7 preset for the touch keyboard, as AssignUni7Presets makes it
+			EditUni7Preset uni7 = new EditUni7Preset();
+			SlpDbTable uni7Presets = client.GetTable(SlpDataTableId.TBL_UNI7_PRESETS);
+			SlpDbTable uni7Self = client.GetTable(SlpDataTableId.TBL_UNI7_SELF_PRESETS);
+			SlpDbTable uni7Keys = client.GetTable(SlpDataTableId.UNI7_PRESET_KEY_TABLE);
+			DataTable uni7Rows, uni7SelfRows, uni7KeyRows, uni7SelfKeyRows;
+			uni7Presets.Get(out uni7Rows);
+			uni7Self.Get(out uni7SelfRows);
+			uni7Keys.GetChildRows(1, out uni7KeyRows);
+			uni7Self.GetChildRows(1, out uni7SelfKeyRows);
+			for (int i = 0; i < Uni7PresetKeyTable.TOUCH_KEYS_PER_PAGE + Uni7PresetKeyTable.HARD_KEYS; i++)
+			{
+				uni7.m_aPresetKeyRows.Add(null);
+			}
+			DataRow uni7Row = uni7Rows.NewRow();
+			uni7Presets.SetDefaults(uni7Row, 1);
+			DataRow uni7SelfRow = uni7SelfRows.NewRow();
+			uni7Self.SetDefaults(uni7SelfRow, 1);
+			((Uni7PresetKeyTable)uni7Keys).GetDefaultKeyDataRows(uni7KeyRows, uni7.m_aPresetKeyRows, 1, 0, 0, 1);
+			((Uni7PresetKeyTable)uni7Keys).GetDefaultKeyDataRows(uni7KeyRows, uni7.m_aPresetKeyRows, 1, 0, 1, 0, (int)SrPresetKbdType.TOUCH);
+			uni7.m_SlpClient = client;
+			uni7.m_dataRowPresets = uni7Row;
+			uni7.m_dataRowSelfPresets = uni7SelfRow;
+			uni7.m_tableUni7Presets = uni7Presets;
+			uni7.m_tableUni7SelfPresets = uni7Self;
+			uni7.m_tableUni7PresetKeys = uni7Keys;
+			uni7.m_tableUni7SelfPresetKeys = uni7Self;
+			uni7.m_dataTableUni7Presets = uni7Rows;
+			uni7.m_dataTableUni7SelfPresets = uni7SelfRows;
+			uni7.m_dataTableUni7PresetKeys = uni7KeyRows;
+			uni7.m_dataTableUni7SelfPresetKeys = uni7SelfKeyRows;
+			uni7.m_aKbdRows = new ArrayList();
+			uni7.m_aSelfKbdRows = new ArrayList();
+			uni7.m_PresetKeySettings = new SlpPresetKeySetup();
+			uni7.m_oldRowSelf = uni7SelfRow;
+			uni7.m_nRecNo = 1;
+			uni7.m_bIsAddNew = true;
+			uni7.m_nTableId = SlpDataTableId.TBL_UNI7_PRESETS;
+			uni7.m_nLcdKeyboardType = SrPresetKbdType.TOUCH;
+			ShowAndClose(uni7);
+
+			// The default key layout of a Net4 preset's location (EditNet4Preset)
+			EditNet4PresetLayout layout = new EditNet4PresetLayout();
+			SlpDbTable layoutTable = client.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
+			DataTable layoutRows;
+			layoutTable.GetChildRows(1, out layoutRows);
+			layout.m_nKeyboardType = 2;
+			layout.m_nSelectLocation = Net4PresetLocNo.Main;
+			layout.m_nRecNo = 1;
+			layout.m_SlpClient = client;
+			layout.m_tablePresetDefLayout = layoutTable;
+			layout.m_datatablePresetDefLayout = layoutRows;
+			ShowAndClose(layout);
+
+			// The setting lists of a Net4 and a UNI-7 scale configuration (EditNet4ConfigSetup, EditUni7ConfigSetup)
+			SlpSetupNet4ScaleConfig net4Config = new SlpSetupNet4ScaleConfig();
+			Net4ConfigSettingSelection selection = new Net4ConfigSettingSelection();
+			selection.m_nFieldType = ConfigNet4FieldType.CONFIG_KEY_LOCK_FUNCTION_KEY_FIELD;
+			selection.m_aConfig = net4Config;
+			ShowAndClose(selection);
+			EditUni7MachineFields machines = new EditUni7MachineFields();
+			machines.m_bIsNet4Config = true;
+			machines.m_aNet4Config = net4Config;
+			ShowAndClose(machines);
+			machines = new EditUni7MachineFields();
+			machines.m_aConfig = new SlpSetupUni7ScaleConfig();
+			ShowAndClose(machines);
+		}
+
+		/// <summary>
+		/// A new SR preset is named and one of its keys given a text through the key editor, as a
+		/// user does it; OK stores the preset and its keys, and another client reads them back.
+		/// </summary>
+		[Fact]
+		public void APresetKeyEditedIsStoredAndReadBack()
+		{
+			SlpClient client = Connect();
+			using (EditSrPreset form = NewSrPresetEditor(client, 5))
+			{
+				form.Show();
+				Application.DoEvents();
+				Controls<TextBox>(form).Single().Text = "Fruit";
+				ListViewEx list = Controls<ListViewEx>(form).Single();
+				list.Items[2].Selected = true;
+				using (Timer timer = new Timer())
+				{
+					// The key editor opens modally: its text is typed and its OK clicked.
+					timer.Interval = 200;
+					timer.Tick += (s, e) =>
+					{
+						EditUni7HardPresetKey key = Application.OpenForms.OfType<EditUni7HardPresetKey>().FirstOrDefault();
+						if (key != null && key.Visible)
+						{
+							timer.Stop();
+							key.Controls.Find("textKeyText", true).Single().Text = "Pears";
+							((Button)key.Controls.Find("buttonOK", true).Single()).PerformClick();
+						}
+					};
+					timer.Start();
+					Controls<ButtonEx>(form).Single(b => b.ButtonType == ButtonEx.ButtonTypes.Edit).PerformClick();
+					timer.Stop();
+				}
+				Assert.Equal("Pears", list.Items[2].SubItems[3].Text);
+				Controls<ButtonEx>(form).Single(b => b.ButtonType == ButtonEx.ButtonTypes.OK).PerformClick();
+				Application.DoEvents();
+				Assert.True(form.IsFormClosed);
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+
+			SlpClient reader = Connect();
+			SlpDbTable presets = reader.GetTable(SlpDataTableId.SISC_TABLE_SRPRESETS);
+			DataTable presetRows;
+			Assert.Equal(SlpErrCode.ERR_NONE, presets.Get(5, out presetRows));
+			Assert.Equal("Fruit", presets.GetStringValue(presetRows.Rows.Cast<DataRow>().Single(), 1));
+			SlpDbTable keys = reader.GetTable(SlpDataTableId.PresetKeys);
+			DataTable keyRows;
+			Assert.Equal(SlpErrCode.ERR_NONE, keys.GetChildRows(5, out keyRows));
+			DataRow key2 = keyRows.Rows.Cast<DataRow>().Single(r => keys.GetNumericValue(r, SrPresetKeyTable.COL_KEY_INDEX) == 2);
+			Assert.Equal("Pears", keys.GetStringValue(key2, 9));
+		}
+	}
+}
