@@ -214,6 +214,12 @@ namespace Slp.Tests
 		}
 
 		[Fact]
+		public void UnknownUserIsRefusedBeforeAnyUsersAreStored()
+		{
+			Assert.Equal(SlpErrCode.ERR_LoginPassword_Wrong, NewClient().UserLogin("nobody", string.Empty, false));
+		}
+
+		[Fact]
 		public void WrongPasswordIsRefused()
 		{
 			SlpClient client = NewLoggedInClient();

@@ -1037,11 +1037,12 @@ namespace Teltavik.Slp.AppLogic
 			}
 		}
 
-		/// <summary>A setup object as stored on the server, or null.</summary>
+		/// <summary>A setup object as stored on the server, or its default when none is stored yet.</summary>
 		private object ReadSetup(SlpSetupType nType)
 		{
 			SlpSetup.SetupEntry entry = SlpSetup.FindEntry(nType);
-			return ReadStoredSetup((entry != null) ? entry.StoreId : (int)nType);
+			object obj = ReadStoredSetup((entry != null) ? entry.StoreId : (int)nType);
+			return (obj == null && entry != null) ? entry.m_Create() : obj;
 		}
 
 		/// <summary>
