@@ -83,6 +83,8 @@ namespace Slp.Tests
 
 			protected override void GetSourceList()
 			{
+				// Its records are not read for the date range, so the base filters their dates.
+				dateColId = m_nId_PluDateTime;
 				allList = new ArrayList(m_aSource);
 			}
 

@@ -3,9 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Teltavik.Slp.Resource;
+using Teltavik.Slp.Setup;
 using Teltavik.Slp.Utils;
 using Xunit;
 
@@ -375,6 +378,31 @@ namespace Slp.Tests
 				Assert.Equal("Name", label.Text);
 				Assert.Equal("Keep me", inner.Text);
 			}
+		}
+
+		/// <summary>
+		/// Names of ids come from the table by the id's number: an id with several names
+		/// (SlpSetupType.ScaleSettings is also SS_SETUP_SCALEDEF, SCALES, ...) has no one name the
+		/// runtime returns, so a name taken from the enum shows whichever alias it picks.
+		/// </summary>
+		[Fact]
+		public void SetupTypesAndScaleModelsShowNamesNotIds()
+		{
+			string[] aIdNames = Enum.GetNames(typeof(SlpSetupType))
+				.Where(s => s.Contains("_") || Regex.IsMatch(s, "[a-z][A-Z]"))
+				.Select(s => s.Replace('_', ' ')).ToArray();
+			foreach (SlpSetupType nType in Enum.GetValues(typeof(SlpSetupType)))
+			{
+				Assert.DoesNotContain(SlpUtils.GetSlpSetupTypeName(nType), aIdNames);
+			}
+			Assert.Equal("Scales", SlpUtils.GetSlpSetupTypeName(SlpSetupType.SS_SETUP_SCALEDEF));
+
+			// Models have keys of their own: "Scale16".."Scale23" name the UNI-10 key categories.
+			Assert.Equal("WM-Micro", SlpUtils.GetScaleModelName(SlpScaleModel.SLP_SM_WMMICRO));
+			Assert.Equal("UNI-7", SlpUtils.GetScaleModelName(SlpScaleModel.UNI_7));
+			string[] aModels = Enumerable.Range(0, (int)SlpScaleModel.UpperLimit)
+				.Select(n => SlpUtils.GetScaleModelName((SlpScaleModel)n)).ToArray();
+			Assert.Equal(aModels.Length, aModels.Distinct().Count());
 		}
 	}
 

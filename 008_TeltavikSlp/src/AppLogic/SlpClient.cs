@@ -1170,8 +1170,9 @@ namespace Teltavik.Slp.AppLogic
 			SlpSetup.SetupEntry entry = SlpSetup.FindEntry(nType);
 			int nId = (entry != null) ? entry.StoreId : (int)nType;
 			// A session may put an object no other session holds locked; a lock it held before
-			// stays unless it asks for the release.
-			bool bWasLocked = Server.LockHolder(nId) == m_nSessionId;
+			// stays unless it asks for the release. A client not logged on (session 0, which is
+			// also what LockHolder gives for no lock) holds none.
+			bool bWasLocked = m_nSessionId != 0 && Server.LockHolder(nId) == m_nSessionId;
 			if (!Server.LockSetupObject(nId, m_nSessionId, true))
 			{
 				return SlpErrCode.ERR_DATALOCK;
@@ -2022,16 +2023,110 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="nRequestId">The request, for GetScaleOpStatus</param>
 		public SlpErrCode RequestScaleOp(ArrayList aScaleIds, ArrayList aCommands, out int nRequestId)
 		{
-			List<string> aLines = new List<string>();
-			if (aCommands != null)
+			nRequestId = NewRequest(aScaleIds);
+			ScaleRequest req = m_aRequests[nRequestId];
+			List<SlpScaleDef> aScales = ScalesOf(aScaleIds);
+			foreach (SlpScaleDef scaleDef in aScales)
 			{
-				foreach (object cmd in aCommands)
+				req.m_aSent[scaleDef] = 0;
+				req.m_aTotal[scaleDef] = 0;
+			}
+			if (aCommands == null)
+			{
+				return SlpErrCode.ERR_NONE;
+			}
+			// Each command is carried out on each scale: a send carries the records of its table
+			// in its range, a delete and a receive none.
+			foreach (object cmd in aCommands)
+			{
+				string sOperation = "REQUEST";
+				string sDetail = CommandText(cmd);
+				List<string> aRecords = null;
+				SlpScaleCmd scaleCmd = cmd as SlpScaleCmd;
+				if (scaleCmd != null)
 				{
-					aLines.Add(CommandText(cmd));
+					sDetail = TableText((SlpDataTableId)scaleCmd.m_nTableId) + " " + CommandRange(scaleCmd);
+					if (scaleCmd.m_nOp == SlpScaleOp.SERVERTOSCALE)
+					{
+						sOperation = scaleCmd.m_bDelete ? "DELETE" : "SEND";
+						if (!scaleCmd.m_bDelete)
+						{
+							aRecords = CommandRecords(scaleCmd);
+						}
+					}
+					else if (scaleCmd.m_nOp == SlpScaleOp.SCALETOSERVER)
+					{
+						sOperation = "RECEIVE";
+					}
+					else
+					{
+						sOperation = scaleCmd.m_nOp.ToString();
+					}
+				}
+				int nCount = (aRecords == null) ? 0 : aRecords.Count;
+				foreach (SlpScaleDef scaleDef in aScales)
+				{
+					Server.ScaleOperation(nRequestId, scaleDef.m_nId, sOperation, sDetail, aRecords);
+					req.m_aSent[scaleDef] = (int)req.m_aSent[scaleDef] + nCount;
+					req.m_aTotal[scaleDef] = (int)req.m_aTotal[scaleDef] + nCount;
 				}
 			}
-			nRequestId = DoOnScales(aScaleIds, "REQUEST", aLines.Count.ToString() + " command(s)", aLines);
 			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>The range of a scale command as text: its text keys, or its record numbers.</summary>
+		private static string CommandRange(SlpScaleCmd scaleCmd)
+		{
+			if (scaleCmd.m_aStartKeys != null && scaleCmd.m_aStartKeys.Count > 0)
+			{
+				return "keys " + Convert.ToString(scaleCmd.m_aStartKeys[0]) + "-"
+					+ ((scaleCmd.m_aEndKeys != null && scaleCmd.m_aEndKeys.Count > 0) ? Convert.ToString(scaleCmd.m_aEndKeys[0]) : string.Empty);
+			}
+			if (!string.IsNullOrEmpty(scaleCmd.m_sStartKey))
+			{
+				return "keys " + scaleCmd.m_sStartKey + "-" + scaleCmd.m_sEndKey;
+			}
+			return "records " + scaleCmd.m_nStartRecNo.ToString() + "-" + scaleCmd.m_nEndRecNo.ToString();
+		}
+
+		/// <summary>
+		/// Text lines of the records a send command carries: the rows of its table whose key is
+		/// within the command's range (text keys compared as text, the first of several keys).
+		/// </summary>
+		private List<string> CommandRecords(SlpScaleCmd scaleCmd)
+		{
+			string sStart = null;
+			string sEnd = null;
+			if (scaleCmd.m_aStartKeys != null && scaleCmd.m_aStartKeys.Count > 0)
+			{
+				sStart = Convert.ToString(scaleCmd.m_aStartKeys[0]);
+				sEnd = (scaleCmd.m_aEndKeys != null && scaleCmd.m_aEndKeys.Count > 0) ? Convert.ToString(scaleCmd.m_aEndKeys[0]) : sStart;
+			}
+			else if (!string.IsNullOrEmpty(scaleCmd.m_sStartKey))
+			{
+				sStart = scaleCmd.m_sStartKey;
+				sEnd = string.IsNullOrEmpty(scaleCmd.m_sEndKey) ? sStart : scaleCmd.m_sEndKey;
+			}
+			if (sStart == null)
+			{
+				return RecordsOf((SlpDataTableId)scaleCmd.m_nTableId, scaleCmd.m_nStartRecNo, scaleCmd.m_nEndRecNo);
+			}
+			List<string> aLines = new List<string>();
+			DataTable table = Server.ReadTable(scaleCmd.m_nTableId);
+			if (table == null || table.Columns.Count == 0)
+			{
+				return aLines;
+			}
+			DataColumn key = DbServerStandIn.KeyColumn(table);
+			foreach (DataRow row in table.Rows)
+			{
+				string sKey = Convert.ToString(row[key]);
+				if (string.CompareOrdinal(sKey, sStart) >= 0 && string.CompareOrdinal(sKey, sEnd) <= 0)
+				{
+					aLines.Add(DbServerStandIn.RecordText(row));
+				}
+			}
+			return aLines;
 		}
 
 		/// <summary>

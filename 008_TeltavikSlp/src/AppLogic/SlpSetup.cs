@@ -153,21 +153,21 @@ namespace Teltavik.Slp.AppLogic
 			Add(new SlpSetupType[] { SlpSetupType.DbSettings, SlpSetupType.DB_SETTINGS, SlpSetupType.ST_DB },
 				() => new SlpDbSettings(), s => s.m_dbSettings, (s, o) => s.m_dbSettings = (SlpDbSettings)o);
 			Add(new SlpSetupType[] { SlpSetupType.PluFields, SlpSetupType.PLU_FIELD },
-				() => new SlpFieldList(), s => s.m_aPluFields, (s, o) => s.m_aPluFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.PluFields), s => s.m_aPluFields, (s, o) => s.m_aPluFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.StoreFields },
-				() => new SlpFieldList(), s => s.m_aStoreFields, (s, o) => s.m_aStoreFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.StoreFields), s => s.m_aStoreFields, (s, o) => s.m_aStoreFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.TrayFields, SlpSetupType.Wm4000Fields },
-				() => new SlpFieldList(), s => s.m_aTrayFields, (s, o) => s.m_aTrayFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.TrayFields), s => s.m_aTrayFields, (s, o) => s.m_aTrayFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.WmAiFields },
-				() => new SlpFieldList(), s => s.m_aWMAITrayFields, (s, o) => s.m_aWMAITrayFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.WmAiFields), s => s.m_aWMAITrayFields, (s, o) => s.m_aWMAITrayFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.WmMicroFields },
-				() => new SlpFieldList(), s => s.m_aWMMICROTrayFields, (s, o) => s.m_aWMMICROTrayFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.WmMicroFields), s => s.m_aWMMICROTrayFields, (s, o) => s.m_aWMMICROTrayFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.WmNanoFields },
-				() => new SlpFieldList(), s => s.m_aWmNanoTrayFields, (s, o) => s.m_aWmNanoTrayFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.WmNanoFields), s => s.m_aWmNanoTrayFields, (s, o) => s.m_aWmNanoTrayFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.ItemFields, SlpSetupType.ITEM_FIELD },
-				() => new SlpFieldList(), s => s.m_aItemFields, (s, o) => s.m_aItemFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.ItemFields), s => s.m_aItemFields, (s, o) => s.m_aItemFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.SalesTranFields },
-				() => new SlpFieldList(), s => s.m_aSalesTransDataFields, (s, o) => s.m_aSalesTransDataFields = (SlpFieldList)o);
+				() => SlpDefaultFields.Create(SlpSetupType.SalesTranFields), s => s.m_aSalesTransDataFields, (s, o) => s.m_aSalesTransDataFields = (SlpFieldList)o);
 			Add(new SlpSetupType[] { SlpSetupType.FontSettings, SlpSetupType.FontHighRes },
 				() => new SlpFontSettings(), s => s.m_ScaleFontSettings, (s, o) => s.m_ScaleFontSettings = (SlpFontSettings)o);
 			Add(new SlpSetupType[] { SlpSetupType.LabelSizeSettings },

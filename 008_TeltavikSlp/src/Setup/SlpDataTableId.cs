@@ -568,6 +568,7 @@ namespace Teltavik.Slp.Setup
 		SPRICE_DPT = 598,
 		CATEGORY_LG1 = 599,	// EditUser shifts the rows from this id on
 		USER_NAME = 600,	// user names; EditUser offers the tables below this id
-		UpperLimit = 601	// one past the last table id
+		UpperLimit = 601,	// one past the last table id
+		AllergenStatus = 602	// the allergen status record SetupAllergenSetting edits (a client setting, not a scale table)
 	}
 }

@@ -213,7 +213,9 @@ namespace Teltavik.Slp.Setup
 		public PermissionSetting m_aSettings = new PermissionSetting(typeof(SlpSettingId), false);
 		/// <summary>The PLU searches offered (by search id); all on</summary>
 		public PermissionSetting m_aPluSrcSettings = new PermissionSetting(typeof(SlpSrcSettingId), true);
-		/// <summary>The operations the installation permits (by SlpOperationId); all on</summary>
+		/// <summary>The operations the installation permits (by SlpOperationId); all on but the list
+		/// load, which needs the Pricer ESL licence (the general setup keeps no change while it is on
+		/// and the licence is missing)</summary>
 		public PermissionSetting m_aOperationPermissions = new PermissionSetting(typeof(SlpOperationId), true);
 		/// <summary>The tables the installation permits (by SlpDataTableId); all on but the promotion table</summary>
 		public PermissionSetting m_aDataPermissions = new PermissionSetting(typeof(SlpDataTableId), true);
@@ -230,6 +232,7 @@ namespace Teltavik.Slp.Setup
 		public SlpGeneralSetup()
 		{
 			m_aDataPermissions.SetSetting(PROMOTION_TABLE_ID, false);
+			m_aOperationPermissions.SetSetting((int)SlpOperationId.ListLoad, false);
 		}
 
 		//==========================================

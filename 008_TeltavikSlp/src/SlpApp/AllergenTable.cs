@@ -7,11 +7,13 @@ using Teltavik.Slp.Setup;
 namespace Teltavik.Slp.SlpApp
 {
 	/// <summary>
-	/// The allergen table: a text table like the message tables (so it is one of them), whose
-	/// allergen status record (record 1) says which master tables' allergens are used
-	/// (ALLERGENSTATUS_FIELDS).
+	/// The allergen status table: one record (record 1) holding how allergens are marked in a
+	/// text (bold, italic, underline, reverse, box, capitals: columns 1 to 6, 1 when set) and
+	/// which master tables' allergens are used (ALLERGENSTATUS_FIELDS). SetupAllergenSetting
+	/// edits it as the first row of the table. It is kept apart from the allergen messages
+	/// (SlpDataTableId.ALLERGEN, a message table whose first row is a message).
 	/// </summary>
-	public class AllergenTable : MsgTextTable
+	public class AllergenTable : SlpDbTable
 	{
 		/// <summary>Record number of the allergen status record</summary>
 		public const long STATUS_RECORD_NO = 1;

@@ -23,9 +23,9 @@ namespace Teltavik.Slp.SlpApp
 			{
 				return new PluTable(server, id);
 			}
-			if (id == SlpDataTableId.ALLERGEN)
+			if (id == SlpDataTableId.AllergenStatus)
 			{
-				// One of the message tables, with its allergen status record.
+				// The allergen status record (one row), apart from the allergen messages.
 				return new AllergenTable(server, id);
 			}
 			if (MsgTextTable.IsMsgTable(id))

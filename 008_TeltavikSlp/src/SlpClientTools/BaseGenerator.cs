@@ -57,9 +57,11 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Record column holding the date filtered by StartDate and EndDate (both days
-		/// inclusive); -1 turns the filter off.
+		/// inclusive); -1 (the default) turns the filter off. The production reports read their
+		/// dates through the date range of the query, and the reports of tables without dates
+		/// (the PLU list) have no such column.
 		/// </summary>
-		protected int dateColId = m_nId_PluDateTime;
+		protected int dateColId = -1;
 
 		/// <summary>
 		/// Record column holding the date of a sales transaction record, filtered with the

@@ -542,14 +542,17 @@ namespace Teltavik.Slp.SlpClientTools
 		/// </summary>
 		private ArrayList ChooseScales()
 		{
+			SlpArrayList aStatus;
+			if (m_SlpClient.GetScaleStatusList(out aStatus) != SlpErrCode.ERR_NONE || aStatus == null || aStatus.Count == 0)
+			{
+				return new ArrayList();
+			}
 			using (SelectScales dlg = new SelectScales(m_SlpClient))
 			{
+				// The list the dialog made on construction shows connected scales only; these
+				// filters take effect when it loads. A single scale is chosen without asking.
 				dlg.m_bShowOnlyConnnected = false;
 				dlg.m_bMultiSelect = true;
-				if (dlg.m_AllScales.Count == 0)
-				{
-					return new ArrayList();
-				}
 				if (dlg.IsSelectNeeded() && dlg.ShowDialog(this) != DialogResult.OK)
 				{
 					return null;
@@ -641,13 +644,83 @@ namespace Teltavik.Slp.SlpClientTools
 			OpenScreen(form);
 		}
 
+		/// <summary>
+		/// The list mode of a table opened from the menu to keep its records: nothing is chosen
+		/// for a caller, so there is no Select; the user's rights (GetSelectionListMode: full
+		/// rights, no delete, no update) give add, edit and delete, add and edit, or edit (the
+		/// editor, which refuses to save without the right to update).
+		/// </summary>
+		private static SelectionListMode MaintenanceMode(SlpDataTableId nTableId)
+		{
+			switch ((SelectionListMode)ClientUtils.GetSelectionListMode(nTableId))
+			{
+				case SelectionListMode.Select:
+					return SelectionListMode.AddEditDelete;
+				case SelectionListMode.ChangeResult:
+					return SelectionListMode.AddEdit;
+				default:
+					return SelectionListMode.Edit;
+			}
+		}
+
 		/// <summary>A table's list and editor, as the table switch of SelectRecNoFromTable opens it.</summary>
 		private void menuTable_Click(object sender, EventArgs e)
 		{
 			SlpDataTableId nTableId = TableOf(sender);
+			if (nTableId == SlpDataTableId.SQL_TABLE_109 || nTableId == SlpDataTableId.SQL_TABLE_124
+				|| nTableId == SlpDataTableId.SQL_TABLE_130)
+			{
+				OpenChildList(nTableId);
+				return;
+			}
 			int nValue;
 			ShowResult(ClientUtils.SelectRecNoFromTable(m_SlpClient, nTableId, 0,
-				(SelectionListMode)ClientUtils.GetSelectionListMode(nTableId), out nValue));
+				MaintenanceMode(nTableId), out nValue));
+		}
+
+		/// <summary>
+		/// The tray types, units and schemes: their lists show the editor inside the main window
+		/// (they refuse to add or edit a record without it), so they are opened as child screens
+		/// with the fields the table switch of SelectRecNoFromTable sets.
+		/// </summary>
+		private void OpenChildList(SlpDataTableId nTableId)
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(nTableId, out dataTable);
+			if (table == null)
+			{
+				return;
+			}
+			if (nTableId == SlpDataTableId.SQL_TABLE_109)
+			{
+				SelectTableTray form = new SelectTableTray();
+				form.m_SlpClient = m_SlpClient;
+				form.m_nInitValue = 0;
+				form.m_table = table;
+				form.m_nSelectMode = MaintenanceMode(nTableId);
+				form.m_dataTable = dataTable;
+				OpenScreen(form);
+			}
+			else if (nTableId == SlpDataTableId.SQL_TABLE_124)
+			{
+				SelectTableUnit form = new SelectTableUnit();
+				form.m_SlpClient = m_SlpClient;
+				form.m_nInitValue = 0;
+				form.m_table = table;
+				form.m_nSelectMode = MaintenanceMode(nTableId);
+				form.m_dataTable = dataTable;
+				OpenScreen(form);
+			}
+			else
+			{
+				SelectScheme form = new SelectScheme();
+				form.m_SlpClient = m_SlpClient;
+				form.m_nInitValue = 0;
+				form.m_table = table;
+				form.m_nSelectMode = MaintenanceMode(nTableId);
+				form.m_dataTable = dataTable;
+				OpenScreen(form);
+			}
 		}
 
 		private void menuTraceability_Click(object sender, EventArgs e)
@@ -655,7 +728,7 @@ namespace Teltavik.Slp.SlpClientTools
 			SlpDataTableId nTableId = TableOf(sender);
 			string sValue;
 			ShowResult(ClientUtils.SelectRecNoFromTable(m_SlpClient, nTableId, string.Empty,
-				(SelectionListMode)ClientUtils.GetSelectionListMode(nTableId), SlpScaleModel.SCALE_MODEL_ALL, out sValue));
+				MaintenanceMode(nTableId), SlpScaleModel.SCALE_MODEL_ALL, out sValue));
 		}
 
 		private void menuImage_Click(object sender, EventArgs e)
@@ -681,7 +754,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void menuAllergen_Click(object sender, EventArgs e)
 		{
 			DataTable dataAllergen, dataItems;
-			SlpDbTable tableAllergen = GetTableData(SlpDataTableId.ALLERGEN, out dataAllergen);
+			SlpDbTable tableAllergen = GetTableData(SlpDataTableId.AllergenStatus, out dataAllergen);
 			SlpDbTable tableItems = GetTableData(SlpDataTableId.AllergenItems, out dataItems);
 			if (tableAllergen == null || tableItems == null)
 			{
@@ -710,7 +783,7 @@ namespace Teltavik.Slp.SlpClientTools
 			form.m_SlpClient = m_SlpClient;
 			form.m_table = table;
 			form.m_dataTable = dataTable;
-			form.m_nSelectMode = (SelectionListMode)ClientUtils.GetSelectionListMode(SlpDataTableId.RankMaster);
+			form.m_nSelectMode = MaintenanceMode(SlpDataTableId.RankMaster);
 			OpenScreen(form);
 		}
 

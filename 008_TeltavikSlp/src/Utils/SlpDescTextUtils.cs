@@ -243,12 +243,19 @@ namespace Teltavik.Slp.Utils
 
 		/// <summary>
 		/// The default font of a line: the entry for the line in the list of line fonts, or
-		/// nDefaultFont when the list has none for it.
+		/// nDefaultFont when the list has none for it. With neither (nDefaultFont -1, a text
+		/// of a table with no line fonts), the first font of the setup's scale fonts.
 		/// </summary>
 		public static int GetDefaultFont(ArrayList aDefaultFonts, int nLineNo, int nDefaultFont)
 		{
 			if (aDefaultFonts == null || nLineNo < 0 || nLineNo >= aDefaultFonts.Count || aDefaultFonts[nLineNo] == null)
 			{
+				SlpSetup setup = SlpApp.theApp.theSetup;
+				if (nDefaultFont < 0 && setup != null && setup.m_ScaleFontSettings != null
+					&& setup.m_ScaleFontSettings.m_aScaleFonts.Count > 0)
+				{
+					return ((SlpScaleFont)setup.m_ScaleFontSettings.m_aScaleFonts[0]).m_nId;
+				}
 				return nDefaultFont;
 			}
 			return Convert.ToInt32(aDefaultFonts[nLineNo], CultureInfo.InvariantCulture);

@@ -442,10 +442,13 @@ namespace Teltavik.Slp.Utils
 			return GetEnumName("TranFileFormat", nFormat, false);
 		}
 
-		/// <summary>Display name of a scale model</summary>
+		/// <summary>
+		/// Display name of a scale model, keyed "ScaleModel" and the model's number ("Scale" and a
+		/// number names the UNI-10 key categories of EditNet4Preset)
+		/// </summary>
 		public static string GetScaleModelName(SlpScaleModel nModel)
 		{
-			return GetEnumName("Scale", nModel, false);
+			return GetEnumName("ScaleModel", nModel, false);
 		}
 
 		/// <summary>

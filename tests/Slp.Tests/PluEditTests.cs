@@ -1,0 +1,295 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.Utils;
+using Xunit;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The PLU job on a fresh stand-in database, whose setup is the shipped default: the PLU list
+	/// opens the PLU editor for New and Edit, the editor lays out the PLU fields, and a PLU the user
+	/// fills in and saves is listed, read back by a new client and reported. Each test works in a
+	/// data folder of its own.
+	/// </summary>
+	public class PluEditTests : IDisposable
+	{
+		/// <summary>Longest a case may take before it counts as hung (a message box left open, say)</summary>
+		private const int CASE_TIMEOUT_MS = 120000;
+
+		private readonly string m_sFolder;
+
+		public PluEditTests()
+		{
+			m_sFolder = Path.Combine(Path.GetTempPath(), "PluEditTests_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(m_sFolder);
+			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"), "ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
+		}
+
+		public void Dispose()
+		{
+			try
+			{
+				Directory.Delete(m_sFolder, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+
+		/// <summary>A client of the test's data folder, connected and logged in as the administrator.</summary>
+		private SlpClient Connect()
+		{
+			SlpClient client = new SlpClient();
+			client.m_sSetupFile = Path.Combine(m_sFolder, "SlpClient.ini");
+			SlpUserInfo userInfo;
+			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
+			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
+			return client;
+		}
+
+		/// <summary>
+		/// Runs a case on a window thread of its own; fails when it hangs or throws, or when a
+		/// window other than the PLU list and editor (a message box) shows up: it is closed and
+		/// its text reported.
+		/// </summary>
+		private static void OnWindowThread(Action action)
+		{
+			Exception error = null;
+			List<string> aUnexpected = new List<string>();
+			Thread thread = new Thread(() =>
+			{
+				ThreadExceptionEventHandler onException = (sender, e) => { error = error ?? e.Exception; };
+				Application.ThreadException += onException;
+				System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+				watch.Interval = 200;
+				watch.Tick += (sender, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (form.Visible && !(form is PluListForm) && !(form is EditPlu))
+						{
+							aUnexpected.Add(form.GetType().Name + ": " + string.Join(" / ", All(form).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
+							form.Close();
+						}
+					}
+				};
+				watch.Start();
+				try
+				{
+					action();
+				}
+				catch (Exception ex)
+				{
+					error = ex;
+				}
+				finally
+				{
+					watch.Stop();
+					watch.Dispose();
+					Application.ThreadException -= onException;
+				}
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			Assert.True(thread.Join(CASE_TIMEOUT_MS), "the case did not finish");
+			if (error != null)
+			{
+				throw new Exception("the case failed" + string.Concat(aUnexpected.Select(t => "; " + t)), error);
+			}
+			Assert.True(aUnexpected.Count == 0, string.Join("; ", aUnexpected));
+		}
+
+		/// <summary>A control and all controls inside it.</summary>
+		private static IEnumerable<Control> All(Control control)
+		{
+			yield return control;
+			foreach (Control child in control.Controls)
+			{
+				foreach (Control inner in All(child))
+				{
+					yield return inner;
+				}
+			}
+		}
+
+		/// <summary>The control of a name on a form.</summary>
+		private static T Named<T>(Control form, string sName) where T : Control
+		{
+			return (T)form.Controls.Find(sName, true).Single();
+		}
+
+		/// <summary>The edit control of a field in the PLU editor's field panel.</summary>
+		private static T FieldControl<T>(FieldEditPanel panel, int nFieldId) where T : Control
+		{
+			return All(panel).OfType<T>().Single(c => c.Tag is SlpField && ((SlpField)c.Tag).m_nId == nFieldId);
+		}
+
+		/// <summary>
+		/// Presses a button of a form that opens the PLU editor modally, and acts on the editor
+		/// (as the user) once it is shown.
+		/// </summary>
+		private static void WithEditor(Button button, Action<EditPlu> userActions)
+		{
+			bool bSeen = false;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += (sender, e) =>
+			{
+				EditPlu editor = Application.OpenForms.OfType<EditPlu>().FirstOrDefault(f => f.Visible);
+				if (editor == null)
+				{
+					return;
+				}
+				timer.Stop();
+				bSeen = true;
+				try
+				{
+					userActions(editor);
+				}
+				finally
+				{
+					if (!editor.IsDisposed && editor.Visible)
+					{
+						editor.Close();
+					}
+				}
+			};
+			timer.Start();
+			button.PerformClick();
+			timer.Stop();
+			timer.Dispose();
+			Assert.True(bSeen, "the PLU editor was not shown");
+		}
+
+		[Fact]
+		public void APluAddedAndEditedThroughThePluEditorIsStoredListedAndReported()
+		{
+			long nPluNo = 0;
+			OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				// Opened as the main window's PLU entry opens it.
+				using (PluListForm list = new PluListForm())
+				{
+					list.m_SlpClient = client;
+					list.m_tablePlus = client.GetTable(SlpDataTableId.PLUS);
+					list.m_tablePresetConfig = client.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
+					list.m_tablePresetKey = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
+					list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
+					list.m_tableDefLayoutAssign = client.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
+					list.Show();
+					Application.DoEvents();
+					PluListCtrl listCtrl = All(list).OfType<PluListCtrl>().Single();
+					Assert.Empty(listCtrl.m_aPluSummary);
+
+					// New: the editor lays out the PLU fields; the user fills some in and saves.
+					WithEditor(Named<Button>(list, "buttonAdd"), editor =>
+					{
+						nPluNo = editor.m_nCurrentPluNo;
+						FieldEditPanel panel = Named<FieldEditPanel>(editor, "panelPlu");
+						List<int> aShown = All(panel).Where(c => c.Tag is SlpField && c.Visible)
+							.Select(c => ((SlpField)c.Tag).m_nId).Distinct().ToList();
+						Assert.Contains(62, aShown);
+						Assert.Contains(1, aShown);
+						Assert.DoesNotContain(94, aShown);	// the description has its own box
+						Assert.True(aShown.Count > 20, "fields shown: " + aShown.Count);
+
+						// The description is typed into its box.
+						DescTextBox desc = Named<DescTextBox>(editor, "descTextBox1");
+						foreach (char ch in "Apples")
+						{
+							desc.m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
+						}
+						FieldControl<NumTextBox>(panel, 62).Text = "12.34";
+						FieldControl<NumTextBox>(panel, 1).Text = "3";
+						FieldControl<TextBox>(panel, 92).Text = "4001234";
+						ComboBox salesMode = FieldControl<ComboBox>(panel, 2);
+						Assert.Equal(new[] { "Weighed", "Fixed Price", "By Count" }, salesMode.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+						salesMode.SelectedIndex = 2;
+						Named<Button>(editor, "buttonSave").PerformClick();
+						Named<Button>(editor, "buttonClose").PerformClick();
+					});
+					Assert.True(nPluNo > 0);
+
+					// The list shows the new PLU, selected; Edit opens it with its values.
+					Assert.Equal(nPluNo, listCtrl.SelectedPluNo);
+					PluSummary listed = listCtrl.m_aPluSummary.Cast<PluSummary>().Single();
+					Assert.Equal(1234, listed.m_nPrice);
+					Assert.Equal("Apples", listed.m_sDescLine1);
+					WithEditor(Named<Button>(list, "buttonEdit"), editor =>
+					{
+						Assert.Equal(nPluNo, editor.m_nCurrentPluNo);
+						FieldEditPanel panel = Named<FieldEditPanel>(editor, "panelPlu");
+						NumTextBox price = FieldControl<NumTextBox>(panel, 62);
+						Assert.Equal(1234, price.NumValue);
+						Assert.Equal(2, FieldControl<ComboBox>(panel, 2).SelectedIndex);
+						price.Text = "15.00";
+						Named<Button>(editor, "buttonSave").PerformClick();
+						Named<Button>(editor, "buttonClose").PerformClick();
+					});
+					list.Close();
+				}
+			});
+
+			// A new client reads the PLU back, and the PLU report lists it with its fields.
+			SlpClient reader = Connect();
+			SlpDbTable table = reader.GetTable(SlpDataTableId.PLUS);
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(nPluNo, out rows));
+			DataRow row = rows.Rows.Cast<DataRow>().Single();
+			Assert.Equal(1500, table.GetNumericValue(row, 62));
+			Assert.Equal(3, table.GetNumericValue(row, 1));
+			Assert.Equal(2, table.GetNumericValue(row, 2));
+			Assert.Equal("4001234", table.GetStringValue(row, 92));
+			Assert.Equal("Apples", SlpDescTextUtils.GetAsText(table.GetStringValue(row, 94)).Trim());
+
+			PluGenerator report = new PluGenerator(reader);
+			ArrayList aNames = report.GetDisplayFieldNames();
+			Assert.Contains("Unit Price", aNames.Cast<object>().Select(o => Convert.ToString(o)));
+			ArrayList aRows = report.GetData();
+			ArrayList reported = (ArrayList)aRows.Cast<ArrayList>().Single();
+			Assert.Equal(aNames.Count, reported.Count);
+			Assert.Equal((int)nPluNo, Convert.ToInt32(reported[0]));
+			Assert.Contains("4001234", reported.Cast<object>().Select(o => Convert.ToString(o)));
+		}
+
+		[Fact]
+		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
+		{
+			SlpClient client = Connect();
+			SlpDbTable table = client.GetTable(SlpDataTableId.SQL_TABLE_170);
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
+			DataRow row = rows.NewRow();
+			table.SetDefaults(row, 1);
+
+			// Opened as SelectTableCustomer opens it for a new account.
+			using (EditCustomer editor = new EditCustomer())
+			{
+				editor.m_SlpClient = client;
+				editor.m_table = table;
+				editor.m_tableItems = client.GetTable(SlpDataTableId.TRANSACTIONS);
+				editor.m_dataRow = row;
+				editor.m_aDataRowItems = new ArrayList();
+				editor.m_bIsAddNew = true;
+				editor.Show();
+				Application.DoEvents();
+				Assert.True(editor.Visible);
+				Assert.Equal(2, Named<NumTextBoxCtrl>(editor, "numTextCreditLimit").DecPtDigits);
+				editor.Close();
+			}
+		}
+	}
+}

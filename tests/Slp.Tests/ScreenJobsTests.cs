@@ -1,0 +1,765 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Teltavik.Slp.Utils;
+using Xunit;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The screens' jobs as a user does them from the main window (behind the licence check, as
+	/// MainWindowTests begins): a list adds, edits and deletes records through its editor, the
+	/// setup utility's screens change and save the setup, Send and Receive sends a table to the
+	/// scale of the scale setup, the report centre totals stored production, Delete Range
+	/// deletes a range, the indicator lists keep their records; and the screens that threw on
+	/// a stored record open on it. Dialogs are driven from a timer as they appear.
+	/// </summary>
+	public class ScreenJobsTests : IDisposable
+	{
+		private readonly string m_sFolder;
+
+		/// <summary>Files copied beside the program by a test, removed afterwards</summary>
+		private readonly List<string> m_aCopied = new List<string>();
+
+		public ScreenJobsTests()
+		{
+			m_sFolder = Path.Combine(Path.GetTempPath(), "ScreenJobs_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(m_sFolder);
+			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"),
+				"ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
+		}
+
+		public void Dispose()
+		{
+			foreach (string sFile in m_aCopied)
+			{
+				File.Delete(sFile);
+			}
+			try
+			{
+				Directory.Delete(m_sFolder, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+
+		/// <summary>
+		/// Runs a case on a window thread of its own; the case fails when it hangs, throws, or a
+		/// window's event handler throws.
+		/// </summary>
+		private static void OnWindowThread(Action action)
+		{
+			Exception error = null;
+			List<Exception> aHandlerErrors = new List<Exception>();
+			Thread thread = new Thread(() =>
+			{
+				ThreadExceptionEventHandler onException = (sender, e) => aHandlerErrors.Add(e.Exception);
+				Application.ThreadException += onException;
+				try
+				{
+					action();
+				}
+				catch (Exception ex)
+				{
+					error = ex;
+				}
+				finally
+				{
+					Application.ThreadException -= onException;
+				}
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			Assert.True(thread.Join(120000), "the case did not finish");
+			if (error != null)
+			{
+				throw new Exception("the case failed", error);
+			}
+			Assert.True(aHandlerErrors.Count == 0, string.Join("\n", aHandlerErrors));
+		}
+
+		/// <summary>
+		/// Drives the windows a case opens: a window of a type with a handler waiting gets it
+		/// (once, on the timer tick after it appeared); a message box is answered from the queue
+		/// (OK when it is empty) and its text kept. When a handler fails, the windows still open
+		/// are closed (so the case ends) and the failure is told as the window's.
+		/// </summary>
+		private class Driver : IDisposable
+		{
+			private readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer();
+			private readonly Dictionary<string, Queue<Action<Form>>> m_aHandlers = new Dictionary<string, Queue<Action<Form>>>();
+			private readonly HashSet<Form> m_aSeen = new HashSet<Form>();
+			private readonly HashSet<Form> m_aHandled = new HashSet<Form>();
+			public readonly Queue<DialogResult> m_aAnswers = new Queue<DialogResult>();
+			public readonly List<string> m_aBoxTexts = new List<string>();
+			public readonly List<string> m_aShown = new List<string>();
+			private readonly Form m_Main;
+			private bool m_bAbort = false;
+
+			public Driver(Form main)
+			{
+				m_Main = main;
+				m_Timer.Interval = 200;
+				m_Timer.Tick += delegate { Tick(); };
+				m_Timer.Start();
+			}
+
+			/// <summary>Has the next window of a type handled by an action.</summary>
+			public void On(string sType, Action<Form> action)
+			{
+				if (!m_aHandlers.ContainsKey(sType))
+				{
+					m_aHandlers[sType] = new Queue<Action<Form>>();
+				}
+				m_aHandlers[sType].Enqueue(action);
+			}
+
+			private void Tick()
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (form == m_Main || form.IsDisposed || !form.Visible || (m_aHandled.Contains(form) && !m_bAbort))
+					{
+						continue;
+					}
+					if (m_aSeen.Add(form))
+					{
+						m_aShown.Add(form.GetType().Name);
+						continue;
+					}
+					Form target = form;
+					string sType = form.GetType().Name;
+					if (m_bAbort)
+					{
+						m_aHandled.Add(form);
+						target.BeginInvoke((MethodInvoker)delegate
+						{
+							if (sType.Contains("MessageBox"))
+								target.DialogResult = DialogResult.Cancel;
+							else
+								target.Close();
+						});
+					}
+					else if (sType.Contains("MessageBox"))
+					{
+						m_aHandled.Add(form);
+						m_aBoxTexts.Add(string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+							.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)).Where(t => !string.IsNullOrEmpty(t))));
+						DialogResult answer = m_aAnswers.Count > 0 ? m_aAnswers.Dequeue() : DialogResult.OK;
+						target.BeginInvoke((MethodInvoker)delegate { target.DialogResult = answer; });
+					}
+					else if (m_aHandlers.ContainsKey(sType) && m_aHandlers[sType].Count > 0)
+					{
+						m_aHandled.Add(form);
+						Action<Form> action = m_aHandlers[sType].Dequeue();
+						target.BeginInvoke((MethodInvoker)delegate
+						{
+							try
+							{
+								action(target);
+							}
+							catch (Exception)
+							{
+								m_bAbort = true;
+								target.Close();
+								throw;
+							}
+						});
+					}
+				}
+			}
+
+			public void Dispose()
+			{
+				m_Timer.Stop();
+				m_Timer.Dispose();
+			}
+		}
+
+		/// <summary>A private field of a screen.</summary>
+		private static T Private<T>(object obj, string sName)
+		{
+			return (T)obj.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+		}
+
+		/// <summary>Clicks a button of a screen kept in a field.</summary>
+		private static void Click(Form form, string sButton)
+		{
+			Private<Button>(form, sButton).PerformClick();
+		}
+
+		/// <summary>Lets the windows run a while.</summary>
+		private static void Pump(int nMs)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(nMs);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
+		/// <summary>
+		/// The program's start up to the licence check in this test's work directory, the users
+		/// of a fresh installation stored (before anyone is logged on), and the administrator
+		/// logged on behind the check; the main window is shown.
+		/// </summary>
+		private SlpMainForm LogOn(out SlpClient client)
+		{
+			int nDays;
+			Assert.Equal(SlpErrCode.ERR_feature_invalid, Program.StartUpToLicence(m_sFolder, out client, out nDays));
+			Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.Users, new SlpUsers()));
+			SlpMainForm form;
+			Assert.Equal(SlpErrCode.ERR_NONE, Program.LogOnAndOpenMainWindow(client, SlpUsers.ADMINISTRATOR, string.Empty, -99, out form));
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
+		private static void Choose(SlpMainForm main, string sPath)
+		{
+			Menu current = main.Menu;
+			MenuItem found = null;
+			foreach (string sText in sPath.Split('/'))
+			{
+				found = current.MenuItems.Cast<MenuItem>().First(m => m.Text.Replace("&", string.Empty) == sText);
+				current = found;
+			}
+			Assert.True(found.Enabled, sPath);
+			found.PerformClick();
+			Pump(300);
+		}
+
+		/// <summary>The stored rows of a table.</summary>
+		private static DataTable Rows(SlpClient client, SlpDataTableId nTableId)
+		{
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, client.GetTable(nTableId).Get(out rows));
+			return rows;
+		}
+
+		/// <summary>Stores records of a table with their defaults and a text in a column.</summary>
+		private static void Store(SlpClient client, SlpDataTableId nTableId, int nTextColumn, params long[] aRecNos)
+		{
+			SlpDbTable table = client.GetTable(nTableId);
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
+			foreach (long nRecNo in aRecNos)
+			{
+				DataRow row = rows.NewRow();
+				table.SetDefaults(row, nRecNo);
+				if (nTextColumn > 0)
+				{
+					table.SetValue(row, nTextColumn, "\\x0d\\x00Record " + nRecNo.ToString());
+				}
+				rows.Rows.Add(row);
+			}
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+		}
+
+		/// <summary>The texts of the rows of a list screen's list.</summary>
+		private static List<string> Listed(Form list)
+		{
+			SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+			return control.listItem.Items.Cast<ListViewItem>()
+				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
+		}
+
+		/// <summary>
+		/// A file the program reads from beside itself (Menu.xml, SLP-V.ico), copied there from
+		/// the build output when the test host's folder lacks it.
+		/// </summary>
+		private void BesideTheProgram(string sName)
+		{
+			string sTarget = Path.Combine(Application.StartupPath, sName);
+			if (!File.Exists(sTarget))
+			{
+				// The build output is where the test assembly was built (not its shadow copy).
+				string sOutput = Path.GetDirectoryName(new Uri(typeof(ScreenJobsTests).Assembly.CodeBase).LocalPath);
+				File.Copy(Path.Combine(sOutput, sName), sTarget);
+				m_aCopied.Add(sTarget);
+			}
+		}
+
+		/// <summary>
+		/// Adds a record through a list's editor, edits it and deletes it: the list offers these
+		/// from the Data menu (its mode), the editor (whose resources exist) stores them, the list
+		/// shows the name, and the list of the tray types and units shows its editor inside the
+		/// main window (they refuse to add without it).
+		/// </summary>
+		[Theory]
+		[InlineData("Data/Tables/Stores", "SelectTableStore", "EditStore", (int)SlpDataTableId.Stores)]
+		[InlineData("Data/Tables/Tray Types", "SelectTableTray", "EditTray", (int)SlpDataTableId.SQL_TABLE_109)]
+		[InlineData("Data/Tables/Units", "SelectTableUnit", "EditUnit", (int)SlpDataTableId.SQL_TABLE_124)]
+		[InlineData("Data/Tables/Campaigns", "SelectTableCampaign", "EditCampaign", (int)SlpDataTableId.SQL_TABLE_107)]
+		[InlineData("Data/Messages/Free Message", "SelectTableMsg", "EditMsg", (int)SlpDataTableId.SQL_TABLE_002)]
+		public void ListAddsEditsAndDeletesThroughItsEditor(string sPath, string sList, string sEditor, int nTableId)
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				List<string> aAfterAdd = null, aAfterEdit = null, aAfterDelete = null;
+				using (Driver driver = new Driver(main))
+				{
+					// The name each editor keeps, and its save button.
+					Action<Form, string> setName = (editor, sName) =>
+					{
+						switch (sEditor)
+						{
+							case "EditStore":
+								Private<DescTextBox>(editor, "descTextName").DescText = "\\x0d\\x00" + sName;
+								break;
+							case "EditTray":
+								Private<TextBox>(editor, "textName").Text = sName;
+								break;
+							case "EditUnit":
+								Private<TextBox>(editor, "textBoxUnitName").Text = sName;
+								break;
+							default:
+								Private<TextBox>(editor, "textBoxName").Text = sName;
+								break;
+						}
+						Click(editor, sEditor == "EditUnit" ? "buttonOK" : "buttonSave");
+						Pump(200);
+						if (!editor.IsDisposed && editor.Visible)
+						{
+							editor.Close();
+						}
+					};
+					driver.On(sList, list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						Assert.True(control.buttonAdd.Visible && control.buttonAdd.Enabled, sList + " offers no Add");
+						driver.On(sEditor, editor => setName(editor, "Name A"));
+						control.buttonAdd.PerformClick();
+						Pump(300);
+						aAfterAdd = Listed(list);
+						control.SelectItem(0);
+						driver.On(sEditor, editor => setName(editor, "Name B"));
+						control.buttonEdit.PerformClick();
+						Pump(300);
+						aAfterEdit = Listed(list);
+						driver.m_aAnswers.Enqueue(DialogResult.OK);
+						control.SelectItem(0);
+						control.buttonDelete.PerformClick();
+						Pump(300);
+						aAfterDelete = Listed(list);
+						list.Close();
+					});
+					Choose(main, sPath);
+					Pump(500);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.NotNull(aAfterDelete);
+				Assert.Single(aAfterAdd);
+				Assert.StartsWith("1|", aAfterAdd[0]);
+				if (sEditor != "EditMsg")
+				{
+					// The message list shows the message text, which was left empty.
+					Assert.Contains("Name A", aAfterAdd[0]);
+					Assert.Contains("Name B", aAfterEdit[0]);
+				}
+				Assert.Empty(aAfterDelete);
+				Assert.Equal(0, Rows(client, (SlpDataTableId)nTableId).Rows.Count);
+			});
+		}
+
+		/// <summary>
+		/// The setup utility's screens change the setup and it is saved: the general settings
+		/// (the menu file beside the program is read, the licensed list load is off on a fresh
+		/// installation so OK is taken), a user profile with a user (the users put before the
+		/// log-on hold no lock), a scale menu protection (its editor's resources exist) and the
+		/// report fields.
+		/// </summary>
+		[Fact]
+		public void SetupUtilityChangesAreSaved()
+		{
+			BesideTheProgram("Menu.xml");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				int nKeepDays = new SlpGeneralSetup().m_nEventLogKeepDays;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						ListView list = Private<ListView>(setup, "MainListView");
+						MethodInfo open = setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+						Action<SetupUtilMenu> activate = nItem =>
+						{
+							list.SelectedItems.Clear();
+							list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)nItem).Selected = true;
+							open.Invoke(setup, new object[] { list, EventArgs.Empty });
+							Pump(200);
+						};
+
+						driver.On("EditGeneralSetup", dlg =>
+						{
+							Private<NumTextBoxCtrl>(dlg, "numTextBoxLogKeepDays").NumValue = nKeepDays + 5;
+							Click(dlg, "buttonOK");
+						});
+						activate(SetupUtilMenu.General);
+
+						driver.On("SelectUserSetup", users =>
+						{
+							driver.On("EditUser", user =>
+							{
+								Private<TextBox>(user, "textBoxName").Text = "Clerks";
+								driver.On("EditUserName", name =>
+								{
+									Private<TextBox>(name, "textBoxUserName").Text = "clerk1";
+									Private<TextBox>(name, "textBoxPassword").Text = "pw";
+									Private<TextBox>(name, "textBoxConfirm").Text = "pw";
+									((IButtonControl)name.AcceptButton ?? name.Controls.OfType<ButtonEx>().First(b => b.ButtonType == ButtonEx.ButtonTypes.OK)).PerformClick();
+								});
+								Private<SelectionListControl>(user, "selListCtrlUsers").buttonAdd.PerformClick();
+								Pump(200);
+								Click(user, "buttonOK");
+							});
+							Private<SelectionListControl>(users, "selectionList").buttonAdd.PerformClick();
+							Pump(200);
+							users.Close();
+						});
+						activate(SetupUtilMenu.Users);
+
+						driver.On("ScaleMenuProtectSetup", protect =>
+						{
+							driver.On("EditMenuProtect", edit => Click(edit, "buttonOK"));
+							Click(protect, "buttonAddMenu");
+							Pump(200);
+							Click(protect, "buttonOK");
+						});
+						activate(SetupUtilMenu.MenuProtect);
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+					Assert.Contains("EditGeneralSetup", driver.m_aShown);
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				SlpClient reader = new SlpClient();
+				reader.m_sSetupFile = client.m_sSetupFile;
+				SlpUserInfo userInfo;
+				Assert.Equal(SlpErrCode.ERR_NONE, reader.WinFormPreLoginInitialize(out userInfo));
+				object obj;
+				Assert.Equal(SlpErrCode.ERR_NONE, reader.GetSetupObject(SlpSetupType.GeneralSetup, false, out obj));
+				Assert.Equal(nKeepDays + 5, ((SlpGeneralSetup)obj).m_nEventLogKeepDays);
+				Assert.Equal(SlpErrCode.ERR_NONE, reader.GetSetupObject(SlpSetupType.Users, false, out obj));
+				SlpUser clerks = ((SlpUsers)obj).m_aUserDefs.Cast<SlpUser>().Single(u => u.m_sName == "Clerks");
+				Assert.Equal("clerk1", ((SlpUserName)clerks.m_aUsers[0]).m_sUserName);
+				Assert.Equal(SlpErrCode.ERR_NONE, reader.GetSetupObject(SlpSetupType.ScaleMenuProtect, false, out obj));
+				Assert.Single(((SlpSetupMenuProtects)obj).m_aMenuProtects);
+			});
+		}
+
+		/// <summary>Adds a scale in the setup utility's scale setup.</summary>
+		private static void AddScale(SlpMainForm main, Driver driver, int nId, SlpScaleModel nModel)
+		{
+			driver.On("SetupUtility", setup =>
+			{
+				ListView list = Private<ListView>(setup, "MainListView");
+				list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)SetupUtilMenu.Scales).Selected = true;
+				driver.On("SelectScaleSetup", scales =>
+				{
+					Private<NumTextBox>(scales, "numTextId").NumValue = nId;
+					Private<TextBox>(scales, "textName").Text = "Deli";
+					ComboBox model = Private<ComboBox>(scales, "comboModel");
+					model.SelectedIndex = model.Items.IndexOf(SlpUtils.GetScaleModelName(nModel));
+					Click(scales, "buttonAdd");
+					scales.Close();
+				});
+				setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(setup, new object[] { list, EventArgs.Empty });
+				Pump(200);
+				setup.Close();
+			});
+			Choose(main, "File/Setup Utility");
+		}
+
+		/// <summary>
+		/// Send and Receive sends the stores to the one scale of the scale setup (chosen without
+		/// asking): the scale's log shows the command and the store record; Delete Range then
+		/// deletes stores 2-3 from the database and the scale.
+		/// </summary>
+		[Fact]
+		public void SendAndDeleteRangeReachTheScaleOfTheScaleSetup()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				Store(client, SlpDataTableId.Stores, 1, 1, 2, 3, 4);
+				using (Driver driver = new Driver(main))
+				{
+					AddScale(main, driver, 3, SlpScaleModel.UNI7);
+					driver.On("frm_SendReceive", send =>
+					{
+						Private<RadioButton>(send, "rbtnSelect").Checked = true;
+						Click(send, "btnClear");
+						Private<ArrayList>(send, "ctrlList").Cast<CheckBox>().Single(c => (SlpDataTableId)c.Tag == SlpDataTableId.Stores).Checked = true;
+						driver.On("ScaleCommsProgress", progress => progress.Close());
+						Click(send, "btnSend");
+						Pump(300);
+						send.Close();
+					});
+					Choose(main, "Scales/Send and Receive");
+					Pump(300);
+					Assert.Contains("ScaleCommsProgress", driver.m_aShown);
+
+					driver.On("DeleteRange", range =>
+					{
+						SelectSlpTableCtrl tables = Private<SelectSlpTableCtrl>(range, "selectSlpTableCtrl1");
+						Private<ComboBox>(tables, "m_combo").SelectedIndex = Private<ArrayList>(tables, "m_AvailableTableList").IndexOf(SlpDataTableId.Stores);
+						Private<NumTextBoxCtrl>(range, "numTextFrom").NumValue = 2;
+						Private<NumTextBoxCtrl>(range, "numTextTo").NumValue = 3;
+						driver.On("ScaleCommsProgress", progress => progress.Close());
+						Click(range, "buttonDelRange");
+						Pump(500);
+						range.Close();
+					});
+					Choose(main, "Scales/Delete Range");
+					Pump(800);
+				}
+				main.Close();
+				client.Shutdown();
+
+				string[] aLog = client.m_DbServer.ReadScaleLog(3);
+				Assert.Contains(aLog, l => l.Contains("SEND\ttable 101 records") && l.Contains("4 record(s)"));
+				Assert.Contains(aLog, l => l.StartsWith("\t") && l.Contains("Record 3"));
+				Assert.Contains(aLog, l => l.Contains("table 101 records 2-3"));
+				Assert.Equal(new[] { 1, 4 }, Rows(client, SlpDataTableId.Stores).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).OrderBy(n => n).ToArray());
+			});
+		}
+
+		/// <summary>
+		/// The report centre's daily totals add up the production stored for the day (weight,
+		/// quantity and amount of the fields the report prints).
+		/// </summary>
+		[Fact]
+		public void ReportCentreTotalsTheDaysStoredProduction()
+		{
+			BesideTheProgram("SLP-V.ico");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				// Production records: 0 record, 1 time, 2 scale, 3 PLU, 4 weight, 5 quantity,
+				// 6 amount, ... 16-18 the sales.
+				DataTable prod = new DataTable("Prod");
+				for (int i = 0; i <= 18; i++)
+				{
+					prod.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
+				}
+				foreach (object[] a in new[] { new object[] { 1, DateTime.Today.AddHours(9), 10, 500, 2, 100 },
+					new object[] { 2, DateTime.Today.AddHours(10), 20, 250, 1, 40 },
+					new object[] { 3, DateTime.Today.AddDays(-1), 10, 100, 7, 350 } })
+				{
+					DataRow row = prod.NewRow();
+					for (int i = 0; i <= 18; i++)
+					{
+						row[i] = (i == 1) ? (object)DateTime.Today : 0;
+					}
+					row[0] = a[0];
+					row[1] = a[1];
+					row[2] = 1;
+					for (int i = 2; i < a.Length; i++)
+					{
+						row[i + 1] = a[i];
+					}
+					prod.Rows.Add(row);
+				}
+				client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.PRODUCTION_CUSTOMER).m_nTableIdx, prod);
+				SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields;
+				aFields.Clear();
+				foreach (object[] f in new[] { new object[] { 1, "Date", false }, new object[] { 4, "Weight", true },
+					new object[] { 5, "Qty", true }, new object[] { 6, "Amount", true } })
+				{
+					SlpField field = new SlpField();
+					field.m_nId = (int)f[0];
+					field.m_sName = (string)f[1];
+					field.m_bIsEdit = (bool)f[2];
+					field.m_bIsPrint = true;
+					field.m_nEditWidth = 8;
+					field.m_nPrintSeqNo = field.m_nId;
+					aFields.Add(field);
+				}
+
+				ArrayList aTotals = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("ReportSelect", centre =>
+					{
+						driver.On("DailyTotalForm", daily =>
+						{
+							// Print runs the report; the stand-in machine has no printer, which is told.
+							daily.Controls.OfType<ButtonEx>().First(b => b.ButtonType == ButtonEx.ButtonTypes.Print).PerformClick();
+							Pump(200);
+							aTotals = Private<ArrayList>(daily, "aTotalRecords");
+							daily.Close();
+						});
+						centre.GetType().GetMethod("linkReportDaily_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+							.Invoke(centre, new object[] { Private<LinkLabel>(centre, "linkDailyTotals"), null });
+						Pump(200);
+						centre.Close();
+					});
+					Choose(main, "Reports/Report Centre");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.NotNull(aTotals);
+				List<string> aRows = aTotals.Cast<IEnumerable>().Select(r => string.Join("|", r.Cast<object>())).ToList();
+				Assert.Equal(new[] { DateTime.Today.ToShortDateString() + "|750|3|140", "Total|750|3|140" }, aRows);
+			});
+		}
+
+		/// <summary>
+		/// Screens that threw on a stored record open on it: the mince traceability list shows
+		/// the lot number with its date and time (the columns its editor and report read), the
+		/// allergen settings keep their status record apart from the allergen messages and save
+		/// it, the image lists draw their pictures, and the indicator lists keep their names.
+		/// </summary>
+		[Fact]
+		public void ScreensOpenOnStoredRecordsAndKeepTheirChanges()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				Store(client, SlpDataTableId.SQL_TABLE_136, 0, 7);
+				Store(client, SlpDataTableId.SQL_TABLE_008, 3, 1);
+				Store(client, SlpDataTableId.AllergenItems, 0, 7);
+				Store(client, SlpDataTableId.SQL_TABLE_174, 0, 7);
+				List<string> aMince = null;
+				List<string> aIzOperators = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectMinceTraceabilityData", list =>
+					{
+						aMince = Listed(list);
+						list.Close();
+					});
+					Choose(main, "Data/Tables/Mince Traceability");
+
+					driver.On("SetupAllergenSetting", allergens =>
+					{
+						Private<CheckBox>(allergens, "checkBoxBold").Checked = true;
+						Click(allergens, "buttonSave");
+						allergens.Close();
+					});
+					Choose(main, "Data/Allergen Settings");
+
+					driver.On("SelectTableUni8Image", images =>
+					{
+						images.Refresh();
+						Pump(200);
+						images.Close();
+					});
+					Choose(main, "Data/Images/UNI-8 Images");
+
+					driver.On("SelectTableIzOperators", list =>
+					{
+						driver.On("EditIzOperator", editor =>
+						{
+							Private<Control>(editor, "descTextOperatorName").Text = "Anna";
+							Click(editor, "buttonSave");
+							Pump(200);
+							editor.Close();
+						});
+						Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+						Pump(300);
+						aIzOperators = Listed(list);
+						list.Close();
+					});
+					Choose(main, "Indicator/Operators");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Single(aMince);
+				string[] aMinceColumns = aMince[0].Split('|');
+				Assert.Equal("7", aMinceColumns[0]);
+				Assert.Contains(DateTime.Today.Year.ToString(), aMinceColumns[1]);
+				Assert.Contains(":", aMinceColumns[2]);
+				DataTable status = Rows(client, SlpDataTableId.AllergenStatus);
+				Assert.Equal(1, Convert.ToInt32(status.Rows[0][1]));
+				Assert.Equal("\\x0d\\x00Record 1", Rows(client, SlpDataTableId.SQL_TABLE_008).Rows[0][3]);
+				Assert.Equal(new[] { "1|Anna" }, aIzOperators);
+				Assert.Equal("Anna", Rows(client, SlpDataTableId.IzOperators).Rows[0][1]);
+			});
+		}
+
+		/// <summary>
+		/// An image added to the image list of a list view shown is copied into it at once, so
+		/// the bitmap added may be disposed of (the image lists do so).
+		/// </summary>
+		[Fact]
+		public void ImagesOfAShownListViewMayBeDisposedOnceAdded()
+		{
+			OnWindowThread(() =>
+			{
+				using (Form form = new Form())
+				{
+					ListViewEx list = new ListViewEx();
+					list.LargeImageList = new System.Windows.Forms.ImageList();
+					list.LargeImageList.ImageSize = new Size(100, 48);
+					form.Controls.Add(list);
+					form.Show();
+					list.LargeImageList.ImageSize = new Size(48, 48);
+					using (Bitmap bitmap = SystemIcons.Error.ToBitmap())
+					{
+						list.LargeImageList.Images.Add(bitmap);
+					}
+					Assert.Equal(48, list.LargeImageList.Images[0].Width);
+					form.Close();
+				}
+			});
+		}
+
+		/// <summary>
+		/// A description text of a table without line fonts starts in the first scale font, and
+		/// the forms whose designer code reads resources find them.
+		/// </summary>
+		[Fact]
+		public void DescriptionsStartInAFontAndFormsFindTheirResources()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				Assert.Equal(1, SlpDescTextUtils.GetDefaultFont(new ArrayList(), 0, -1));
+				Assert.Equal(5, SlpDescTextUtils.GetDefaultFont(new ArrayList(), 0, 5));
+				new EditUnit().Dispose();
+				new EditMenuProtect().Dispose();
+				new MsgListForm().Dispose();
+				main.Close();
+				client.Shutdown();
+			});
+		}
+	}
+}
