@@ -761,5 +761,50 @@ namespace Slp.Tests
 				client.Shutdown();
 			});
 		}
+
+		/// <summary>
+		/// The general settings list the countries from 0 to SlpCountryVersion.UpperLimit and take the combo
+		/// index as the country's value: a site of the last country opens with that country chosen.
+		/// </summary>
+		[Fact]
+		public void GeneralSetupListsEveryCountryByItsValue()
+		{
+			BesideTheProgram("Menu.xml");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOn(out client);
+				SlpCountryVersion nLast = SlpCountryVersion.UpperLimit - 1;
+				object obj;
+				Assert.Equal(SlpErrCode.ERR_NONE, client.GetSetupObject(SlpSetupType.GeneralSetup, true, out obj));
+				((SlpGeneralSetup)obj).m_nCountryVersion = nLast;
+				Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.GeneralSetup, obj));
+				client.LockSetupObject(SlpSetupType.GeneralSetup, doLock: false);
+				ComboBox countries = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						driver.On("EditGeneralSetup", dlg =>
+						{
+							countries = Private<ComboBox>(dlg, "comboBoxCountry");
+							Assert.Equal((int)SlpCountryVersion.UpperLimit, countries.Items.Count);
+							Assert.Equal(SlpUtils.GetCountryName(nLast), countries.SelectedItem);
+							Click(dlg, "buttonCancel");
+						});
+						ListView list = Private<ListView>(setup, "MainListView");
+						list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)SetupUtilMenu.General).Selected = true;
+						setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, new object[] { list, EventArgs.Empty });
+						Pump(200);
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+				}
+				Assert.NotNull(countries);
+				main.Close();
+				client.Shutdown();
+			});
+		}
 	}
 }
