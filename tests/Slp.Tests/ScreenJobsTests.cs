@@ -425,6 +425,10 @@ namespace Slp.Tests
 							driver.On("EditUser", user =>
 							{
 								Private<TextBox>(user, "textBoxName").Text = "Clerks";
+								// The data permission rows are the tables the string table names.
+								ArrayList tables = ((EditUser)user).m_aTableIdxs;
+								Assert.Contains((int)SlpDataTableId.PLU_DATA, tables.Cast<int>());
+								Assert.All(tables.Cast<int>(), n => Assert.NotEqual("DataTable" + n, Teltavik.Slp.Resource.ResourceManage.GetString("DataTable" + n)));
 								driver.On("EditUserName", name =>
 								{
 									Private<TextBox>(name, "textBoxUserName").Text = "clerk1";

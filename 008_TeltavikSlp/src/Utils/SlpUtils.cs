@@ -909,11 +909,12 @@ namespace Teltavik.Slp.Utils
 		}
 
 		/// <summary>
-		/// The display name of an id: the string table's text for prefix + number or for
-		/// prefix + name when it has one, else the id's name (underscores as spaces). An undefined id gives its number, or
-		/// "" when bEmptyIfUndefined.
+		/// The display name of an id: the string table's text for prefix + number, prefix + name
+		/// or the name (underscores as spaces), else the name, or the number of an undefined id.
+		/// With bEmptyIfUnnamed an id the string table doesn't name gives "" (a data table id
+		/// with no name is no table of its own, and the table lists leave it out).
 		/// </summary>
-		private static string GetEnumName(string sPrefix, Enum value, bool bEmptyIfUndefined)
+		private static string GetEnumName(string sPrefix, Enum value, bool bEmptyIfUnnamed)
 		{
 			long nValue = Convert.ToInt64(value, CultureInfo.InvariantCulture);
 			string sKey = sPrefix + nValue.ToString(CultureInfo.InvariantCulture);
@@ -925,7 +926,7 @@ namespace Teltavik.Slp.Utils
 			string sName = Enum.GetName(value.GetType(), value);
 			if (sName == null)
 			{
-				return bEmptyIfUndefined ? string.Empty : nValue.ToString(CultureInfo.InvariantCulture);
+				return bEmptyIfUnnamed ? string.Empty : nValue.ToString(CultureInfo.InvariantCulture);
 			}
 			sKey = sPrefix + sName;
 			sText = ResourceManage.GetString(sKey);
@@ -933,7 +934,9 @@ namespace Teltavik.Slp.Utils
 			{
 				return sText;
 			}
-			return ResourceManage.GetString(sName.Replace('_', ' '));
+			sKey = sName.Replace('_', ' ');
+			sText = ResourceManage.GetString(sKey);
+			return (bEmptyIfUnnamed && sText == sKey) ? string.Empty : sText;
 		}
 
 		/// <summary>True when a control code starts within the range.</summary>
