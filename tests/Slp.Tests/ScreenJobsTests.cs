@@ -685,7 +685,7 @@ namespace Slp.Tests
 					{
 						driver.On("EditIzOperator", editor =>
 						{
-							Private<Control>(editor, "descTextOperatorName").Text = "Anna";
+							Private<Control>(editor, "descText").Text = "Anna";
 							Click(editor, "buttonSave");
 							Pump(200);
 							editor.Close();

@@ -2806,6 +2806,27 @@ namespace Teltavik.Slp.AppLogic
 			return SlpErrCode.ERR_NONE;
 		}
 
+		/// <summary>The bytes of an image of a kind (null when it doesn't exist).</summary>
+		private SlpErrCode ImageData(string sKind, string sFileName, out MemoryStream msBin)
+		{
+			return FileData(Path.Combine(ImageFolder(sKind), Path.GetFileName(sFileName ?? string.Empty)), out msBin);
+		}
+
+		/// <summary>Whether an image of a kind exists.</summary>
+		private SlpErrCode ImageExists(string sKind, string sFileName, out bool bResult)
+		{
+			bResult = File.Exists(Path.Combine(ImageFolder(sKind), Path.GetFileName(sFileName ?? string.Empty)));
+			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>The folder of the images of a kind, and whether it exists.</summary>
+		private SlpErrCode ImageFolderExists(string sKind, out string sImageDirPath, out bool bResult)
+		{
+			sImageDirPath = ImageFolder(sKind);
+			bResult = Directory.Exists(sImageDirPath);
+			return SlpErrCode.ERR_NONE;
+		}
+
 		/// <summary>Saves an image of the NET4 scales.</summary>
 		public SlpErrCode SaveNet4Image(byte[] bytImage, long nRecNo, string sType) { return SaveImage("Net4", bytImage, nRecNo, sType); }
 
@@ -2819,25 +2840,13 @@ namespace Teltavik.Slp.AppLogic
 		public SlpErrCode GetNet4ImageInfo(string sFileName, bool bSizeShowFlg, out string sInfo) { return ImageInfo("Net4", sFileName, bSizeShowFlg, out sInfo); }
 
 		/// <summary>The bytes of an image of the NET4 scales.</summary>
-		public SlpErrCode GetNet4ImageBinaryData(string sFileName, out MemoryStream msBin)
-		{
-			return FileData(Path.Combine(ImageFolder("Net4"), Path.GetFileName(sFileName ?? string.Empty)), out msBin);
-		}
+		public SlpErrCode GetNet4ImageBinaryData(string sFileName, out MemoryStream msBin) { return ImageData("Net4", sFileName, out msBin); }
 
 		/// <summary>Whether an image of the NET4 scales exists.</summary>
-		public SlpErrCode ExistsNet4ImageFile(string sFileName, out bool bResult)
-		{
-			bResult = File.Exists(Path.Combine(ImageFolder("Net4"), Path.GetFileName(sFileName ?? string.Empty)));
-			return SlpErrCode.ERR_NONE;
-		}
+		public SlpErrCode ExistsNet4ImageFile(string sFileName, out bool bResult) { return ImageExists("Net4", sFileName, out bResult); }
 
 		/// <summary>The folder of the images of the NET4 scales.</summary>
-		public SlpErrCode ExistsImageDirectory(out string sImageDirPath, out bool bResult)
-		{
-			sImageDirPath = ImageFolder("Net4");
-			bResult = Directory.Exists(sImageDirPath);
-			return SlpErrCode.ERR_NONE;
-		}
+		public SlpErrCode ExistsImageDirectory(out string sImageDirPath, out bool bResult) { return ImageFolderExists("Net4", out sImageDirPath, out bResult); }
 
 		/// <summary>Saves an image of the Uni-8 scales.</summary>
 		public SlpErrCode SaveUni8Image(byte[] bytImage, long nRecNo, string sType) { return SaveImage("Uni8", bytImage, nRecNo, sType); }
@@ -2852,25 +2861,13 @@ namespace Teltavik.Slp.AppLogic
 		public SlpErrCode GetUni8ImageInfo(string sFileName, bool bSizeShowFlg, out string sInfo) { return ImageInfo("Uni8", sFileName, bSizeShowFlg, out sInfo); }
 
 		/// <summary>The bytes of an image of the Uni-8 scales.</summary>
-		public SlpErrCode GetUni8ImageBinaryData(string sFileName, out MemoryStream msBin)
-		{
-			return FileData(Path.Combine(ImageFolder("Uni8"), Path.GetFileName(sFileName ?? string.Empty)), out msBin);
-		}
+		public SlpErrCode GetUni8ImageBinaryData(string sFileName, out MemoryStream msBin) { return ImageData("Uni8", sFileName, out msBin); }
 
 		/// <summary>Whether an image of the Uni-8 scales exists.</summary>
-		public SlpErrCode ExistsUni8ImageFile(string sFileName, out bool bResult)
-		{
-			bResult = File.Exists(Path.Combine(ImageFolder("Uni8"), Path.GetFileName(sFileName ?? string.Empty)));
-			return SlpErrCode.ERR_NONE;
-		}
+		public SlpErrCode ExistsUni8ImageFile(string sFileName, out bool bResult) { return ImageExists("Uni8", sFileName, out bResult); }
 
 		/// <summary>The folder of the images of the Uni-8 scales.</summary>
-		public SlpErrCode ExistsUni8ImageDirectory(out string sImageDirPath, out bool bResult)
-		{
-			sImageDirPath = ImageFolder("Uni8");
-			bResult = Directory.Exists(sImageDirPath);
-			return SlpErrCode.ERR_NONE;
-		}
+		public SlpErrCode ExistsUni8ImageDirectory(out string sImageDirPath, out bool bResult) { return ImageFolderExists("Uni8", out sImageDirPath, out bResult); }
 
 		/// <summary>Saves an image of the Uni-10 scales.</summary>
 		public SlpErrCode SaveUni10Image(byte[] bytImage, long nRecNo, string sType) { return SaveImage("Uni10", bytImage, nRecNo, sType); }
@@ -2885,25 +2882,13 @@ namespace Teltavik.Slp.AppLogic
 		public SlpErrCode GetUni10ImageInfo(string sFileName, bool bSizeShowFlg, out string sInfo) { return ImageInfo("Uni10", sFileName, bSizeShowFlg, out sInfo); }
 
 		/// <summary>The bytes of an image of the Uni-10 scales.</summary>
-		public SlpErrCode GetUni10ImageBinaryData(string sFileName, out MemoryStream msBin)
-		{
-			return FileData(Path.Combine(ImageFolder("Uni10"), Path.GetFileName(sFileName ?? string.Empty)), out msBin);
-		}
+		public SlpErrCode GetUni10ImageBinaryData(string sFileName, out MemoryStream msBin) { return ImageData("Uni10", sFileName, out msBin); }
 
 		/// <summary>Whether an image of the Uni-10 scales exists.</summary>
-		public SlpErrCode ExistsUni10ImageFile(string sFileName, out bool bResult)
-		{
-			bResult = File.Exists(Path.Combine(ImageFolder("Uni10"), Path.GetFileName(sFileName ?? string.Empty)));
-			return SlpErrCode.ERR_NONE;
-		}
+		public SlpErrCode ExistsUni10ImageFile(string sFileName, out bool bResult) { return ImageExists("Uni10", sFileName, out bResult); }
 
 		/// <summary>The folder of the images of the Uni-10 scales.</summary>
-		public SlpErrCode ExistsUni10ImageDirectory(out string sImageDirPath, out bool bResult)
-		{
-			sImageDirPath = ImageFolder("Uni10");
-			bResult = Directory.Exists(sImageDirPath);
-			return SlpErrCode.ERR_NONE;
-		}
+		public SlpErrCode ExistsUni10ImageDirectory(out string sImageDirPath, out bool bResult) { return ImageFolderExists("Uni10", out sImageDirPath, out bResult); }
 
 		/// <summary>
 		/// The bytes of a file kept by the server (a path below its data folder).

@@ -376,8 +376,6 @@ namespace Teltavik.Slp.ScaleDb
 		private const string s_sSchema = @"
 table ALLERGEN DTI_CS2CUSTTABLE DTI_CS2MSGTABLE DTI_CS2POPMSGTABLE DTI_CS2RMSGTABLE DTI_CS2SHOPMSGTABLE INGREDIENTS JP_INGRED_MSG MSGS PREPARATION RSA_MSG SLP_TI_ALG SLP_TI_PRP
 	0	F0	int	key
-	1	F1	int
-	2	F2	int
 	3	F3	string
 	4	F4	string
 	5	F5	int
@@ -760,8 +758,6 @@ table ID_SCALE_UNI10_IMAGE ImageUni10 UNI10_IMAGE_FILE Uni10Images SQL_TABLE_175
 table Image SQL_TABLE_114 SQL_TABLE_123
 	0	F0	int	key
 	1	F1	string
-	2	F2	int
-	3	F3	int
 	4	F4	bin
 table ImageUni8 SLP_TI_U08 UNI8_IMAGE_FILE Uni8Images SQL_TABLE_174
 	0	F0	int	key
@@ -871,7 +867,6 @@ table KEYBOARD_LAYOUT_DATA
 	+	GroupNo	int
 table LABEL_FORMAT_ASSIGN LABELFORM
 	0	F0	int	key
-	1	F1	int
 	2	F2	int
 table NET4_IMAGE Net4Images SQL_TABLE_148
 	0	F0	int	key
@@ -987,45 +982,6 @@ table actionsplaner PlannerNet4 SLP_TABLEID_PLANNER SQL_TABLE_147
 	3	F3	date
 	4	F4	date
 	5	F5	date
-	6	F6	int
-	7	F7	int
-	8	F8	int
-	9	F9	int
-	10	F10	int
-	11	F11	int
-	12	F12	int
-	13	F13	int
-	14	F14	int
-	15	F15	int
-	16	F16	int
-	17	F17	int
-	18	F18	int
-	19	F19	int
-	20	F20	int
-	21	F21	int
-	22	F22	int
-	23	F23	int
-	24	F24	int
-	25	F25	int
-	26	F26	int
-	27	F27	int
-	28	F28	int
-	29	F29	int
-	30	F30	int
-	31	F31	int
-	32	F32	int
-	33	F33	int
-	34	F34	int
-	35	F35	int
-	36	F36	int
-	37	F37	int
-	38	F38	int
-	39	F39	int
-	40	F40	int
-	41	F41	int
-	42	F42	int
-	43	F43	int
-	44	F44	int
 	45	ActionNo	int	key
 table PRESET_MEMO SQL_TABLE_102 SQL_TABLE_149
 	0	F0	int	key
@@ -1034,29 +990,9 @@ table PRESET_MEMO SQL_TABLE_102 SQL_TABLE_149
 	3	F3	int
 table PresetKeys PresetKeys2 list
 	0	F0	int	key
-	1	F1	int
-	2	F2	int
-	4	F4	int
-	5	F5	int
-	6	F6	int
-	7	F7	int
-	8	F8	int
 	9	F9	string
-	10	F10	int
-	11	F11	int
-	12	F12	int
 	13	F13	string
-	14	F14	int
-	16	F16	int
-	17	F17	int
-	18	F18	int
-	19	F19	int
-	20	F20	int
 	21	F21	string
-	22	F22	int
-	24	F24	int
-	25	F25	int
-	26	F26	int
 	27	F27	string
 	28	F28	int
 table PresetKeysHardUni3 UNI3_SELF_PRESET_KEY_TABLE list
@@ -1162,31 +1098,12 @@ table SLP_TABLE_RECEIPT_TEMPLATE
 	SlpReceiptTemplate.REC_HEADER_FILTER	REC_HEADER_FILTER	int
 table SLP_TBL_ID_KEY_CATEGORY1 SLP_TBL_ID_KEY_INDEX1 list
 	0	F0	int	key
-	1	F1	int
-	2	F2	int
 	3	F3	string
 table SLP_TBL_ID_KEY_INDEX_PRESET SQL_TABLE_103 list
 	0	F0	int	key
 	1	F1	int
 table SLP_TBLID_LABELSPEC
 	0	F0	int	key
-	1	F1	int
-	2	F2	int
-	3	F3	int
-	4	F4	int
-	5	F5	int
-	6	F6	int
-	7	F7	int
-	8	F8	int
-	9	F9	int
-	10	F10	int
-	11	F11	int
-	12	F12	int
-	13	F13	int
-	14	F14	int
-	15	F15	int
-	16	F16	int
-	17	F17	int
 	18	F18	int
 table SLP_TI_BC4_IMAGE
 	0	F0	int	key
@@ -1197,8 +1114,6 @@ table SLPDBTABLE_INSTRUCTIONDATAMASTER
 	0	InstructionCode	int	key
 	1	RecordNo	int	key
 	2	F2	string
-	3	F3	int
-	4	F4	int
 	5	F5	int
 table SQL_TABLE_101 records 1-9999
 	0	F0	int	key
@@ -1206,73 +1121,7 @@ table SQL_TABLE_101 records 1-9999
 	2	F2	string
 table scrollmsg SQL_TABLE_108
 	0	Message_No	int	key
-	2	F2	int
-	3	F3	int
-	4	F4	int
-	5	F5	int
-	6	F6	int
 	7	MessageData	string
-	8	F8	int
-	9	F9	int
-	10	F10	int
-	11	F11	int
-	12	F12	int
-	13	F13	int
-	14	F14	int
-	15	F15	int
-	16	F16	int
-	17	F17	int
-	18	F18	int
-	19	F19	int
-	20	F20	int
-	21	F21	int
-	22	F22	int
-	23	F23	int
-	24	F24	int
-	25	F25	int
-	26	F26	int
-	27	F27	int
-	28	F28	int
-	29	F29	int
-	30	F30	int
-	31	F31	int
-	32	F32	int
-	33	F33	int
-	34	F34	int
-	35	F35	int
-	36	F36	int
-	37	F37	int
-	38	F38	int
-	39	F39	int
-	40	F40	int
-	41	F41	int
-	42	F42	int
-	43	F43	int
-	44	F44	int
-	45	F45	int
-	46	F46	int
-	47	F47	int
-	48	F48	int
-	49	F49	int
-	50	F50	int
-	51	F51	int
-	52	F52	int
-	53	F53	int
-	54	F54	int
-	55	F55	int
-	56	F56	int
-	57	F57	int
-	58	F58	int
-	59	F59	int
-	60	F60	int
-	61	F61	int
-	62	F62	int
-	63	F63	int
-	64	F64	int
-	65	F65	int
-	66	F66	int
-	67	F67	int
-	68	F68	int
 	69	F69	int
 table SQL_TABLE_109 records 1-99
 	0	F0	int	key
@@ -1329,7 +1178,6 @@ table SQL_TABLE_170
 	CustomerTable.SlpDataIds.NAME	NAME	string
 table ST6K_CONFIG_WMN_TRAY_TABLE
 	0	F0	int	key
-	1	F1	int
 	4	F4	string
 table TABLE_WM_MICRO_TRAY WM_MICRO_TRAY
 	0	TrayNo	int	key
@@ -1408,7 +1256,6 @@ table UNI3_PRESET_KEY_TABLE list
 	SlpPresetSetup.Uni3PresetKeyFieldId.TYPE	TYPE	int
 table WM_AI_TRAY_TABLEID
 	0	F0	int	key
-	1	F1	int
 	6	F6	string
 ";
 	}

@@ -19,7 +19,7 @@ namespace Teltavik.Slp.SlpClientTools
 	/// the key rows after OK; a slot emptied here (Delete) is null. The editor runs as a dialog
 	/// or docked in the main window (IsFormClosed tells when it is done).
 	/// </summary>
-	public class EditIndexPreset : FormEx
+	public class EditIndexPreset : PresetEditorBase
 	{
 		/// <summary>Column of a key's number</summary>
 		private const int COL_KEY_NUMBER = 2;
@@ -28,8 +28,6 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>Column of the preset's name</summary>
 		private const int COL_PRESET_NAME = 1;
 
-		/// <summary>The client</summary>
-		public SlpClient m_SlpClient = null;
 		/// <summary>The preset table</summary>
 		public SlpDbTable m_tableKeyboard = null;
 		/// <summary>The preset key table</summary>
@@ -42,16 +40,9 @@ namespace Teltavik.Slp.SlpClientTools
 		public DataTable m_dataTableKeys = null;
 		/// <summary>The keys by slot (null: no key)</summary>
 		public ArrayList m_aKbdKeyRows = new ArrayList();
-		/// <summary>True when the preset is new</summary>
-		public bool m_bIsAddNew = false;
-		/// <summary>True when the editor was left with Cancel</summary>
-		public bool bIsCancel = false;
 
-		private bool m_bIsFormClosed = false;
 		/// <summary>True while the key fields are filled from a row</summary>
 		private bool m_bIsLoading = false;
-		private TextBox textBoxName;
-		private ListViewEx listViewKeys;
 		private NumericUpDown numericNumber;
 		private TextBox textBoxKeyText;
 
@@ -60,89 +51,31 @@ namespace Teltavik.Slp.SlpClientTools
 			InitializeComponent();
 		}
 
-		/// <summary>True once the editor has closed</summary>
-		public bool IsFormClosed
-		{
-			get { return m_bIsFormClosed; }
-		}
-
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelName = new LabelTitleEx();
-			this.textBoxName = new TextBox();
-			this.listViewKeys = new ListViewEx();
-			LabelTitleEx labelNumber = new LabelTitleEx();
 			this.numericNumber = new NumericUpDown();
-			LabelTitleEx labelText = new LabelTitleEx();
 			this.textBoxKeyText = new TextBox();
-			ButtonEx buttonDelete = new ButtonEx();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelName.Text = ResourceManage.GetString("Name");
-			labelName.Location = new Point(12, 15);
-			labelName.Size = new Size(80, 20);
-			this.textBoxName.Location = new Point(96, 12);
-			this.textBoxName.Size = new Size(250, 21);
-
-			this.listViewKeys.Location = new Point(12, 44);
-			this.listViewKeys.Size = new Size(334, 300);
-			this.listViewKeys.View = View.Details;
-			this.listViewKeys.FullRowSelect = true;
-			this.listViewKeys.HideSelection = false;
-			this.listViewKeys.MultiSelect = false;
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Key"), 50);
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("No"), 80);
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Text"), 180);
+			AddNameField();
+			AddKeyList(44, new Size(334, 300), new string[] { "Key", "No", "Text" }, new int[] { 50, 80, 180 });
 			this.listViewKeys.SelectedIndexChanged += new EventHandler(this.listViewKeys_SelectedIndexChanged);
 
-			labelNumber.Text = ResourceManage.GetString("No");
-			labelNumber.Location = new Point(12, 357);
-			labelNumber.Size = new Size(80, 20);
+			AddLabel("No", 357);
 			this.numericNumber.Location = new Point(96, 354);
 			this.numericNumber.Size = new Size(100, 21);
 			this.numericNumber.Maximum = 999999;
 			this.numericNumber.ValueChanged += new EventHandler(this.KeyField_Changed);
-			labelText.Text = ResourceManage.GetString("Text");
-			labelText.Location = new Point(12, 385);
-			labelText.Size = new Size(80, 20);
+			this.Controls.Add(this.numericNumber);
+			AddLabel("Text", 385);
 			this.textBoxKeyText.Location = new Point(96, 382);
 			this.textBoxKeyText.Size = new Size(250, 21);
 			this.textBoxKeyText.TextChanged += new EventHandler(this.KeyField_Changed);
-
-			buttonDelete.ButtonType = ButtonEx.ButtonTypes.Delete;
-			buttonDelete.Text = ResourceManage.GetString("Delete");
-			buttonDelete.Location = new Point(358, 44);
-			buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(358, 340);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.Location = new Point(358, 376);
-			buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
-
-			this.Controls.Add(labelName);
-			this.Controls.Add(this.textBoxName);
-			this.Controls.Add(this.listViewKeys);
-			this.Controls.Add(labelNumber);
-			this.Controls.Add(this.numericNumber);
-			this.Controls.Add(labelText);
 			this.Controls.Add(this.textBoxKeyText);
-			this.Controls.Add(buttonDelete);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.ClientSize = new Size(450, 416);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+
+			AddButton(ButtonEx.ButtonTypes.Delete, "Delete", new Point(358, 44), new EventHandler(this.buttonDelete_Click));
+			AddOKCancel(358, 340, new Size(450, 416));
 			this.Load += new EventHandler(this.EditIndexPreset_Load);
-			this.FormClosed += new FormClosedEventHandler(this.EditIndexPreset_FormClosed);
 			this.ResumeLayout(false);
 		}
 
@@ -224,23 +157,10 @@ namespace Teltavik.Slp.SlpClientTools
 			listViewKeys_SelectedIndexChanged(sender, e);
 		}
 
-		private void buttonOK_Click(object sender, EventArgs e)
+		/// <summary>Puts the name into the preset row; the caller stores the rows.</summary>
+		protected override void SavePreset()
 		{
 			m_tableKeyboard.SetValue(m_dataRowKeyboard, COL_PRESET_NAME, this.textBoxName.Text.Trim());
-			DialogResult = DialogResult.OK;
-			Close();
-		}
-
-		private void buttonCancel_Click(object sender, EventArgs e)
-		{
-			bIsCancel = true;
-			DialogResult = DialogResult.Cancel;
-			Close();
-		}
-
-		private void EditIndexPreset_FormClosed(object sender, FormClosedEventArgs e)
-		{
-			m_bIsFormClosed = true;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Teltavik.Slp.SlpClientTools
 	/// caller then sends the preset to the scales. The editor runs as a dialog or docked in the
 	/// main window (IsFormClosed tells when it is done).
 	/// </summary>
-	public class EditSrPreset : FormEx
+	public class EditSrPreset : PresetEditorBase
 	{
 		/// <summary>Column of the preset's name</summary>
 		private const int COL_PRESET_NAME = 1;
@@ -33,8 +33,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private const float KEY_WIDTH = 23f;
 		private const float KEY_HEIGHT = 22f;
 
-		/// <summary>The client</summary>
-		public SlpClient m_SlpClient = null;
 		/// <summary>The preset table</summary>
 		public SlpDbTable m_tableSrPresets = null;
 		/// <summary>The preset key table</summary>
@@ -57,99 +55,37 @@ namespace Teltavik.Slp.SlpClientTools
 		public long m_nRecNo;
 		/// <summary>Place of a new preset in m_aKbdRows</summary>
 		public int m_nIdx;
-		/// <summary>True when the preset is new</summary>
-		public bool m_bIsAddNew = false;
 		/// <summary>True for a self-service keyboard</summary>
 		public bool m_bIsSelfService = false;
-		/// <summary>True when the editor was left with Cancel</summary>
-		public bool bIsCancel = false;
 
-		private bool m_bIsFormClosed = false;
 		/// <summary>True when a key changed</summary>
 		private bool m_bIsModified = false;
-		private TextBox textBoxName;
 		private ComboBoxEx comboPage;
-		private ListViewEx listViewKeys;
 
 		public EditSrPreset()
 		{
 			InitializeComponent();
 		}
 
-		/// <summary>True once the editor has closed</summary>
-		public bool IsFormClosed
-		{
-			get { return m_bIsFormClosed; }
-		}
-
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelName = new LabelTitleEx();
-			this.textBoxName = new TextBox();
-			LabelTitleEx labelPage = new LabelTitleEx();
 			this.comboPage = new ComboBoxEx();
-			this.listViewKeys = new ListViewEx();
-			ButtonEx buttonEdit = new ButtonEx();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelName.Text = ResourceManage.GetString("Name");
-			labelName.Location = new Point(12, 15);
-			labelName.Size = new Size(80, 20);
-			this.textBoxName.Location = new Point(96, 12);
-			this.textBoxName.Size = new Size(250, 21);
-			labelPage.Text = ResourceManage.GetString("Page");
-			labelPage.Location = new Point(12, 43);
-			labelPage.Size = new Size(80, 20);
+			AddNameField();
+			AddLabel("Page", 43);
 			this.comboPage.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboPage.Location = new Point(96, 40);
 			this.comboPage.Size = new Size(120, 21);
 			this.comboPage.SelectedIndexChanged += new EventHandler(this.comboPage_SelectedIndexChanged);
-
-			this.listViewKeys.Location = new Point(12, 70);
-			this.listViewKeys.Size = new Size(420, 330);
-			this.listViewKeys.View = View.Details;
-			this.listViewKeys.FullRowSelect = true;
-			this.listViewKeys.HideSelection = false;
-			this.listViewKeys.MultiSelect = false;
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Key"), 50);
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Key Type"), 80);
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Data"), 80);
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Text"), 190);
-			this.listViewKeys.DoubleClick += new EventHandler(this.buttonEdit_Click);
-
-			buttonEdit.ButtonType = ButtonEx.ButtonTypes.Edit;
-			buttonEdit.Text = ResourceManage.GetString("Edit");
-			buttonEdit.Location = new Point(444, 70);
-			buttonEdit.Click += new EventHandler(this.buttonEdit_Click);
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(444, 334);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.Location = new Point(444, 370);
-			buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
-
-			this.Controls.Add(labelName);
-			this.Controls.Add(this.textBoxName);
-			this.Controls.Add(labelPage);
 			this.Controls.Add(this.comboPage);
-			this.Controls.Add(this.listViewKeys);
-			this.Controls.Add(buttonEdit);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.ClientSize = new Size(540, 412);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+
+			AddKeyList(70, new Size(420, 330), new string[] { "Key", "Key Type", "Data", "Text" }, new int[] { 50, 80, 80, 190 });
+			this.listViewKeys.DoubleClick += new EventHandler(this.buttonEdit_Click);
+			AddButton(ButtonEx.ButtonTypes.Edit, "Edit", new Point(444, 70), new EventHandler(this.buttonEdit_Click));
+			AddOKCancel(444, 334, new Size(540, 412));
 			this.Text = ResourceManage.GetString("SR Preset");
 			this.Load += new EventHandler(this.EditSrPreset_Load);
-			this.FormClosed += new FormClosedEventHandler(this.EditSrPreset_FormClosed);
 			this.ResumeLayout(false);
 		}
 
@@ -251,7 +187,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// Stores the preset row (added to the presets and to m_aKbdRows when new) and, when a key
 		/// changed, replaces the preset's stored key rows with the slots' rows.
 		/// </summary>
-		private void DoSavePreset()
+		protected override void SavePreset()
 		{
 			if (!m_bIsAddNew && !m_SlpClient.IsDataUpdateSupported((SlpDataTableId)m_tableSrPresets.m_nTableIdx))
 			{
@@ -260,68 +196,11 @@ namespace Teltavik.Slp.SlpClientTools
 			m_tableSrPresets.SetValue(m_dataRowPresets, COL_PRESET_NAME, this.textBoxName.Text.Trim());
 			// A new preset's keys are stored even when none was edited.
 			bool bStoreKeys = m_bIsModified || m_oldRow == null;
-			if (m_oldRow == null)
-			{
-				m_SlpClient.LogAddition(m_tableSrPresets, m_nRecNo);
-				m_dataTableSrPresets.Rows.Add(m_dataRowPresets);
-				if (m_aKbdRows != null)
-				{
-					m_aKbdRows.Insert(Math.Min(m_nIdx, m_aKbdRows.Count), m_dataRowPresets);
-				}
-				m_oldRow = m_dataRowPresets;
-			}
-			else
-			{
-				m_SlpClient.LogUpdate(m_tableSrPresets, m_nRecNo);
-				m_tableSrPresets.CopyRowValues(m_oldRow, m_dataRowPresets);
-			}
-			m_tableSrPresets.Update(m_dataTableSrPresets);
-
+			StorePresetRow(m_tableSrPresets, m_dataTableSrPresets, m_dataRowPresets, ref m_oldRow, m_aKbdRows, m_nIdx, m_nRecNo);
 			if (bStoreKeys)
 			{
-				// The slots' values are taken first: some slot rows belong to the key table.
-				ArrayList aValues = new ArrayList();
-				foreach (DataRow row in m_aPresetKeyRows)
-				{
-					if (row != null)
-					{
-						aValues.Add(row.ItemArray);
-					}
-				}
-				m_dataTableSrPresetKeys.Clear();
-				foreach (object[] aRow in aValues)
-				{
-					m_dataTableSrPresetKeys.Rows.Add(aRow);
-				}
-				m_tableSrPresetKeys.UpdateChildRows(m_nRecNo, m_dataTableSrPresetKeys);
+				StoreKeys(m_tableSrPresetKeys, m_dataTableSrPresetKeys, m_aPresetKeyRows, m_nRecNo);
 			}
-		}
-
-		private void buttonOK_Click(object sender, EventArgs e)
-		{
-			Cursor.Current = Cursors.WaitCursor;
-			try
-			{
-				DoSavePreset();
-			}
-			finally
-			{
-				Cursor.Current = Cursors.Default;
-			}
-			DialogResult = DialogResult.OK;
-			Close();
-		}
-
-		private void buttonCancel_Click(object sender, EventArgs e)
-		{
-			bIsCancel = true;
-			DialogResult = DialogResult.Cancel;
-			Close();
-		}
-
-		private void EditSrPreset_FormClosed(object sender, FormClosedEventArgs e)
-		{
-			m_bIsFormClosed = true;
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace Teltavik.Slp.SlpClientTools
 	/// that changed; the modified flags tell the caller what to send to the scales. The editor
 	/// runs as a dialog or docked in the main window (IsFormClosed tells when it is done).
 	/// </summary>
-	public class EditUni7Preset : FormEx
+	public class EditUni7Preset : PresetEditorBase
 	{
 		/// <summary>Column of a preset's name (in the preset and the self-service preset tables)</summary>
 		private const int COL_PRESET_NAME = 1;
@@ -32,8 +32,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private const float HARD_KEY_WIDTH = 23f;
 		private const float HARD_KEY_HEIGHT = 22f;
 
-		/// <summary>The client</summary>
-		public SlpClient m_SlpClient = null;
 		/// <summary>The preset table</summary>
 		public SlpDbTable m_tableUni7Presets = null;
 		/// <summary>The self-service preset table</summary>
@@ -76,8 +74,6 @@ namespace Teltavik.Slp.SlpClientTools
 		public long m_nRecNo;
 		/// <summary>Place of a new preset in m_aKbdRows</summary>
 		public int m_nIdx;
-		/// <summary>True when the preset is new</summary>
-		public bool m_bIsAddNew = false;
 		/// <summary>True when a touch key changed</summary>
 		public bool m_bIsModified = false;
 		/// <summary>True when a hard or function key changed</summary>
@@ -86,8 +82,6 @@ namespace Teltavik.Slp.SlpClientTools
 		public bool m_bIsModifySelfKeyboard = false;
 		/// <summary>True when OK stored a changed preset row (its name)</summary>
 		public bool bIsModifiedforSaveButton = false;
-		/// <summary>True when the editor was left with Cancel</summary>
-		public bool bIsCancel = false;
 
 		/// <summary>The key sets shown: touch keys, hard keys, self-service keys</summary>
 		private enum KeySet
@@ -97,20 +91,11 @@ namespace Teltavik.Slp.SlpClientTools
 			SelfService = 2
 		}
 
-		private bool m_bIsFormClosed = false;
-		private TextBox textBoxName;
 		private ComboBoxEx comboKeySet;
-		private ListViewEx listViewKeys;
 
 		public EditUni7Preset()
 		{
 			InitializeComponent();
-		}
-
-		/// <summary>True once the editor has closed</summary>
-		public bool IsFormClosed
-		{
-			get { return m_bIsFormClosed; }
 		}
 
 		/// <summary>
@@ -174,70 +159,23 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelName = new LabelTitleEx();
-			this.textBoxName = new TextBox();
-			LabelTitleEx labelKeys = new LabelTitleEx();
 			this.comboKeySet = new ComboBoxEx();
-			this.listViewKeys = new ListViewEx();
-			ButtonEx buttonEdit = new ButtonEx();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelName.Text = ResourceManage.GetString("Name");
-			labelName.Location = new Point(12, 15);
-			labelName.Size = new Size(80, 20);
-			this.textBoxName.Location = new Point(96, 12);
-			this.textBoxName.Size = new Size(250, 21);
-			labelKeys.Text = ResourceManage.GetString("Keys");
-			labelKeys.Location = new Point(12, 43);
-			labelKeys.Size = new Size(80, 20);
+			AddNameField();
+			AddLabel("Keys", 43);
 			this.comboKeySet.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboKeySet.Location = new Point(96, 40);
 			this.comboKeySet.Size = new Size(180, 21);
 			this.comboKeySet.SelectedIndexChanged += new EventHandler(this.comboKeySet_SelectedIndexChanged);
-
-			this.listViewKeys.Location = new Point(12, 70);
-			this.listViewKeys.Size = new Size(420, 330);
-			this.listViewKeys.View = View.Details;
-			this.listViewKeys.FullRowSelect = true;
-			this.listViewKeys.HideSelection = false;
-			this.listViewKeys.MultiSelect = false;
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Key"), 60);
-			this.listViewKeys.Columns.Add(ResourceManage.GetString("Text"), 330);
-			this.listViewKeys.DoubleClick += new EventHandler(this.buttonEdit_Click);
-
-			buttonEdit.ButtonType = ButtonEx.ButtonTypes.Edit;
-			buttonEdit.Text = ResourceManage.GetString("Edit");
-			buttonEdit.Location = new Point(444, 70);
-			buttonEdit.Click += new EventHandler(this.buttonEdit_Click);
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(444, 334);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.Location = new Point(444, 370);
-			buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
-
-			this.Controls.Add(labelName);
-			this.Controls.Add(this.textBoxName);
-			this.Controls.Add(labelKeys);
 			this.Controls.Add(this.comboKeySet);
-			this.Controls.Add(this.listViewKeys);
-			this.Controls.Add(buttonEdit);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.ClientSize = new Size(540, 412);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+
+			AddKeyList(70, new Size(420, 330), new string[] { "Key", "Text" }, new int[] { 60, 330 });
+			this.listViewKeys.DoubleClick += new EventHandler(this.buttonEdit_Click);
+			AddButton(ButtonEx.ButtonTypes.Edit, "Edit", new Point(444, 70), new EventHandler(this.buttonEdit_Click));
+			AddOKCancel(444, 334, new Size(540, 412));
 			this.Text = ResourceManage.GetString("UNI-7 Preset");
 			this.Load += new EventHandler(this.EditUni7Preset_Load);
-			this.FormClosed += new FormClosedEventHandler(this.EditUni7Preset_FormClosed);
 			this.ResumeLayout(false);
 		}
 
@@ -404,28 +342,6 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// Replaces the stored key rows of the preset with the rows of its slots.
-		/// </summary>
-		private static void StoreKeys(SlpDbTable table, DataTable dataTable, ArrayList aSlots, long nRecNo)
-		{
-			// The slots' values are taken first: some slot rows belong to the key table.
-			ArrayList aValues = new ArrayList();
-			foreach (DataRow row in aSlots)
-			{
-				if (row != null)
-				{
-					aValues.Add(row.ItemArray);
-				}
-			}
-			dataTable.Clear();
-			foreach (object[] aRow in aValues)
-			{
-				dataTable.Rows.Add(aRow);
-			}
-			table.UpdateChildRows(nRecNo, dataTable);
-		}
-
-		/// <summary>
 		/// Puts a preset row into a table of presets: over the row of the same number when there
 		/// is one, else as a new row.
 		/// </summary>
@@ -449,7 +365,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// Stores the preset row (added to the presets and to m_aKbdRows when new), the
 		/// self-service preset of a self-service preset, and the keys of the key sets that changed.
 		/// </summary>
-		private void DoSavePreset()
+		protected override void SavePreset()
 		{
 			if (!m_bIsAddNew && !m_SlpClient.IsDataUpdateSupported(m_nTableId))
 			{
@@ -458,24 +374,8 @@ namespace Teltavik.Slp.SlpClientTools
 			string sName = this.textBoxName.Text.Trim();
 			m_tableUni7Presets.SetValue(m_dataRowPresets, COL_PRESET_NAME, sName);
 			m_tableUni7SelfPresets.SetValue(m_dataRowSelfPresets, COL_PRESET_NAME, sName);
-			if (m_oldRow == null)
-			{
-				m_SlpClient.LogAddition(m_tableUni7Presets, m_nRecNo);
-				m_dataTableUni7Presets.Rows.Add(m_dataRowPresets);
-				if (m_aKbdRows != null)
-				{
-					m_aKbdRows.Insert(Math.Min(m_nIdx, m_aKbdRows.Count), m_dataRowPresets);
-				}
-				m_oldRow = m_dataRowPresets;
-				bIsModifiedforSaveButton = true;
-			}
-			else
-			{
-				bIsModifiedforSaveButton = m_tableUni7Presets.IsRowModified(m_oldRow, m_dataRowPresets);
-				m_SlpClient.LogUpdate(m_tableUni7Presets, m_nRecNo);
-				m_tableUni7Presets.CopyRowValues(m_oldRow, m_dataRowPresets);
-			}
-			m_tableUni7Presets.Update(m_dataTableUni7Presets);
+			bIsModifiedforSaveButton = StorePresetRow(m_tableUni7Presets, m_dataTableUni7Presets, m_dataRowPresets, ref m_oldRow,
+				m_aKbdRows, m_nIdx, m_nRecNo);
 
 			if (m_bIsModified || m_bIsModifiedHardKey)
 			{
@@ -493,33 +393,6 @@ namespace Teltavik.Slp.SlpClientTools
 					StoreKeys(m_tableUni7SelfPresetKeys, m_dataTableUni7SelfPresetKeys, m_aSelfPresetKeyRows, m_nRecNo);
 				}
 			}
-		}
-
-		private void buttonOK_Click(object sender, EventArgs e)
-		{
-			Cursor.Current = Cursors.WaitCursor;
-			try
-			{
-				DoSavePreset();
-			}
-			finally
-			{
-				Cursor.Current = Cursors.Default;
-			}
-			DialogResult = DialogResult.OK;
-			Close();
-		}
-
-		private void buttonCancel_Click(object sender, EventArgs e)
-		{
-			bIsCancel = true;
-			DialogResult = DialogResult.Cancel;
-			Close();
-		}
-
-		private void EditUni7Preset_FormClosed(object sender, FormClosedEventArgs e)
-		{
-			m_bIsFormClosed = true;
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace Teltavik.Slp.SlpClientTools
 	/// editable columns of the last two read their values through GetFieldValue or
 	/// GetFieldValue2 and hand the user's changes to OnFieldModified or OnFieldModified2.
 	/// </summary>
-	public class PluListCtrl : UserControl
+	public class PluListCtrl : ItemListGridCtrl
 	{
 		#region Delegates and events
 		public delegate void OnSelectedPluChangedDelegate();
@@ -127,43 +127,26 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 		}
 
-		private DataGridView m_grid;
 		private List<PluColumn> m_aColumns = new List<PluColumn>();
 		private List<PluColumn> m_aShownColumns = new List<PluColumn>();
-		private ArrayList m_aListed = new ArrayList();
 
 		private int m_nSearchDeptCode = -1;
 		private int m_nSearchGroupCode = -1;
 		private int m_nSearchPresetGroup = -1;
 		private string m_sSearchString = string.Empty;
 		private int m_nLinesPerItem = 1;
-		private bool m_bInSelect = false;
 		#endregion
 
 		public PluListCtrl()
+			: base("gridPlu")
 		{
-			m_grid = new DataGridView();
-			m_grid.Dock = DockStyle.Fill;
-			m_grid.Name = "gridPlu";
-			m_grid.VirtualMode = true;
-			m_grid.AllowUserToAddRows = false;
-			m_grid.AllowUserToDeleteRows = false;
-			m_grid.AllowUserToResizeRows = false;
-			m_grid.RowHeadersVisible = false;
-			m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			m_grid.MultiSelect = false;
 			m_grid.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
-			m_grid.BackgroundColor = SystemColors.Window;
-			m_grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 			m_grid.CellValueNeeded += new DataGridViewCellValueEventHandler(m_grid_CellValueNeeded);
 			m_grid.CellValuePushed += new DataGridViewCellValueEventHandler(m_grid_CellValuePushed);
 			m_grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(m_grid_CellBeginEdit);
-			m_grid.SelectionChanged += new EventHandler(m_grid_SelectionChanged);
 			m_grid.CellDoubleClick += new DataGridViewCellEventHandler(m_grid_CellDoubleClick);
-			m_grid.KeyDown += new KeyEventHandler(m_grid_KeyDown);
-			Controls.Add(m_grid);
 			Name = "PluListCtrl";
-			Size = new Size(600, 300);
 		}
 
 		#region Properties
@@ -230,13 +213,6 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 		}
 
-		/// <summary>Row of the selected PLU; -1 for none. Setting it selects that row.</summary>
-		public int SelectedIdx
-		{
-			get { return m_grid.CurrentCell != null ? m_grid.CurrentCell.RowIndex : -1; }
-			set { SelectRow(value); }
-		}
-
 		/// <summary>
 		/// Number of the selected PLU; 0 for none. Setting it selects that PLU, or the next
 		/// higher number when it is not listed.
@@ -248,23 +224,7 @@ namespace Teltavik.Slp.SlpClientTools
 				PluSummary plu = SelectedPluSummary;
 				return plu != null ? Convert.ToInt64(plu.m_nPluNo) : 0;
 			}
-			set
-			{
-				int nFound = -1;
-				for (int nIdx = 0; nIdx < m_aListed.Count; nIdx++)
-				{
-					long nPluNo = Convert.ToInt64(((PluSummary)m_aListed[nIdx]).m_nPluNo);
-					if (nPluNo == value)
-					{
-						nFound = nIdx;
-						break;
-					}
-					if (nPluNo > value && (nFound < 0 || nPluNo < Convert.ToInt64(((PluSummary)m_aListed[nFound]).m_nPluNo)))
-						nFound = nIdx;
-				}
-				if (nFound >= 0)
-					SelectRow(nFound);
-			}
+			set { SelectNo(value); }
 		}
 
 		/// <summary>
@@ -298,32 +258,13 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>The selected PLU's summary; null for none.</summary>
 		public PluSummary SelectedPluSummary
 		{
-			get
-			{
-				int nIdx = SelectedIdx;
-				return (nIdx >= 0 && nIdx < m_aListed.Count) ? (PluSummary)m_aListed[nIdx] : null;
-			}
+			get { return (PluSummary)SelectedListItem; }
 		}
 
 		/// <summary>Numbers (longs) of the selected PLUs, in list order.</summary>
 		public ArrayList SelectedPluNos
 		{
-			get
-			{
-				ArrayList aRows = new ArrayList();
-				foreach (DataGridViewRow row in m_grid.SelectedRows)
-					aRows.Add(row.Index);
-				if (aRows.Count == 0 && SelectedIdx >= 0)
-					aRows.Add(SelectedIdx);
-				aRows.Sort();
-				ArrayList aPluNos = new ArrayList();
-				foreach (int nIdx in aRows)
-				{
-					if (nIdx < m_aListed.Count)
-						aPluNos.Add(Convert.ToInt64(((PluSummary)m_aListed[nIdx]).m_nPluNo));
-				}
-				return aPluNos;
-			}
+			get { return SelectedNos(); }
 		}
 		#endregion
 
@@ -532,37 +473,23 @@ namespace Teltavik.Slp.SlpClientTools
 					m_aListed.Add(plu);
 				}
 			}
-
-			m_bInSelect = true;
-			try
-			{
-				m_grid.RowCount = 0;
-				m_grid.RowCount = m_aListed.Count;
-				m_grid.MultiSelect = m_bIsMultiSelect;
-				m_grid.Invalidate();
-			}
-			finally
-			{
-				m_bInSelect = false;
-			}
-
-			if (m_aListed.Count > 0)
-			{
-				SelectedPluNo = nSelected;
-				if (SelectedIdx < 0)
-					SelectRow(0);
-			}
-			RaiseSelectedPluChanged();
+			ShowListed(nSelected);
 		}
 
-		private void SelectRow(int nIdx)
+		protected override void OnRowsReset()
 		{
-			if (m_aListed.Count == 0 || m_aShownColumns.Count == 0)
-				return;
-			nIdx = Math.Max(0, Math.Min(nIdx, m_aListed.Count - 1));
-			m_grid.ClearSelection();
-			m_grid.CurrentCell = m_grid.Rows[nIdx].Cells[FirstEditableColumn() >= 0 && (m_bIsCamp || m_bIsPriceChange) ? FirstEditableColumn() : 0];
-			m_grid.Rows[nIdx].Selected = true;
+			m_grid.MultiSelect = m_bIsMultiSelect;
+		}
+
+		protected override long ItemNo(object item)
+		{
+			return Convert.ToInt64(((PluSummary)item).m_nPluNo);
+		}
+
+		/// <summary>In a campaign or a price change a selected row starts on its first editable cell.</summary>
+		protected override int SelectColumn
+		{
+			get { return FirstEditableColumn() >= 0 && (m_bIsCamp || m_bIsPriceChange) ? FirstEditableColumn() : 0; }
 		}
 
 		private string GetDescription(PluSummary plu)
@@ -659,51 +586,6 @@ namespace Teltavik.Slp.SlpClientTools
 
 		#region Navigation
 		/// <summary>
-		/// Keys pressed in the screen's search boxes move the list: up and down, page up and
-		/// page down, and Enter chooses the selected PLU.
-		/// </summary>
-		public void DoKeyDown(KeyEventArgs e)
-		{
-			int nIdx = SelectedIdx;
-			int nPage = Math.Max(1, m_grid.DisplayedRowCount(false));
-			switch (e.KeyCode)
-			{
-				case Keys.Up:
-					SelectRow(nIdx - 1);
-					break;
-				case Keys.Down:
-					SelectRow(nIdx + 1);
-					break;
-				case Keys.PageUp:
-					SelectRow(nIdx - nPage);
-					break;
-				case Keys.PageDown:
-					SelectRow(nIdx + nPage);
-					break;
-				case Keys.Return:
-					if (m_grid.IsCurrentCellInEditMode)
-						return;
-					RaiseTriggerPlu();
-					break;
-				default:
-					return;
-			}
-			e.Handled = true;
-		}
-
-		/// <summary>
-		/// Wheel turns over the screen's search boxes scroll the list.
-		/// </summary>
-		public void OnMouseWheel(object sender, MouseEventArgs e)
-		{
-			if (m_aListed.Count == 0)
-				return;
-			int nLines = -e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-			int nFirst = Math.Max(0, Math.Min(m_aListed.Count - 1, m_grid.FirstDisplayedScrollingRowIndex + nLines));
-			m_grid.FirstDisplayedScrollingRowIndex = nFirst;
-		}
-
-		/// <summary>
 		/// Moves to the next editable cell (to the first one of the next PLU after the last of
 		/// a row) and starts editing it.
 		/// </summary>
@@ -797,34 +679,19 @@ namespace Teltavik.Slp.SlpClientTools
 			m_grid.InvalidateRow(e.RowIndex);
 		}
 
-		private void m_grid_SelectionChanged(object sender, EventArgs e)
-		{
-			if (!m_bInSelect)
-				RaiseSelectedPluChanged();
-		}
-
 		private void m_grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			if (e.RowIndex >= 0 && !m_aShownColumns[Math.Max(0, e.ColumnIndex)].IsEditable)
-				RaiseTriggerPlu();
+				RaiseTrigger();
 		}
 
-		private void m_grid_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Return && !m_grid.IsCurrentCellInEditMode)
-			{
-				RaiseTriggerPlu();
-				e.Handled = true;
-			}
-		}
-
-		private void RaiseSelectedPluChanged()
+		protected override void RaiseSelectedChanged()
 		{
 			if (OnSelectedPluChanged != null && SelectedPluSummary != null)
 				OnSelectedPluChanged();
 		}
 
-		private void RaiseTriggerPlu()
+		protected override void RaiseTrigger()
 		{
 			if (OnTriggerPlu != null && SelectedPluSummary != null)
 				OnTriggerPlu();

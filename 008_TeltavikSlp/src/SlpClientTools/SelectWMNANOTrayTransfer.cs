@@ -16,18 +16,14 @@ namespace Teltavik.Slp.SlpClientTools
 	/// model that keeps trays of m_nTrayType (0 WM, 1 WM-AI, 2 WM nano), each with a check box.
 	/// On OK SelectScaleIdList holds the checked scales' ids.
 	/// </summary>
-	public class SelectWMNANOTrayTransfer : FormEx
+	public class SelectWMNANOTrayTransfer : WMTrayDialogBase
 	{
 		public SlpClient m_SlpClient;
-		/// <summary>0 WM trays, 1 WM-AI trays, 2 WM micro trays (WM nano scales)</summary>
-		public int m_nTrayType;
 		/// <summary>Ids of the checked scales (set on OK)</summary>
 		public List<int> SelectScaleIdList = new List<int>();
 
 		private CheckedListBoxEx listScales;
 		private ButtonEx buttonSelectAll;
-		private ButtonEx buttonOK;
-		private ButtonEx buttonCancel;
 		private List<int> m_aScaleIds = new List<int>();
 
 		public SelectWMNANOTrayTransfer()
@@ -38,15 +34,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.Text = ResourceManage.GetString("Transfer");
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.ClientSize = new Size(320, 340);
-
 			LabelTitleEx label = new LabelTitleEx();
 			label.Text = ResourceManage.GetString("Select the scales to transfer to:");
 			label.Location = new Point(10, 10);
@@ -66,27 +53,10 @@ namespace Teltavik.Slp.SlpClientTools
 			buttonSelectAll.Size = new Size(100, 30);
 			buttonSelectAll.Click += new EventHandler(buttonSelectAll_Click);
 
-			buttonOK = new ButtonEx();
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(60, 300);
-			buttonOK.Size = new Size(90, 30);
-			buttonOK.Click += new EventHandler(buttonOK_Click);
-
-			buttonCancel = new ButtonEx();
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(170, 300);
-			buttonCancel.Size = new Size(90, 30);
-
 			this.Controls.Add(label);
 			this.Controls.Add(listScales);
 			this.Controls.Add(buttonSelectAll);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
+			InitializeDialog("Transfer", new Size(320, 340), 60, 300);
 			this.Load += new EventHandler(SelectWMNANOTrayTransfer_Load);
 			this.ResumeLayout(false);
 		}
@@ -131,7 +101,7 @@ namespace Teltavik.Slp.SlpClientTools
 				listScales.SetItemChecked(i, true);
 		}
 
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override void buttonOK_Click(object sender, EventArgs e)
 		{
 			SelectScaleIdList = new List<int>();
 			foreach (int nIndex in listScales.CheckedIndices)

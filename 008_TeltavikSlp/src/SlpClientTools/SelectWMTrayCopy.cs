@@ -19,11 +19,9 @@ namespace Teltavik.Slp.SlpClientTools
 	/// 2 WM micro trays), listed by scale and tray number with their names. On OK m_selectrow
 	/// holds the chosen tray's values, column by column (0 tray number, 1 scale id, ...).
 	/// </summary>
-	public class SelectWMTrayCopy : FormEx
+	public class SelectWMTrayCopy : WMTrayDialogBase
 	{
 		public SlpClient m_slpClient;
-		/// <summary>0 WM trays, 1 WM-AI trays, 2 WM micro trays</summary>
-		public int m_nTrayType;
 		/// <summary>The chosen tray's values (empty until OK)</summary>
 		public ArrayList m_selectrow = new ArrayList();
 
@@ -32,8 +30,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private const int COL_SCALE_ID = 1;
 
 		private ListViewEx listTrays;
-		private ButtonEx buttonOK;
-		private ButtonEx buttonCancel;
 		private ArrayList m_aRows = new ArrayList();
 
 		public SelectWMTrayCopy()
@@ -44,15 +40,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.Text = ResourceManage.GetString("Copy From");
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.ClientSize = new Size(420, 360);
-
 			listTrays = new ListViewEx();
 			listTrays.Name = "listTrays";
 			listTrays.View = View.Details;
@@ -66,25 +53,8 @@ namespace Teltavik.Slp.SlpClientTools
 			listTrays.Columns.Add(ResourceManage.GetString("Name"), 160);
 			listTrays.DoubleClick += new EventHandler(buttonOK_Click);
 
-			buttonOK = new ButtonEx();
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(110, 320);
-			buttonOK.Size = new Size(90, 30);
-			buttonOK.Click += new EventHandler(buttonOK_Click);
-
-			buttonCancel = new ButtonEx();
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(220, 320);
-			buttonCancel.Size = new Size(90, 30);
-
 			this.Controls.Add(listTrays);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
+			InitializeDialog("Copy From", new Size(420, 360), 110, 320);
 			this.Load += new EventHandler(SelectWMTrayCopy_Load);
 			this.ResumeLayout(false);
 		}
@@ -158,7 +128,7 @@ namespace Teltavik.Slp.SlpClientTools
 			return nScaleId.ToString();
 		}
 
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override void buttonOK_Click(object sender, EventArgs e)
 		{
 			if (listTrays.SelectedIndices.Count == 0)
 			{

@@ -484,10 +484,15 @@ namespace Teltavik.Slp.SlpClientTools
 
 		#region Helpers
 		/// <summary>
-		/// Shows a screen as the only child form, closing the ones shown before.
+		/// Shows a screen as the only child form, closing the ones shown before; nothing when
+		/// there is no screen (its table could not be read).
 		/// </summary>
 		private void OpenScreen(Form form)
 		{
+			if (form == null)
+			{
+				return;
+			}
 			if (!CloseChildForms())
 			{
 				form.Dispose();
@@ -507,6 +512,34 @@ namespace Teltavik.Slp.SlpClientTools
 				return null;
 			}
 			return table;
+		}
+
+		/// <summary>
+		/// A new form (made by create) on a table and its stored rows, given its fields by setUp;
+		/// null (the error told) when the rows can't be read.
+		/// </summary>
+		private T NewTableForm<T>(SlpDataTableId nTableId, Func<T> create, Action<T, SlpDbTable, DataTable> setUp)
+			where T : Form
+		{
+			DataTable dataTable;
+			SlpDbTable table = GetTableData(nTableId, out dataTable);
+			if (table == null)
+			{
+				return null;
+			}
+			T form = create();
+			setUp(form, table, dataTable);
+			return form;
+		}
+
+		/// <summary>Shows a dialog over the window, given its fields by setUp, and disposes of it.</summary>
+		private DialogResult ShowDialogOf<T>(T dlg, Action<T> setUp) where T : Form
+		{
+			using (dlg)
+			{
+				setUp(dlg);
+				return dlg.ShowDialog(this);
+			}
 		}
 
 		/// <summary>The preset key settings (read only).</summary>
@@ -622,11 +655,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuCurrencyConvert_Click(object sender, EventArgs e)
 		{
-			using (CurrencyConvertPriceSetting dlg = new CurrencyConvertPriceSetting())
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.ShowDialog(this);
-			}
+			ShowDialogOf(new CurrencyConvertPriceSetting(), dlg => dlg.m_SlpClient = m_SlpClient);
 		}
 		#endregion
 
@@ -685,41 +714,38 @@ namespace Teltavik.Slp.SlpClientTools
 		/// </summary>
 		private void OpenChildList(SlpDataTableId nTableId)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(nTableId, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
 			if (nTableId == SlpDataTableId.SQL_TABLE_109)
 			{
-				SelectTableTray form = new SelectTableTray();
-				form.m_SlpClient = m_SlpClient;
-				form.m_nInitValue = 0;
-				form.m_table = table;
-				form.m_nSelectMode = MaintenanceMode(nTableId);
-				form.m_dataTable = dataTable;
-				OpenScreen(form);
+				OpenScreen(NewTableForm(nTableId, () => new SelectTableTray(), (form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_nInitValue = 0;
+					form.m_table = table;
+					form.m_nSelectMode = MaintenanceMode(nTableId);
+					form.m_dataTable = dataTable;
+				}));
 			}
 			else if (nTableId == SlpDataTableId.SQL_TABLE_124)
 			{
-				SelectTableUnit form = new SelectTableUnit();
-				form.m_SlpClient = m_SlpClient;
-				form.m_nInitValue = 0;
-				form.m_table = table;
-				form.m_nSelectMode = MaintenanceMode(nTableId);
-				form.m_dataTable = dataTable;
-				OpenScreen(form);
+				OpenScreen(NewTableForm(nTableId, () => new SelectTableUnit(), (form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_nInitValue = 0;
+					form.m_table = table;
+					form.m_nSelectMode = MaintenanceMode(nTableId);
+					form.m_dataTable = dataTable;
+				}));
 			}
 			else
 			{
-				SelectScheme form = new SelectScheme();
-				form.m_SlpClient = m_SlpClient;
-				form.m_nInitValue = 0;
-				form.m_table = table;
-				form.m_nSelectMode = MaintenanceMode(nTableId);
-				form.m_dataTable = dataTable;
-				OpenScreen(form);
+				OpenScreen(NewTableForm(nTableId, () => new SelectScheme(), (form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_nInitValue = 0;
+					form.m_table = table;
+					form.m_nSelectMode = MaintenanceMode(nTableId);
+					form.m_dataTable = dataTable;
+				}));
 			}
 		}
 
@@ -760,47 +786,42 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				return;
 			}
-			using (SetupAllergenSetting dlg = new SetupAllergenSetting())
+			ShowDialogOf(new SetupAllergenSetting(), dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
 				dlg.m_tableAllergen = tableAllergen;
 				dlg.m_dataTableAllergen = dataAllergen;
 				dlg.m_tableAllergenItems = tableItems;
 				dlg.m_dataTableAllergenItems = dataItems;
-				dlg.ShowDialog(this);
-			}
+			});
 		}
 
 		private void menuRankMaster_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.RankMaster, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
-			SelectTableRankMaster form = new SelectTableRankMaster();
-			form.m_SlpClient = m_SlpClient;
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_nSelectMode = MaintenanceMode(SlpDataTableId.RankMaster);
-			OpenScreen(form);
+			OpenScreen(NewTableForm(SlpDataTableId.RankMaster, () => new SelectTableRankMaster(),
+				(form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_table = table;
+					form.m_dataTable = dataTable;
+					form.m_nSelectMode = MaintenanceMode(SlpDataTableId.RankMaster);
+				}));
 		}
 
 		private void menuReceiptDescriptions_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.ReceiptDescriptions, out dataTable);
-			if (table == null)
+			using (EditReceiptDescriptions dlg = NewTableForm(SlpDataTableId.ReceiptDescriptions,
+				() => new EditReceiptDescriptions(), (form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_table = table;
+					form.m_dataTable = dataTable;
+				}))
 			{
-				return;
-			}
-			using (EditReceiptDescriptions dlg = new EditReceiptDescriptions())
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.m_table = table;
-				dlg.m_dataTable = dataTable;
-				dlg.ShowDialog(this);
+				if (dlg != null)
+				{
+					dlg.ShowDialog(this);
+				}
 			}
 		}
 
@@ -862,13 +883,12 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuPromoMsg_Click(object sender, EventArgs e)
 		{
-			using (EditPromoMsg dlg = new EditPromoMsg())
+			ShowDialogOf(new EditPromoMsg(), dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
 				dlg.m_PromoMsgDef = new SlpPromoMsg();
 				dlg.m_dtStartTime = DateTime.Now;
-				dlg.ShowDialog(this);
-			}
+			});
 		}
 		#endregion
 
@@ -876,18 +896,13 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>The index or category preset list (which one, its table tells).</summary>
 		private void OpenIndexPresets(SlpDataTableId nTableId)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(nTableId, out dataTable);
-			if (table == null)
+			OpenScreen(NewTableForm(nTableId, () => new AssignIndexPresets(), (form, table, dataTable) =>
 			{
-				return;
-			}
-			AssignIndexPresets form = new AssignIndexPresets();
-			form.m_SlpClient = m_SlpClient;
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_tableKeyboardKeys = m_SlpClient.GetTable(nTableId);
-			OpenScreen(form);
+				form.m_SlpClient = m_SlpClient;
+				form.m_table = table;
+				form.m_dataTable = dataTable;
+				form.m_tableKeyboardKeys = m_SlpClient.GetTable(nTableId);
+			}));
 		}
 
 		private void menuIndexPresets_Click(object sender, EventArgs e)
@@ -902,35 +917,27 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuMemoPresets_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.PRESET_MEMO, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
-			AssignMemoPresets form = new AssignMemoPresets();
-			form.m_SlpClient = m_SlpClient;
-			form.m_PresetKeySettings = GetPresetKeySettings();
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			OpenScreen(form);
+			OpenScreen(NewTableForm(SlpDataTableId.PRESET_MEMO, () => new AssignMemoPresets(),
+				(form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_PresetKeySettings = GetPresetKeySettings();
+					form.m_table = table;
+					form.m_dataTable = dataTable;
+				}));
 		}
 
 		private void menuSrPresets_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.SISC_TABLE_SRPRESETS, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
-			AssignSrPresets form = new AssignSrPresets();
-			form.m_SlpClient = m_SlpClient;
-			form.m_PresetKeySettings = GetPresetKeySettings();
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_tableKeyboardKeys = m_SlpClient.GetTable(SlpDataTableId.PresetKeys);
-			OpenScreen(form);
+			OpenScreen(NewTableForm(SlpDataTableId.SISC_TABLE_SRPRESETS, () => new AssignSrPresets(),
+				(form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_PresetKeySettings = GetPresetKeySettings();
+					form.m_table = table;
+					form.m_dataTable = dataTable;
+					form.m_tableKeyboardKeys = m_SlpClient.GetTable(SlpDataTableId.PresetKeys);
+				}));
 		}
 
 		private void menuUni3Presets_Click(object sender, EventArgs e)
@@ -977,18 +984,14 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuWmaiMemoPresets_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.TBL_WMAIMEMOPRESETS, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
-			AssignWMAIMemoPresets form = new AssignWMAIMemoPresets();
-			form.m_SlpClient = m_SlpClient;
-			form.m_PresetKeySettings = GetPresetKeySettings();
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			OpenScreen(form);
+			OpenScreen(NewTableForm(SlpDataTableId.TBL_WMAIMEMOPRESETS, () => new AssignWMAIMemoPresets(),
+				(form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_PresetKeySettings = GetPresetKeySettings();
+					form.m_table = table;
+					form.m_dataTable = dataTable;
+				}));
 		}
 
 		/// <summary>
@@ -1191,14 +1194,13 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				return;
 			}
-			using (ScaleCompareSummary dlg = new ScaleCompareSummary())
+			ShowDialogOf(new ScaleCompareSummary(), dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
 				dlg.m_aScaleList = aScales;
 				dlg.m_nTableId = SlpDataTableId.PLUS;
 				dlg.m_CompareResults = new ArrayList();
-				dlg.ShowDialog(this);
-			}
+			});
 		}
 
 		/// <summary>
@@ -1221,13 +1223,12 @@ namespace Teltavik.Slp.SlpClientTools
 				elog.m_nId = sts.m_nId;
 				aElogs.Add(elog);
 			}
-			using (ScaleErrorLog dlg = new ScaleErrorLog())
+			ShowDialogOf(new ScaleErrorLog(), dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
 				dlg.m_scaleStsList = aStatus;
 				dlg.m_aScaleElog = aElogs;
-				dlg.ShowDialog(this);
-			}
+			});
 			CheckAlarmStatus();
 		}
 
@@ -1240,11 +1241,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuAdjustProdData_Click(object sender, EventArgs e)
 		{
-			using (AdjustProdData dlg = new AdjustProdData())
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.ShowDialog(this);
-			}
+			ShowDialogOf(new AdjustProdData(), dlg => dlg.m_SlpClient = m_SlpClient);
 		}
 
 		private void menuWmMicroTrays_Click(object sender, EventArgs e)
@@ -1254,13 +1251,12 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				return;
 			}
-			using (SelectWMMICROTrays dlg = new SelectWMMICROTrays())
+			ShowDialogOf(new SelectWMMICROTrays(), dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
 				dlg.m_nScaleId = nScaleId;
 				dlg.m_sShowStr = m_SlpClient.GetScaleName(nScaleId);
-				dlg.ShowDialog(this);
-			}
+			});
 		}
 
 		/// <summary>
@@ -1299,7 +1295,7 @@ namespace Teltavik.Slp.SlpClientTools
 			DialogResult result;
 			if (bIsAi)
 			{
-				using (EditWMAITray dlg = new EditWMAITray())
+				result = ShowDialogOf(new EditWMAITray(), dlg =>
 				{
 					dlg.m_SlpClient = m_SlpClient;
 					dlg.m_tableTray = table;
@@ -1309,12 +1305,11 @@ namespace Teltavik.Slp.SlpClientTools
 					dlg.m_nScaleId = nScaleId;
 					dlg.m_nCurrentTrayNo = (int)nTrayNo;
 					dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
-					result = dlg.ShowDialog(this);
-				}
+				});
 			}
 			else
 			{
-				using (EditWMTray dlg = new EditWMTray())
+				result = ShowDialogOf(new EditWMTray(), dlg =>
 				{
 					dlg.m_SlpClient = m_SlpClient;
 					dlg.m_tableTray = table;
@@ -1324,8 +1319,7 @@ namespace Teltavik.Slp.SlpClientTools
 					dlg.m_nScaleId = nScaleId;
 					dlg.m_nCurrentTrayNo = (int)nTrayNo;
 					dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
-					result = dlg.ShowDialog(this);
-				}
+				});
 			}
 			if (result != DialogResult.OK)
 			{
@@ -1350,11 +1344,7 @@ namespace Teltavik.Slp.SlpClientTools
 		#region Reports
 		private void menuReports_Click(object sender, EventArgs e)
 		{
-			using (ReportSelect dlg = new ReportSelect())
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.ShowDialog(this);
-			}
+			ShowDialogOf(new ReportSelect(), dlg => dlg.m_SlpClient = m_SlpClient);
 		}
 		#endregion
 
@@ -1362,43 +1352,30 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>The indicator's items (SelectTableIzItem).</summary>
 		private void menuIzItems_Click(object sender, EventArgs e)
 		{
-			using (SelectTableIzItem dlg = new SelectTableIzItem())
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.ShowDialog(this);
-			}
+			ShowDialogOf(new SelectTableIzItem(), dlg => dlg.m_SlpClient = m_SlpClient);
 		}
 
 		private void menuIzOperators_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.IzOperators, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
-			SelectTableIzOperators form = new SelectTableIzOperators();
-			form.m_SlpClient = m_SlpClient;
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_nSelectMode = SelectionListMode.AddEditDelete;
-			OpenScreen(form);
+			OpenScreen(NewTableForm(SlpDataTableId.IzOperators, () => new SelectTableIzOperators(),
+				(form, table, dataTable) =>
+				{
+					form.m_SlpClient = m_SlpClient;
+					form.m_table = table;
+					form.m_dataTable = dataTable;
+					form.m_nSelectMode = SelectionListMode.AddEditDelete;
+				}));
 		}
 
 		private void menuIzTable_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(TableOf(sender), out dataTable);
-			if (table == null)
+			OpenScreen(NewTableForm(TableOf(sender), () => new SelectTableIzMsg(), (form, table, dataTable) =>
 			{
-				return;
-			}
-			SelectTableIzMsg form = new SelectTableIzMsg();
-			form.m_SlpClient = m_SlpClient;
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_nSelectMode = SelectionListMode.AddEditDelete;
-			OpenScreen(form);
+				form.m_SlpClient = m_SlpClient;
+				form.m_table = table;
+				form.m_dataTable = dataTable;
+				form.m_nSelectMode = SelectionListMode.AddEditDelete;
+			}));
 		}
 
 		/// <summary>The first record of a table, -1 when it has none.</summary>
@@ -1416,31 +1393,38 @@ namespace Teltavik.Slp.SlpClientTools
 			return nFirst;
 		}
 
-		/// <summary>The indicator tares: the editor on the first tare, or on a new one.</summary>
-		private void menuIzTare_Click(object sender, EventArgs e)
+		/// <summary>
+		/// Shows an indicator editor on its record, the first of its table or, when the table has
+		/// none, a new one: newRecord (SetNewRecNo on an empty table) failing, the error is told
+		/// instead. Nothing when there is no editor (its table could not be read).
+		/// </summary>
+		private void OpenEditor(Form form, Func<SlpErrCode> newRecord)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.TARE, out dataTable);
-			if (table == null)
+			if (form == null)
 			{
 				return;
 			}
-			EditIzTare form = new EditIzTare();
-			form.m_SlpClient = m_SlpClient;
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_nCurrentNo = FirstRecNo(table, dataTable);
-			if (form.m_nCurrentNo < 0)
+			SlpErrCode nErr = newRecord();
+			if (nErr != SlpErrCode.ERR_NONE)
 			{
-				SlpErrCode nErr = form.SetNewRecNo();
-				if (nErr != SlpErrCode.ERR_NONE)
-				{
-					form.Dispose();
-					ClientUtils.ShowErrorMessage(nErr);
-					return;
-				}
+				form.Dispose();
+				ClientUtils.ShowErrorMessage(nErr);
+				return;
 			}
 			OpenScreen(form);
+		}
+
+		/// <summary>The indicator tares: the editor on the first tare, or on a new one.</summary>
+		private void menuIzTare_Click(object sender, EventArgs e)
+		{
+			EditIzTare form = NewTableForm(SlpDataTableId.TARE, () => new EditIzTare(), (editor, table, dataTable) =>
+			{
+				editor.m_SlpClient = m_SlpClient;
+				editor.m_table = table;
+				editor.m_dataTable = dataTable;
+				editor.m_nCurrentNo = FirstRecNo(table, dataTable);
+			});
+			OpenEditor(form, () => form.m_nCurrentNo < 0 ? form.SetNewRecNo() : SlpErrCode.ERR_NONE);
 		}
 
 		/// <summary>
@@ -1463,46 +1447,23 @@ namespace Teltavik.Slp.SlpClientTools
 			form.m_tableDetail = tableDetail;
 			form.m_dataTableDetail = dataTableDetail;
 			form.m_nCurrentNo = FirstRecNo(table, dataTable);
-			if (form.m_nCurrentNo < 0)
-			{
-				SlpErrCode nErr = form.SetNewRecNo();
-				if (nErr != SlpErrCode.ERR_NONE)
-				{
-					form.Dispose();
-					ClientUtils.ShowErrorMessage(nErr);
-					return;
-				}
-			}
-			OpenScreen(form);
+			OpenEditor(form, () => form.m_nCurrentNo < 0 ? form.SetNewRecNo() : SlpErrCode.ERR_NONE);
 		}
 
 		/// <summary>The indicator instruction data: the editor on the first record, or on a new one.</summary>
 		private void menuIzInstructionData_Click(object sender, EventArgs e)
 		{
-			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out dataTable);
-			if (table == null)
-			{
-				return;
-			}
-			EditIzInstructionData form = new EditIzInstructionData();
-			form.m_SlpClient = m_SlpClient;
-			form.m_table = table;
-			form.m_dataTable = dataTable;
-			form.m_tableInstruction = table;
-			form.m_dataTableInstruction = dataTable;
-			form.m_nCurrentNo = FirstRecNo(table, dataTable);
-			if (form.m_nCurrentNo < 0)
-			{
-				SlpErrCode nErr = form.SetNewRecNo();
-				if (nErr != SlpErrCode.ERR_NONE)
+			EditIzInstructionData form = NewTableForm(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER,
+				() => new EditIzInstructionData(), (editor, table, dataTable) =>
 				{
-					form.Dispose();
-					ClientUtils.ShowErrorMessage(nErr);
-					return;
-				}
-			}
-			OpenScreen(form);
+					editor.m_SlpClient = m_SlpClient;
+					editor.m_table = table;
+					editor.m_dataTable = dataTable;
+					editor.m_tableInstruction = table;
+					editor.m_dataTableInstruction = dataTable;
+					editor.m_nCurrentNo = FirstRecNo(table, dataTable);
+				});
+			OpenEditor(form, () => form.m_nCurrentNo < 0 ? form.SetNewRecNo() : SlpErrCode.ERR_NONE);
 		}
 		#endregion
 	}

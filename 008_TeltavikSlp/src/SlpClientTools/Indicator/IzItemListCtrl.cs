@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Drawing;
 using System.Windows.Forms;
 
 using Teltavik.Slp.Resource;
@@ -14,7 +13,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 	/// back (SelectedItemNo, SelectedItemCode, SelectedItemNos, SelectedIzItemSummary) and
 	/// raises OnSelectedItemChanged and OnTriggerItem.
 	/// </summary>
-	public class IzItemListCtrl : UserControl
+	public class IzItemListCtrl : ItemListGridCtrl
 	{
 		public delegate void OnSelectedItemChangedDelegate();
 		public delegate void OnTriggerItemDelegate();
@@ -28,35 +27,18 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 		private const int COL_CODE = 1;
 		private const int COL_NAME = 2;
 
-		private DataGridView m_grid;
 		private ArrayList m_aIzItemSummary = new ArrayList();
-		private ArrayList m_aListed = new ArrayList();
 		private string m_sSearchString = string.Empty;
 		private int m_nLinesPerItem = 1;
-		private bool m_bInSelect = false;
 
 		public IzItemListCtrl()
+			: base("gridItem")
 		{
-			m_grid = new DataGridView();
-			m_grid.Dock = DockStyle.Fill;
-			m_grid.Name = "gridItem";
-			m_grid.VirtualMode = true;
 			m_grid.ReadOnly = true;
-			m_grid.AllowUserToAddRows = false;
-			m_grid.AllowUserToDeleteRows = false;
-			m_grid.AllowUserToResizeRows = false;
-			m_grid.RowHeadersVisible = false;
-			m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			m_grid.MultiSelect = true;
-			m_grid.BackgroundColor = SystemColors.Window;
-			m_grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 			m_grid.CellValueNeeded += new DataGridViewCellValueEventHandler(m_grid_CellValueNeeded);
-			m_grid.SelectionChanged += new EventHandler(m_grid_SelectionChanged);
 			m_grid.CellDoubleClick += new DataGridViewCellEventHandler(m_grid_CellDoubleClick);
-			m_grid.KeyDown += new KeyEventHandler(m_grid_KeyDown);
-			Controls.Add(m_grid);
 			Name = "IzItemListCtrl";
-			Size = new Size(600, 300);
 		}
 
 		#region Properties
@@ -101,21 +83,10 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			}
 		}
 
-		/// <summary>Row of the selected item; -1 for none. Setting it selects that row.</summary>
-		public int SelectedIdx
-		{
-			get { return m_grid.CurrentCell != null ? m_grid.CurrentCell.RowIndex : -1; }
-			set { SelectRow(value); }
-		}
-
 		/// <summary>The selected item's summary; null for none.</summary>
 		public IzItemSummary SelectedIzItemSummary
 		{
-			get
-			{
-				int nIdx = SelectedIdx;
-				return (nIdx >= 0 && nIdx < m_aListed.Count) ? (IzItemSummary)m_aListed[nIdx] : null;
-			}
+			get { return (IzItemSummary)SelectedListItem; }
 		}
 
 		/// <summary>
@@ -129,23 +100,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 				IzItemSummary item = SelectedIzItemSummary;
 				return item != null ? item.m_nItemNo : 0;
 			}
-			set
-			{
-				int nFound = -1;
-				for (int nIdx = 0; nIdx < m_aListed.Count; nIdx++)
-				{
-					long nItemNo = ((IzItemSummary)m_aListed[nIdx]).m_nItemNo;
-					if (nItemNo == value)
-					{
-						nFound = nIdx;
-						break;
-					}
-					if (nItemNo > value && (nFound < 0 || nItemNo < ((IzItemSummary)m_aListed[nFound]).m_nItemNo))
-						nFound = nIdx;
-				}
-				if (nFound >= 0)
-					SelectRow(nFound);
-			}
+			set { SelectNo(value); }
 		}
 
 		/// <summary>
@@ -178,22 +133,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 		/// <summary>Numbers (longs) of the selected items, in list order.</summary>
 		public ArrayList SelectedItemNos
 		{
-			get
-			{
-				ArrayList aRows = new ArrayList();
-				foreach (DataGridViewRow row in m_grid.SelectedRows)
-					aRows.Add(row.Index);
-				if (aRows.Count == 0 && SelectedIdx >= 0)
-					aRows.Add(SelectedIdx);
-				aRows.Sort();
-				ArrayList aItemNos = new ArrayList();
-				foreach (int nIdx in aRows)
-				{
-					if (nIdx < m_aListed.Count)
-						aItemNos.Add(((IzItemSummary)m_aListed[nIdx]).m_nItemNo);
-				}
-				return aItemNos;
-			}
+			get { return SelectedNos(); }
 		}
 		#endregion
 
@@ -238,77 +178,12 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 					continue;
 				m_aListed.Add(item);
 			}
-
-			m_bInSelect = true;
-			try
-			{
-				m_grid.RowCount = 0;
-				m_grid.RowCount = m_aListed.Count;
-				m_grid.Invalidate();
-			}
-			finally
-			{
-				m_bInSelect = false;
-			}
-			if (m_aListed.Count > 0)
-			{
-				SelectedItemNo = nSelected;
-				if (SelectedIdx < 0)
-					SelectRow(0);
-			}
-			RaiseSelectedItemChanged();
+			ShowListed(nSelected);
 		}
 
-		private void SelectRow(int nIdx)
+		protected override long ItemNo(object item)
 		{
-			if (m_aListed.Count == 0 || m_grid.Columns.Count == 0)
-				return;
-			nIdx = Math.Max(0, Math.Min(nIdx, m_aListed.Count - 1));
-			m_grid.ClearSelection();
-			m_grid.CurrentCell = m_grid.Rows[nIdx].Cells[0];
-			m_grid.Rows[nIdx].Selected = true;
-		}
-
-		/// <summary>
-		/// Keys pressed in the screen's search boxes move the list; Enter chooses the selected
-		/// item.
-		/// </summary>
-		public void DoKeyDown(KeyEventArgs e)
-		{
-			int nIdx = SelectedIdx;
-			int nPage = Math.Max(1, m_grid.DisplayedRowCount(false));
-			switch (e.KeyCode)
-			{
-				case Keys.Up:
-					SelectRow(nIdx - 1);
-					break;
-				case Keys.Down:
-					SelectRow(nIdx + 1);
-					break;
-				case Keys.PageUp:
-					SelectRow(nIdx - nPage);
-					break;
-				case Keys.PageDown:
-					SelectRow(nIdx + nPage);
-					break;
-				case Keys.Return:
-					RaiseTriggerItem();
-					break;
-				default:
-					return;
-			}
-			e.Handled = true;
-		}
-
-		/// <summary>
-		/// Wheel turns over the screen's search boxes scroll the list.
-		/// </summary>
-		public void OnMouseWheel(object sender, MouseEventArgs e)
-		{
-			if (m_aListed.Count == 0)
-				return;
-			int nLines = -e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-			m_grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(m_aListed.Count - 1, m_grid.FirstDisplayedScrollingRowIndex + nLines));
+			return ((IzItemSummary)item).m_nItemNo;
 		}
 
 		private void m_grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
@@ -330,34 +205,19 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			}
 		}
 
-		private void m_grid_SelectionChanged(object sender, EventArgs e)
-		{
-			if (!m_bInSelect)
-				RaiseSelectedItemChanged();
-		}
-
 		private void m_grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			if (e.RowIndex >= 0)
-				RaiseTriggerItem();
+				RaiseTrigger();
 		}
 
-		private void m_grid_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Return)
-			{
-				RaiseTriggerItem();
-				e.Handled = true;
-			}
-		}
-
-		private void RaiseSelectedItemChanged()
+		protected override void RaiseSelectedChanged()
 		{
 			if (OnSelectedItemChanged != null && SelectedIzItemSummary != null)
 				OnSelectedItemChanged();
 		}
 
-		private void RaiseTriggerItem()
+		protected override void RaiseTrigger()
 		{
 			if (OnTriggerItem != null && SelectedIzItemSummary != null)
 				OnTriggerItem();
