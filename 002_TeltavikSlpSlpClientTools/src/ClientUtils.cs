@@ -1231,6 +1231,7 @@ namespace Teltavik.Slp.SlpClientTools
                         dlg.m_SlpClient = slpClient;
                         dlg.m_nInitValue = nInitValue;
                         dlg.m_table = slpClient.GetTable(nTableId);
+                        dlg.m_tableSchemeText = slpClient.GetTable(SlpDataTableId.SCHEME_TEXT);
                         dlg.m_nSelectMode = nMode;
                         nErr = dlg.m_table.Get(out dataTable);
                         if (nErr != SlpErrCode.ERR_NONE)

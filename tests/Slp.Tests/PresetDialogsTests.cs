@@ -309,6 +309,30 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// The key type editor opens on a new key type as SelectPresetSetup's Add makes it (a
+		/// field with one flag), its width within the editor's range.
+		/// </summary>
+		[Fact]
+		public void ANewPresetKeyTypeOpensInItsEditor()
+		{
+			EditPresetKeyType form = new EditPresetKeyType();
+			form.m_FieldDef = new SlpField(1);
+			form.VisibleType = true;
+			Exception error = null;
+			System.Threading.ThreadExceptionEventHandler onError = (s, e) => error = e.Exception;
+			Application.ThreadException += onError;
+			try
+			{
+				ShowAndClose(form);
+			}
+			finally
+			{
+				Application.ThreadException -= onError;
+			}
+			Assert.Null(error);
+		}
+
+		/// <summary>
 		/// A new SR preset is named and one of its keys given a text through the key editor, as a
 		/// user does it; OK stores the preset and its keys, and another client reads them back.
 		/// </summary>

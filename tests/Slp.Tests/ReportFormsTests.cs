@@ -257,6 +257,37 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// A generator that cannot lock the general setup (another client holds it) tells the
+		/// error in the words the client's other screens use for it.
+		/// </summary>
+		[Fact]
+		public void APageSettingThatCannotBeStoredTellsTheErrorsText()
+		{
+			OnUiThread(() =>
+			{
+				object general;
+				Assert.Equal(SlpErrCode.ERR_NONE, Connect().GetSetupObject(SlpSetupType.GENERAL, true, out general));
+				List<string> aTexts = new List<string>();
+				using (Timer timer = new Timer())
+				{
+					timer.Interval = 300;
+					timer.Tick += (s, e) =>
+					{
+						foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+						{
+							aTexts.AddRange(box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+								.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
+							box.Close();
+						}
+					};
+					timer.Start();
+					new BaseGenerator(Connect()).SetPageSettingLandscapeValue(true);
+				}
+				Assert.Contains(Teltavik.Slp.Utils.SlpUtils.GetErrorMessage(SlpErrCode.ERR_DATALOCK), aTexts);
+			});
+		}
+
 		[Fact]
 		public void EveryScreenOpensAsItsCallerOpensIt()
 		{

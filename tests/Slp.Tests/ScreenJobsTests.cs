@@ -300,8 +300,8 @@ namespace Slp.Tests
 		/// <summary>
 		/// Adds a record through a list's editor, edits it and deletes it: the list offers these
 		/// from the Data menu (its mode), the editor (whose resources exist) stores them, the list
-		/// shows the name, and the list of the tray types and units shows its editor inside the
-		/// main window (they refuse to add without it).
+		/// shows the name, and the lists of the tray types, units and schemes show their editor inside
+		/// the main window (they refuse to add without it; a scheme's editor takes its texts too).
 		/// </summary>
 		[Theory]
 		[InlineData("Data/Tables/Stores", "SelectTableStore", "EditStore", (int)SlpDataTableId.Stores)]
@@ -309,6 +309,7 @@ namespace Slp.Tests
 		[InlineData("Data/Tables/Units", "SelectTableUnit", "EditUnit", (int)SlpDataTableId.SQL_TABLE_124)]
 		[InlineData("Data/Tables/Campaigns", "SelectTableCampaign", "EditCampaign", (int)SlpDataTableId.SQL_TABLE_107)]
 		[InlineData("Data/Messages/Free Message", "SelectTableMsg", "EditMsg", (int)SlpDataTableId.SQL_TABLE_002)]
+		[InlineData("Data/Tables/Schemes", "SelectScheme", "EditScheme", (int)SlpDataTableId.SQL_TABLE_130)]
 		public void ListAddsEditsAndDeletesThroughItsEditor(string sPath, string sList, string sEditor, int nTableId)
 		{
 			OnWindowThread(() =>
@@ -336,7 +337,7 @@ namespace Slp.Tests
 								Private<TextBox>(editor, "textBoxName").Text = sName;
 								break;
 						}
-						Click(editor, sEditor == "EditUnit" ? "buttonOK" : "buttonSave");
+						Click(editor, sEditor == "EditUnit" || sEditor == "EditScheme" ? "buttonOK" : "buttonSave");
 						Pump(200);
 						if (!editor.IsDisposed && editor.Visible)
 						{

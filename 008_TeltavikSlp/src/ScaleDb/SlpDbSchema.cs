@@ -1132,6 +1132,8 @@ table ReceiptDescriptions
 	0	F0	int	key
 	1	F1	string
 	2	F2	string
+table SCHEME_TEXT list
+	0	F0	int	key
 table SISC_TABLE_SRPRESETS list
 	0	F0	int	key
 	1	F1	string

@@ -564,6 +564,7 @@ namespace Teltavik.Slp.Setup
 		MSIZ_TICKET_MSG3_SUB2 = 493,	// last of the IZ/MSIZ sub-table span
 		PREPACK_ORIGEN_PRICE_DATA = 501,	// price master tables 501..504 (DeleteRange loops over them)
 		PREPACK_CONVERT_PRICE_DATA = 504,	// last price master table
+		SCHEME_TEXT = 505,	// the texts of the schemes, rows keyed by the scheme's number (SelectScheme, EditScheme)
 		SPRICE_GP = 597,	// EditUser draws the two SPRICE rows as a pair
 		SPRICE_DPT = 598,
 		CATEGORY_LG1 = 599,	// EditUser shifts the rows from this id on

@@ -589,7 +589,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private static void ShowError(SlpErrCode err)
 		{
-			MessageBox.Show(ResourceManage.GetString(err.ToString()), theApp.sSoftName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show(SlpUtils.GetErrorMessage(err), theApp.sSoftName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		#endregion
 	}

@@ -717,6 +717,7 @@ namespace Teltavik.Slp.SlpClientTools
 				form.m_SlpClient = m_SlpClient;
 				form.m_nInitValue = 0;
 				form.m_table = table;
+				form.m_tableSchemeText = m_SlpClient.GetTable(SlpDataTableId.SCHEME_TEXT);
 				form.m_nSelectMode = MaintenanceMode(nTableId);
 				form.m_dataTable = dataTable;
 				OpenScreen(form);
