@@ -12,12 +12,13 @@ namespace Teltavik.Slp.SlpClientTools
 	/// Edits a PLU range of a user profile: the first and the last number (1 to m_nMaxRecNo) of
 	/// the records of the kind m_nFilterType names (a data table). The caller sets m_nFilterType,
 	/// m_nStartRecNo, m_nEndRecNo, m_nMaxRecNo and m_nSetupType and reads the range back after OK;
-	/// it checks the range against the profile's others.
+	/// it checks the range against the profile's others. EditDataRangeItem is the same dialog for
+	/// the item ranges.
 	/// </summary>
 	public class EditDataRange : FormEx
 	{
 		/// <summary>What the numbers are: the data table whose records the range holds</summary>
-		public int m_nFilterType = 1;
+		public int m_nFilterType;
 		/// <summary>First number of the range</summary>
 		public long m_nStartRecNo = 1;
 		/// <summary>Last number of the range</summary>
@@ -32,12 +33,24 @@ namespace Teltavik.Slp.SlpClientTools
 		private NumTextBoxCtrl numTextEnd;
 
 		public EditDataRange()
+			: this(1, "PLU", "PLU Range")
 		{
-			InitializeComponent();
+		}
+
+		/// <summary>
+		/// The dialog for the range of another kind of records.
+		/// </summary>
+		/// <param name="nFilterType">The data table the range holds unless the caller sets another</param>
+		/// <param name="sKind">Name of the kind shown when the table has none</param>
+		/// <param name="sCaption">The caption</param>
+		protected EditDataRange(int nFilterType, string sKind, string sCaption)
+		{
+			m_nFilterType = nFilterType;
+			InitializeComponent(sKind, sCaption);
 			ResourceManage.ChangeControlText(Controls);
 		}
 
-		private void InitializeComponent()
+		private void InitializeComponent(string sKind, string sCaption)
 		{
 			this.labelKind = new LabelTitleEx();
 			LabelTitleEx labelStart = new LabelTitleEx();
@@ -50,7 +63,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 			this.labelKind.Location = new Point(12, 12);
 			this.labelKind.Size = new Size(300, 20);
-			this.labelKind.Text = "PLU";
+			this.labelKind.Text = sKind;
 
 			labelStart.Location = new Point(12, 45);
 			labelStart.Size = new Size(90, 20);
@@ -93,10 +106,10 @@ namespace Teltavik.Slp.SlpClientTools
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "EditDataRange";
+			this.Name = GetType().Name;
 			this.ShowInTaskbar = false;
 			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "PLU Range";
+			this.Text = sCaption;
 			this.Load += new EventHandler(this.EditDataRange_Load);
 			this.ResumeLayout(false);
 		}

@@ -1,127 +1,14 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using Teltavik.Slp.Resource;
-using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Utils;
-
 namespace Teltavik.Slp.SlpClientTools
 {
 	/// <summary>
-	/// Edits an item range of a user profile: the first and the last number (1 to m_nMaxRecNo) of
-	/// the records of the kind m_nFilterType names (a data table). The caller sets m_nFilterType,
-	/// m_nStartRecNo, m_nEndRecNo, m_nMaxRecNo and m_nSetupType and reads the range back after OK;
-	/// it checks the range against the profile's others.
+	/// Edits an item range of a user profile: EditDataRange for the records of the item table
+	/// (154) unless the caller sets another m_nFilterType.
 	/// </summary>
-	public class EditDataRangeItem : FormEx
+	public class EditDataRangeItem : EditDataRange
 	{
-		/// <summary>What the numbers are: the data table whose records the range holds</summary>
-		public int m_nFilterType = 154;
-		/// <summary>First number of the range</summary>
-		public long m_nStartRecNo = 1;
-		/// <summary>Last number of the range</summary>
-		public long m_nEndRecNo = 1;
-		/// <summary>Highest number allowed</summary>
-		public long m_nMaxRecNo = 99999999;
-		/// <summary>The setup the range belongs to</summary>
-		public SlpSetupType m_nSetupType;
-
-		private LabelTitleEx labelKind;
-		private NumTextBoxCtrl numTextStart;
-		private NumTextBoxCtrl numTextEnd;
-
 		public EditDataRangeItem()
+			: base(154, "Item", "Item Range")
 		{
-			InitializeComponent();
-			ResourceManage.ChangeControlText(Controls);
-		}
-
-		private void InitializeComponent()
-		{
-			this.labelKind = new LabelTitleEx();
-			LabelTitleEx labelStart = new LabelTitleEx();
-			LabelTitleEx labelEnd = new LabelTitleEx();
-			this.numTextStart = new NumTextBoxCtrl();
-			this.numTextEnd = new NumTextBoxCtrl();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
-			this.SuspendLayout();
-
-			this.labelKind.Location = new Point(12, 12);
-			this.labelKind.Size = new Size(300, 20);
-			this.labelKind.Text = "Item";
-
-			labelStart.Location = new Point(12, 45);
-			labelStart.Size = new Size(90, 20);
-			labelStart.Text = "From No.";
-			this.numTextStart.Location = new Point(110, 42);
-			this.numTextStart.Size = new Size(100, 22);
-			this.numTextStart.TabIndex = 0;
-
-			labelEnd.Location = new Point(12, 75);
-			labelEnd.Size = new Size(90, 20);
-			labelEnd.Text = "To No.";
-			this.numTextEnd.Location = new Point(110, 72);
-			this.numTextEnd.Size = new Size(100, 22);
-			this.numTextEnd.TabIndex = 1;
-
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(130, 110);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 2;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(225, 110);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 3;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
-			this.ClientSize = new Size(324, 152);
-			this.Controls.Add(this.labelKind);
-			this.Controls.Add(labelStart);
-			this.Controls.Add(this.numTextStart);
-			this.Controls.Add(labelEnd);
-			this.Controls.Add(this.numTextEnd);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "EditDataRangeItem";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Item Range";
-			this.Load += new EventHandler(this.EditDataRangeItem_Load);
-			this.ResumeLayout(false);
-		}
-
-		private void EditDataRangeItem_Load(object sender, EventArgs e)
-		{
-			string sKind = SlpUtils.GetSlpDataTableName((SlpDataTableId)m_nFilterType);
-			if (!string.IsNullOrEmpty(sKind))
-			{
-				labelKind.Text = sKind;
-			}
-			int nMax = (int)Math.Min(int.MaxValue, Math.Max(1, m_nMaxRecNo));
-			numTextStart.MinimumValue = 1;
-			numTextStart.MaximumValue = nMax;
-			numTextEnd.MinimumValue = 1;
-			numTextEnd.MaximumValue = nMax;
-			numTextStart.NumValue = (int)Math.Max(1, Math.Min(nMax, m_nStartRecNo));
-			numTextEnd.NumValue = (int)Math.Max(1, Math.Min(nMax, m_nEndRecNo));
-		}
-
-		private void buttonOK_Click(object sender, EventArgs e)
-		{
-			m_nStartRecNo = numTextStart.NumValue;
-			m_nEndRecNo = numTextEnd.NumValue;
-			DialogResult = DialogResult.OK;
 		}
 	}
 }

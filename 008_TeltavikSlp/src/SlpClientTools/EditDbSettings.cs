@@ -1,7 +1,7 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
@@ -20,11 +20,8 @@ namespace Teltavik.Slp.SlpClientTools
 	/// both back after OK. m_bIsSingleDbChange tells it that the mode or the single database
 	/// changed, which needs the services restarted.
 	/// </summary>
-	public class EditDbSettings : FormEx
+	public class EditDbSettings : SetupListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The database settings edited (set by the caller before ShowDialog)</summary>
 		public SlpDbSettings m_DbSettings;
 
@@ -39,17 +36,14 @@ namespace Teltavik.Slp.SlpClientTools
 		private string m_sOrgSingleDbName = string.Empty;
 
 		private ComboBoxEx comboMode;
-		private ListViewEx listDbs;
 		private NumTextBox numTextId;
 		private TextBox textName;
 		private TextBox textDbName;
-		private ButtonEx buttonAdd;
-		private ButtonEx buttonUpdate;
-		private ButtonEx buttonDelete;
 		private ButtonEx buttonOK;
 		private ButtonEx buttonCancel;
 
 		public EditDbSettings()
+			: base(false)
 		{
 			InitializeComponent();
 		}
@@ -58,13 +52,9 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			LabelTitleEx labelMode = new LabelTitleEx();
 			this.comboMode = new ComboBoxEx();
-			this.listDbs = new ListViewEx();
 			this.numTextId = new NumTextBox();
 			this.textName = new TextBox();
 			this.textDbName = new TextBox();
-			this.buttonAdd = new ButtonEx();
-			this.buttonUpdate = new ButtonEx();
-			this.buttonDelete = new ButtonEx();
 			this.buttonOK = new ButtonEx();
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
@@ -85,19 +75,12 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(labelMode);
 			this.Controls.Add(this.comboMode);
 
-			this.listDbs.View = View.Details;
-			this.listDbs.FullRowSelect = true;
-			this.listDbs.HideSelection = false;
-			this.listDbs.MultiSelect = false;
-			this.listDbs.Location = new Point(12, 44);
-			this.listDbs.Size = new Size(330, 240);
-			this.listDbs.TabIndex = 1;
-			this.listDbs.Columns.Add(ResourceManage.GetString("No."), 45, HorizontalAlignment.Right);
-			this.listDbs.Columns.Add(ResourceManage.GetString("Name"), 130, HorizontalAlignment.Left);
-			this.listDbs.Columns.Add(ResourceManage.GetString("Database Name"), 130, HorizontalAlignment.Left);
-			this.listDbs.SelectedIndexChanged += new EventHandler(this.listDbs_SelectedIndexChanged);
-			this.Controls.Add(this.listDbs);
+			InitList(12, 44, 330, 240, 1);
+			this.listItems.Columns.Add(ResourceManage.GetString("No."), 45, HorizontalAlignment.Right);
+			this.listItems.Columns.Add(ResourceManage.GetString("Name"), 130, HorizontalAlignment.Left);
+			this.listItems.Columns.Add(ResourceManage.GetString("Database Name"), 130, HorizontalAlignment.Left);
 
+			SetRowLayout(360, 44, 110, 475, 2);
 			AddRow("No.", this.numTextId, 0, 60);
 			this.numTextId.m_nMinValue = 0;
 			this.numTextId.m_nMaxValue = 99;
@@ -106,52 +89,15 @@ namespace Teltavik.Slp.SlpClientTools
 			AddRow("Database Name", this.textDbName, 2, 160);
 			this.textDbName.MaxLength = 64;
 
-			InitButton(this.buttonAdd, "&Add", ButtonEx.ButtonTypes.Add, 360, 138, 5);
-			InitButton(this.buttonUpdate, "&Update", ButtonEx.ButtonTypes.Modify, 430, 138, 6);
-			InitButton(this.buttonDelete, "&Delete", ButtonEx.ButtonTypes.Delete, 500, 138, 7);
-			this.buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
-			this.buttonUpdate.Click += new EventHandler(this.buttonUpdate_Click);
-			this.buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
+			InitEditButtons(360, 138, 5);
 			InitButton(this.buttonOK, "OK", ButtonEx.ButtonTypes.OK, 500, 294, 8);
 			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
 			InitButton(this.buttonCancel, "Cancel", ButtonEx.ButtonTypes.Cancel, 570, 294, 9);
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
 
-			this.ClientSize = new Size(644, 336);
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Database Settings");
+			InitDialog(644, 336, this.buttonCancel, "Database Settings");
 			this.Load += new EventHandler(this.EditDbSettings_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow of the right side.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(360, 47 + 30 * nRow);
-			label.Size = new Size(110, 20);
-			control.Location = new Point(475, 44 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = 2 + nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
-		}
-
-		private void InitButton(ButtonEx button, string sText, ButtonEx.ButtonTypes nType, int nX, int nY, int nTabIndex)
-		{
-			button.ButtonType = nType;
-			button.Text = ResourceManage.GetString(sText);
-			button.Location = new Point(nX, nY);
-			button.Size = new Size(62, 30);
-			button.TabIndex = nTabIndex;
-			this.Controls.Add(button);
 		}
 
 		private void EditDbSettings_Load(object sender, EventArgs e)
@@ -189,125 +135,83 @@ namespace Teltavik.Slp.SlpClientTools
 			RefreshButtons();
 		}
 
-		private void RefreshList(int nSelect)
+		protected override IList Items
 		{
-			this.listDbs.BeginUpdate();
-			this.listDbs.Items.Clear();
-			foreach (SlpDbDef def in m_DbSettings.m_aDbDefs)
-			{
-				ListViewItem item = new ListViewItem(new string[] { def.m_nId.ToString(), def.m_sName, def.m_sDbName });
-				item.Tag = def;
-				this.listDbs.Items.Add(item);
-			}
-			this.listDbs.EndUpdate();
-			if (nSelect >= 0 && nSelect < this.listDbs.Items.Count)
-			{
-				this.listDbs.Items[nSelect].Selected = true;
-				this.listDbs.EnsureVisible(nSelect);
-			}
-			ShowSelected();
+			get { return m_DbSettings.m_aDbDefs; }
 		}
 
-		private SlpDbDef SelectedDb
+		protected override int NumberOf(object item)
 		{
-			get
-			{
-				return (this.listDbs.SelectedItems.Count > 0) ? (SlpDbDef)this.listDbs.SelectedItems[0].Tag : null;
-			}
+			return ((SlpDbDef)item).m_nId;
 		}
 
-		private void ShowSelected()
+		protected override string[] RowTexts(object item)
 		{
-			SlpDbDef def = SelectedDb;
+			SlpDbDef def = (SlpDbDef)item;
+			return new string[] { def.m_nId.ToString(), def.m_sName, def.m_sDbName };
+		}
+
+		protected override void ShowEntry(object item)
+		{
+			SlpDbDef def = (SlpDbDef)item;
 			if (def != null)
 			{
 				this.numTextId.NumValue = def.m_nId;
 				this.textName.Text = def.m_sName;
 				this.textDbName.Text = def.m_sDbName;
 			}
-			RefreshButtons();
 		}
 
-		private void RefreshButtons()
+		/// <summary>Databases are added in the modes with several databases only.</summary>
+		protected override bool CanAdd
 		{
-			SlpDbDef def = SelectedDb;
-			this.buttonAdd.Enabled = IsMultiMode;
-			this.buttonUpdate.Enabled = def != null;
-			this.buttonDelete.Enabled = IsMultiMode && def != null && m_DbSettings.m_aDbDefs.Count > 1;
+			get { return IsMultiMode; }
 		}
 
-		private void listDbs_SelectedIndexChanged(object sender, EventArgs e)
+		/// <summary>Databases are deleted in the modes with several databases only; one is always kept.</summary>
+		protected override bool CanDelete(object item)
 		{
-			ShowSelected();
-		}
-
-		private SlpDbDef FindDb(int nId)
-		{
-			foreach (SlpDbDef def in m_DbSettings.m_aDbDefs)
-			{
-				if (def.m_nId == nId)
-				{
-					return def;
-				}
-			}
-			return null;
+			return IsMultiMode && item != null && m_DbSettings.m_aDbDefs.Count > 1;
 		}
 
 		/// <summary>
 		/// A database needs a name, a database name and a number no other database has, and no
 		/// two databases may share a database name.
 		/// </summary>
-		private bool CheckInput(SlpDbDef defChanged)
+		protected override bool CheckInput(object defChanged)
 		{
-			SlpDbDef other = FindDb(this.numTextId.NumValue);
-			if (other != null && other != defChanged)
+			if (!CheckNumberAndName(defChanged, this.numTextId, this.textName))
 			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgNumberAlreadyUsed"), this.Text);
-				this.numTextId.Focus();
-				return false;
-			}
-			if (this.textName.Text.Trim().Length == 0)
-			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgEnterName"), this.Text);
-				this.textName.Focus();
 				return false;
 			}
 			string sDbName = this.textDbName.Text.Trim();
 			if (sDbName.Length == 0 || sDbName.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0)
 			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgInvalidDbName"), this.Text);
-				this.textDbName.Focus();
-				return false;
+				return Refuse("MsgInvalidDbName", this.textDbName);
 			}
 			foreach (SlpDbDef def in m_DbSettings.m_aDbDefs)
 			{
 				if (def != defChanged && string.Compare(def.m_sDbName, sDbName, StringComparison.OrdinalIgnoreCase) == 0)
 				{
-					MessageBox.Show(this, ResourceManage.GetString("MsgDbNameAlreadyUsed"), this.Text);
-					this.textDbName.Focus();
-					return false;
+					return Refuse("MsgDbNameAlreadyUsed", this.textDbName);
 				}
 			}
 			return true;
 		}
 
-		private void ReadInput(SlpDbDef def)
+		protected override object ReadInput(object oldItem)
 		{
+			SlpDbDef def = (oldItem != null) ? (SlpDbDef)oldItem : new SlpDbDef();
 			def.m_nId = this.numTextId.LimitCheck(this.numTextId.NumValue);
 			def.m_sName = this.textName.Text.Trim();
 			def.m_sDbName = this.textDbName.Text.Trim();
+			return def;
 		}
 
-		/// <summary>Adds a database of the boxes and allows it to the Administrator profile.</summary>
-		private void buttonAdd_Click(object sender, EventArgs e)
+		/// <summary>A database added is allowed to the Administrator profile.</summary>
+		protected override void OnAdded(object item)
 		{
-			if (!IsMultiMode || !CheckInput(null))
-			{
-				return;
-			}
-			SlpDbDef def = new SlpDbDef();
-			ReadInput(def);
-			m_DbSettings.m_aDbDefs.Add(def);
+			SlpDbDef def = (SlpDbDef)item;
 			foreach (SlpUser user in m_UserSettings.m_aUserDefs)
 			{
 				if (user.m_sName == SlpUsers.ADMINISTRATOR && !user.m_aDbIds.Contains(def.m_nId))
@@ -315,19 +219,12 @@ namespace Teltavik.Slp.SlpClientTools
 					user.m_aDbIds.Add(def.m_nId);
 				}
 			}
-			RefreshList(m_DbSettings.m_aDbDefs.Count - 1);
 		}
 
-		/// <summary>Writes the boxes into the selected database; a new number is taken over by the profiles.</summary>
-		private void buttonUpdate_Click(object sender, EventArgs e)
+		/// <summary>A database's new number is taken over by the profiles.</summary>
+		protected override void OnChanged(object item, int nOldId)
 		{
-			SlpDbDef def = SelectedDb;
-			if (def == null || !CheckInput(def))
-			{
-				return;
-			}
-			int nOldId = def.m_nId;
-			ReadInput(def);
+			SlpDbDef def = (SlpDbDef)item;
 			if (def.m_nId != nOldId)
 			{
 				foreach (SlpUser user in m_UserSettings.m_aUserDefs)
@@ -339,29 +236,15 @@ namespace Teltavik.Slp.SlpClientTools
 					}
 				}
 			}
-			RefreshList(m_DbSettings.m_aDbDefs.IndexOf(def));
 		}
 
-		/// <summary>Deletes the selected database and takes it out of every profile.</summary>
-		private void buttonDelete_Click(object sender, EventArgs e)
+		/// <summary>A database deleted is taken out of every profile.</summary>
+		protected override void OnDeleted(object item)
 		{
-			SlpDbDef def = SelectedDb;
-			if (def == null || !IsMultiMode || m_DbSettings.m_aDbDefs.Count <= 1)
-			{
-				return;
-			}
-			if (MessageBox.Show(this, ResourceManage.GetString("MsgAskDelSetupItem"), this.Text,
-				MessageBoxButtons.OKCancel) != DialogResult.OK)
-			{
-				return;
-			}
-			int nPos = m_DbSettings.m_aDbDefs.IndexOf(def);
-			m_DbSettings.m_aDbDefs.RemoveAt(nPos);
 			foreach (SlpUser user in m_UserSettings.m_aUserDefs)
 			{
-				user.m_aDbIds.Remove(def.m_nId);
+				user.m_aDbIds.Remove(((SlpDbDef)item).m_nId);
 			}
-			RefreshList(Math.Min(nPos, m_DbSettings.m_aDbDefs.Count - 1));
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
@@ -16,11 +15,8 @@ namespace Teltavik.Slp.SlpClientTools
 	/// list of each model's locked setup object; the fields are changed in those lists, and each
 	/// model's m_bIsModified... flag tells the caller to put that model's object back.
 	/// </summary>
-	public class EditTrayFieldStatus : FormEx
+	public class EditTrayFieldStatus : SelectionListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The WM-4000 tray fields (SlpField)</summary>
 		public SlpArrayList m_aWm4000Fields;
 		/// <summary>The WM-Nano tray fields (SlpField)</summary>
@@ -40,27 +36,17 @@ namespace Teltavik.Slp.SlpClientTools
 		public bool m_bIsModifiedWmMicro = false;
 
 		private ComboBoxEx comboModel;
-		private SelectionListControl selectionList;
 
 		public EditTrayFieldStatus()
+			: base(36, 528, 420, SelectionListMode.Edit)
 		{
-			InitializeComponent();
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(46, ResourceManage.GetString("Name")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(17, ResourceManage.GetString("Enable")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(17, ResourceManage.GetString("Display")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(17, ResourceManage.GetString("Edit")));
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(DoClose);
-		}
+			AddColumn(46, "Name");
+			AddColumn(17, "Enable");
+			AddColumn(17, "Display");
+			AddColumn(17, "Edit");
 
-		private void InitializeComponent()
-		{
 			LabelTitleEx labelModel = new LabelTitleEx();
 			this.comboModel = new ComboBoxEx();
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-
 			labelModel.Text = ResourceManage.GetString("Model");
 			labelModel.Location = new Point(8, 11);
 			labelModel.Size = new Size(80, 20);
@@ -73,27 +59,11 @@ namespace Teltavik.Slp.SlpClientTools
 			this.comboModel.Size = new Size(160, 21);
 			this.comboModel.TabIndex = 0;
 			this.comboModel.SelectedIndexChanged += new EventHandler(this.comboModel_SelectedIndexChanged);
-
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.AllowChangeRecord = false;
-			this.selectionList.m_nSelectMode = SelectionListMode.Edit;
-			this.selectionList.Location = new Point(4, 36);
-			this.selectionList.Size = new Size(528, 420);
 			this.selectionList.TabIndex = 1;
-
-			this.ClientSize = new Size(536, 460);
 			this.Controls.Add(labelModel);
 			this.Controls.Add(this.comboModel);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = SlpUtils.GetSlpSetupTypeName(SlpSetupType.TrayFields);
 			this.Load += new EventHandler(this.EditTrayFieldStatus_Load);
-			this.ResumeLayout(false);
 		}
 
 		private void EditTrayFieldStatus_Load(object sender, EventArgs e)
@@ -154,48 +124,21 @@ namespace Teltavik.Slp.SlpClientTools
 			selectionList.RefreshItems();
 		}
 
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
 		{
-			SlpArrayList aFields = Fields;
-			if (nIdx >= aFields.Count)
-			{
-				return false;
-			}
-			SlpField field = (SlpField)aFields[nIdx];
-			aStrings[0] = field.m_sName;
-			aStrings[1] = SlpUtils.GetYesNoString(field.m_bIsEnabled);
-			aStrings[2] = SlpUtils.GetYesNoString(field.m_bIsDisplay);
-			aStrings[3] = SlpUtils.GetYesNoString(field.m_bIsEdit);
-			listViewItemTag = field;
-			return true;
+			return GetFieldData(Fields, false, nIdx, ref aStrings, ref listViewItemTag);
 		}
 
 		/// <summary>The field is edited on a copy, which is copied back on OK.</summary>
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
+		protected override bool DoEdit(ref int nIdx, ref bool bIsNew)
 		{
-			SlpArrayList aFields = Fields;
-			if (nIdx < 0 || nIdx >= aFields.Count)
+			if (!EditField(Fields, nIdx))
 			{
 				return false;
-			}
-			SlpField field = (SlpField)aFields[nIdx];
-			using (EditGeneralFieldDef dlg = new EditGeneralFieldDef())
-			{
-				dlg.m_FieldDef = new SlpField(field);
-				if (dlg.ShowDialog(this) != DialogResult.OK)
-				{
-					return false;
-				}
-				field.Copy(dlg.m_FieldDef);
 			}
 			bIsNew = false;
 			SetModified();
 			return true;
-		}
-
-		private void DoClose()
-		{
-			Close();
 		}
 	}
 }

@@ -1,11 +1,8 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
@@ -21,10 +18,8 @@ namespace Teltavik.Slp.SlpClientTools
 	/// field type they are of (m_ConfigFieldType, or m_Net4ConfigFieldType for NET4), and the
 	/// caption's string key (m_sFormText); m_bIsModified tells it to put the configuration back.
 	/// </summary>
-	public class EditUni7GeneralFieldStatus : FormEx
+	public class EditUni7GeneralFieldStatus : SelectionListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
 		/// <summary>The fields edited (SlpField), the list of the caller's configuration</summary>
 		public SlpArrayList m_aFields;
 		/// <summary>The configuration file columns of the fields</summary>
@@ -42,41 +37,16 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>True when a field was added, changed or deleted</summary>
 		public bool m_bIsModified = false;
 
-		private SelectionListControl selectionList;
-
 		public EditUni7GeneralFieldStatus()
+			: base(4, 528, 420, SelectionListMode.AddEditDelete)
 		{
-			InitializeComponent();
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(50, ResourceManage.GetString("Name")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(15, ResourceManage.GetString("Enable")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(15, ResourceManage.GetString("Display")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(17, ResourceManage.GetString("Column")));
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
+			AddColumn(50, "Name");
+			AddColumn(15, "Enable");
+			AddColumn(15, "Display");
+			AddColumn(17, "Column");
 			selectionList.DoAdd = new SelectionListControl.DoAddDelegate(DoAdd);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
 			selectionList.DoDelete = new SelectionListControl.DoDeleteDelegate(DoDelete);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(DoClose);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.AllowChangeRecord = false;
-			this.selectionList.Location = new Point(4, 4);
-			this.selectionList.Size = new Size(528, 420);
-			this.selectionList.TabIndex = 0;
-			this.ClientSize = new Size(536, 428);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Load += new EventHandler(this.EditUni7GeneralFieldStatus_Load);
-			this.ResumeLayout(false);
 		}
 
 		private void EditUni7GeneralFieldStatus_Load(object sender, EventArgs e)
@@ -91,8 +61,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			this.Text = ResourceManage.GetString(m_sFormText);
 			selectionList.m_nSelectMode = m_bIsNet4Config ? SelectionListMode.AddEditDelete : SelectionListMode.Edit;
-			selectionList.m_SlpClient = m_SlpClient;
-			selectionList.RefreshItems();
+			ShowItems();
 		}
 
 		/// <summary>The field type the columns are kept under</summary>
@@ -101,7 +70,7 @@ namespace Teltavik.Slp.SlpClientTools
 			get { return m_bIsNet4Config ? (int)m_Net4ConfigFieldType : (int)m_ConfigFieldType; }
 		}
 
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
 		{
 			if (nIdx >= m_aFields.Count)
 			{
@@ -164,7 +133,7 @@ namespace Teltavik.Slp.SlpClientTools
 			return true;
 		}
 
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
+		protected override bool DoEdit(ref int nIdx, ref bool bIsNew)
 		{
 			if (nIdx < 0 || nIdx >= m_aFields.Count)
 			{
@@ -199,11 +168,6 @@ namespace Teltavik.Slp.SlpClientTools
 			m_aFieldColumns.DelSpecifySlpFieldColumn(field.m_nId, FieldType);
 			m_bIsModified = true;
 			return true;
-		}
-
-		private void DoClose()
-		{
-			Close();
 		}
 	}
 }

@@ -1,10 +1,5 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
 {
@@ -13,96 +8,29 @@ namespace Teltavik.Slp.SlpClientTools
 	/// entries of a configuration list): its value and its name, written into m_field itself on
 	/// OK, when bIsOk tells the caller to take it.
 	/// </summary>
-	public class EditValue : FormEx
+	public class EditValue : EditNumberNameFormBase
 	{
 		/// <summary>The entry edited (changed in place on OK)</summary>
 		public SlpFieldValue m_field = new SlpFieldValue();
 		/// <summary>True once the entry was taken with OK</summary>
 		public bool bIsOk = false;
 
-		private NumTextBoxCtrl numTextValue;
-		private TextBox textBoxTitle;
-
 		public EditValue()
+			: base("Edit Value", "Value", "Name", 64)
 		{
-			InitializeComponent();
-			ResourceManage.ChangeControlText(Controls);
 		}
 
-		private void InitializeComponent()
+		protected override void ShowValues()
 		{
-			LabelTitleEx labelValue = new LabelTitleEx();
-			LabelTitleEx labelTitle = new LabelTitleEx();
-			this.numTextValue = new NumTextBoxCtrl();
-			this.textBoxTitle = new TextBox();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
-			this.SuspendLayout();
-
-			labelValue.Location = new Point(12, 15);
-			labelValue.Size = new Size(90, 20);
-			labelValue.Text = "Value";
-			this.numTextValue.Location = new Point(110, 12);
-			this.numTextValue.Size = new Size(100, 22);
-			this.numTextValue.TabIndex = 0;
-
-			labelTitle.Location = new Point(12, 45);
-			labelTitle.Size = new Size(90, 20);
-			labelTitle.Text = "Name";
-			this.textBoxTitle.Location = new Point(110, 42);
-			this.textBoxTitle.Size = new Size(240, 21);
-			this.textBoxTitle.MaxLength = 64;
-			this.textBoxTitle.TabIndex = 1;
-
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(170, 80);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 2;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(265, 80);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 3;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
-			this.ClientSize = new Size(364, 122);
-			this.Controls.Add(labelValue);
-			this.Controls.Add(this.numTextValue);
-			this.Controls.Add(labelTitle);
-			this.Controls.Add(this.textBoxTitle);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "EditValue";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Edit Value";
-			this.Load += new EventHandler(this.EditValue_Load);
-			this.ResumeLayout(false);
+			ShowValues(0, 99999999, Math.Max(0, m_field.m_nValue), m_field.m_sName);
 		}
 
-		private void EditValue_Load(object sender, EventArgs e)
-		{
-			numTextValue.MinimumValue = 0;
-			numTextValue.MaximumValue = 99999999;
-			numTextValue.NumValue = Math.Max(0, m_field.m_nValue);
-			textBoxTitle.Text = m_field.m_sName;
-			SlpUtils.ModifyFonts(textBoxTitle);
-		}
-
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override bool TakeValues()
 		{
 			m_field.m_nValue = numTextValue.NumValue;
 			m_field.m_sName = textBoxTitle.Text;
 			bIsOk = true;
-			DialogResult = DialogResult.OK;
+			return true;
 		}
 	}
 }

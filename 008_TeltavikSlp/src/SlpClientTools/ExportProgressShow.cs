@@ -1,9 +1,3 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
-using Teltavik.Slp.Resource;
-
 namespace Teltavik.Slp.SlpClientTools
 {
 	/// <summary>
@@ -11,37 +5,11 @@ namespace Teltavik.Slp.SlpClientTools
 	/// The screen that starts the export makes it and hands it to the export code, which shows it
 	/// while it works.
 	/// </summary>
-	public class ExportProgressShow : Form
+	public class ExportProgressShow : TextProgressShow
 	{
-		private Label labelMessage;
-		private ProgressBar progressBar;
-
 		public ExportProgressShow()
+			: base("Exporting...", "Export")
 		{
-			labelMessage = new Label();
-			progressBar = new ProgressBar();
-			SuspendLayout();
-			labelMessage.Location = new Point(12, 12);
-			labelMessage.Size = new Size(360, 20);
-			labelMessage.Name = "labelMessage";
-			labelMessage.Text = "Exporting...";
-			progressBar.Location = new Point(12, 40);
-			progressBar.Size = new Size(360, 20);
-			progressBar.Name = "progressBar";
-			progressBar.Style = ProgressBarStyle.Marquee;
-			ClientSize = new Size(384, 72);
-			Controls.Add(labelMessage);
-			Controls.Add(progressBar);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			ControlBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterScreen;
-			Name = "ExportProgressShow";
-			Text = "Export";
-			ResumeLayout(false);
-			ResourceManage.ChangeControlText(Controls);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
@@ -13,20 +13,14 @@ namespace Teltavik.Slp.SlpClientTools
 	/// The scale fonts: lists the fonts of m_FontSettings and adds, changes and deletes them
 	/// with the boxes beside the list, and sets which font attributes the scales allow. The
 	/// caller sets m_FontSettings (a locked copy) before ShowDialog; every change is made in it
-	/// at once and sets m_bIsModified, which tells the caller to put it back.
+	/// at once and sets m_bIsModified, which tells the caller to put it back. Fonts added go to
+	/// their place in number order.
 	/// </summary>
-	public class SelectFontSetup : FormEx
+	public class SelectFontSetup : SetupListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The font settings edited (set by the caller before ShowDialog)</summary>
 		public SlpFontSettings m_FontSettings;
 
-		/// <summary>True when a font or an attribute was changed</summary>
-		public bool m_bIsModified = false;
-
-		private ListViewEx listFonts;
 		private NumTextBox numTextId;
 		private TextBox textName;
 		private CheckBoxEx checkEnabled;
@@ -38,21 +32,18 @@ namespace Teltavik.Slp.SlpClientTools
 		private NumTextBox numTextWinSize;
 		private NumTextBox numTextAc4000Code;
 		private CheckedListBoxEx listAttributes;
-		private ButtonEx buttonAdd;
-		private ButtonEx buttonUpdate;
-		private ButtonEx buttonDelete;
 		private ButtonEx buttonClose;
 		/// <summary>Set while the boxes are filled, so that filling is not taken as an edit</summary>
 		private bool m_bFilling = false;
 
 		public SelectFontSetup()
+			: base(true)
 		{
 			InitializeComponent();
 		}
 
 		private void InitializeComponent()
 		{
-			this.listFonts = new ListViewEx();
 			this.numTextId = new NumTextBox();
 			this.textName = new TextBox();
 			this.checkEnabled = new CheckBoxEx();
@@ -64,26 +55,16 @@ namespace Teltavik.Slp.SlpClientTools
 			this.numTextWinSize = new NumTextBox();
 			this.numTextAc4000Code = new NumTextBox();
 			this.listAttributes = new CheckedListBoxEx();
-			this.buttonAdd = new ButtonEx();
-			this.buttonUpdate = new ButtonEx();
-			this.buttonDelete = new ButtonEx();
 			this.buttonClose = new ButtonEx();
 			this.SuspendLayout();
 
-			this.listFonts.View = View.Details;
-			this.listFonts.FullRowSelect = true;
-			this.listFonts.HideSelection = false;
-			this.listFonts.MultiSelect = false;
-			this.listFonts.Location = new Point(12, 12);
-			this.listFonts.Size = new Size(330, 380);
-			this.listFonts.TabIndex = 0;
-			this.listFonts.Columns.Add(ResourceManage.GetString("No."), 45, HorizontalAlignment.Right);
-			this.listFonts.Columns.Add(ResourceManage.GetString("Name"), 150, HorizontalAlignment.Left);
-			this.listFonts.Columns.Add(ResourceManage.GetString("Enable"), 60, HorizontalAlignment.Left);
-			this.listFonts.Columns.Add(ResourceManage.GetString("Width"), 55, HorizontalAlignment.Right);
-			this.listFonts.SelectedIndexChanged += new EventHandler(this.listFonts_SelectedIndexChanged);
-			this.Controls.Add(this.listFonts);
+			InitList(12, 12, 330, 380, 0);
+			this.listItems.Columns.Add(ResourceManage.GetString("No."), 45, HorizontalAlignment.Right);
+			this.listItems.Columns.Add(ResourceManage.GetString("Name"), 150, HorizontalAlignment.Left);
+			this.listItems.Columns.Add(ResourceManage.GetString("Enable"), 60, HorizontalAlignment.Left);
+			this.listItems.Columns.Add(ResourceManage.GetString("Width"), 55, HorizontalAlignment.Right);
 
+			SetRowLayout(360, 12, 150, 515, 1);
 			AddRow("No.", this.numTextId, 0, 60);
 			this.numTextId.m_nMinValue = 1;
 			this.numTextId.m_nMaxValue = 99;
@@ -112,12 +93,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(this.checkEnabled);
 			this.Controls.Add(this.checkAsian);
 
-			InitButton(this.buttonAdd, "&Add", ButtonEx.ButtonTypes.Add, 360, 284, 11);
-			InitButton(this.buttonUpdate, "&Update", ButtonEx.ButtonTypes.Modify, 430, 284, 12);
-			InitButton(this.buttonDelete, "&Delete", ButtonEx.ButtonTypes.Delete, 500, 284, 13);
-			this.buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
-			this.buttonUpdate.Click += new EventHandler(this.buttonUpdate_Click);
-			this.buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
+			InitEditButtons(360, 284, 11);
 
 			LabelTitleEx labelAttributes = new LabelTitleEx();
 			labelAttributes.Text = ResourceManage.GetString("Font Attributes Allowed");
@@ -136,41 +112,9 @@ namespace Teltavik.Slp.SlpClientTools
 			InitButton(this.buttonClose, "&Close", ButtonEx.ButtonTypes.Close, 588, 404, 15);
 			this.buttonClose.DialogResult = DialogResult.Cancel;
 
-			this.ClientSize = new Size(662, 446);
-			this.CancelButton = this.buttonClose;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Scale Fonts");
+			InitDialog(662, 446, this.buttonClose, "Scale Fonts");
 			this.Load += new EventHandler(this.SelectFontSetup_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow of the right side.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(360, 15 + 30 * nRow);
-			label.Size = new Size(150, 20);
-			control.Location = new Point(515, 12 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = 1 + nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
-		}
-
-		private void InitButton(ButtonEx button, string sText, ButtonEx.ButtonTypes nType, int nX, int nY, int nTabIndex)
-		{
-			button.ButtonType = nType;
-			button.Text = ResourceManage.GetString(sText);
-			button.Location = new Point(nX, nY);
-			button.Size = new Size(62, 30);
-			button.TabIndex = nTabIndex;
-			this.Controls.Add(button);
 		}
 
 		private void SelectFontSetup_Load(object sender, EventArgs e)
@@ -189,43 +133,30 @@ namespace Teltavik.Slp.SlpClientTools
 			RefreshList(0);
 		}
 
-		/// <summary>Lists the fonts and selects the one at the position (none when out of range).</summary>
-		private void RefreshList(int nSelect)
+		protected override IList Items
 		{
-			this.listFonts.BeginUpdate();
-			this.listFonts.Items.Clear();
-			foreach (SlpScaleFont font in m_FontSettings.m_aScaleFonts)
-			{
-				ListViewItem item = new ListViewItem(new string[] { font.m_nId.ToString(), font.m_sName,
-					SlpUtils.GetYesNoString(font.m_bIsEnabled), font.m_nCharX.ToString() });
-				item.Tag = font;
-				this.listFonts.Items.Add(item);
-			}
-			this.listFonts.EndUpdate();
-			if (nSelect >= 0 && nSelect < this.listFonts.Items.Count)
-			{
-				this.listFonts.Items[nSelect].Selected = true;
-				this.listFonts.EnsureVisible(nSelect);
-			}
-			ShowSelected();
+			get { return m_FontSettings.m_aScaleFonts; }
 		}
 
-		private SlpScaleFont SelectedFont
+		protected override int NumberOf(object item)
 		{
-			get
-			{
-				return (this.listFonts.SelectedItems.Count > 0) ? (SlpScaleFont)this.listFonts.SelectedItems[0].Tag : null;
-			}
+			return ((SlpScaleFont)item).m_nId;
+		}
+
+		protected override string[] RowTexts(object item)
+		{
+			SlpScaleFont font = (SlpScaleFont)item;
+			return new string[] { font.m_nId.ToString(), font.m_sName, SlpUtils.GetYesNoString(font.m_bIsEnabled), font.m_nCharX.ToString() };
 		}
 
 		/// <summary>Fills the boxes from the selected font (a new font's values when none).</summary>
-		private void ShowSelected()
+		protected override void ShowEntry(object item)
 		{
-			SlpScaleFont font = SelectedFont;
+			SlpScaleFont font = (SlpScaleFont)item;
 			if (font == null)
 			{
 				font = new SlpScaleFont();
-				font.m_nId = NextFreeId();
+				font.m_nId = NextFreeNumber();
 			}
 			this.numTextId.NumValue = font.m_nId;
 			this.textName.Text = font.m_sName;
@@ -237,56 +168,31 @@ namespace Teltavik.Slp.SlpClientTools
 			this.numTextSpacing.NumValue = font.m_nCharSpacing;
 			this.numTextWinSize.NumValue = font.m_nWinFontSize;
 			this.numTextAc4000Code.NumValue = font.m_nAc4000Code;
-			this.buttonUpdate.Enabled = SelectedFont != null;
-			this.buttonDelete.Enabled = SelectedFont != null && m_FontSettings.m_aScaleFonts.Count > 1;
 		}
 
-		private int NextFreeId()
+		/// <summary>The last font can't be deleted.</summary>
+		protected override bool CanDelete(object item)
 		{
-			int nId = 1;
-			while (m_FontSettings.GetFont(nId) != null)
-			{
-				nId++;
-			}
-			return nId;
-		}
-
-		private void listFonts_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			ShowSelected();
+			return item != null && m_FontSettings.m_aScaleFonts.Count > 1;
 		}
 
 		/// <summary>
 		/// Checks the boxes: a font needs a name and a number no other font has (other than the
 		/// font being changed).
 		/// </summary>
-		private bool CheckInput(SlpScaleFont fontChanged)
+		protected override bool CheckInput(object fontChanged)
 		{
 			int nId = this.numTextId.NumValue;
 			if (nId < this.numTextId.m_nMinValue || nId > this.numTextId.m_nMaxValue)
 			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgInvalidValue"), this.Text);
-				this.numTextId.Focus();
-				return false;
+				return Refuse("MsgInvalidValue", this.numTextId);
 			}
-			SlpScaleFont other = m_FontSettings.GetFont(nId);
-			if (other != null && other != fontChanged)
-			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgNumberAlreadyUsed"), this.Text);
-				this.numTextId.Focus();
-				return false;
-			}
-			if (this.textName.Text.Trim().Length == 0)
-			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgEnterName"), this.Text);
-				this.textName.Focus();
-				return false;
-			}
-			return true;
+			return CheckNumberAndName(fontChanged, this.numTextId, this.textName);
 		}
 
-		private void ReadInput(SlpScaleFont font)
+		protected override object ReadInput(object oldItem)
 		{
+			SlpScaleFont font = (oldItem != null) ? (SlpScaleFont)oldItem : new SlpScaleFont();
 			font.m_nId = this.numTextId.NumValue;
 			font.m_sName = this.textName.Text.Trim();
 			font.m_bIsEnabled = this.checkEnabled.Checked;
@@ -297,57 +203,7 @@ namespace Teltavik.Slp.SlpClientTools
 			font.m_nCharSpacing = this.numTextSpacing.LimitCheck(this.numTextSpacing.NumValue);
 			font.m_nWinFontSize = this.numTextWinSize.LimitCheck(this.numTextWinSize.NumValue);
 			font.m_nAc4000Code = this.numTextAc4000Code.LimitCheck(this.numTextAc4000Code.NumValue);
-		}
-
-		/// <summary>Adds a font made of the boxes; the list stays in number order.</summary>
-		private void buttonAdd_Click(object sender, EventArgs e)
-		{
-			if (!CheckInput(null))
-			{
-				return;
-			}
-			SlpScaleFont font = new SlpScaleFont();
-			ReadInput(font);
-			int nPos = 0;
-			while (nPos < m_FontSettings.m_aScaleFonts.Count && ((SlpScaleFont)m_FontSettings.m_aScaleFonts[nPos]).m_nId < font.m_nId)
-			{
-				nPos++;
-			}
-			m_FontSettings.m_aScaleFonts.Insert(nPos, font);
-			m_bIsModified = true;
-			RefreshList(nPos);
-		}
-
-		/// <summary>Writes the boxes into the selected font.</summary>
-		private void buttonUpdate_Click(object sender, EventArgs e)
-		{
-			SlpScaleFont font = SelectedFont;
-			if (font == null || !CheckInput(font))
-			{
-				return;
-			}
-			ReadInput(font);
-			m_bIsModified = true;
-			RefreshList(m_FontSettings.m_aScaleFonts.IndexOf(font));
-		}
-
-		/// <summary>Deletes the selected font; the last font can't be deleted.</summary>
-		private void buttonDelete_Click(object sender, EventArgs e)
-		{
-			SlpScaleFont font = SelectedFont;
-			if (font == null || m_FontSettings.m_aScaleFonts.Count <= 1)
-			{
-				return;
-			}
-			if (MessageBox.Show(this, ResourceManage.GetString("MsgAskDelSetupItem"), this.Text,
-				MessageBoxButtons.OKCancel) != DialogResult.OK)
-			{
-				return;
-			}
-			int nPos = m_FontSettings.m_aScaleFonts.IndexOf(font);
-			m_FontSettings.m_aScaleFonts.Remove(font);
-			m_bIsModified = true;
-			RefreshList(Math.Min(nPos, m_FontSettings.m_aScaleFonts.Count - 1));
+			return font;
 		}
 
 		private void listAttributes_ItemCheck(object sender, ItemCheckEventArgs e)

@@ -1,12 +1,7 @@
 using System;
 using System.Collections;
-using System.Drawing;
-using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
@@ -17,49 +12,20 @@ namespace Teltavik.Slp.SlpClientTools
 	/// EditLabelFormatSetup locks, creates and stores the model's setup itself; this list only
 	/// reads the setups to show which models have one.
 	/// </summary>
-	public class SelectLabelFormatSetup : FormEx
+	public class SelectLabelFormatSetup : SelectionListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The models listed (SlpScaleModel), in list order</summary>
 		private readonly ArrayList m_aModels = new ArrayList();
 		/// <summary>The label format setups as last read</summary>
 		private SlpSetupLabelList m_LabelSetups;
 
-		private SelectionListControl selectionList;
-
 		public SelectLabelFormatSetup()
+			: base(4, 418, 330, SelectionListMode.Edit)
 		{
-			InitializeComponent();
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(65, ResourceManage.GetString("Model")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(32, ResourceManage.GetString("Set Up")));
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(DoClose);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.AllowChangeRecord = false;
-			this.selectionList.m_nSelectMode = SelectionListMode.Edit;
-			this.selectionList.Location = new Point(4, 4);
-			this.selectionList.Size = new Size(418, 330);
-			this.selectionList.TabIndex = 0;
-			this.ClientSize = new Size(426, 338);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			AddColumn(65, "Model");
+			AddColumn(32, "Set Up");
 			this.Text = SlpUtils.GetSlpSetupTypeName(SlpSetupType.LabelFormat);
 			this.Load += new EventHandler(this.SelectLabelFormatSetup_Load);
-			this.ResumeLayout(false);
 		}
 
 		private void SelectLabelFormatSetup_Load(object sender, EventArgs e)
@@ -77,8 +43,7 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				AddModel(setup.m_nModel);
 			}
-			selectionList.m_SlpClient = m_SlpClient;
-			selectionList.RefreshItems();
+			ShowItems();
 		}
 
 		private void AddModel(SlpScaleModel nModel)
@@ -104,7 +69,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 		}
 
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
 		{
 			if (nIdx >= m_aModels.Count)
 			{
@@ -118,7 +83,7 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>Opens the model's label format setup; the list shows it set up afterwards.</summary>
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
+		protected override bool DoEdit(ref int nIdx, ref bool bIsNew)
 		{
 			if (nIdx < 0 || nIdx >= m_aModels.Count)
 			{
@@ -133,11 +98,6 @@ namespace Teltavik.Slp.SlpClientTools
 			ReadSetups();
 			bIsNew = false;
 			return true;
-		}
-
-		private void DoClose()
-		{
-			Close();
 		}
 	}
 }

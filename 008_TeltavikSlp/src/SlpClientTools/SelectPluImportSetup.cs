@@ -1,10 +1,7 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
 
 namespace Teltavik.Slp.SlpClientTools
 {
@@ -17,11 +14,8 @@ namespace Teltavik.Slp.SlpClientTools
 	/// The caller sets both (locked copies) before ShowDialog and, when m_bIsModified is set,
 	/// puts back m_PluImportSettingList and m_aPluFields.
 	/// </summary>
-	public class SelectPluImportSetup : FormEx
+	public class SelectPluImportSetup : SelectionListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The import layouts (SlpSetupPluImport)</summary>
 		public SlpSetupPluImportList m_PluImportSettingList;
 
@@ -31,42 +25,16 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>True when a layout was added, changed or deleted</summary>
 		public bool m_bIsModified = false;
 
-		private SelectionListControl selectionList;
-
 		public SelectPluImportSetup()
+			: base(4, 478, 360, SelectionListMode.AddEditDelete)
 		{
-			InitializeComponent();
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(15, ResourceManage.GetString("No.")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(60, ResourceManage.GetString("Name")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(22, ResourceManage.GetString("Delimiter")));
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
+			AddColumn(15, "No.");
+			AddColumn(60, "Name");
+			AddColumn(22, "Delimiter");
 			selectionList.DoAdd = new SelectionListControl.DoAddDelegate(DoAdd);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
 			selectionList.DoDelete = new SelectionListControl.DoDeleteDelegate(DoDelete);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(DoClose);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.AllowChangeRecord = false;
-			this.selectionList.m_nSelectMode = SelectionListMode.AddEditDelete;
-			this.selectionList.Location = new Point(4, 4);
-			this.selectionList.Size = new Size(478, 360);
-			this.selectionList.TabIndex = 0;
-			this.ClientSize = new Size(486, 368);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = ResourceManage.GetString("PLU Text Import Setup");
 			this.Load += new EventHandler(this.SelectPluImportSetup_Load);
-			this.ResumeLayout(false);
 		}
 
 		private void SelectPluImportSetup_Load(object sender, EventArgs e)
@@ -79,8 +47,7 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				m_aPluFields = new SlpFieldList();
 			}
-			selectionList.m_SlpClient = m_SlpClient;
-			selectionList.RefreshItems();
+			ShowItems();
 		}
 
 		private SlpArrayList Layouts
@@ -88,7 +55,7 @@ namespace Teltavik.Slp.SlpClientTools
 			get { return m_PluImportSettingList.m_aPluImports; }
 		}
 
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
 		{
 			if (nIdx >= Layouts.Count)
 			{
@@ -173,7 +140,7 @@ namespace Teltavik.Slp.SlpClientTools
 			return true;
 		}
 
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
+		protected override bool DoEdit(ref int nIdx, ref bool bIsNew)
 		{
 			if (nIdx < 0 || nIdx >= Layouts.Count)
 			{
@@ -208,11 +175,6 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			m_bIsModified = true;
 			return true;
-		}
-
-		private void DoClose()
-		{
-			Close();
 		}
 	}
 }

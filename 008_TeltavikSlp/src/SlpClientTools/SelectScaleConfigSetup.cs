@@ -1,11 +1,8 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
@@ -19,11 +16,8 @@ namespace Teltavik.Slp.SlpClientTools
 	/// ScaleConfig); this dialog locks it, has EditCassetteFields or CassetteCommsDataSetup edit
 	/// it, puts it back when they changed it and releases it.
 	/// </summary>
-	public class SelectScaleConfigSetup : FormEx
+	public class SelectScaleConfigSetup : SelectionListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The configurations listed, one a row</summary>
 		private enum ConfigRow
 		{
@@ -48,40 +42,14 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>The site's scales as read when the dialog opened</summary>
 		private SlpScaleSettings m_Scales;
 
-		private SelectionListControl selectionList;
-
 		public SelectScaleConfigSetup()
+			: base(4, 418, 330, SelectionListMode.Edit)
 		{
-			InitializeComponent();
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(70, ResourceManage.GetString("Configuration")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(27, ResourceManage.GetString("In Use")));
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(DoClose);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.AllowChangeRecord = false;
-			this.selectionList.m_nSelectMode = SelectionListMode.Edit;
+			AddColumn(70, "Configuration");
+			AddColumn(27, "In Use");
 			this.selectionList.IsShowRecordCount = false;
-			this.selectionList.Location = new Point(4, 4);
-			this.selectionList.Size = new Size(418, 330);
-			this.selectionList.TabIndex = 0;
-			this.ClientSize = new Size(426, 338);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = SlpUtils.GetSlpSetupTypeName(SlpSetupType.ScaleConfig);
 			this.Load += new EventHandler(this.SelectScaleConfigSetup_Load);
-			this.ResumeLayout(false);
 		}
 
 		private void SelectScaleConfigSetup_Load(object sender, EventArgs e)
@@ -93,8 +61,7 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				m_Scales = new SlpScaleSettings();
 			}
-			selectionList.m_SlpClient = m_SlpClient;
-			selectionList.RefreshItems();
+			ShowItems();
 		}
 
 		private static string RowName(ConfigRow nRow)
@@ -132,7 +99,7 @@ namespace Teltavik.Slp.SlpClientTools
 			return false;
 		}
 
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
 		{
 			if (nIdx > (int)ConfigRow.CassetteComms)
 			{
@@ -145,7 +112,7 @@ namespace Teltavik.Slp.SlpClientTools
 			return true;
 		}
 
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
+		protected override bool DoEdit(ref int nIdx, ref bool bIsNew)
 		{
 			if (nIdx < 0 || nIdx > (int)ConfigRow.CassetteComms)
 			{
@@ -229,11 +196,6 @@ namespace Teltavik.Slp.SlpClientTools
 				m_SlpClient.LockSetupObject(SlpSetupType.ScaleConfig, false);
 			}
 			return bIsModified;
-		}
-
-		private void DoClose()
-		{
-			Close();
 		}
 	}
 }

@@ -19,26 +19,20 @@ namespace Teltavik.Slp.SlpClientTools
 	/// (the scale lists of the database definitions).
 	/// The caller sets m_Scales (and m_DbSettings or null), locked copies, before ShowDialog;
 	/// every change is made in them at once and sets m_bIsModified, which tells the caller to put
-	/// them back.
+	/// them back. Scales added go to their place in number order; a scale changed is replaced by
+	/// the definition the boxes describe.
 	/// </summary>
-	public class SelectScaleSetup : FormEx
+	public class SelectScaleSetup : SetupListFormBase
 	{
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The scale settings edited (set by the caller before ShowDialog)</summary>
 		public SlpScaleSettings m_Scales;
 
 		/// <summary>The database settings whose scale lists are edited too; null when not used</summary>
 		public SlpDbSettings m_DbSettings;
 
-		/// <summary>True when a scale was added, changed or deleted</summary>
-		public bool m_bIsModified = false;
-
 		/// <summary>The models offered, in the order of the model combo's items</summary>
 		private readonly ArrayList m_aModels = new ArrayList();
 
-		private ListViewEx listScales;
 		private NumTextBox numTextId;
 		private TextBox textName;
 		private ComboBoxEx comboModel;
@@ -52,19 +46,16 @@ namespace Teltavik.Slp.SlpClientTools
 		private ComboBoxEx comboSpecification;
 		private TextBox textUserName;
 		private TextBox textPassword;
-		private ButtonEx buttonAdd;
-		private ButtonEx buttonUpdate;
-		private ButtonEx buttonDelete;
 		private ButtonEx buttonClose;
 
 		public SelectScaleSetup()
+			: base(true)
 		{
 			InitializeComponent();
 		}
 
 		private void InitializeComponent()
 		{
-			this.listScales = new ListViewEx();
 			this.numTextId = new NumTextBox();
 			this.textName = new TextBox();
 			this.comboModel = new ComboBoxEx();
@@ -78,26 +69,16 @@ namespace Teltavik.Slp.SlpClientTools
 			this.comboSpecification = new ComboBoxEx();
 			this.textUserName = new TextBox();
 			this.textPassword = new TextBox();
-			this.buttonAdd = new ButtonEx();
-			this.buttonUpdate = new ButtonEx();
-			this.buttonDelete = new ButtonEx();
 			this.buttonClose = new ButtonEx();
 			this.SuspendLayout();
 
-			this.listScales.View = View.Details;
-			this.listScales.FullRowSelect = true;
-			this.listScales.HideSelection = false;
-			this.listScales.MultiSelect = false;
-			this.listScales.Location = new Point(12, 12);
-			this.listScales.Size = new Size(420, 450);
-			this.listScales.TabIndex = 0;
-			this.listScales.Columns.Add(ResourceManage.GetString("No."), 50, HorizontalAlignment.Right);
-			this.listScales.Columns.Add(ResourceManage.GetString("Name"), 130, HorizontalAlignment.Left);
-			this.listScales.Columns.Add(ResourceManage.GetString("Model"), 120, HorizontalAlignment.Left);
-			this.listScales.Columns.Add(ResourceManage.GetString("Address"), 110, HorizontalAlignment.Left);
-			this.listScales.SelectedIndexChanged += new EventHandler(this.listScales_SelectedIndexChanged);
-			this.Controls.Add(this.listScales);
+			InitList(12, 12, 420, 450, 0);
+			this.listItems.Columns.Add(ResourceManage.GetString("No."), 50, HorizontalAlignment.Right);
+			this.listItems.Columns.Add(ResourceManage.GetString("Name"), 130, HorizontalAlignment.Left);
+			this.listItems.Columns.Add(ResourceManage.GetString("Model"), 120, HorizontalAlignment.Left);
+			this.listItems.Columns.Add(ResourceManage.GetString("Address"), 110, HorizontalAlignment.Left);
 
+			SetRowLayout(450, 12, 130, 585, 1);
 			AddRow("No.", this.numTextId, 0, 70);
 			this.numTextId.m_nMinValue = 1;
 			this.numTextId.m_nMaxValue = 9999;
@@ -132,55 +113,13 @@ namespace Teltavik.Slp.SlpClientTools
 			AddRow("Password", this.textPassword, 11, 180);
 			this.textPassword.UseSystemPasswordChar = true;
 
-			InitButton(this.buttonAdd, "&Add", ButtonEx.ButtonTypes.Add, 450, 372, 20);
-			InitButton(this.buttonUpdate, "&Update", ButtonEx.ButtonTypes.Modify, 520, 372, 21);
-			InitButton(this.buttonDelete, "&Delete", ButtonEx.ButtonTypes.Delete, 590, 372, 22);
-			this.buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
-			this.buttonUpdate.Click += new EventHandler(this.buttonUpdate_Click);
-			this.buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
+			InitEditButtons(450, 372, 20);
 			InitButton(this.buttonClose, "&Close", ButtonEx.ButtonTypes.Close, 698, 432, 23);
 			this.buttonClose.DialogResult = DialogResult.Cancel;
 
-			this.ClientSize = new Size(772, 474);
-			this.CancelButton = this.buttonClose;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Scale Setup");
+			InitDialog(772, 474, this.buttonClose, "Scale Setup");
 			this.Load += new EventHandler(this.SelectScaleSetup_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow of the right side.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(450, 15 + 30 * nRow);
-			label.Size = new Size(130, 20);
-			control.Location = new Point(585, 12 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = 1 + nRow;
-			ComboBox combo = control as ComboBox;
-			if (combo != null)
-			{
-				combo.DropDownStyle = ComboBoxStyle.DropDownList;
-			}
-			this.Controls.Add(label);
-			this.Controls.Add(control);
-		}
-
-		private void InitButton(ButtonEx button, string sText, ButtonEx.ButtonTypes nType, int nX, int nY, int nTabIndex)
-		{
-			button.ButtonType = nType;
-			button.Text = ResourceManage.GetString(sText);
-			button.Location = new Point(nX, nY);
-			button.Size = new Size(62, 30);
-			button.TabIndex = nTabIndex;
-			this.Controls.Add(button);
 		}
 
 		private void SelectScaleSetup_Load(object sender, EventArgs e)
@@ -214,43 +153,32 @@ namespace Teltavik.Slp.SlpClientTools
 			RefreshList(0);
 		}
 
-		private void RefreshList(int nSelect)
+		protected override IList Items
 		{
-			this.listScales.BeginUpdate();
-			this.listScales.Items.Clear();
-			foreach (SlpScaleDef scale in m_Scales.m_aScaleDefs)
-			{
-				SlpStreamScaleDef stream = scale as SlpStreamScaleDef;
-				ListViewItem item = new ListViewItem(new string[] { scale.m_nId.ToString(), scale.m_sName,
-					SlpUtils.GetScaleModelName2(scale), (stream != null) ? stream.m_sHostName : string.Empty });
-				item.Tag = scale;
-				this.listScales.Items.Add(item);
-			}
-			this.listScales.EndUpdate();
-			if (nSelect >= 0 && nSelect < this.listScales.Items.Count)
-			{
-				this.listScales.Items[nSelect].Selected = true;
-				this.listScales.EnsureVisible(nSelect);
-			}
-			ShowSelected();
+			get { return m_Scales.m_aScaleDefs; }
 		}
 
-		private SlpScaleDef SelectedScale
+		protected override int NumberOf(object item)
 		{
-			get
-			{
-				return (this.listScales.SelectedItems.Count > 0) ? (SlpScaleDef)this.listScales.SelectedItems[0].Tag : null;
-			}
+			return ((SlpScaleDef)item).m_nId;
+		}
+
+		protected override string[] RowTexts(object item)
+		{
+			SlpScaleDef scale = (SlpScaleDef)item;
+			SlpStreamScaleDef stream = scale as SlpStreamScaleDef;
+			return new string[] { scale.m_nId.ToString(), scale.m_sName,
+				SlpUtils.GetScaleModelName2(scale), (stream != null) ? stream.m_sHostName : string.Empty };
 		}
 
 		/// <summary>Fills the boxes from the selected scale (a new scale's values when none).</summary>
-		private void ShowSelected()
+		protected override void ShowEntry(object item)
 		{
-			SlpScaleDef scale = SelectedScale;
+			SlpScaleDef scale = (SlpScaleDef)item;
 			if (scale == null)
 			{
 				scale = new SlpScaleDef();
-				scale.m_nId = NextFreeId();
+				scale.m_nId = NextFreeNumber();
 				scale.m_nModel = (SlpClient.m_Setup.m_GeneralSettings != null)
 					? SlpClient.m_Setup.m_GeneralSettings.m_nDefaultScaleModel : (SlpScaleModel)0;
 			}
@@ -278,8 +206,6 @@ namespace Teltavik.Slp.SlpClientTools
 			this.comboSpecification.SelectedIndex = (iz != null && iz.m_ScaleSpecification == ScaleSpecification.CHECKWEIGH) ? 1 : 0;
 			this.textUserName.Text = (iz != null) ? iz.m_sUserName : string.Empty;
 			this.textPassword.Text = (iz != null) ? iz.m_sPassword : string.Empty;
-			this.buttonUpdate.Enabled = SelectedScale != null;
-			this.buttonDelete.Enabled = SelectedScale != null;
 			RefreshModelFields();
 		}
 
@@ -310,21 +236,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private void comboModel_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			RefreshModelFields();
-		}
-
-		private void listScales_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			ShowSelected();
-		}
-
-		private int NextFreeId()
-		{
-			int nId = 1;
-			while (m_Scales.GetScaleDef(nId) != null)
-			{
-				nId++;
-			}
-			return nId;
 		}
 
 		/// <summary>Position of the database whose scale list holds the scale; -1 for none.</summary>
@@ -371,27 +282,20 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>A scale needs a name and a number no other scale has.</summary>
-		private bool CheckInput(SlpScaleDef scaleChanged)
+		protected override bool CheckInput(object scaleChanged)
 		{
 			int nId = this.numTextId.NumValue;
-			SlpScaleDef other = m_Scales.GetScaleDef(nId);
-			if (nId < this.numTextId.m_nMinValue || nId > this.numTextId.m_nMaxValue || (other != null && other != scaleChanged))
+			if (nId < this.numTextId.m_nMinValue || nId > this.numTextId.m_nMaxValue)
 			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgNumberAlreadyUsed"), this.Text);
-				this.numTextId.Focus();
-				return false;
+				return Refuse("MsgNumberAlreadyUsed", this.numTextId);
 			}
-			if (this.textName.Text.Trim().Length == 0)
+			if (!CheckNumberAndName(scaleChanged, this.numTextId, this.textName))
 			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgEnterName"), this.Text);
-				this.textName.Focus();
 				return false;
 			}
 			if (SelectedModel == SlpScaleModel.Iz7000 && this.textHostName.Text.Trim().Length == 0)
 			{
-				MessageBox.Show(this, ResourceManage.GetString("MsgEnterAddress"), this.Text);
-				this.textHostName.Focus();
-				return false;
+				return Refuse("MsgEnterAddress", this.textHostName);
 			}
 			return true;
 		}
@@ -400,8 +304,9 @@ namespace Teltavik.Slp.SlpClientTools
 		/// The definition the boxes describe: the kind of definition the model needs, with what
 		/// the boxes don't show (keyboard and preset assignments) taken over from the old one.
 		/// </summary>
-		private SlpScaleDef ReadInput(SlpScaleDef oldScale)
+		protected override object ReadInput(object oldItem)
 		{
+			SlpScaleDef oldScale = (SlpScaleDef)oldItem;
 			SlpScaleModel nModel = SelectedModel;
 			SlpScaleDef scale;
 			if (nModel == SlpScaleModel.Iz7000)
@@ -442,59 +347,22 @@ namespace Teltavik.Slp.SlpClientTools
 			return scale;
 		}
 
-		/// <summary>Adds a scale made of the boxes; the list stays in number order.</summary>
-		private void buttonAdd_Click(object sender, EventArgs e)
+		/// <summary>A scale added joins the database chosen.</summary>
+		protected override void OnAdded(object item)
 		{
-			if (!CheckInput(null))
-			{
-				return;
-			}
-			SlpScaleDef scale = ReadInput(null);
-			int nPos = 0;
-			while (nPos < m_Scales.m_aScaleDefs.Count && ((SlpScaleDef)m_Scales.m_aScaleDefs[nPos]).m_nId < scale.m_nId)
-			{
-				nPos++;
-			}
-			m_Scales.m_aScaleDefs.Insert(nPos, scale);
-			AssignToDb(scale.m_nId, scale.m_nId, this.comboDb.SelectedIndex - 1);
-			m_bIsModified = true;
-			RefreshList(nPos);
+			AssignToDb(NumberOf(item), NumberOf(item), this.comboDb.SelectedIndex - 1);
 		}
 
-		/// <summary>Replaces the selected scale by the one the boxes describe.</summary>
-		private void buttonUpdate_Click(object sender, EventArgs e)
+		/// <summary>A scale changed (replaced by the one the boxes describe) joins the database chosen.</summary>
+		protected override void OnChanged(object item, int nOldNumber)
 		{
-			SlpScaleDef oldScale = SelectedScale;
-			if (oldScale == null || !CheckInput(oldScale))
-			{
-				return;
-			}
-			SlpScaleDef scale = ReadInput(oldScale);
-			int nPos = m_Scales.m_aScaleDefs.IndexOf(oldScale);
-			m_Scales.m_aScaleDefs[nPos] = scale;
-			AssignToDb(oldScale.m_nId, scale.m_nId, this.comboDb.SelectedIndex - 1);
-			m_bIsModified = true;
-			RefreshList(nPos);
+			AssignToDb(nOldNumber, NumberOf(item), this.comboDb.SelectedIndex - 1);
 		}
 
-		/// <summary>Deletes the selected scale and takes it out of the databases' scale lists.</summary>
-		private void buttonDelete_Click(object sender, EventArgs e)
+		/// <summary>A scale deleted leaves the databases' scale lists.</summary>
+		protected override void OnDeleted(object item)
 		{
-			SlpScaleDef scale = SelectedScale;
-			if (scale == null)
-			{
-				return;
-			}
-			if (MessageBox.Show(this, ResourceManage.GetString("MsgAskDelSetupItem"), this.Text,
-				MessageBoxButtons.OKCancel) != DialogResult.OK)
-			{
-				return;
-			}
-			int nPos = m_Scales.m_aScaleDefs.IndexOf(scale);
-			m_Scales.m_aScaleDefs.RemoveAt(nPos);
-			AssignToDb(scale.m_nId, scale.m_nId, -1);
-			m_bIsModified = true;
-			RefreshList(Math.Min(nPos, m_Scales.m_aScaleDefs.Count - 1));
+			AssignToDb(NumberOf(item), NumberOf(item), -1);
 		}
 	}
 }

@@ -7,7 +7,6 @@ using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
 {
@@ -20,61 +19,25 @@ namespace Teltavik.Slp.SlpClientTools
 	/// (table 150), whose editor reloads its keys after the dialog: for those the dialog imports
 	/// the file itself on OK and reports the result in m_ErrCode.
 	/// </summary>
-	public class SetupTextImport : FormEx
+	public class SetupTextImport : SetupTextFormBase
 	{
 		/// <summary>The NET4 preset table, which the dialog imports itself</summary>
 		private const int NET4_PRESET_TABLE = (int)SlpDataTableId.SQL_TABLE_150;
 
-		/// <summary>The client (set by the caller)</summary>
-		public SlpClient m_SlpClient;
-
 		/// <summary>The import settings (set by the caller before ShowDialog)</summary>
 		public SlpSetupImport m_ImportSettings;
-
-		/// <summary>The file imported</summary>
-		public string m_sFilePathName = string.Empty;
 
 		/// <summary>The result of the import the dialog ran itself; ERR_NONE otherwise</summary>
 		public SlpErrCode m_ErrCode = SlpErrCode.ERR_NONE;
 
-		/// <summary>The tables offered, in the order of the data combo's items</summary>
-		private readonly ArrayList m_aTables = new ArrayList();
-
-		private LabelEx labelFile;
-		private ComboBoxEx comboData;
-		private LabelEx labelKeyboard;
-		private ComboBoxEx comboFormat;
 		private RadioButtonEx radioAdd;
 		private RadioButtonEx radioUpdate;
-		private ButtonEx buttonOK;
-		private ButtonEx buttonCancel;
 
 		public SetupTextImport()
+			: base("Text Import", 192, 6)
 		{
-			InitializeComponent();
-		}
-
-		private void InitializeComponent()
-		{
-			this.labelFile = new LabelEx();
-			this.comboData = new ComboBoxEx();
-			this.labelKeyboard = new LabelEx();
-			this.comboFormat = new ComboBoxEx();
 			this.radioAdd = new RadioButtonEx();
 			this.radioUpdate = new RadioButtonEx();
-			this.buttonOK = new ButtonEx();
-			this.buttonCancel = new ButtonEx();
-			this.SuspendLayout();
-
-			AddRow("File", this.labelFile, 0);
-			AddRow("Data", this.comboData, 1);
-			AddRow("Keyboard", this.labelKeyboard, 2);
-			AddRow("Format", this.comboFormat, 3);
-			this.comboData.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboFormat.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboFormat.Items.Add(ResourceManage.GetString("Text (tab separated)"));
-			this.comboFormat.Items.Add(ResourceManage.GetString("XML"));
-
 			this.radioAdd.Text = ResourceManage.GetString("Add new records only");
 			this.radioAdd.Location = new Point(130, 132);
 			this.radioAdd.Size = new Size(280, 22);
@@ -85,48 +48,13 @@ namespace Teltavik.Slp.SlpClientTools
 			this.radioUpdate.TabIndex = 5;
 			this.Controls.Add(this.radioAdd);
 			this.Controls.Add(this.radioUpdate);
-
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(348, 192);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 6;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(418, 192);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 7;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-
-			this.ClientSize = new Size(492, 234);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Text Import");
 			this.Load += new EventHandler(this.SetupTextImport_Load);
-			this.ResumeLayout(false);
 		}
 
-		/// <summary>A title and its box on row nRow.</summary>
-		private void AddRow(string sTitle, Control control, int nRow)
+		/// <summary>The tables the user may add or change records of.</summary>
+		protected override bool IsTableOffered(SlpDataTableId nTable)
 		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(12, 15 + 30 * nRow);
-			label.Size = new Size(110, 20);
-			control.Location = new Point(130, 12 + 30 * nRow);
-			control.Size = new Size(350, 21);
-			control.TabIndex = nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
+			return m_SlpClient.IsDataAddSupported(nTable) || m_SlpClient.IsDataUpdateSupported(nTable);
 		}
 
 		private void SetupTextImport_Load(object sender, EventArgs e)
@@ -137,30 +65,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			this.labelFile.Text = m_sFilePathName;
 
-			// The tables the user may add or change records of, and the table asked for.
-			foreach (string sName in Enum.GetNames(typeof(SlpDataTableId)))
-			{
-				SlpDataTableId nTable = (SlpDataTableId)Enum.Parse(typeof(SlpDataTableId), sName);
-				if (!sName.StartsWith("SQL_TABLE_") || m_aTables.Contains((int)nTable))
-				{
-					continue;
-				}
-				if ((int)nTable == m_ImportSettings.m_nImportData
-					|| (m_SlpClient != null && (m_SlpClient.IsDataAddSupported(nTable) || m_SlpClient.IsDataUpdateSupported(nTable))))
-				{
-					m_aTables.Add((int)nTable);
-				}
-			}
-			if (!m_aTables.Contains(m_ImportSettings.m_nImportData))
-			{
-				m_aTables.Add(m_ImportSettings.m_nImportData);
-			}
-			foreach (int nTable in m_aTables)
-			{
-				this.comboData.Items.Add(SlpUtils.GetSlpDataTableName((SlpDataTableId)nTable));
-			}
-			this.comboData.SelectedIndex = m_aTables.IndexOf(m_ImportSettings.m_nImportData);
-			this.comboData.Enabled = !m_ImportSettings.m_bIsSingleKeyboard;
+			ShowTables(m_ImportSettings.m_nImportData, m_ImportSettings.m_bIsSingleKeyboard);
 			this.labelKeyboard.Text = m_ImportSettings.m_bIsSingleKeyboard ? m_ImportSettings.m_nKeyboardNo.ToString() : ResourceManage.GetString("All");
 
 			TextFormat nFormat = m_ImportSettings.m_TextFormat;
@@ -206,7 +111,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// The file must exist. Writes the choices into the settings and, for the NET4 presets,
 		/// imports the file.
 		/// </summary>
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override void buttonOK_Click(object sender, EventArgs e)
 		{
 			if (string.IsNullOrEmpty(m_sFilePathName) || !File.Exists(m_sFilePathName))
 			{
