@@ -1,14 +1,11 @@
-using System;
 using System.Collections;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
-using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
@@ -22,188 +19,73 @@ namespace Teltavik.Slp.SlpClientTools
 	/// keyboard to copy from this way). The caller sets m_SlpClient, m_table, m_dataTable (the
 	/// table's rows), m_nInitValue (the keyboard selected first) and m_nSelectMode before showing it.
 	/// </summary>
-	public class SelectTableKbd : FormEx
+	public class SelectTableKbd : SelectTableBase
 	{
 		#region Member variables
-		public SlpClient m_SlpClient;
-		public SlpDbTable m_table;
-		public DataTable m_dataTable;
-		/// <summary>Number of the keyboard selected when the list opens</summary>
-		public int m_nInitValue;
 		/// <summary>Model (SlpScaleModel) the listed keyboards must fit; -1: any</summary>
 		public int m_nModel = (int)SlpScaleModel.INVALID;
 		/// <summary>Number of a keyboard left out of the list; -1: none</summary>
 		public int m_nExcludeKbdNo = -1;
 
-		/// <summary>The listed rows, in number order; list rows and m_nSelectionIdx index it</summary>
-		private ArrayList m_aRows = new ArrayList();
-
-		private bool m_bIsAddNew;
-		private SelectionListControl selectionList;
-
-		/// <summary>Which buttons the list offers</summary>
-		public SelectionListMode m_nSelectMode
-		{
-			get { return selectionList.m_nSelectMode; }
-			set { selectionList.m_nSelectMode = value; }
-		}
+		/// <summary>Model of the keyboard being added</summary>
+		private int m_nNewModel;
 		#endregion
 
 		#region Initialization
 		public SelectTableKbd()
+			: base("SelectTableKbd", "Keyboards", SlpDataTableId.Keyboard)
 		{
-			InitializeComponent();
-			ResourceManage.ChangeControlText(Controls);
-
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
-			selectionList.DoAdd = new SelectionListControl.DoAddDelegate(DoAdd);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
-			selectionList.DoDelete = new SelectionListControl.DoDeleteDelegate(DoDelete);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(Close);
-			selectionList.DoSelect = new SelectionListControl.DoSelectDelegate(DoSelect);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			//
-			// selectionList
-			//
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.DataTableId = SlpDataTableId.Keyboard;
-			this.selectionList.Font = new Font("Microsoft Sans Serif", 9F);
-			this.selectionList.Location = new Point(0, 0);
-			this.selectionList.Name = "selectionList";
-			this.selectionList.Size = new Size(748, 669);
-			this.selectionList.TabIndex = 0;
-			//
-			// SelectTableKbd
-			//
-			this.ClientSize = new Size(749, 667);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "SelectTableKbd";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Keyboards";
-			this.Load += new EventHandler(this.SelectTableKbd_Load);
-			this.Shown += new EventHandler(this.SelectTableKbd_Shown);
-			this.ResumeLayout(false);
 		}
 		#endregion
 
-		#region Communication functions
+		#region Record editor
 		/// <summary>
-		/// Number of the keyboard chosen; 0 when none is.
+		/// EditKeyboard on the keyboard (a new one of the model m_nNewModel, without keys) and its
+		/// keys; null when the keys cannot be read.
 		/// </summary>
-		public long GetSelectedRecNo()
+		protected override Form CreateEditor(DataRow row, DataRow newRow, long nRecNo)
 		{
-			if (selectionList.m_nSelectionIdx < 0 || selectionList.m_nSelectionIdx >= m_aRows.Count)
+			if (!ReadKeys(SlpDataTableId.KEYBOARD_EXTENSION_DATA, nRecNo))
 			{
-				return 0;
+				return null;
 			}
-			return m_table.GetRecordNo((DataRow)m_aRows[selectionList.m_nSelectionIdx]);
-		}
-
-		/// <summary>
-		/// Edits a copy of a keyboard (a new one of the model nModel when row is null) and its keys
-		/// in EditKeyboard and stores them after OK: the keyboard under its number (after asking
-		/// when that is another keyboard's), the keys as its child rows, then sends it to the scales.
-		/// </summary>
-		/// <returns>True when a keyboard was stored</returns>
-		private bool ShowDialog(DataRow row, long nRecNo, int nModel, ref int nIdx, ref bool bIsNew)
-		{
-			SlpDbTable tableKeys = m_SlpClient.GetTable(SlpDataTableId.KEYBOARD_EXTENSION_DATA);
-			DataTable dataTableKeys;
-			if (tableKeys.GetChildRows(nRecNo, out dataTableKeys) != SlpErrCode.ERR_NONE || dataTableKeys == null)
-			{
-				return false;
-			}
-
-			long nOldRecNo = -1;
-			DataRow newRow = m_dataTable.NewRow();
 			if (row == null)
 			{
-				m_table.SetDefaults(newRow, nRecNo);
-				m_table.SetValue(newRow, (int)KeyboardTable.Field.Model, nModel);
-				dataTableKeys.Rows.Clear();
-			}
-			else
-			{
-				m_table.CopyRowValues(newRow, row);
-				nOldRecNo = m_table.GetRecordNo(row);
+				m_table.SetValue(newRow, (int)KeyboardTable.Field.Model, m_nNewModel);
+				m_dataTableKeys.Rows.Clear();
 			}
 
 			EditKeyboard dlg = new EditKeyboard();
-			FillKeyRows(dlg.m_aKbdKeyRows, tableKeys, dataTableKeys, (int)nRecNo, (SlpScaleModel)m_table.GetNumericValue(newRow, (int)KeyboardTable.Field.Model));
+			FillKeyRows(dlg.m_aKbdKeyRows, m_tableKeys, m_dataTableKeys, (int)nRecNo, (SlpScaleModel)m_table.GetNumericValue(newRow, (int)KeyboardTable.Field.Model));
 			dlg.m_SlpClient = m_SlpClient;
 			dlg.m_tableKeyboard = m_table;
 			dlg.m_dataTableKeyboard = m_dataTable;
 			dlg.m_dataRowKeyboard = newRow;
-			dlg.m_tableKeyboardKeys = tableKeys;
-			dlg.m_dataTableKeys = dataTableKeys;
+			dlg.m_tableKeyboardKeys = m_tableKeys;
+			dlg.m_dataTableKeys = m_dataTableKeys;
 			dlg.m_PresetKeySettings = SlpClient.m_Setup.m_PresetKeySettings;
 			dlg.m_bIsAddNew = m_bIsAddNew;
 			dlg.bIsCancel = false;
+			return dlg;
+		}
 
-			IParentForm parentForm = MdiParent as IParentForm;
-			DialogResult result;
-			if (parentForm != null)
-			{
-				// Inside the main window the editor is a child form, not modal: wait for it,
-				// keeping the window alive.
-				parentForm.ShowNextForm(dlg);
-				while (!dlg.IsFormClosed)
-				{
-					System.Threading.Thread.Sleep(2);
-					Application.DoEvents();
-				}
-				result = dlg.DialogResult;
-			}
-			else
-			{
-				result = dlg.ShowDialog();
-			}
-			if (result != DialogResult.OK)
-			{
-				return false;
-			}
-			if (!m_bIsAddNew && !m_SlpClient.IsDataUpdateSupported((SlpDataTableId)m_table.m_nTableIdx))
-			{
-				return false;
-			}
+		protected override bool IsEditorCancelled(Form dlg)
+		{
+			return ((EditKeyboard)dlg).bIsCancel;
+		}
 
-			// The keys are replaced as a whole, each under its slot.
-			DataTable newKeys = dataTableKeys.Clone();
-			long nNewRecNo = m_table.GetRecordNo(newRow);
-			for (int nSlot = 0; nSlot < dlg.m_aKbdKeyRows.Count; nSlot++)
-			{
-				DataRow keyRow = (DataRow)dlg.m_aKbdKeyRows[nSlot];
-				if (keyRow != null)
-				{
-					DataRow rowKey = newKeys.NewRow();
-					tableKeys.CopyRowValues(rowKey, keyRow);
-					tableKeys.SetValue(rowKey, (int)KeyboardKeyTable.Field.RemarksNo, nNewRecNo);
-					tableKeys.SetValue(rowKey, (int)KeyboardKeyTable.Field.Index, nSlot);
-					newKeys.Rows.Add(rowKey);
-				}
-			}
-			if (!StoreRow(newRow, nOldRecNo, ref nIdx, ref bIsNew))
-			{
-				return false;
-			}
-			tableKeys.UpdateChildRows(nNewRecNo, newKeys);
-			m_SlpClient.SendToScale((SlpDataTableId)m_table.m_nTableIdx, nNewRecNo);
-			if (parentForm != null && dlg.bIsCancel)
-			{
-				parentForm.ReturnForm();
-			}
-			return true;
+		/// <summary>
+		/// The keys are replaced as a whole, each under its slot.
+		/// </summary>
+		protected override void StoreChildRows(Form dlg, long nRecNo)
+		{
+			StoreKeys(((EditKeyboard)dlg).m_aKbdKeyRows, nRecNo, (int)KeyboardKeyTable.Field.Index);
+		}
+
+		/// <summary>The keyboard's keys go with it.</summary>
+		protected override void DeleteChildRows(long nRecNo)
+		{
+			m_SlpClient.GetTable(SlpDataTableId.KEYBOARD_EXTENSION_DATA).DeleteChildRows(nRecNo);
 		}
 
 		/// <summary>
@@ -238,7 +120,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>
 		/// True when a keyboard is listed: it fits the model asked for and is not the one left out.
 		/// </summary>
-		private bool IsListed(DataRow row)
+		protected override bool IsListed(DataRow row)
 		{
 			if (m_table.GetRecordNo(row) == m_nExcludeKbdNo)
 			{
@@ -250,84 +132,17 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			return KeyboardTable.IsCompatableKbdType((SlpScaleModel)m_table.GetNumericValue(row, (int)KeyboardTable.Field.Model), (SlpScaleModel)m_nModel);
 		}
-
-		/// <summary>
-		/// Puts an edited row into the table under its record number (the editor may have changed
-		/// it): in number order when the number is new, over the record of that number otherwise.
-		/// The caller stores the keys and sends the keyboard.
-		/// </summary>
-		private bool StoreRow(DataRow newRow, long nOldRecNo, ref int nIdx, ref bool bIsNew)
-		{
-			long nRecNo = m_table.GetRecordNo(newRow);
-			int nPos = m_aRows.Count;
-			for (int i = 0; i < m_aRows.Count; i++)
-			{
-				DataRow row = (DataRow)m_aRows[i];
-				long nRowNo = m_table.GetRecordNo(row);
-				if (nRecNo == nRowNo)
-				{
-					// Taking another record's number overwrites it: only when the user agrees.
-					if (nRecNo != nOldRecNo && MessageBox.Show(ResourceManage.GetString("MsgAskOverwriteItem"),
-						SlpApp.theApp.sSoftName, MessageBoxButtons.OKCancel) != DialogResult.OK)
-					{
-						return false;
-					}
-					m_SlpClient.LogUpdate(m_table, nRecNo);
-					m_table.CopyRowValues(row, newRow);
-					bIsNew = false;
-					nIdx = i;
-					nPos = -1;
-					break;
-				}
-				if (nRecNo < nRowNo)
-				{
-					nPos = i;
-					break;
-				}
-			}
-			if (nPos >= 0)
-			{
-				m_SlpClient.LogAddition(m_table, nRecNo);
-				m_dataTable.Rows.Add(newRow);
-				m_aRows.Insert(nPos, newRow);
-				bIsNew = true;
-				nIdx = nPos;
-			}
-			m_table.Update(m_dataTable);
-			return true;
-		}
-
-		/// <summary>
-		/// Row of a record in the list; -1 when it is not listed.
-		/// </summary>
-		private int GetCurrentIndex(long nRecNo)
-		{
-			for (int i = 0; i < m_aRows.Count; i++)
-			{
-				if (m_table.GetRecordNo((DataRow)m_aRows[i]) == nRecNo)
-				{
-					return i;
-				}
-			}
-			return -1;
-		}
 		#endregion
 
 		#region Selection list handlers
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override void GetItemStrings(DataRow row, string[] aStrings)
 		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			DataRow row = (DataRow)m_aRows[nIdx];
 			aStrings[0] = m_table.GetRecordNo(row).ToString();
 			aStrings[1] = m_table.GetStringValue(row, (int)KeyboardTable.Field.Name);
 			aStrings[2] = SlpUtils.GetScaleModelName((SlpScaleModel)m_table.GetNumericValue(row, (int)KeyboardTable.Field.Model));
-			return true;
 		}
 
-		private void GetColumnData()
+		protected override void GetColumnData()
 		{
 			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(19, ResourceManage.GetString("TitleNo")));
 			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(55, ResourceManage.GetString("TitleName")));
@@ -338,28 +153,14 @@ namespace Teltavik.Slp.SlpClientTools
 		/// Adds a keyboard under the lowest free number, of the model the user picks among those of
 		/// the scales set up.
 		/// </summary>
-		private bool DoAdd(ref int nIdx, ref bool bIsNew)
+		protected override bool DoAdd(ref int nIdx, ref bool bIsNew)
 		{
-			long nRecNo = Math.Max(1, m_table.MinRecNo);
-			ArrayList aUsed = new ArrayList();
-			foreach (DataRow row in m_dataTable.Rows)
+			long nRecNo = GetUnusedRecNo(m_dataTable.Rows);
+			if (!CheckTableNotFull(nRecNo))
 			{
-				if (row.RowState != DataRowState.Deleted)
-				{
-					aUsed.Add(m_table.GetRecordNo(row));
-				}
-			}
-			while (aUsed.Contains(nRecNo))
-			{
-				nRecNo++;
-			}
-			if (nRecNo > m_table.MaxRecNo)
-			{
-				MessageBox.Show(SlpUtils.GetErrorMessage(SlpErrCode.SLPERR_TABLE_FULL), SlpApp.theApp.sSoftName);
 				return false;
 			}
 
-			int nModel;
 			using (SelectKeyboardType dlgType = new SelectKeyboardType())
 			{
 				SlpScaleSettings scales = SlpApp.theApp.theSetup.m_ScaleSettings;
@@ -372,85 +173,10 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					return false;
 				}
-				nModel = dlgType.m_nType;
+				m_nNewModel = dlgType.m_nType;
 			}
 			m_bIsAddNew = true;
-			return ShowDialog(null, nRecNo, nModel, ref nIdx, ref bIsNew);
-		}
-
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
-		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			DataRow row = (DataRow)m_aRows[nIdx];
-			m_bIsAddNew = false;
-			return ShowDialog(row, m_table.GetRecordNo(row), m_table.GetNumericValue(row, (int)KeyboardTable.Field.Model), ref nIdx, ref bIsNew);
-		}
-
-		private bool DoDelete(int nIdx)
-		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			if (MessageBox.Show(ResourceManage.GetString("MsgAskDelItem"), SlpApp.theApp.sSoftName,
-				MessageBoxButtons.OKCancel) != DialogResult.OK)
-			{
-				return false;
-			}
-			DataRow row = (DataRow)m_aRows[nIdx];
-			long nRecNo = m_table.GetRecordNo(row);
-			m_dataTable.Rows.Remove(row);
-			m_aRows.RemoveAt(nIdx);
-			m_SlpClient.LogDeletion(m_table, nRecNo, nRecNo);
-			m_table.Delete(nRecNo, nRecNo);
-			// The keyboard's keys go with it.
-			m_SlpClient.GetTable(SlpDataTableId.KEYBOARD_EXTENSION_DATA).DeleteChildRows(nRecNo);
-			m_SlpClient.DeleteOnScale((SlpDataTableId)m_table.m_nTableIdx, nRecNo);
-			return true;
-		}
-
-		private void DoSelect()
-		{
-			DialogResult = DialogResult.OK;
-		}
-		#endregion
-
-		#region Form events
-		private void SelectTableKbd_Load(object sender, EventArgs e)
-		{
-			// Deleted rows stay in the DataTable until its changes are accepted; they are not listed.
-			foreach (DataRow row in m_dataTable.Rows)
-			{
-				if (row.RowState != DataRowState.Deleted && IsListed(row))
-				{
-					m_aRows.Add(row);
-				}
-			}
-			m_aRows.Sort(new DbRowComparer(m_table));
-
-			Text = SlpUtils.GetSlpDataTableName((SlpDataTableId)m_table.m_nTableIdx);
-			selectionList.DataTableId = (SlpDataTableId)m_table.m_nTableIdx;
-			selectionList.m_SlpClient = m_SlpClient;
-			GetColumnData();
-
-			// Inside the main window the cancel button is a hidden Back; alone it is a Close button.
-			bool bIsChild = (MdiParent as IParentForm) != null;
-			selectionList.buttonCancel.Text = bIsChild ? "&Back" : "&Close";
-			selectionList.buttonCancel.ButtonType = bIsChild ? ButtonEx.ButtonTypes.Back : ButtonEx.ButtonTypes.Close;
-			selectionList.buttonCancel.Visible = !bIsChild;
-
-			selectionList.m_nSelectionIdx = Math.Max(0, GetCurrentIndex(m_nInitValue));
-			selectionList.RefreshItems();
-
-			Text += " - " + m_SlpClient.GetDBName;
-		}
-
-		private void SelectTableKbd_Shown(object sender, EventArgs e)
-		{
-			selectionList.Focus();
+			return EditRecord(null, nRecNo, ref nIdx, ref bIsNew);
 		}
 		#endregion
 	}

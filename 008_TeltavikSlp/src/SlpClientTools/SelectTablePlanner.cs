@@ -1,14 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
-using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
 {
@@ -21,21 +16,13 @@ namespace Teltavik.Slp.SlpClientTools
 	/// caller sets m_SlpClient, m_table, m_dataTable (the table's rows), m_nInitValue (the plan
 	/// selected first) and m_nSelectMode before showing it.
 	/// </summary>
-	public class SelectTablePlanner : FormEx
+	public class SelectTablePlanner : SelectTableBase
 	{
 		#region Member variables
-		public SlpClient m_SlpClient;
-		public SlpDbTable m_table;
-		public DataTable m_dataTable;
-		/// <summary>Scheduler number of the plan selected when the list opens</summary>
-		public int m_nInitValue;
 		/// <summary>Number of the campaign or message the list was opened from (0: none)</summary>
 		public int m_nTransferNo;
 		/// <summary>True: m_nTransferNo is a campaign; false: an advertising message</summary>
 		public bool m_bIsCompaignTranfer;
-
-		/// <summary>The listed rows, in number order; list rows and m_nSelectionIdx index it</summary>
-		private ArrayList m_aRows = new ArrayList();
 
 		/// <summary>Columns of a plan (as EditPlanner keeps them)</summary>
 		private const int COL_DESCRIPTION = 1;
@@ -51,89 +38,27 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>Kinds of data an action activates: a campaign, an advertising message</summary>
 		private const int MASTER_CAMPAIGN = 28;
 		private const int MASTER_MESSAGE = 29;
-		private bool m_bIsAddNew;
-		private SelectionListControl selectionList;
-
-		/// <summary>Which buttons the list offers</summary>
-		public SelectionListMode m_nSelectMode
-		{
-			get { return selectionList.m_nSelectMode; }
-			set { selectionList.m_nSelectMode = value; }
-		}
 		#endregion
 
 		#region Initialization
 		public SelectTablePlanner()
+			: base("SelectTablePlanner", "Planner", SlpDataTableId.PlannerNet4)
 		{
-			InitializeComponent();
-			ResourceManage.ChangeControlText(Controls);
-
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
-			selectionList.DoAdd = new SelectionListControl.DoAddDelegate(DoAdd);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
-			selectionList.DoDelete = new SelectionListControl.DoDeleteDelegate(DoDelete);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(Close);
-			selectionList.DoSelect = new SelectionListControl.DoSelectDelegate(DoSelect);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			//
-			// selectionList
-			//
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.DataTableId = SlpDataTableId.PlannerNet4;
-			this.selectionList.Font = new Font("Microsoft Sans Serif", 9F);
-			this.selectionList.Location = new Point(0, 0);
-			this.selectionList.Name = "selectionList";
-			this.selectionList.Size = new Size(748, 669);
-			this.selectionList.TabIndex = 0;
-			//
-			// SelectTablePlanner
-			//
-			this.ClientSize = new Size(749, 667);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "SelectTablePlanner";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Planner";
-			this.Load += new EventHandler(this.SelectTablePlanner_Load);
-			this.Shown += new EventHandler(this.SelectTablePlanner_Shown);
-			this.ResumeLayout(false);
 		}
 		#endregion
 
-		#region Communication functions
+		#region Record editor
 		/// <summary>
-		/// Scheduler number of the plan chosen; 0 when none is.
-		/// </summary>
-		public long GetSelectedRecNo()
-		{
-			if (selectionList.m_nSelectionIdx < 0 || selectionList.m_nSelectionIdx >= m_aRows.Count)
-			{
-				return 0;
-			}
-			return m_table.GetRecordNo((DataRow)m_aRows[selectionList.m_nSelectionIdx]);
-		}
-
-		/// <summary>
-		/// Edits a copy of a plan (a new one when row is null) in EditPlanner, which stores it on
-		/// OK and puts it in m_aRows.
+		/// Edits a copy of a plan (a new one, its scheduler's first action, when row is null) in
+		/// EditPlanner, which stores it on OK and puts it in m_aRows.
 		/// </summary>
 		/// <returns>True when a plan was stored</returns>
-		private bool ShowDialog(DataRow row, long nRecNo, long nActionNo, ref int nIdx, ref bool bIsNew)
+		protected override bool EditRecord(DataRow row, long nRecNo, ref int nIdx, ref bool bIsNew)
 		{
 			DataRow newRow = m_dataTable.NewRow();
 			if (row == null)
 			{
-				m_table.SetDefaults(newRow, nRecNo, nActionNo);
+				m_table.SetDefaults(newRow, nRecNo, 1);
 				if (m_nTransferNo > 0)
 				{
 					// Opened from a campaign or a message: the first action enables it.
@@ -156,31 +81,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dlg.m_aRowsList = GetActionList();
 			dlg.m_bIsAddNew = m_bIsAddNew;
 			dlg.bIsCancel = false;
-
-			IParentForm parentForm = MdiParent as IParentForm;
-			DialogResult result;
-			if (parentForm != null)
-			{
-				// Inside the main window the editor is a child form, not modal: wait for it,
-				// keeping the window alive.
-				parentForm.ShowNextForm(dlg);
-				while (!dlg.IsFormClosed)
-				{
-					System.Threading.Thread.Sleep(2);
-					Application.DoEvents();
-				}
-				result = dlg.DialogResult;
-			}
-			else
-			{
-				result = dlg.ShowDialog();
-			}
-			if (result != DialogResult.OK)
+			if (ShowEditor(dlg) != DialogResult.OK)
 			{
 				return false;
 			}
 			// The editor keeps m_aRows in order; the plan it ended on is selected.
-			m_aRows.Sort(new DbRowComparer(m_table));
+			m_aRows.Sort(GetRowComparer());
 			bIsNew = dlg.bIsNew;
 			nIdx = Math.Max(0, GetCurrentIndex(m_table.GetRecordNo(dlg.m_dataRow)));
 			return true;
@@ -209,41 +115,20 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			return aList;
 		}
-
-		/// <summary>
-		/// Row of a record in the list; -1 when it is not listed.
-		/// </summary>
-		private int GetCurrentIndex(long nRecNo)
-		{
-			for (int i = 0; i < m_aRows.Count; i++)
-			{
-				if (m_table.GetRecordNo((DataRow)m_aRows[i]) == nRecNo)
-				{
-					return i;
-				}
-			}
-			return -1;
-		}
 		#endregion
 
 		#region Selection list handlers
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override void GetItemStrings(DataRow row, string[] aStrings)
 		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			DataRow row = (DataRow)m_aRows[nIdx];
 			long nActionNo;
 			aStrings[0] = m_table.GetRecordNo(row, out nActionNo).ToString();
 			aStrings[1] = nActionNo.ToString();
 			aStrings[2] = m_table.GetStringValue(row, COL_DESCRIPTION);
 			aStrings[3] = m_table.GetDateValue(row, COL_START_DATE).ToShortDateString();
 			aStrings[4] = m_table.GetDateValue(row, COL_END_DATE).ToShortDateString();
-			return true;
 		}
 
-		private void GetColumnData()
+		protected override void GetColumnData()
 		{
 			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(12, ResourceManage.GetString("TitleNo")));
 			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(12, ResourceManage.GetString("Action No.")));
@@ -255,102 +140,30 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>
 		/// Adds a plan under the lowest free scheduler number, as its first action.
 		/// </summary>
-		private bool DoAdd(ref int nIdx, ref bool bIsNew)
+		protected override bool DoAdd(ref int nIdx, ref bool bIsNew)
 		{
-			long nRecNo = Math.Max(1, m_table.MinRecNo);
-			ArrayList aUsed = new ArrayList();
-			foreach (DataRow row in m_aRows)
+			long nRecNo = GetUnusedRecNo(m_aRows);
+			if (!CheckTableNotFull(nRecNo))
 			{
-				aUsed.Add(m_table.GetRecordNo(row));
-			}
-			while (aUsed.Contains(nRecNo))
-			{
-				nRecNo++;
-			}
-			if (nRecNo > m_table.MaxRecNo)
-			{
-				MessageBox.Show(SlpUtils.GetErrorMessage(SlpErrCode.SLPERR_TABLE_FULL), SlpApp.theApp.sSoftName);
 				return false;
 			}
 			m_bIsAddNew = true;
-			return ShowDialog(null, nRecNo, 1, ref nIdx, ref bIsNew);
+			return EditRecord(null, nRecNo, ref nIdx, ref bIsNew);
 		}
 
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
+		/// <summary>
+		/// A plan is one action of its scheduler: only that row goes.
+		/// </summary>
+		protected override void DeleteRecord(int nIdx)
 		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			DataRow row = (DataRow)m_aRows[nIdx];
-			long nActionNo;
-			long nRecNo = m_table.GetRecordNo(row, out nActionNo);
-			m_bIsAddNew = false;
-			return ShowDialog(row, nRecNo, nActionNo, ref nIdx, ref bIsNew);
-		}
-
-		private bool DoDelete(int nIdx)
-		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			if (MessageBox.Show(ResourceManage.GetString("MsgAskDelItem"), SlpApp.theApp.sSoftName,
-				MessageBoxButtons.OKCancel) != DialogResult.OK)
-			{
-				return false;
-			}
 			DataRow row = (DataRow)m_aRows[nIdx];
 			long nActionNo;
 			long nRecNo = m_table.GetRecordNo(row, out nActionNo);
 			m_dataTable.Rows.Remove(row);
 			m_aRows.RemoveAt(nIdx);
 			m_SlpClient.LogDeletion(m_table, nRecNo, nRecNo);
-			// A plan is one action of its scheduler: only that row goes.
 			m_table.Delete(nRecNo, nActionNo, COLNAME_ACTION_NO);
 			m_SlpClient.DeleteOnScale((SlpDataTableId)m_table.m_nTableIdx, nRecNo);
-			return true;
-		}
-
-		private void DoSelect()
-		{
-			DialogResult = DialogResult.OK;
-		}
-		#endregion
-
-		#region Form events
-		private void SelectTablePlanner_Load(object sender, EventArgs e)
-		{
-			// Deleted rows stay in the DataTable until its changes are accepted; they are not listed.
-			foreach (DataRow row in m_dataTable.Rows)
-			{
-				if (row.RowState != DataRowState.Deleted)
-				{
-					m_aRows.Add(row);
-				}
-			}
-			m_aRows.Sort(new DbRowComparer(m_table));
-
-			Text = SlpUtils.GetSlpDataTableName((SlpDataTableId)m_table.m_nTableIdx);
-			selectionList.DataTableId = (SlpDataTableId)m_table.m_nTableIdx;
-			selectionList.m_SlpClient = m_SlpClient;
-			GetColumnData();
-
-			// Inside the main window the cancel button is a hidden Back; alone it is a Close button.
-			bool bIsChild = (MdiParent as IParentForm) != null;
-			selectionList.buttonCancel.Text = bIsChild ? "&Back" : "&Close";
-			selectionList.buttonCancel.ButtonType = bIsChild ? ButtonEx.ButtonTypes.Back : ButtonEx.ButtonTypes.Close;
-			selectionList.buttonCancel.Visible = !bIsChild;
-
-			selectionList.m_nSelectionIdx = Math.Max(0, GetCurrentIndex(m_nInitValue));
-			selectionList.RefreshItems();
-
-			Text += " - " + m_SlpClient.GetDBName;
-		}
-
-		private void SelectTablePlanner_Shown(object sender, EventArgs e)
-		{
-			selectionList.Focus();
 		}
 		#endregion
 	}

@@ -1,14 +1,7 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
-using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.Resource;
-using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
-using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
@@ -19,73 +12,19 @@ namespace Teltavik.Slp.SlpClientTools
 	/// editor exists for the table). The caller sets m_SlpClient, m_table, m_dataTable (the
 	/// table's rows) and m_nSelectMode before showing it.
 	/// </summary>
-	public class SelectTableTraceability : FormEx
+	public class SelectTableTraceability : SelectTableBase
 	{
 		#region Member variables
-		public SlpClient m_SlpClient;
-		public SlpDbTable m_table;
-		public DataTable m_dataTable;
-
-		/// <summary>The listed rows, in number order; list rows and m_nSelectionIdx index it</summary>
-		private ArrayList m_aRows = new ArrayList();
-
 		/// <summary>Column of a record's name</summary>
 		private const int COL_NAME = 1;
-		private SelectionListControl selectionList;
-
-		/// <summary>Which buttons the list offers</summary>
-		public SelectionListMode m_nSelectMode
-		{
-			get { return selectionList.m_nSelectMode; }
-			set { selectionList.m_nSelectMode = value; }
-		}
 		#endregion
 
 		#region Initialization
 		public SelectTableTraceability()
+			: base("SelectTableTraceability", "Traceability", SlpDataTableId.SQL_TABLE_135)
 		{
-			InitializeComponent();
-			ResourceManage.ChangeControlText(Controls);
-
-			selectionList.GetItemData = new SelectionListControl.GetItemDataDelegate(GetItemData);
-			selectionList.DoAdd = new SelectionListControl.DoAddDelegate(DoAdd);
-			selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
-			selectionList.DoDelete = new SelectionListControl.DoDeleteDelegate(DoDelete);
-			selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(Close);
-			selectionList.DoSelect = new SelectionListControl.DoSelectDelegate(DoSelect);
-		}
-
-		private void InitializeComponent()
-		{
-			this.selectionList = new SelectionListControl();
-			this.SuspendLayout();
-			//
-			// selectionList
-			//
-			this.selectionList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.selectionList.BackColor = Color.WhiteSmoke;
-			this.selectionList.DataTableId = SlpDataTableId.SQL_TABLE_135;
-			this.selectionList.Font = new Font("Microsoft Sans Serif", 9F);
-			this.selectionList.Location = new Point(0, 0);
-			this.selectionList.Name = "selectionList";
-			this.selectionList.Size = new Size(748, 669);
-			this.selectionList.TabIndex = 0;
-			//
-			// SelectTableTraceability
-			//
-			this.ClientSize = new Size(749, 667);
-			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "SelectTableTraceability";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Traceability";
-			this.Load += new EventHandler(this.SelectTableTraceability_Load);
-			this.Shown += new EventHandler(this.SelectTableTraceability_Shown);
-			this.ResumeLayout(false);
+			m_bHasRecordEditor = false;
+			m_bSelectsInitValue = false;
 		}
 		#endregion
 
@@ -113,102 +52,31 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			return string.CompareOrdinal(GetKey((DataRow)x), GetKey((DataRow)y));
 		}
+
+		protected override IComparer GetRowComparer()
+		{
+			return Comparer<object>.Create(CompareKeys);
+		}
 		#endregion
 
 		#region Selection list handlers
-		private bool GetItemData(int nIdx, ref string[] aStrings, ref object listViewItemTag)
+		protected override void GetItemStrings(DataRow row, string[] aStrings)
 		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			DataRow row = (DataRow)m_aRows[nIdx];
 			aStrings[0] = GetKey(row);
 			// Only the first line of the name fits in a cell.
 			aStrings[1] = SlpDescTextUtils.GetNextLineText(m_table.GetStringValue(row, COL_NAME).ToCharArray(), 0);
-			return true;
-		}
-
-		private void GetColumnData()
-		{
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(19, ResourceManage.GetString("TitleNo")));
-			selectionList.m_aColumns.Add(new SelectionListCtrlColumn(80, ResourceManage.GetString("TitleName")));
 		}
 
 		/// <summary>
-		/// No record editor exists for this table: records are not added here.
+		/// The record is keyed by text: it is deleted as a row of the table and the change written
+		/// back.
 		/// </summary>
-		private bool DoAdd(ref int nIdx, ref bool bIsNew)
+		protected override void DeleteRecord(int nIdx)
 		{
-			return false;
-		}
-
-		/// <summary>
-		/// No record editor exists for this table: records are not edited here.
-		/// </summary>
-		private bool DoEdit(ref int nIdx, ref bool bIsNew)
-		{
-			return false;
-		}
-
-		private bool DoDelete(int nIdx)
-		{
-			if (nIdx < 0 || nIdx >= m_aRows.Count)
-			{
-				return false;
-			}
-			if (MessageBox.Show(ResourceManage.GetString("MsgAskDelItem"), SlpApp.theApp.sSoftName,
-				MessageBoxButtons.OKCancel) != DialogResult.OK)
-			{
-				return false;
-			}
-			// The record is keyed by text: it is deleted as a row of the table and the change
-			// written back.
 			DataRow row = (DataRow)m_aRows[nIdx];
 			m_aRows.RemoveAt(nIdx);
 			row.Delete();
 			m_table.Update(m_dataTable);
-			return true;
-		}
-
-		private void DoSelect()
-		{
-			DialogResult = DialogResult.OK;
-		}
-		#endregion
-
-		#region Form events
-		private void SelectTableTraceability_Load(object sender, EventArgs e)
-		{
-			// Deleted rows stay in the DataTable until its changes are accepted; they are not listed.
-			foreach (DataRow row in m_dataTable.Rows)
-			{
-				if (row.RowState != DataRowState.Deleted)
-				{
-					m_aRows.Add(row);
-				}
-			}
-			m_aRows.Sort(Comparer<object>.Create(CompareKeys));
-
-			Text = SlpUtils.GetSlpDataTableName((SlpDataTableId)m_table.m_nTableIdx);
-			selectionList.DataTableId = (SlpDataTableId)m_table.m_nTableIdx;
-			selectionList.m_SlpClient = m_SlpClient;
-			GetColumnData();
-
-			// Inside the main window the cancel button is a hidden Back; alone it is a Close button.
-			bool bIsChild = (MdiParent as IParentForm) != null;
-			selectionList.buttonCancel.Text = bIsChild ? "&Back" : "&Close";
-			selectionList.buttonCancel.ButtonType = bIsChild ? ButtonEx.ButtonTypes.Back : ButtonEx.ButtonTypes.Close;
-			selectionList.buttonCancel.Visible = !bIsChild;
-
-			selectionList.RefreshItems();
-
-			Text += " - " + m_SlpClient.GetDBName;
-		}
-
-		private void SelectTableTraceability_Shown(object sender, EventArgs e)
-		{
-			selectionList.Focus();
 		}
 		#endregion
 	}
