@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
@@ -17,48 +18,8 @@ namespace Slp.Tests
 	/// The client's own building blocks: a report generator and builder, the selection list,
 	/// and the report renderer and media player stand-ins.
 	/// </summary>
-	public class BuildingBlocksTests : IDisposable
+	public class BuildingBlocksTests : DataFolderTests
 	{
-		private readonly string m_sFolder;
-
-		public BuildingBlocksTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "SlpBuildingBlocks_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		private static SlpField Field(int nId, string sName, bool bIsEdit)
-		{
-			return Field(nId, sName, bIsEdit, nId);
-		}
-
-		/// <summary>
-		/// A printed report field; nPrintSeqNo orders the columns.
-		/// </summary>
-		private static SlpField Field(int nId, string sName, bool bIsEdit, int nPrintSeqNo)
-		{
-			SlpField field = new SlpField();
-			field.m_nId = nId;
-			field.m_sName = sName;
-			field.m_bIsEdit = bIsEdit;
-			field.m_bIsPrint = true;
-			field.m_nDecPtDigits = 0;
-			field.m_nEditWidth = 8;
-			field.m_nPrintSeqNo = nPrintSeqNo;
-			return field;
-		}
-
 		/// <summary>
 		/// Production records as the client returns them: id 1 date, 2 scale, 3 PLU, 4 weight,
 		/// 5 quantity.
@@ -205,7 +166,7 @@ namespace Slp.Tests
 		public void SelectionListListsTheRecordsOfATable()
 		{
 			SlpDataTableId nTableId = SlpDataTableId.SlpNutriPointUnit;
-			Teltavik.Slp.SlpDbServer.SlpDbServer server = new Teltavik.Slp.SlpDbServer.SlpDbServer(m_sFolder);
+			Teltavik.Slp.SlpDbServer.SlpDbServer server = new Teltavik.Slp.SlpDbServer.SlpDbServer(DataFolder);
 
 			// Three records stored in the table.
 			SlpDbTable table = new SlpDbTable(server, nTableId);

@@ -6,10 +6,10 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -211,30 +211,19 @@ namespace Slp.Tests
 		/// </summary>
 		private static Exception Open(ConstructorInfo ctor, out bool bFinished)
 		{
-			Exception error = null;
-			Thread thread = new Thread(() =>
+			Exception error;
+			bFinished = OnStaThread(() =>
 			{
+				Control control = (Control)ctor.Invoke(null);
 				try
 				{
-					Control control = (Control)ctor.Invoke(null);
-					try
-					{
-						control.Dispose();
-					}
-					catch (Exception)
-					{
-						// Disposing is not what is tested.
-					}
+					control.Dispose();
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
-					error = ex;
+					// Disposing is not what is tested.
 				}
-			});
-			thread.IsBackground = true;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			bFinished = thread.Join(OPEN_TIMEOUT_MS);
+			}, OPEN_TIMEOUT_MS, out error);
 			return error;
 		}
 

@@ -1,20 +1,18 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Resource;
-using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.Utils;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -26,88 +24,19 @@ namespace Slp.Tests
 	/// Each test works in a folder of its own (the work directory, with the client setup file
 	/// naming the server's data folder).
 	/// </summary>
-	public class MainWindowTests : IDisposable
+	public class MainWindowTests : DataFolderTests
 	{
-		/// <summary>Longest a case may take before it counts as hung</summary>
-		private const int CASE_TIMEOUT_MS = 120000;
-
 		/// <summary>Record number written in the table an entry lists</summary>
 		private const long SEEDED_RECNO = 7;
 
 		/// <summary>Expected screen of the FTP entries: the choice of the folder to send (a toolkit dialog)</summary>
 		private const string FOLDER_CHOICE = "(folder choice)";
 
-		private readonly string m_sFolder;
-
 		private readonly Xunit.Abstractions.ITestOutputHelper m_Output;
 
 		public MainWindowTests(Xunit.Abstractions.ITestOutputHelper output)
 		{
 			m_Output = output;
-			m_sFolder = Path.Combine(Path.GetTempPath(), "SlpMainWindow_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"),
-				"ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		/// <summary>
-		/// Runs a case on a window thread of its own, failing when it hangs or throws. Exceptions
-		/// thrown inside the windows' own event handlers are returned (the program would show them).
-		/// </summary>
-		private static List<Exception> OnWindowThread(Action action)
-		{
-			Exception error = null;
-			List<Exception> aHandlerErrors = new List<Exception>();
-			Thread thread = new Thread(() =>
-			{
-				// An exception in a window's event handler is kept rather than shown.
-				ThreadExceptionEventHandler onException = (sender, e) =>
-				{
-					aHandlerErrors.Add(e.Exception);
-				};
-				Application.ThreadException += onException;
-				try
-				{
-					action();
-				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
-				finally
-				{
-					Application.ThreadException -= onException;
-				}
-			});
-			thread.IsBackground = true;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			Assert.True(thread.Join(CASE_TIMEOUT_MS), "the case did not finish");
-			if (error != null)
-			{
-				throw new Exception("the case failed", error);
-			}
-			return aHandlerErrors;
-		}
-
-		/// <summary>The start up to the licence check, in this test's work directory.</summary>
-		private SlpClient StartToLicenceCheck(out SlpErrCode nErr)
-		{
-			SlpClient client;
-			int nRemainingDay;
-			nErr = Program.StartUpToLicence(m_sFolder, out client, out nRemainingDay);
-			return client;
 		}
 
 		[Fact]
@@ -137,30 +66,10 @@ namespace Slp.Tests
 			return nErr;
 		}
 
-		/// <summary>
-		/// Begins behind the licence check: the start's client logs on as the administrator of
-		/// the default users and the main window is made; it is shown and left open for the case.
-		/// </summary>
-		private SlpMainForm LogOnBehindTheCheck(out SlpClient client)
-		{
-			SlpErrCode nErr;
-			client = StartToLicenceCheck(out nErr);
-			Assert.Equal(SlpErrCode.ERR_feature_invalid, nErr);
-			// The database holds the users of a fresh installation (the administrator, no password).
-			Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.Users, new SlpUsers()));
-			SlpMainForm form;
-			Assert.Equal(SlpErrCode.ERR_NONE,
-				Program.LogOnAndOpenMainWindow(client, SlpUsers.ADMINISTRATOR, string.Empty, -99, out form));
-			Assert.NotNull(form);
-			form.Show();
-			Application.DoEvents();
-			return form;
-		}
-
 		[Fact]
 		public void LogOnShowsTheMainWindow()
 		{
-			List<Exception> aErrors = OnWindowThread(() =>
+			OnWindowThread(() =>
 			{
 				SlpClient client;
 				SlpMainForm form = LogOnBehindTheCheck(out client);
@@ -201,13 +110,6 @@ namespace Slp.Tests
 					client.Shutdown();
 				}
 			});
-			Assert.Empty(aErrors);
-		}
-
-		/// <summary>A menu text without its access-key marks.</summary>
-		private static string Plain(string sText)
-		{
-			return sText.Replace("&", string.Empty);
 		}
 
 		/// <summary>
@@ -298,44 +200,17 @@ namespace Slp.Tests
 			return aEntries;
 		}
 
-		/// <summary>Writes one record (SEEDED_RECNO, defaults) into a table.</summary>
-		private static void Seed(SlpClient client, SlpDataTableId nTableId)
-		{
-			SlpDbTable table = client.GetTable(nTableId);
-			DataTable dataTable;
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out dataTable));
-			DataRow row = dataTable.NewRow();
-			table.SetDefaults(row, SEEDED_RECNO);
-			dataTable.Rows.Add(row);
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(dataTable));
-		}
-
 		/// <summary>Defines one scale of a model in the setup (it belongs to the single database).</summary>
 		private static void AddScale(SlpClient client, SlpScaleModel nModel)
 		{
-			object obj;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.GetSetupObject(SlpSetupType.ScaleSettings, true, out obj));
-			SlpScaleSettings settings = (SlpScaleSettings)obj;
-			SlpScaleDef scale = new SlpScaleDef();
-			scale.m_nId = 1;
-			scale.m_sName = "Scale 1";
-			scale.m_nModel = nModel;
-			settings.m_aScaleDefs.Add(scale);
-			Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.ScaleSettings, settings, true));
-		}
-
-		/// <summary>The menu entry at a path of texts (without access-key marks).</summary>
-		private static MenuItem FindEntry(Menu menu, string sPath)
-		{
-			MenuItem found = null;
-			Menu current = menu;
-			foreach (string sText in sPath.Split('/'))
+			ChangeSetup<SlpScaleSettings>(client, SlpSetupType.ScaleSettings, settings =>
 			{
-				found = current.MenuItems.Cast<MenuItem>().FirstOrDefault(m => Plain(m.Text) == sText);
-				Assert.True(found != null, "no menu entry " + sText + " in " + sPath);
-				current = found;
-			}
-			return found;
+				SlpScaleDef scale = new SlpScaleDef();
+				scale.m_nId = 1;
+				scale.m_sName = "Scale 1";
+				scale.m_nModel = nModel;
+				settings.m_aScaleDefs.Add(scale);
+			});
 		}
 
 		/// <summary>What a screen showed: its class and the rows of its table, if it keeps one.</summary>
@@ -361,9 +236,7 @@ namespace Slp.Tests
 			}
 			if (seen.m_sType.Contains("MessageBox"))
 			{
-				// The toolkit's message box keeps its text in a field of its own.
-				seen.m_sText = string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-					.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)).Where(t => !string.IsNullOrEmpty(t)));
+				seen.m_sText = string.Join(" ", BoxTexts(form));
 			}
 			FieldInfo fieldClient = form.GetType().GetField("m_SlpClient", BindingFlags.Instance | BindingFlags.Public);
 			if (fieldClient != null)
@@ -377,7 +250,7 @@ namespace Slp.Tests
 		[MemberData(nameof(MenuEntries))]
 		public void EachMenuEntryOpensItsScreen(string sPath, string sScreen, int nSeedTableId, int nScaleModel)
 		{
-			List<Exception> aErrors = OnWindowThread(() =>
+			List<Exception> aErrors = OnWindowThreadKeepingHandlerErrors(() =>
 			{
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
@@ -387,7 +260,7 @@ namespace Slp.Tests
 				{
 					if (nSeedTableId != 0)
 					{
-						Seed(client, (SlpDataTableId)nSeedTableId);
+						Store(client, (SlpDataTableId)nSeedTableId, 0, SEEDED_RECNO);
 					}
 					if (nScaleModel >= 0)
 					{

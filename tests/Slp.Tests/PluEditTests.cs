@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
@@ -13,6 +11,7 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.Utils;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -22,42 +21,8 @@ namespace Slp.Tests
 	/// fills in and saves is listed, read back by a new client and reported. Each test works in a
 	/// data folder of its own.
 	/// </summary>
-	public class PluEditTests : IDisposable
+	public class PluEditTests : DataFolderTests
 	{
-		/// <summary>Longest a case may take before it counts as hung (a message box left open, say)</summary>
-		private const int CASE_TIMEOUT_MS = 120000;
-
-		private readonly string m_sFolder;
-
-		public PluEditTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "PluEditTests_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"), "ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		/// <summary>A client of the test's data folder, connected and logged in as the administrator.</summary>
-		private SlpClient Connect()
-		{
-			SlpClient client = new SlpClient();
-			client.m_sSetupFile = Path.Combine(m_sFolder, "SlpClient.ini");
-			SlpUserInfo userInfo;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
-			return client;
-		}
-
 		/// <summary>
 		/// Runs a case on a window thread of its own; fails when it hangs or throws, or when a
 		/// window other than the PLU list and editor (a message box) shows up: it is closed and
@@ -65,69 +30,35 @@ namespace Slp.Tests
 		/// </summary>
 		private static void OnWindowThread(Action action)
 		{
-			Exception error = null;
 			List<string> aUnexpected = new List<string>();
-			Thread thread = new Thread(() =>
+			List<Exception> aErrors = OnWindowThreadKeepingHandlerErrors(() =>
 			{
-				ThreadExceptionEventHandler onException = (sender, e) => { error = error ?? e.Exception; };
-				Application.ThreadException += onException;
-				System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
-				watch.Interval = 200;
-				watch.Tick += (sender, e) =>
+				using (System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer())
 				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					watch.Interval = 200;
+					watch.Tick += (sender, e) =>
 					{
-						if (form.Visible && !(form is PluListForm) && !(form is EditPlu))
+						foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 						{
-							aUnexpected.Add(form.GetType().Name + ": " + string.Join(" / ", All(form).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
-							form.Close();
+							if (form.Visible && !(form is PluListForm) && !(form is EditPlu))
+							{
+								aUnexpected.Add(form.GetType().Name + ": " + string.Join(" / ", All(form).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
+								form.Close();
+							}
 						}
+					};
+					watch.Start();
+					try
+					{
+						action();
 					}
-				};
-				watch.Start();
-				try
-				{
-					action();
-				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
-				finally
-				{
-					watch.Stop();
-					watch.Dispose();
-					Application.ThreadException -= onException;
+					catch (Exception ex)
+					{
+						throw new Exception(string.Join("; ", aUnexpected), ex);
+					}
 				}
 			});
-			thread.IsBackground = true;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			Assert.True(thread.Join(CASE_TIMEOUT_MS), "the case did not finish");
-			if (error != null)
-			{
-				throw new Exception("the case failed" + string.Concat(aUnexpected.Select(t => "; " + t)), error);
-			}
-			Assert.True(aUnexpected.Count == 0, string.Join("; ", aUnexpected));
-		}
-
-		/// <summary>A control and all controls inside it.</summary>
-		private static IEnumerable<Control> All(Control control)
-		{
-			yield return control;
-			foreach (Control child in control.Controls)
-			{
-				foreach (Control inner in All(child))
-				{
-					yield return inner;
-				}
-			}
-		}
-
-		/// <summary>The control of a name on a form.</summary>
-		private static T Named<T>(Control form, string sName) where T : Control
-		{
-			return (T)form.Controls.Find(sName, true).Single();
+			Assert.True(aErrors.Count == 0 && aUnexpected.Count == 0, string.Join("; ", aUnexpected.Concat(aErrors.Select(e => e.ToString()))));
 		}
 
 		/// <summary>The edit control of a field in the PLU editor's field panel.</summary>
@@ -195,10 +126,10 @@ namespace Slp.Tests
 					Assert.Empty(listCtrl.m_aPluSummary);
 
 					// New: the editor lays out the PLU fields; the user fills some in and saves.
-					WithEditor(Named<Button>(list, "buttonAdd"), editor =>
+					WithEditor(Private<Button>(list, "buttonAdd"), editor =>
 					{
 						nPluNo = editor.m_nCurrentPluNo;
-						FieldEditPanel panel = Named<FieldEditPanel>(editor, "panelPlu");
+						FieldEditPanel panel = Private<FieldEditPanel>(editor, "panelPlu");
 						List<int> aShown = All(panel).Where(c => c.Tag is SlpField && c.Visible)
 							.Select(c => ((SlpField)c.Tag).m_nId).Distinct().ToList();
 						Assert.Contains(62, aShown);
@@ -207,7 +138,7 @@ namespace Slp.Tests
 						Assert.True(aShown.Count > 20, "fields shown: " + aShown.Count);
 
 						// The description is typed into its box.
-						DescTextBox desc = Named<DescTextBox>(editor, "descTextBox1");
+						DescTextBox desc = Private<DescTextBox>(editor, "descTextBox1");
 						foreach (char ch in "Apples")
 						{
 							desc.m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
@@ -218,8 +149,8 @@ namespace Slp.Tests
 						ComboBox salesMode = FieldControl<ComboBox>(panel, 2);
 						Assert.Equal(new[] { "Weighed", "Fixed Price", "By Count" }, salesMode.Items.Cast<object>().Select(o => o.ToString()).ToArray());
 						salesMode.SelectedIndex = 2;
-						Named<Button>(editor, "buttonSave").PerformClick();
-						Named<Button>(editor, "buttonClose").PerformClick();
+						Click(editor, "buttonSave");
+						Click(editor, "buttonClose");
 					});
 					Assert.True(nPluNo > 0);
 
@@ -228,16 +159,16 @@ namespace Slp.Tests
 					PluSummary listed = listCtrl.m_aPluSummary.Cast<PluSummary>().Single();
 					Assert.Equal(1234, listed.m_nPrice);
 					Assert.Equal("Apples", listed.m_sDescLine1);
-					WithEditor(Named<Button>(list, "buttonEdit"), editor =>
+					WithEditor(Private<Button>(list, "buttonEdit"), editor =>
 					{
 						Assert.Equal(nPluNo, editor.m_nCurrentPluNo);
-						FieldEditPanel panel = Named<FieldEditPanel>(editor, "panelPlu");
+						FieldEditPanel panel = Private<FieldEditPanel>(editor, "panelPlu");
 						NumTextBox price = FieldControl<NumTextBox>(panel, 62);
 						Assert.Equal(1234, price.NumValue);
 						Assert.Equal(2, FieldControl<ComboBox>(panel, 2).SelectedIndex);
 						price.Text = "15.00";
-						Named<Button>(editor, "buttonSave").PerformClick();
-						Named<Button>(editor, "buttonClose").PerformClick();
+						Click(editor, "buttonSave");
+						Click(editor, "buttonClose");
 					});
 					list.Close();
 				}
@@ -269,10 +200,8 @@ namespace Slp.Tests
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
 			SlpClient client = Connect();
-			SlpDbTable table = client.GetTable(SlpDataTableId.SQL_TABLE_170);
-			DataTable rows;
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
-			DataRow row = rows.NewRow();
+			SlpDbTable table;
+			DataRow row = Rows(client, SlpDataTableId.SQL_TABLE_170, out table).NewRow();
 			table.SetDefaults(row, 1);
 
 			// Opened as SelectTableCustomer opens it for a new account.
@@ -287,7 +216,7 @@ namespace Slp.Tests
 				editor.Show();
 				Application.DoEvents();
 				Assert.True(editor.Visible);
-				Assert.Equal(2, Named<NumTextBoxCtrl>(editor, "numTextCreditLimit").DecPtDigits);
+				Assert.Equal(2, Private<NumTextBoxCtrl>(editor, "numTextCreditLimit").DecPtDigits);
 				editor.Close();
 			}
 		}

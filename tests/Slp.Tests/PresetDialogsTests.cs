@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
@@ -13,85 +11,18 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
-	/// <summary>
-	/// The preset dialogs' tests run on their own, after the others: the clients share their
-	/// setup and the windows their display, so they keep clear of the other tests' windows and
-	/// clients.
-	/// </summary>
-	[CollectionDefinition("PresetDialogs", DisableParallelization = true)]
-	public class PresetDialogsCollection
-	{
-	}
-
 	/// <summary>
 	/// The preset and keyboard editors and their small dialogs, opened as their callers open them
 	/// on the server stand-in, and a preset's key edited and stored. Each test works in a data
 	/// folder of its own.
 	/// </summary>
 	[Collection("PresetDialogs")]
-	public class PresetDialogsTests : IDisposable
+	public class PresetDialogsTests : DataFolderTests
 	{
-		private readonly string m_sFolder;
-
-		public PresetDialogsTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "PresetDialogsTests_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"), "ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		/// <summary>A client of the test's data folder, connected and logged in as the administrator.</summary>
-		private SlpClient Connect()
-		{
-			SlpClient client = new SlpClient();
-			client.m_sSetupFile = Path.Combine(m_sFolder, "SlpClient.ini");
-			SlpUserInfo userInfo;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
-			return client;
-		}
-
-		/// <summary>Shows a screen without waiting for it, checks it opened, and closes it.</summary>
-		private static void ShowAndClose(Form form)
-		{
-			using (form)
-			{
-				form.Show();
-				Application.DoEvents();
-				Assert.True(form.Visible, form.GetType().Name);
-				form.Close();
-			}
-		}
-
-		/// <summary>The controls of a type on a form, in the order they were added.</summary>
-		private static List<T> Controls<T>(Control parent) where T : Control
-		{
-			List<T> found = new List<T>();
-			foreach (Control control in parent.Controls)
-			{
-				if (control is T)
-				{
-					found.Add((T)control);
-				}
-				found.AddRange(Controls<T>(control));
-			}
-			return found;
-		}
-
 		/// <summary>An index (or category) preset with the keys its caller, AssignIndexPresets, gives it.</summary>
 		private static EditIndexPreset NewPresetEditor(SlpClient client, SlpDataTableId nKeysId, int nKeys, long nRecNo, out DataTable keys)
 		{
@@ -344,29 +275,21 @@ namespace Slp.Tests
 			{
 				form.Show();
 				Application.DoEvents();
-				Controls<TextBox>(form).Single().Text = "Fruit";
-				ListViewEx list = Controls<ListViewEx>(form).Single();
+				All(form).OfType<TextBox>().Single().Text = "Fruit";
+				ListViewEx list = All(form).OfType<ListViewEx>().Single();
 				list.Items[2].Selected = true;
-				using (Timer timer = new Timer())
+				using (Driver driver = new Driver(form))
 				{
 					// The key editor opens modally: its text is typed and its OK clicked.
-					timer.Interval = 200;
-					timer.Tick += (s, e) =>
+					driver.On("EditUni7HardPresetKey", key =>
 					{
-						EditUni7HardPresetKey key = Application.OpenForms.OfType<EditUni7HardPresetKey>().FirstOrDefault();
-						if (key != null && key.Visible)
-						{
-							timer.Stop();
-							key.Controls.Find("textKeyText", true).Single().Text = "Pears";
-							((Button)key.Controls.Find("buttonOK", true).Single()).PerformClick();
-						}
-					};
-					timer.Start();
-					Controls<ButtonEx>(form).Single(b => b.ButtonType == ButtonEx.ButtonTypes.Edit).PerformClick();
-					timer.Stop();
+						Private<TextBox>(key, "textKeyText").Text = "Pears";
+						Click(key, "buttonOK");
+					});
+					All(form).OfType<ButtonEx>().Single(b => b.ButtonType == ButtonEx.ButtonTypes.Edit).PerformClick();
 				}
 				Assert.Equal("Pears", list.Items[2].SubItems[3].Text);
-				Controls<ButtonEx>(form).Single(b => b.ButtonType == ButtonEx.ButtonTypes.OK).PerformClick();
+				All(form).OfType<ButtonEx>().Single(b => b.ButtonType == ButtonEx.ButtonTypes.OK).PerformClick();
 				Application.DoEvents();
 				Assert.True(form.IsFormClosed);
 				Assert.Equal(DialogResult.OK, form.DialogResult);

@@ -4,124 +4,39 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using System.Xml;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
-	/// <summary>
-	/// The report forms' tests run on their own, after the others: the clients share their setup
-	/// and the windows their display, so they keep clear of the other tests' windows and clients.
-	/// </summary>
-	[CollectionDefinition("ReportForms", DisableParallelization = true)]
-	public class ReportFormsCollection
-	{
-	}
-
 	/// <summary>
 	/// The report forms ReportSelect opens, run as ReportSelect runs them, over production records
 	/// stored in the server stand-in; and the report and scale communication screens opening as
 	/// their callers open them. Each test works in a data folder of its own.
 	/// </summary>
 	[Collection("ReportForms")]
-	public class ReportFormsTests : IDisposable
+	public class ReportFormsTests : DataFolderTests
 	{
-		private readonly string m_sFolder;
-
-		public ReportFormsTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "ReportFormsTests_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"), "ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		/// <summary>A client of the test's data folder, connected and logged in as the administrator.</summary>
-		private SlpClient Connect()
-		{
-			SlpClient client = new SlpClient();
-			client.m_sSetupFile = Path.Combine(m_sFolder, "SlpClient.ini");
-			SlpUserInfo userInfo;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
-			return client;
-		}
-
 		/// <summary>
 		/// A client logged in with the administrator's profile (the users of a fresh installation
 		/// stored first), the report log set up as ReportSelect does.
 		/// </summary>
 		private SlpClient NewLoggedInClient()
 		{
-			SlpClient first = Connect();
-			object users;
-			Assert.Equal(SlpErrCode.ERR_NONE, first.GetSetupObject(SlpSetupType.Users, true, out users));
-			Assert.Equal(SlpErrCode.ERR_NONE, first.PutSetupObject(SlpSetupType.Users, users));
-			first.LockSetupObject(SlpSetupType.Users, false);
-
+			ChangeSetup<SlpUsers>(Connect(), SlpSetupType.Users, users => { });
 			SlpClient client = Connect();
 			ReportLogControl log = ReportLogControl.GetInstance();
 			log.MySlpClient = client;
 			log.Initialize();
 			return client;
-		}
-
-		/// <summary>
-		/// Runs a test's body on a thread of its own, as a window program's thread, so that a
-		/// window left waiting cannot stop the test run.
-		/// </summary>
-		private static void OnUiThread(Action body)
-		{
-			Exception error = null;
-			Thread thread = new Thread(() =>
-			{
-				try
-				{
-					body();
-				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
-			});
-			thread.IsBackground = true;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			Assert.True(thread.Join(120000), "the screens did not finish");
-			if (error != null)
-				ExceptionDispatchInfo.Capture(error).Throw();
-		}
-
-		private static SlpField Field(int nId, string sName, bool bIsEdit)
-		{
-			SlpField field = new SlpField();
-			field.m_nId = nId;
-			field.m_sName = sName;
-			field.m_bIsEdit = bIsEdit;
-			field.m_bIsPrint = true;
-			field.m_nEditWidth = 8;
-			field.m_nPrintSeqNo = nId;
-			return field;
 		}
 
 		/// <summary>
@@ -193,7 +108,7 @@ namespace Slp.Tests
 		[Fact]
 		public void ReturnedPluTotalFormTotalsEachPluOfTheDay()
 		{
-			OnUiThread(() =>
+			OnWindowThread(() =>
 			{
 				SlpClient client = NewLoggedInClient();
 				StorePluRecords(client, SlpProdTableId.prod_for_returned_plu_report);
@@ -213,7 +128,7 @@ namespace Slp.Tests
 		[Fact]
 		public void DepositReturnedTotalFormTotalsEachDepositPluOfTheDay()
 		{
-			OnUiThread(() =>
+			OnWindowThread(() =>
 			{
 				SlpClient client = NewLoggedInClient();
 				StorePluRecords(client, SlpProdTableId.DEPOSIT_RETURNED);
@@ -233,7 +148,7 @@ namespace Slp.Tests
 		[Fact]
 		public void ScaleIndividualTotalsAreLaidOutAndPreviewed()
 		{
-			OnUiThread(() =>
+			OnWindowThread(() =>
 			{
 				ScaleIndividualTotalsData data = new ScaleIndividualTotalsData(1, "Deli");
 				data.DecPtDigits = 2;
@@ -264,7 +179,7 @@ namespace Slp.Tests
 		[Fact]
 		public void APageSettingThatCannotBeStoredTellsTheErrorsText()
 		{
-			OnUiThread(() =>
+			OnWindowThread(() =>
 			{
 				object general;
 				Assert.Equal(SlpErrCode.ERR_NONE, Connect().GetSetupObject(SlpSetupType.GENERAL, true, out general));
@@ -276,8 +191,7 @@ namespace Slp.Tests
 					{
 						foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
 						{
-							aTexts.AddRange(box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-								.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
+							aTexts.AddRange(BoxTexts(box));
 							box.Close();
 						}
 					};
@@ -291,7 +205,7 @@ namespace Slp.Tests
 		[Fact]
 		public void EveryScreenOpensAsItsCallerOpensIt()
 		{
-			OnUiThread(() =>
+			OnWindowThread(() =>
 			{
 				SlpClient client = NewLoggedInClient();
 				List<Form> screens = new List<Form>

@@ -6,16 +6,15 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
-using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -27,250 +26,38 @@ namespace Slp.Tests
 	/// deletes a range, the indicator lists keep their records; and the screens that threw on
 	/// a stored record open on it. Dialogs are driven from a timer as they appear.
 	/// </summary>
-	public class ScreenJobsTests : IDisposable
+	public class ScreenJobsTests : DataFolderTests
 	{
-		private readonly string m_sFolder;
-
 		/// <summary>Files copied beside the program by a test, removed afterwards</summary>
 		private readonly List<string> m_aCopied = new List<string>();
 
-		public ScreenJobsTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "ScreenJobs_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"),
-				"ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
-		}
-
-		public void Dispose()
+		public override void Dispose()
 		{
 			foreach (string sFile in m_aCopied)
 			{
 				File.Delete(sFile);
 			}
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		/// <summary>
-		/// Runs a case on a window thread of its own; the case fails when it hangs, throws, or a
-		/// window's event handler throws.
-		/// </summary>
-		private static void OnWindowThread(Action action)
-		{
-			Exception error = null;
-			List<Exception> aHandlerErrors = new List<Exception>();
-			Thread thread = new Thread(() =>
-			{
-				ThreadExceptionEventHandler onException = (sender, e) => aHandlerErrors.Add(e.Exception);
-				Application.ThreadException += onException;
-				try
-				{
-					action();
-				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
-				finally
-				{
-					Application.ThreadException -= onException;
-				}
-			});
-			thread.IsBackground = true;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			Assert.True(thread.Join(120000), "the case did not finish");
-			if (error != null)
-			{
-				throw new Exception("the case failed", error);
-			}
-			Assert.True(aHandlerErrors.Count == 0, string.Join("\n", aHandlerErrors));
-		}
-
-		/// <summary>
-		/// Drives the windows a case opens: a window of a type with a handler waiting gets it
-		/// (once, on the timer tick after it appeared); a message box is answered from the queue
-		/// (OK when it is empty) and its text kept. When a handler fails, the windows still open
-		/// are closed (so the case ends) and the failure is told as the window's.
-		/// </summary>
-		private class Driver : IDisposable
-		{
-			private readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer();
-			private readonly Dictionary<string, Queue<Action<Form>>> m_aHandlers = new Dictionary<string, Queue<Action<Form>>>();
-			private readonly HashSet<Form> m_aSeen = new HashSet<Form>();
-			private readonly HashSet<Form> m_aHandled = new HashSet<Form>();
-			public readonly Queue<DialogResult> m_aAnswers = new Queue<DialogResult>();
-			public readonly List<string> m_aBoxTexts = new List<string>();
-			public readonly List<string> m_aShown = new List<string>();
-			private readonly Form m_Main;
-			private bool m_bAbort = false;
-
-			public Driver(Form main)
-			{
-				m_Main = main;
-				m_Timer.Interval = 200;
-				m_Timer.Tick += delegate { Tick(); };
-				m_Timer.Start();
-			}
-
-			/// <summary>Has the next window of a type handled by an action.</summary>
-			public void On(string sType, Action<Form> action)
-			{
-				if (!m_aHandlers.ContainsKey(sType))
-				{
-					m_aHandlers[sType] = new Queue<Action<Form>>();
-				}
-				m_aHandlers[sType].Enqueue(action);
-			}
-
-			private void Tick()
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-				{
-					if (form == m_Main || form.IsDisposed || !form.Visible || (m_aHandled.Contains(form) && !m_bAbort))
-					{
-						continue;
-					}
-					if (m_aSeen.Add(form))
-					{
-						m_aShown.Add(form.GetType().Name);
-						continue;
-					}
-					Form target = form;
-					string sType = form.GetType().Name;
-					if (m_bAbort)
-					{
-						m_aHandled.Add(form);
-						target.BeginInvoke((MethodInvoker)delegate
-						{
-							if (sType.Contains("MessageBox"))
-								target.DialogResult = DialogResult.Cancel;
-							else
-								target.Close();
-						});
-					}
-					else if (sType.Contains("MessageBox"))
-					{
-						m_aHandled.Add(form);
-						m_aBoxTexts.Add(string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-							.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)).Where(t => !string.IsNullOrEmpty(t))));
-						DialogResult answer = m_aAnswers.Count > 0 ? m_aAnswers.Dequeue() : DialogResult.OK;
-						target.BeginInvoke((MethodInvoker)delegate { target.DialogResult = answer; });
-					}
-					else if (m_aHandlers.ContainsKey(sType) && m_aHandlers[sType].Count > 0)
-					{
-						m_aHandled.Add(form);
-						Action<Form> action = m_aHandlers[sType].Dequeue();
-						target.BeginInvoke((MethodInvoker)delegate
-						{
-							try
-							{
-								action(target);
-							}
-							catch (Exception)
-							{
-								m_bAbort = true;
-								target.Close();
-								throw;
-							}
-						});
-					}
-				}
-			}
-
-			public void Dispose()
-			{
-				m_Timer.Stop();
-				m_Timer.Dispose();
-			}
-		}
-
-		/// <summary>A private field of a screen.</summary>
-		private static T Private<T>(object obj, string sName)
-		{
-			return (T)obj.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
-		}
-
-		/// <summary>Clicks a button of a screen kept in a field.</summary>
-		private static void Click(Form form, string sButton)
-		{
-			Private<Button>(form, sButton).PerformClick();
-		}
-
-		/// <summary>Lets the windows run a while.</summary>
-		private static void Pump(int nMs)
-		{
-			DateTime end = DateTime.Now.AddMilliseconds(nMs);
-			while (DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-		}
-
-		/// <summary>
-		/// The program's start up to the licence check in this test's work directory, the users
-		/// of a fresh installation stored (before anyone is logged on), and the administrator
-		/// logged on behind the check; the main window is shown.
-		/// </summary>
-		private SlpMainForm LogOn(out SlpClient client)
-		{
-			int nDays;
-			Assert.Equal(SlpErrCode.ERR_feature_invalid, Program.StartUpToLicence(m_sFolder, out client, out nDays));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.Users, new SlpUsers()));
-			SlpMainForm form;
-			Assert.Equal(SlpErrCode.ERR_NONE, Program.LogOnAndOpenMainWindow(client, SlpUsers.ADMINISTRATOR, string.Empty, -99, out form));
-			form.Show();
-			Application.DoEvents();
-			return form;
+			base.Dispose();
 		}
 
 		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
 		private static void Choose(SlpMainForm main, string sPath)
 		{
-			Menu current = main.Menu;
-			MenuItem found = null;
-			foreach (string sText in sPath.Split('/'))
-			{
-				found = current.MenuItems.Cast<MenuItem>().First(m => m.Text.Replace("&", string.Empty) == sText);
-				current = found;
-			}
+			MenuItem found = FindEntry(main.Menu, sPath);
 			Assert.True(found.Enabled, sPath);
 			found.PerformClick();
 			Pump(300);
 		}
 
-		/// <summary>The stored rows of a table.</summary>
-		private static DataTable Rows(SlpClient client, SlpDataTableId nTableId)
+		/// <summary>Opens an item of the setup utility's list as a double click on it does.</summary>
+		private static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
 		{
-			DataTable rows;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.GetTable(nTableId).Get(out rows));
-			return rows;
-		}
-
-		/// <summary>Stores records of a table with their defaults and a text in a column.</summary>
-		private static void Store(SlpClient client, SlpDataTableId nTableId, int nTextColumn, params long[] aRecNos)
-		{
-			SlpDbTable table = client.GetTable(nTableId);
-			DataTable rows;
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
-			foreach (long nRecNo in aRecNos)
-			{
-				DataRow row = rows.NewRow();
-				table.SetDefaults(row, nRecNo);
-				if (nTextColumn > 0)
-				{
-					table.SetValue(row, nTextColumn, "\\x0d\\x00Record " + nRecNo.ToString());
-				}
-				rows.Rows.Add(row);
-			}
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+			ListView list = Private<ListView>(setup, "MainListView");
+			list.SelectedItems.Clear();
+			list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)nItem).Selected = true;
+			setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(setup, new object[] { list, EventArgs.Empty });
+			Pump(200);
 		}
 
 		/// <summary>The texts of the rows of a list screen's list.</summary>
@@ -315,7 +102,7 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				List<string> aAfterAdd = null, aAfterEdit = null, aAfterDelete = null;
 				using (Driver driver = new Driver(main))
 				{
@@ -398,28 +185,18 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				int nKeepDays = new SlpGeneralSetup().m_nEventLogKeepDays;
 				using (Driver driver = new Driver(main))
 				{
 					driver.On("SetupUtility", setup =>
 					{
-						ListView list = Private<ListView>(setup, "MainListView");
-						MethodInfo open = setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
-						Action<SetupUtilMenu> activate = nItem =>
-						{
-							list.SelectedItems.Clear();
-							list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)nItem).Selected = true;
-							open.Invoke(setup, new object[] { list, EventArgs.Empty });
-							Pump(200);
-						};
-
 						driver.On("EditGeneralSetup", dlg =>
 						{
 							Private<NumTextBoxCtrl>(dlg, "numTextBoxLogKeepDays").NumValue = nKeepDays + 5;
 							Click(dlg, "buttonOK");
 						});
-						activate(SetupUtilMenu.General);
+						OpenSetupItem(setup, SetupUtilMenu.General);
 
 						driver.On("SelectUserSetup", users =>
 						{
@@ -445,7 +222,7 @@ namespace Slp.Tests
 							Pump(200);
 							users.Close();
 						});
-						activate(SetupUtilMenu.Users);
+						OpenSetupItem(setup, SetupUtilMenu.Users);
 
 						driver.On("ScaleMenuProtectSetup", protect =>
 						{
@@ -454,7 +231,7 @@ namespace Slp.Tests
 							Pump(200);
 							Click(protect, "buttonOK");
 						});
-						activate(SetupUtilMenu.MenuProtect);
+						OpenSetupItem(setup, SetupUtilMenu.MenuProtect);
 						setup.Close();
 					});
 					Choose(main, "File/Setup Utility");
@@ -465,18 +242,11 @@ namespace Slp.Tests
 				main.Close();
 				client.Shutdown();
 
-				SlpClient reader = new SlpClient();
-				reader.m_sSetupFile = client.m_sSetupFile;
-				SlpUserInfo userInfo;
-				Assert.Equal(SlpErrCode.ERR_NONE, reader.WinFormPreLoginInitialize(out userInfo));
-				object obj;
-				Assert.Equal(SlpErrCode.ERR_NONE, reader.GetSetupObject(SlpSetupType.GeneralSetup, false, out obj));
-				Assert.Equal(nKeepDays + 5, ((SlpGeneralSetup)obj).m_nEventLogKeepDays);
-				Assert.Equal(SlpErrCode.ERR_NONE, reader.GetSetupObject(SlpSetupType.Users, false, out obj));
-				SlpUser clerks = ((SlpUsers)obj).m_aUserDefs.Cast<SlpUser>().Single(u => u.m_sName == "Clerks");
+				SlpClient reader = NewClient();
+				Assert.Equal(nKeepDays + 5, Setup<SlpGeneralSetup>(reader, SlpSetupType.GeneralSetup).m_nEventLogKeepDays);
+				SlpUser clerks = Setup<SlpUsers>(reader, SlpSetupType.Users).m_aUserDefs.Cast<SlpUser>().Single(u => u.m_sName == "Clerks");
 				Assert.Equal("clerk1", ((SlpUserName)clerks.m_aUsers[0]).m_sUserName);
-				Assert.Equal(SlpErrCode.ERR_NONE, reader.GetSetupObject(SlpSetupType.ScaleMenuProtect, false, out obj));
-				Assert.Single(((SlpSetupMenuProtects)obj).m_aMenuProtects);
+				Assert.Single(Setup<SlpSetupMenuProtects>(reader, SlpSetupType.ScaleMenuProtect).m_aMenuProtects);
 			});
 		}
 
@@ -485,8 +255,6 @@ namespace Slp.Tests
 		{
 			driver.On("SetupUtility", setup =>
 			{
-				ListView list = Private<ListView>(setup, "MainListView");
-				list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)SetupUtilMenu.Scales).Selected = true;
 				driver.On("SelectScaleSetup", scales =>
 				{
 					Private<NumTextBox>(scales, "numTextId").NumValue = nId;
@@ -496,9 +264,7 @@ namespace Slp.Tests
 					Click(scales, "buttonAdd");
 					scales.Close();
 				});
-				setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-					.Invoke(setup, new object[] { list, EventArgs.Empty });
-				Pump(200);
+				OpenSetupItem(setup, SetupUtilMenu.Scales);
 				setup.Close();
 			});
 			Choose(main, "File/Setup Utility");
@@ -515,7 +281,7 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				Store(client, SlpDataTableId.Stores, 1, 1, 2, 3, 4);
 				using (Driver driver = new Driver(main))
 				{
@@ -570,7 +336,7 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				// Production records: 0 record, 1 time, 2 scale, 3 PLU, 4 weight, 5 quantity,
 				// 6 amount, ... 16-18 the sales.
 				DataTable prod = new DataTable("Prod");
@@ -599,18 +365,7 @@ namespace Slp.Tests
 				client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.PRODUCTION_CUSTOMER).m_nTableIdx, prod);
 				SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields;
 				aFields.Clear();
-				foreach (object[] f in new[] { new object[] { 1, "Date", false }, new object[] { 4, "Weight", true },
-					new object[] { 5, "Qty", true }, new object[] { 6, "Amount", true } })
-				{
-					SlpField field = new SlpField();
-					field.m_nId = (int)f[0];
-					field.m_sName = (string)f[1];
-					field.m_bIsEdit = (bool)f[2];
-					field.m_bIsPrint = true;
-					field.m_nEditWidth = 8;
-					field.m_nPrintSeqNo = field.m_nId;
-					aFields.Add(field);
-				}
+				aFields.AddRange(new[] { Field(1, "Date", false), Field(4, "Weight", true), Field(5, "Qty", true), Field(6, "Amount", true) });
 
 				ArrayList aTotals = null;
 				using (Driver driver = new Driver(main))
@@ -654,7 +409,7 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				Store(client, SlpDataTableId.SQL_TABLE_136, 0, 7);
 				Store(client, SlpDataTableId.SQL_TABLE_008, 3, 1);
 				Store(client, SlpDataTableId.AllergenItems, 0, 7);
@@ -756,7 +511,7 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				Assert.Equal(1, SlpDescTextUtils.GetDefaultFont(new ArrayList(), 0, -1));
 				Assert.Equal(5, SlpDescTextUtils.GetDefaultFont(new ArrayList(), 0, 5));
 				new EditUnit().Dispose();
@@ -778,13 +533,9 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client;
-				SlpMainForm main = LogOn(out client);
+				SlpMainForm main = LogOnBehindTheCheck(out client);
 				SlpCountryVersion nLast = SlpCountryVersion.UpperLimit - 1;
-				object obj;
-				Assert.Equal(SlpErrCode.ERR_NONE, client.GetSetupObject(SlpSetupType.GeneralSetup, true, out obj));
-				((SlpGeneralSetup)obj).m_nCountryVersion = nLast;
-				Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.GeneralSetup, obj));
-				client.LockSetupObject(SlpSetupType.GeneralSetup, doLock: false);
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nCountryVersion = nLast);
 				ComboBox countries = null;
 				using (Driver driver = new Driver(main))
 				{
@@ -797,10 +548,7 @@ namespace Slp.Tests
 							Assert.Equal(SlpUtils.GetCountryName(nLast), countries.SelectedItem);
 							Click(dlg, "buttonCancel");
 						});
-						ListView list = Private<ListView>(setup, "MainListView");
-						list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)SetupUtilMenu.General).Selected = true;
-						setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, new object[] { list, EventArgs.Empty });
-						Pump(200);
+						OpenSetupItem(setup, SetupUtilMenu.General);
 						setup.Close();
 					});
 					Choose(main, "File/Setup Utility");

@@ -6,6 +6,7 @@ using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -14,60 +15,10 @@ namespace Slp.Tests
 	/// data folder across clients, the scale stand-in's record of what was sent, and log-in.
 	/// Each test works in a data folder of its own, named to the client through its setup file.
 	/// </summary>
-	public class SlpClientTests : IDisposable
+	public class SlpClientTests : DataFolderTests
 	{
-		/// <summary>Folder of this test: the client setup file and the server's data folder</summary>
-		private readonly string m_sFolder;
-
 		/// <summary>PLU number the tests use</summary>
 		private const long PluNo = 4711;
-
-		public SlpClientTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "SlpClientTests_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(SetupFile, "ServerHost=localhost\r\nServerDataFolder=" + DataFolder + "\r\n");
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		private string SetupFile
-		{
-			get { return Path.Combine(m_sFolder, "SlpClient.ini"); }
-		}
-
-		private string DataFolder
-		{
-			get { return Path.Combine(m_sFolder, "ServerData"); }
-		}
-
-		/// <summary>A new client on the test's data folder, connected but not logged in.</summary>
-		private SlpClient NewClient()
-		{
-			SlpClient client = new SlpClient();
-			client.m_sSetupFile = SetupFile;
-			SlpUserInfo userInfo;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
-			Assert.Equal(Path.GetFullPath(DataFolder), client.m_DbServer.m_sDataFolder);
-			return client;
-		}
-
-		/// <summary>A new client logged in as the administrator of the default users setup.</summary>
-		private SlpClient NewLoggedInClient()
-		{
-			SlpClient client = NewClient();
-			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
-			return client;
-		}
 
 		/// <summary>The key column of a table (the record number).</summary>
 		private static DataColumn KeyColumn(DataTable table)
@@ -111,8 +62,8 @@ namespace Slp.Tests
 		public void RecordAddedUpdatedAndDeletedIsThereForTheNextClient()
 		{
 			// Added
-			AddPlu(NewLoggedInClient(), "Apples");
-			SlpClient second = NewLoggedInClient();
+			AddPlu(Connect(), "Apples");
+			SlpClient second = Connect();
 			Assert.Equal("Apples", ReadPluText(second));
 			System.Collections.ArrayList aRecords;
 			Assert.Equal(SlpErrCode.ERR_NONE, second.GetAllRecords(SlpDataTableId.PLU, null, out aRecords));
@@ -126,7 +77,7 @@ namespace Slp.Tests
 			table.Rows[0][TextColumn(table)] = "Pears";
 			Assert.Equal(SlpErrCode.ERR_NONE, dbTable.Update(table));
 			second.LogUpdate(dbTable, PluNo);
-			SlpClient third = NewLoggedInClient();
+			SlpClient third = Connect();
 			Assert.Equal("Pears", ReadPluText(third));
 
 			// Deleted
@@ -135,7 +86,7 @@ namespace Slp.Tests
 			table.Rows[0].Delete();
 			Assert.Equal(SlpErrCode.ERR_NONE, dbTable.Update(table));
 			third.LogDeletion(dbTable, PluNo, PluNo);
-			Assert.Null(ReadPluText(NewLoggedInClient()));
+			Assert.Null(ReadPluText(Connect()));
 
 			// The change log holds the three changes
 			string[] aLog = File.ReadAllLines(Path.Combine(third.m_DbServer.LogFolder, "ChangeLog.txt"));
@@ -147,7 +98,7 @@ namespace Slp.Tests
 		[Fact]
 		public void SetupObjectLockedChangedPutAndReadBack()
 		{
-			SlpClient first = NewLoggedInClient();
+			SlpClient first = Connect();
 			object obj;
 			Assert.Equal(SlpErrCode.ERR_NONE, first.GetSetupObject(SlpSetupType.General, doCopy: true, out obj));
 			SlpGeneralSetup general = Assert.IsType<SlpGeneralSetup>(obj);
@@ -155,7 +106,7 @@ namespace Slp.Tests
 			general.m_nEventLogKeepDays = nKeepDays;
 
 			// Another session can't take it while it is locked
-			SlpClient other = NewLoggedInClient();
+			SlpClient other = Connect();
 			object otherObj;
 			Assert.Equal(SlpErrCode.ERR_DATALOCK, other.GetSetupObject(SlpSetupType.General, doCopy: true, out otherObj));
 			Assert.Equal(SlpErrCode.ERR_DATALOCK, other.LockSetupObject(SlpSetupType.General, doLock: true));
@@ -169,7 +120,7 @@ namespace Slp.Tests
 			Assert.Equal(SlpErrCode.ERR_NONE, other.LockSetupObject(SlpSetupType.General, doLock: false));
 
 			// A new client reads what was put
-			SlpClient next = NewLoggedInClient();
+			SlpClient next = Connect();
 			Assert.Equal(SlpErrCode.ERR_NONE, next.GetSetupObject(SlpSetupType.GENERAL, false, out obj));
 			Assert.Equal(nKeepDays, ((SlpGeneralSetup)obj).m_nEventLogKeepDays);
 			Assert.Equal(nKeepDays, next.m_nEventLogKeepDays);
@@ -178,16 +129,14 @@ namespace Slp.Tests
 		[Fact]
 		public void SendToScaleReachesTheScaleStandInWithTheRecords()
 		{
-			SlpClient client = NewLoggedInClient();
-			object obj;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.GetSetupObject(SlpSetupType.ScaleSettings, doCopy: true, out obj));
-			SlpScaleSettings scales = (SlpScaleSettings)obj;
-			SlpScaleDef deli = new SlpScaleDef();
-			deli.m_nId = 7;
-			deli.m_sName = "Deli";
-			scales.m_aScaleDefs.Add(deli);
-			Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.ScaleSettings, scales));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.LockSetupObject(SlpSetupType.ScaleSettings, doLock: false));
+			SlpClient client = Connect();
+			ChangeSetup<SlpScaleSettings>(client, SlpSetupType.ScaleSettings, scales =>
+			{
+				SlpScaleDef deli = new SlpScaleDef();
+				deli.m_nId = 7;
+				deli.m_sName = "Deli";
+				scales.m_aScaleDefs.Add(deli);
+			});
 
 			AddPlu(client, "Smoked ham");
 			Assert.Equal(SlpErrCode.ERR_NONE, client.SendToScale(SlpDataTableId.PLU, PluNo));
@@ -222,21 +171,16 @@ namespace Slp.Tests
 		[Fact]
 		public void WrongPasswordIsRefused()
 		{
-			SlpClient client = NewLoggedInClient();
-			object obj;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.GetSetupObject(SlpSetupType.Users, doCopy: true, out obj));
-			SlpUsers users = (SlpUsers)obj;
-			SlpUser clerks = new SlpUser();
-			clerks.m_sName = "Clerks";
-			clerks.m_aUsers.Add(new SlpUserName("clerk", "secret"));
-			users.m_aUserDefs.Add(clerks);
-			Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.Users, users));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.LockSetupObject(SlpSetupType.Users, doLock: false));
+			ChangeSetup<SlpUsers>(Connect(), SlpSetupType.Users, users =>
+			{
+				SlpUser clerks = new SlpUser();
+				clerks.m_sName = "Clerks";
+				clerks.m_aUsers.Add(new SlpUserName("clerk", "secret"));
+				users.m_aUserDefs.Add(clerks);
+			});
 
-			SlpClient next = new SlpClient();
-			next.m_sSetupFile = SetupFile;
 			SlpUserInfo userInfo;
-			Assert.Equal(SlpErrCode.ERR_NONE, next.WinFormPreLoginInitialize(out userInfo));
+			SlpClient next = NewClient(out userInfo);
 			Assert.True(userInfo.m_bNeedsPassword);
 			Assert.Contains("clerk", userInfo.m_aUserNames);
 

@@ -1,7 +1,5 @@
-using System;
 using System.Collections;
 using System.Data;
-using System.IO;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Xunit;
@@ -14,31 +12,12 @@ namespace Slp.Tests
 	/// through one SlpDbTable is read back through a new one on the same data folder, and copied
 	/// to a new record with CopyRowValues as the store screen does.
 	/// </summary>
-	public class SlpDbTableTests : IDisposable
+	public class SlpDbTableTests : DataFolderTests
 	{
-		/// <summary>The server's data folder of this test</summary>
-		private readonly string m_sFolder;
-
-		public SlpDbTableTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "SlpDbTableTests_" + Guid.NewGuid().ToString("N"));
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
 		/// <summary>A new table object of the store table (SelectTableStore, EditStore) on the test's folder.</summary>
 		private SlpDbTable StoreTable()
 		{
-			return new SlpDbTable(new DbServer(m_sFolder), SlpDataTableId.SQL_TABLE_101);
+			return new SlpDbTable(new DbServer(DataFolder), SlpDataTableId.SQL_TABLE_101);
 		}
 
 		/// <summary>Adds a store the way EditStore does: a new row of the table read with Get.</summary>
@@ -130,7 +109,7 @@ namespace Slp.Tests
 		{
 			// The price zone table holds several rows a PLU (PLU, zone, field, value), written
 			// with UpdateChildRows and read with GetChildRows, as EditPlu and PriceChangeZone do.
-			SlpDbTable zones = new SlpDbTable(new DbServer(m_sFolder), SlpDataTableId.PRICE_ZONE);
+			SlpDbTable zones = new SlpDbTable(new DbServer(DataFolder), SlpDataTableId.PRICE_ZONE);
 			DataTable rows;
 			Assert.Equal(SlpErrCode.ERR_NONE, zones.GetChildRows(4711, out rows));
 			Assert.Empty(rows.Rows);
@@ -148,7 +127,7 @@ namespace Slp.Tests
 			}
 			Assert.Equal(SlpErrCode.ERR_NONE, zones.UpdateChildRows(4711, rows));
 
-			SlpDbTable reread = new SlpDbTable(new DbServer(m_sFolder), SlpDataTableId.PRICE_ZONE);
+			SlpDbTable reread = new SlpDbTable(new DbServer(DataFolder), SlpDataTableId.PRICE_ZONE);
 			DataTable stored;
 			Assert.Equal(SlpErrCode.ERR_NONE, reread.GetChildRows(4711, out stored));
 			Assert.Equal(2, stored.Rows.Count);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
@@ -11,6 +10,7 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.SlpClientTools.Indicator;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -19,66 +19,14 @@ namespace Slp.Tests
 	/// open, opened as their callers open them on the server stand-in, and a list returning the
 	/// record chosen. Each test works in a data folder of its own.
 	/// </summary>
-	public class TableListDialogsTests : IDisposable
+	public class TableListDialogsTests : DataFolderTests
 	{
-		private readonly string m_sFolder;
-
-		public TableListDialogsTests()
-		{
-			m_sFolder = Path.Combine(Path.GetTempPath(), "TableListDialogsTests_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_sFolder);
-			File.WriteAllText(Path.Combine(m_sFolder, "SlpClient.ini"), "ServerHost=localhost\r\nServerDataFolder=" + Path.Combine(m_sFolder, "ServerData") + "\r\n");
-		}
-
-		public void Dispose()
-		{
-			try
-			{
-				Directory.Delete(m_sFolder, true);
-			}
-			catch (IOException)
-			{
-			}
-		}
-
-		/// <summary>A client of the test's data folder, connected and logged in as the administrator.</summary>
-		private SlpClient Connect()
-		{
-			SlpClient client = new SlpClient();
-			client.m_sSetupFile = Path.Combine(m_sFolder, "SlpClient.ini");
-			SlpUserInfo userInfo;
-			Assert.Equal(SlpErrCode.ERR_NONE, client.WinFormPreLoginInitialize(out userInfo));
-			Assert.Equal(SlpErrCode.ERR_NONE, client.UserLogin(SlpUsers.ADMINISTRATOR, string.Empty, false));
-			return client;
-		}
-
-		/// <summary>The stored rows of a table, read as the callers read them.</summary>
-		private static DataTable Rows(SlpClient client, SlpDataTableId nTableId, out SlpDbTable table)
-		{
-			table = client.GetTable(nTableId);
-			DataTable rows;
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
-			return rows;
-		}
-
 		/// <summary>A new row of a table with its defaults, as the lists give their editors.</summary>
 		private static DataRow NewRow(SlpClient client, SlpDataTableId nTableId, long nRecNo, out SlpDbTable table)
 		{
 			DataRow row = Rows(client, nTableId, out table).NewRow();
 			table.SetDefaults(row, nRecNo);
 			return row;
-		}
-
-		/// <summary>Shows a screen without waiting for it, checks it opened, and closes it.</summary>
-		private static void ShowAndClose(Form form)
-		{
-			using (form)
-			{
-				form.Show();
-				Application.DoEvents();
-				Assert.True(form.Visible, form.GetType().Name);
-				form.Close();
-			}
 		}
 
 		/// <summary>
@@ -185,42 +133,15 @@ namespace Slp.Tests
 			EditAllergenItem.RecNo = 3;
 			ShowAndClose(new EditAllergenItem());
 
-			EditDataRange range = new EditDataRange();
-			range.m_nFilterType = 1;
-			range.m_nStartRecNo = 1;
-			range.m_nEndRecNo = 100;
-			range.m_nMaxRecNo = 99999999;
-			range.m_nSetupType = SlpSetupType.PLU_CATEGORY_GP;
-			ShowAndClose(range);
-
-			EditDataRangeItem itemRange = new EditDataRangeItem();
-			itemRange.m_nFilterType = 154;
-			itemRange.m_nStartRecNo = 1;
-			itemRange.m_nEndRecNo = 1;
-			itemRange.m_nMaxRecNo = 99999999;
-			itemRange.m_nSetupType = SlpSetupType.PLU_CATEGORY_GP;
-			ShowAndClose(itemRange);
-
-			EditFieldValue fieldValue = new EditFieldValue();
-			fieldValue.m_sTitle = "";
-			fieldValue.m_nMinimumValue = 1;
-			fieldValue.m_nMaximumValue = 9999;
-			fieldValue.m_nSetupType = SlpSetupType.EST_ADD;
-			fieldValue.m_nValue = 1;
-			ShowAndClose(fieldValue);
-
-			EditValue value = new EditValue();
-			value.m_field = new SlpFieldValue(2, "Two");
-			ShowAndClose(value);
-
-			EditStringNo stringNo = new EditStringNo();
-			stringNo.m_StringNo = new SlpSetupStringNo();
-			ShowAndClose(stringNo);
-
-			EditUserName userName = new EditUserName();
-			userName.m_sUserName = "";
-			userName.m_sPassword = "";
-			ShowAndClose(userName);
+			ShowAndClose(new EditDataRange { m_nFilterType = 1, m_nStartRecNo = 1, m_nEndRecNo = 100, m_nMaxRecNo = 99999999,
+				m_nSetupType = SlpSetupType.PLU_CATEGORY_GP });
+			ShowAndClose(new EditDataRangeItem { m_nFilterType = 154, m_nStartRecNo = 1, m_nEndRecNo = 1, m_nMaxRecNo = 99999999,
+				m_nSetupType = SlpSetupType.PLU_CATEGORY_GP });
+			ShowAndClose(new EditFieldValue { m_sTitle = "", m_nMinimumValue = 1, m_nMaximumValue = 9999, m_nSetupType = SlpSetupType.EST_ADD,
+				m_nValue = 1 });
+			ShowAndClose(new EditValue { m_field = new SlpFieldValue(2, "Two") });
+			ShowAndClose(new EditStringNo { m_StringNo = new SlpSetupStringNo() });
+			ShowAndClose(new EditUserName { m_sUserName = "", m_sPassword = "" });
 
 			EditIzMsg izMsg = new EditIzMsg();
 			izMsg.m_nCurrentNo = 0;
