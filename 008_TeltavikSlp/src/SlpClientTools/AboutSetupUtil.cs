@@ -56,12 +56,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(this.buttonOK);
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonOK;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.AboutSetupUtil_Load);
 			this.ResumeLayout(false);
 		}

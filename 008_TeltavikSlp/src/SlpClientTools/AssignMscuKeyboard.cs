@@ -55,14 +55,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.comboPreset.Location = new Point(12, 42);
 			this.comboPreset.Size = new Size(300, 21);
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(80, 80);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(180, 80);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(80, 80), new Point(180, 80), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(this.labelScale);
 			this.Controls.Add(this.comboPreset);
@@ -71,13 +64,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.AcceptButton = buttonOK;
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(324, 122);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Memo Presets");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Memo Presets"));
 			this.Load += new EventHandler(this.AssignMscuKeyboard_Load);
 			this.ResumeLayout(false);
 		}

@@ -211,6 +211,19 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
+		/// Reads into allList the records of a production table made from StartDate to EndDate
+		/// (whole days); allList is left empty when none can be read.
+		/// </summary>
+		protected void GetRecordsOfDays(SlpProdTableId nTableId)
+		{
+			slpClient.GetSelectProdRecords(nTableId, null,
+				StartDate.ToString("yyyy-MM-dd 0:00:00"), EndDate.ToString("yyyy-MM-dd 23:59:59"),
+				out allList);
+			if (allList == null)
+				allList = new ArrayList();
+		}
+
+		/// <summary>
 		/// Merges the records that make one report row. The base keeps every record.
 		/// </summary>
 		protected virtual ArrayList GetTotalRecords(ArrayList array_list)

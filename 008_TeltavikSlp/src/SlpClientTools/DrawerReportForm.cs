@@ -75,11 +75,7 @@ namespace Teltavik.Slp.SlpClientTools
 				dateColId = (int)DrawerReportField.Time;
 				scaleColId = COL_SCALE;
 				pluColId = -1;
-				slpClient.GetSelectProdRecords(SlpProdTableId.DRAWER_OPEN, null,
-					StartDate.ToString("yyyy-MM-dd 0:00:00"), EndDate.ToString("yyyy-MM-dd 23:59:59"),
-					out allList);
-				if (allList == null)
-					allList = new ArrayList();
+				GetRecordsOfDays(SlpProdTableId.DRAWER_OPEN);
 			}
 
 			protected override ArrayList GetTotalRecords(ArrayList array_list)

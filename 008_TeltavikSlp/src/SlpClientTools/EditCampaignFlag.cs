@@ -41,61 +41,26 @@ namespace Teltavik.Slp.SlpClientTools
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			AddRow("Flag Name", this.textName, 0, 220);
+			DialogLayout.AddRow(this, "Flag Name", 120, this.textName, 0, 220);
 			this.textName.MaxLength = 32;
 			this.checkEnabled.Text = ResourceManage.GetString("Enable");
 			this.checkEnabled.Location = new Point(140, 42);
 			this.checkEnabled.Size = new Size(200, 20);
 			this.checkEnabled.TabIndex = 1;
 			this.Controls.Add(this.checkEnabled);
-			AddRow("UNI-7 Flag No.", this.numTextUni7Flag, 2, 80);
+			DialogLayout.AddRow(this, "UNI-7 Flag No.", 120, this.numTextUni7Flag, 2, 80);
 			this.numTextUni7Flag.m_nMaxValue = 99;
-			AddRow("NET4 Flag No.", this.numTextNet4Flag, 3, 80);
+			DialogLayout.AddRow(this, "NET4 Flag No.", 120, this.numTextNet4Flag, 3, 80);
 			this.numTextNet4Flag.m_nMaxValue = 99;
-			AddRow("Decimal Places", this.numTextDecPt, 4, 80);
+			DialogLayout.AddRow(this, "Decimal Places", 120, this.numTextDecPt, 4, 80);
 			this.numTextDecPt.m_nMaxValue = 4;
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(140, 170);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 5;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(210, 170);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 6;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 140, 170, 5, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(376, 212);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Campaign Flag");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Campaign Flag"));
 			this.Load += new EventHandler(this.EditCampaignFlag_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(12, 15 + 30 * nRow);
-			label.Size = new Size(120, 20);
-			control.Location = new Point(140, 12 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
 		}
 
 		private void EditCampaignFlag_Load(object sender, EventArgs e)

@@ -83,59 +83,24 @@ namespace Teltavik.Slp.SlpClientTools
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			AddRow("PrinterNo", this.comboPrinter, 0, 80);
+			DialogLayout.AddRow(this, "PrinterNo", 130, this.comboPrinter, 0, 80);
 			this.comboPrinter.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboPrinter.Items.Add("1");
 			this.comboPrinter.Items.Add("2");
-			AddRow("CassetteNo", this.numTextCassette, 1, 80);
+			DialogLayout.AddRow(this, "CassetteNo", 130, this.numTextCassette, 1, 80);
 			this.numTextCassette.m_nMinValue = 1;
 			this.numTextCassette.m_nMaxValue = MAX_CASSETTE_NO;
-			AddRow("Label FMT NO.", this.textLabelFormat, 2, 80);
+			DialogLayout.AddRow(this, "Label FMT NO.", 130, this.textLabelFormat, 2, 80);
 			this.textLabelFormat.MaxLength = 6;
-			AddRow("LabelSpecNo", this.textLabelSpec, 3, 80);
+			DialogLayout.AddRow(this, "LabelSpecNo", 130, this.textLabelSpec, 3, 80);
 			this.textLabelSpec.MaxLength = 6;
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(150, 136);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 4;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(220, 136);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 5;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 150, 136, 4, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(296, 178);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Cassette Settings");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Cassette Settings"));
 			this.Load += new EventHandler(this.EditCassetteSettings_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(12, 15 + 30 * nRow);
-			label.Size = new Size(130, 20);
-			control.Location = new Point(150, 12 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
 		}
 
 		private void EditCassetteSettings_Load(object sender, EventArgs e)

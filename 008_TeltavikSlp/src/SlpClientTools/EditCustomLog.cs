@@ -40,8 +40,6 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelFolder = new LabelTitleEx();
-			LabelTitleEx labelKeepDays = new LabelTitleEx();
 			this.checkEnabled = new CheckBoxEx();
 			this.textFolder = new TextBox();
 			this.buttonBrowse = new ButtonEx();
@@ -55,60 +53,24 @@ namespace Teltavik.Slp.SlpClientTools
 			this.checkEnabled.Size = new Size(300, 22);
 			this.checkEnabled.TabIndex = 0;
 			this.checkEnabled.CheckedChanged += new EventHandler(this.checkEnabled_CheckedChanged);
+			this.Controls.Add(this.checkEnabled);
 
-			labelFolder.Text = ResourceManage.GetString("Log Folder");
-			labelFolder.Location = new Point(12, 47);
-			labelFolder.Size = new Size(110, 20);
-			this.textFolder.Location = new Point(130, 44);
-			this.textFolder.Size = new Size(250, 21);
-			this.textFolder.TabIndex = 1;
+			DialogLayout.AddTitledBox(this, ResourceManage.GetString("Log Folder"), 110, this.textFolder, 44, new Size(250, 21), 1);
 			this.buttonBrowse.ButtonType = ButtonEx.ButtonTypes.Browse;
 			this.buttonBrowse.Text = "...";
 			this.buttonBrowse.Location = new Point(386, 42);
 			this.buttonBrowse.Size = new Size(30, 25);
 			this.buttonBrowse.TabIndex = 2;
 			this.buttonBrowse.Click += new EventHandler(this.buttonBrowse_Click);
+			this.Controls.Add(this.buttonBrowse);
 
-			labelKeepDays.Text = ResourceManage.GetString("Keep Days");
-			labelKeepDays.Location = new Point(12, 77);
-			labelKeepDays.Size = new Size(110, 20);
-			this.numTextKeepDays.Location = new Point(130, 74);
-			this.numTextKeepDays.Size = new Size(60, 21);
+			DialogLayout.AddTitledBox(this, ResourceManage.GetString("Keep Days"), 110, this.numTextKeepDays, 74, new Size(60, 21), 3);
 			this.numTextKeepDays.m_nMinValue = 0;
 			this.numTextKeepDays.m_nMaxValue = 9999;
-			this.numTextKeepDays.TabIndex = 3;
-
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(284, 112);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 4;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(354, 112);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 5;
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 284, 112, 4, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(428, 154);
-			this.Controls.Add(this.checkEnabled);
-			this.Controls.Add(labelFolder);
-			this.Controls.Add(this.textFolder);
-			this.Controls.Add(this.buttonBrowse);
-			this.Controls.Add(labelKeepDays);
-			this.Controls.Add(this.numTextKeepDays);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Custom Log");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Custom Log"));
 			this.Load += new EventHandler(this.EditCustomLog_Load);
 			this.ResumeLayout(false);
 		}

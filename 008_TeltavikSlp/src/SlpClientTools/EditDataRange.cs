@@ -53,63 +53,22 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent(string sKind, string sCaption)
 		{
 			this.labelKind = new LabelTitleEx();
-			LabelTitleEx labelStart = new LabelTitleEx();
-			LabelTitleEx labelEnd = new LabelTitleEx();
 			this.numTextStart = new NumTextBoxCtrl();
 			this.numTextEnd = new NumTextBoxCtrl();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
 			this.labelKind.Location = new Point(12, 12);
 			this.labelKind.Size = new Size(300, 20);
 			this.labelKind.Text = sKind;
-
-			labelStart.Location = new Point(12, 45);
-			labelStart.Size = new Size(90, 20);
-			labelStart.Text = "From No.";
-			this.numTextStart.Location = new Point(110, 42);
-			this.numTextStart.Size = new Size(100, 22);
-			this.numTextStart.TabIndex = 0;
-
-			labelEnd.Location = new Point(12, 75);
-			labelEnd.Size = new Size(90, 20);
-			labelEnd.Text = "To No.";
-			this.numTextEnd.Location = new Point(110, 72);
-			this.numTextEnd.Size = new Size(100, 22);
-			this.numTextEnd.TabIndex = 1;
-
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(130, 110);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 2;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(225, 110);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 3;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
-			this.ClientSize = new Size(324, 152);
 			this.Controls.Add(this.labelKind);
-			this.Controls.Add(labelStart);
-			this.Controls.Add(this.numTextStart);
-			this.Controls.Add(labelEnd);
-			this.Controls.Add(this.numTextEnd);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
+
+			DialogLayout.AddTitledBox(this, "From No.", 90, this.numTextStart, 42, new Size(100, 22), 0);
+			DialogLayout.AddTitledBox(this, "To No.", 90, this.numTextEnd, 72, new Size(100, 22), 1);
+			DialogLayout.AddWideOkCancel(this, 130, 110, 2, new EventHandler(this.buttonOK_Click));
+
+			this.ClientSize = new Size(324, 152);
 			this.Name = GetType().Name;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = sCaption;
+			DialogLayout.SetDialogFrame(this, sCaption);
 			this.Load += new EventHandler(this.EditDataRange_Load);
 			this.ResumeLayout(false);
 		}

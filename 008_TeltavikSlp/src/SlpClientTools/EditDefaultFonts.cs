@@ -83,31 +83,10 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 
 			int nButtonY = 195 + 28 * PLU_LINES + 10;
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(260, nButtonY);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 6 + PLU_LINES;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(330, nButtonY);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 7 + PLU_LINES;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 260, nButtonY, 6 + PLU_LINES, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(404, nButtonY + 42);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Default Fonts");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Default Fonts"));
 			this.Load += new EventHandler(this.EditDefaultFonts_Load);
 			this.ResumeLayout(false);
 		}

@@ -70,31 +70,31 @@ namespace Teltavik.Slp.SlpClientTools
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			AddRow("ID", this.labelId, 0, 80);
-			AddRow("Name", this.textName, 1, 200);
+			DialogLayout.AddRow(this, "ID", 110, this.labelId, 0, 80);
+			DialogLayout.AddRow(this, "Name", 110, this.textName, 1, 200);
 			this.textName.MaxLength = 40;
-			AddRow("Data Type", this.comboDataType, 2, 160);
+			DialogLayout.AddRow(this, "Data Type", 110, this.comboDataType, 2, 160);
 			this.comboDataType.DropDownStyle = ComboBoxStyle.DropDownList;
 			foreach (string sName in Enum.GetNames(typeof(dbType)))
 			{
 				this.comboDataType.Items.Add(sName);
 			}
-			AddRow("Size", this.numTextSize, 3, 70);
+			DialogLayout.AddRow(this, "Size", 110, this.numTextSize, 3, 70);
 			this.numTextSize.m_nMaxValue = 9999;
-			AddRow("Min", this.numTextMin, 4, 100);
-			AddRow("Max", this.numTextMax, 5, 100);
-			AddRow("Default", this.numTextDefault, 6, 100);
+			DialogLayout.AddRow(this, "Min", 110, this.numTextMin, 4, 100);
+			DialogLayout.AddRow(this, "Max", 110, this.numTextMax, 5, 100);
+			DialogLayout.AddRow(this, "Default", 110, this.numTextDefault, 6, 100);
 			// Range and default may be negative; nine digits either way.
 			foreach (NumTextBox numText in new NumTextBox[] { this.numTextMin, this.numTextMax, this.numTextDefault })
 			{
 				numText.m_nMinValue = -999999999;
 				numText.m_nMaxValue = 999999999;
 			}
-			AddRow("Edit Width", this.numTextEditWidth, 7, 70);
+			DialogLayout.AddRow(this, "Edit Width", 110, this.numTextEditWidth, 7, 70);
 			this.numTextEditWidth.m_nMaxValue = 999;
-			AddRow("Decimal Places", this.numTextDecPt, 8, 70);
+			DialogLayout.AddRow(this, "Decimal Places", 110, this.numTextDecPt, 8, 70);
 			this.numTextDecPt.m_nMaxValue = 9;
-			AddRow("Sequence No.", this.numTextSeqNo, 9, 70);
+			DialogLayout.AddRow(this, "Sequence No.", 110, this.numTextSeqNo, 9, 70);
 			this.numTextSeqNo.m_nMaxValue = 9999;
 
 			InitCheck(this.checkEnabled, "Enable", 12, 318, 10);
@@ -113,47 +113,12 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(labelValues);
 			this.Controls.Add(this.listValues);
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(408, 380);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 14;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(478, 380);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 15;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 408, 380, 14, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(552, 422);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Field Settings");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Field Settings"));
 			this.Load += new EventHandler(this.EditGeneralFieldDef_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(12, 15 + 30 * nRow);
-			label.Size = new Size(110, 20);
-			control.Location = new Point(130, 12 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
 		}
 
 		private void InitCheck(CheckBoxEx check, string sText, int nX, int nY, int nTabIndex)

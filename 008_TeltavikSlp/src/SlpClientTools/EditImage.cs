@@ -64,8 +64,6 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelNo = new LabelTitleEx();
-			LabelTitleEx labelName = new LabelTitleEx();
 			this.numTextImageNo = new NumTextBoxCtrl();
 			this.textBoxName = new TextBox();
 			this.labelSize = new LabelTitleEx();
@@ -74,22 +72,11 @@ namespace Teltavik.Slp.SlpClientTools
 			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelNo.Location = new Point(12, 15);
-			labelNo.Size = new Size(100, 20);
-			labelNo.Text = "Image No.";
-			this.numTextImageNo.Location = new Point(120, 12);
-			this.numTextImageNo.Size = new Size(80, 22);
+			DialogLayout.AddTitledBox(this, "Image No.", 100, this.numTextImageNo, 12, new Size(80, 22), 0);
 			this.numTextImageNo.MinimumValue = 1;
-			this.numTextImageNo.TabIndex = 0;
 			this.numTextImageNo.ValueChanged += new NumTextBoxCtrl.ValueChangedDelegate(this.numTextImageNo_ValueChanged);
-
-			labelName.Location = new Point(12, 45);
-			labelName.Size = new Size(100, 20);
-			labelName.Text = "TitleName";
-			this.textBoxName.Location = new Point(120, 42);
-			this.textBoxName.Size = new Size(300, 21);
+			DialogLayout.AddTitledBox(this, "TitleName", 100, this.textBoxName, 42, new Size(300, 21), 1);
 			this.textBoxName.MaxLength = 40;
-			this.textBoxName.TabIndex = 1;
 			this.textBoxName.TextChanged += new EventHandler(this.textBoxName_TextChanged);
 
 			this.labelSize.Location = new Point(120, 70);
@@ -114,22 +101,12 @@ namespace Teltavik.Slp.SlpClientTools
 
 			this.AcceptButton = this.buttonOK;
 			this.ClientSize = new Size(432, 347);
-			this.Controls.Add(labelNo);
-			this.Controls.Add(this.numTextImageNo);
-			this.Controls.Add(labelName);
-			this.Controls.Add(this.textBoxName);
 			this.Controls.Add(this.labelSize);
 			this.Controls.Add(this.pictureBoxImage);
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = "EditImage";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Image";
+			DialogLayout.SetDialogFrame(this, "Image");
 			this.Load += new EventHandler(this.EditImage_Load);
 			this.FormClosed += new FormClosedEventHandler(this.EditImage_FormClosed);
 			this.ResumeLayout(false);

@@ -131,14 +131,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.panelPreview.Size = new Size(200, 200);
 			this.panelPreview.Paint += new PaintEventHandler(this.panelPreview_Paint);
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(300, 300);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(404, 300);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(300, 300), new Point(404, 300), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(groupUpper);
 			this.Controls.Add(groupLower);
@@ -151,12 +144,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(buttonCancel);
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(516, 344);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.EditKeyboardKey_Load);
 			this.ResumeLayout(false);
 		}

@@ -42,12 +42,8 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			LabelTitleEx labelTable = new LabelTitleEx();
 			this.labelLookupTable = new LabelTitleEx();
-			LabelTitleEx labelNo = new LabelTitleEx();
-			LabelTitleEx labelText = new LabelTitleEx();
 			this.numTextNo = new NumTextBoxCtrl();
 			this.textBoxText = new TextBox();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
 			labelTable.Location = new Point(12, 15);
@@ -55,56 +51,19 @@ namespace Teltavik.Slp.SlpClientTools
 			labelTable.Text = "Lookup Table No.";
 			this.labelLookupTable.Location = new Point(150, 15);
 			this.labelLookupTable.Size = new Size(260, 20);
-
-			labelNo.Location = new Point(12, 45);
-			labelNo.Size = new Size(130, 20);
-			labelNo.Text = "No";
-			this.numTextNo.Location = new Point(150, 42);
-			this.numTextNo.Size = new Size(100, 22);
-			this.numTextNo.MinimumValue = 1;
-			this.numTextNo.MaximumValue = 9999;
-			this.numTextNo.TabIndex = 0;
-
-			labelText.Location = new Point(12, 75);
-			labelText.Size = new Size(130, 20);
-			labelText.Text = "Name";
-			this.textBoxText.Location = new Point(150, 72);
-			this.textBoxText.Size = new Size(260, 21);
-			this.textBoxText.MaxLength = 64;
-			this.textBoxText.TabIndex = 1;
-
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(230, 110);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 2;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(325, 110);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 3;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
-			this.ClientSize = new Size(424, 152);
 			this.Controls.Add(labelTable);
 			this.Controls.Add(this.labelLookupTable);
-			this.Controls.Add(labelNo);
-			this.Controls.Add(this.numTextNo);
-			this.Controls.Add(labelText);
-			this.Controls.Add(this.textBoxText);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
+
+			DialogLayout.AddTitledBox(this, "No", 130, this.numTextNo, 42, new Size(100, 22), 0);
+			this.numTextNo.MinimumValue = 1;
+			this.numTextNo.MaximumValue = 9999;
+			DialogLayout.AddTitledBox(this, "Name", 130, this.textBoxText, 72, new Size(260, 21), 1);
+			this.textBoxText.MaxLength = 64;
+			DialogLayout.AddWideOkCancel(this, 230, 110, 2, new EventHandler(this.buttonOK_Click));
+
+			this.ClientSize = new Size(424, 152);
 			this.Name = "EditLookupData";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Lookup Data";
+			DialogLayout.SetDialogFrame(this, "Lookup Data");
 			this.Load += new EventHandler(this.EditLookupData_Load);
 			this.ResumeLayout(false);
 		}

@@ -62,14 +62,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.textBoxName.Location = new Point(108, 42);
 			this.textBoxName.Size = new Size(200, 21);
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(80, 80);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(180, 80);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(80, 80), new Point(180, 80), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(this.labelNo);
 			this.Controls.Add(this.numericGroupNo);
@@ -80,12 +73,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.AcceptButton = buttonOK;
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(320, 122);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.EditNet4GroupPageName_Load);
 			this.ResumeLayout(false);
 		}

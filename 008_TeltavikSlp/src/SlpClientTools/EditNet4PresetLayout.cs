@@ -125,14 +125,7 @@ namespace Teltavik.Slp.SlpClientTools
 			buttonDelete.Text = ResourceManage.GetString("Delete");
 			buttonDelete.Location = new Point(444, 84);
 			buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(444, 306);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(444, 342);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(444, 306), new Point(444, 342), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(this.listViewKeys);
 			this.Controls.Add(buttonAdd);
@@ -142,13 +135,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(buttonCancel);
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(540, 384);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Default Key Layout");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Default Key Layout"));
 			this.Load += new EventHandler(this.EditNet4PresetLayout_Load);
 			this.ResumeLayout(false);
 		}

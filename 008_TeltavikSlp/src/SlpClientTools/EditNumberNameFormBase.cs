@@ -29,59 +29,18 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent(string sCaption, string sValueTitle, string sNameTitle, int nNameMaxLength)
 		{
-			LabelTitleEx labelValue = new LabelTitleEx();
-			LabelTitleEx labelTitle = new LabelTitleEx();
 			this.numTextValue = new NumTextBoxCtrl();
 			this.textBoxTitle = new TextBox();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelValue.Location = new Point(12, 15);
-			labelValue.Size = new Size(90, 20);
-			labelValue.Text = sValueTitle;
-			this.numTextValue.Location = new Point(110, 12);
-			this.numTextValue.Size = new Size(100, 22);
-			this.numTextValue.TabIndex = 0;
-
-			labelTitle.Location = new Point(12, 45);
-			labelTitle.Size = new Size(90, 20);
-			labelTitle.Text = sNameTitle;
-			this.textBoxTitle.Location = new Point(110, 42);
-			this.textBoxTitle.Size = new Size(240, 21);
+			DialogLayout.AddTitledBox(this, sValueTitle, 90, this.numTextValue, 12, new Size(100, 22), 0);
+			DialogLayout.AddTitledBox(this, sNameTitle, 90, this.textBoxTitle, 42, new Size(240, 21), 1);
 			this.textBoxTitle.MaxLength = nNameMaxLength;
-			this.textBoxTitle.TabIndex = 1;
+			DialogLayout.AddWideOkCancel(this, 170, 80, 2, new EventHandler(this.buttonOK_Click));
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(170, 80);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 2;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(265, 80);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 3;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(364, 122);
-			this.Controls.Add(labelValue);
-			this.Controls.Add(this.numTextValue);
-			this.Controls.Add(labelTitle);
-			this.Controls.Add(this.textBoxTitle);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = GetType().Name;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = sCaption;
+			DialogLayout.SetDialogFrame(this, sCaption);
 			this.Load += new EventHandler(this.EditNumberName_Load);
 			this.ResumeLayout(false);
 		}

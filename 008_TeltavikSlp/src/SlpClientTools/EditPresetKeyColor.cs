@@ -77,14 +77,7 @@ namespace Teltavik.Slp.SlpClientTools
 			buttonColor.Text = ResourceManage.GetString("Color...");
 			buttonColor.Location = new Point(324, 12);
 			buttonColor.Click += new EventHandler(this.buttonColor_Click);
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(324, 240);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(324, 276);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(324, 240), new Point(324, 276), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(this.listViewColors);
 			this.Controls.Add(labelName);
@@ -94,13 +87,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(buttonCancel);
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(420, 316);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Preset Key Colors");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Preset Key Colors"));
 			this.Load += new EventHandler(this.EditPresetKeyColor_Load);
 			this.ResumeLayout(false);
 		}

@@ -40,14 +40,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.textBoxName.Location = new Point(108, 12);
 			this.textBoxName.Size = new Size(200, 21);
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(80, 50);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(180, 50);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(80, 50), new Point(180, 50), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(labelName);
 			this.Controls.Add(this.textBoxName);
@@ -56,13 +49,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.AcceptButton = buttonOK;
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(320, 92);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Page Name");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Page Name"));
 			this.ResumeLayout(false);
 		}
 

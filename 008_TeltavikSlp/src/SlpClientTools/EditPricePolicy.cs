@@ -69,18 +69,7 @@ namespace Teltavik.Slp.SlpClientTools
 			groupRounding.Controls.Add(this.radioFixedOnly);
 			groupRounding.Controls.Add(this.radioWeighedOnly);
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(280, 280);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 5;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(350, 280);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 6;
+			DialogLayout.InitOkCancel(this.buttonOK, this.buttonCancel, 280, 280, 5, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(424, 322);
 			this.Controls.Add(labelRules);
@@ -89,13 +78,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(this.buttonCancel);
 			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Price Policy");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Price Policy"));
 			this.Load += new EventHandler(this.EditPricePolicy_Load);
 			this.ResumeLayout(false);
 		}

@@ -59,59 +59,25 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelNo = new LabelTitleEx();
-			LabelTitleEx labelName = new LabelTitleEx();
 			this.numTextSchemeNo = new NumTextBoxCtrl();
 			this.textBoxName = new TextBox();
 			this.buttonOK = new ButtonEx();
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelNo.Location = new Point(12, 55);
-			labelNo.Size = new Size(120, 20);
-			labelNo.Text = "Scheme No.";
-			this.numTextSchemeNo.Location = new Point(140, 52);
-			this.numTextSchemeNo.Size = new Size(80, 22);
-			this.numTextSchemeNo.MinimumValue = 1;
-			this.numTextSchemeNo.TabIndex = 0;
-
-			labelName.Location = new Point(12, 85);
-			labelName.Size = new Size(120, 20);
-			labelName.Text = "TitleName";
-			this.textBoxName.Location = new Point(140, 82);
-			this.textBoxName.Size = new Size(300, 21);
-			this.textBoxName.MaxLength = 40;
-			this.textBoxName.TabIndex = 1;
-
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Location = new Point(8, 5);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 2;
-			this.buttonOK.Text = "&OK";
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Back;
+			DialogLayout.InitToolButton(this.buttonOK, ButtonEx.ButtonTypes.OK, "&OK", 8, 5, 2, new EventHandler(this.buttonOK_Click));
 			this.buttonCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			this.buttonCancel.Location = new Point(384, 5);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 3;
-			this.buttonCancel.Text = "&Back";
-			this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
+			DialogLayout.InitToolButton(this.buttonCancel, ButtonEx.ButtonTypes.Back, "&Back", 384, 5, 3, new EventHandler(this.buttonCancel_Click));
 
 			this.ClientSize = new Size(454, 120);
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(this.buttonCancel);
-			this.Controls.Add(labelNo);
-			this.Controls.Add(this.numTextSchemeNo);
-			this.Controls.Add(labelName);
-			this.Controls.Add(this.textBoxName);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
+			DialogLayout.AddTitledBox(this, "Scheme No.", 120, this.numTextSchemeNo, 52, new Size(80, 22), 0);
+			this.numTextSchemeNo.MinimumValue = 1;
+			DialogLayout.AddTitledBox(this, "TitleName", 120, this.textBoxName, 82, new Size(300, 21), 1);
+			this.textBoxName.MaxLength = 40;
 			this.Name = "EditScheme";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Scheme";
+			DialogLayout.SetDialogFrame(this, "Scheme");
 			this.Load += new EventHandler(this.EditScheme_Load);
 			this.FormClosed += new FormClosedEventHandler(this.EditScheme_FormClosed);
 			this.ResumeLayout(false);

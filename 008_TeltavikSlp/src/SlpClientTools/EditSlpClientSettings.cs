@@ -30,60 +30,21 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelHost = new LabelTitleEx();
-			LabelTitleEx labelPort = new LabelTitleEx();
 			this.textHost = new TextBox();
 			this.numTextPort = new NumTextBox();
 			this.buttonOK = new ButtonEx();
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelHost.Text = ResourceManage.GetString("Server");
-			labelHost.Location = new Point(12, 15);
-			labelHost.Size = new Size(110, 20);
-			this.textHost.Location = new Point(130, 12);
-			this.textHost.Size = new Size(220, 21);
+			DialogLayout.AddRow(this, "Server", 110, this.textHost, 0, 220);
 			this.textHost.MaxLength = 255;
-			this.textHost.TabIndex = 0;
-
-			labelPort.Text = ResourceManage.GetString("Port");
-			labelPort.Location = new Point(12, 45);
-			labelPort.Size = new Size(110, 20);
-			this.numTextPort.Location = new Point(130, 42);
-			this.numTextPort.Size = new Size(80, 21);
+			DialogLayout.AddRow(this, "Port", 110, this.numTextPort, 1, 80);
 			this.numTextPort.m_nMinValue = 1;
 			this.numTextPort.m_nMaxValue = 65535;
-			this.numTextPort.TabIndex = 1;
-
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(130, 82);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 2;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(200, 82);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 3;
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 130, 82, 2, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(366, 124);
-			this.Controls.Add(labelHost);
-			this.Controls.Add(this.textHost);
-			this.Controls.Add(labelPort);
-			this.Controls.Add(this.numTextPort);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterScreen;
-			this.Text = ResourceManage.GetString("Server Connection");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Server Connection"), FormStartPosition.CenterScreen, false);
 			this.Load += new EventHandler(this.EditSlpClientSettings_Load);
 			this.ResumeLayout(false);
 		}

@@ -41,46 +41,12 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			this.listBoxGroups = new ListBox();
 			this.buttonAdd = new ButtonEx();
-			ButtonEx buttonEdit = new ButtonEx();
-			ButtonEx buttonDel = new ButtonEx();
-			ButtonEx buttonExit = new ButtonEx();
 			this.SuspendLayout();
 
-			this.listBoxGroups.Location = new Point(16, 16);
-			this.listBoxGroups.Size = new Size(248, 260);
-			this.listBoxGroups.DoubleClick += new EventHandler(this.buttonEdit_Click);
-
-			this.buttonAdd.ButtonType = ButtonEx.ButtonTypes.Add;
-			this.buttonAdd.Text = ResourceManage.GetString("&Add");
-			this.buttonAdd.Location = new Point(276, 16);
-			this.buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
-			buttonEdit.ButtonType = ButtonEx.ButtonTypes.Edit;
-			buttonEdit.Text = ResourceManage.GetString("&Edit");
-			buttonEdit.Location = new Point(276, 52);
-			buttonEdit.Click += new EventHandler(this.buttonEdit_Click);
-			buttonDel.ButtonType = ButtonEx.ButtonTypes.Delete;
-			buttonDel.Text = ResourceManage.GetString("&Delete");
-			buttonDel.Location = new Point(276, 88);
-			buttonDel.Click += new EventHandler(this.buttonDel_Click);
-			buttonExit.ButtonType = ButtonEx.ButtonTypes.Exit;
-			buttonExit.Text = ResourceManage.GetString("&Exit");
-			buttonExit.DialogResult = DialogResult.OK;
-			buttonExit.Location = new Point(276, 246);
-
-			this.Controls.Add(this.listBoxGroups);
-			this.Controls.Add(this.buttonAdd);
-			this.Controls.Add(buttonEdit);
-			this.Controls.Add(buttonDel);
-			this.Controls.Add(buttonExit);
-			this.CancelButton = buttonExit;
+			DialogLayout.AddEntryList(this, this.listBoxGroups, 260, this.buttonAdd, new EventHandler(this.buttonAdd_Click),
+				new EventHandler(this.buttonEdit_Click), new EventHandler(this.buttonDel_Click));
 			this.ClientSize = new Size(360, 292);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Data Distribution Machine Settings");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Data Distribution Machine Settings"));
 			this.Load += new EventHandler(this.EditUni7MachineFields_Load);
 			this.ResumeLayout(false);
 		}

@@ -36,61 +36,23 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent(string sCaption, string sValueTitle, int nMinValue, int nMaxValue, int nExtraRows)
 		{
-			LabelTitleEx labelValue = new LabelTitleEx();
-			LabelTitleEx labelName = new LabelTitleEx();
 			this.numTextValue = new NumTextBox();
 			this.textName = new TextBox();
 			this.buttonOK = new ButtonEx();
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelValue.Text = ResourceManage.GetString(sValueTitle);
-			labelValue.Location = new Point(12, 15);
-			labelValue.Size = new Size(100, 20);
-			this.numTextValue.Location = new Point(120, 12);
-			this.numTextValue.Size = new Size(80, 21);
+			DialogLayout.AddRow(this, sValueTitle, 100, this.numTextValue, 0, 80);
 			this.numTextValue.m_nMinValue = nMinValue;
 			this.numTextValue.m_nMaxValue = nMaxValue;
-			this.numTextValue.TabIndex = 0;
-
-			labelName.Text = ResourceManage.GetString("Name");
-			labelName.Location = new Point(12, 45);
-			labelName.Size = new Size(100, 20);
-			this.textName.Location = new Point(120, 42);
-			this.textName.Size = new Size(200, 21);
+			DialogLayout.AddRow(this, "Name", 100, this.textName, 1, 200);
 			this.textName.MaxLength = 40;
-			this.textName.TabIndex = 1;
 
 			int nButtonTop = 80 + 30 * nExtraRows;
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(120, nButtonTop);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 2 + nExtraRows;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(190, nButtonTop);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 3 + nExtraRows;
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 120, nButtonTop, 2 + nExtraRows, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(336, nButtonTop + 42);
-			this.Controls.Add(labelValue);
-			this.Controls.Add(this.numTextValue);
-			this.Controls.Add(labelName);
-			this.Controls.Add(this.textName);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString(sCaption);
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString(sCaption));
 			this.Load += new EventHandler(this.EditUnitProp_Load);
 			this.ResumeLayout(false);
 		}

@@ -30,74 +30,24 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelUserName = new LabelTitleEx();
-			LabelTitleEx labelPassword = new LabelTitleEx();
-			LabelTitleEx labelConfirm = new LabelTitleEx();
 			this.textBoxUserName = new TextBox();
 			this.textBoxPassword = new TextBox();
 			this.textBoxConfirm = new TextBox();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelUserName.Location = new Point(12, 15);
-			labelUserName.Size = new Size(130, 20);
-			labelUserName.Text = "User Name";
-			this.textBoxUserName.Location = new Point(150, 12);
-			this.textBoxUserName.Size = new Size(200, 21);
+			DialogLayout.AddTitledBox(this, "User Name", 130, this.textBoxUserName, 12, new Size(200, 21), 0);
 			this.textBoxUserName.MaxLength = 32;
-			this.textBoxUserName.TabIndex = 0;
-
-			labelPassword.Location = new Point(12, 45);
-			labelPassword.Size = new Size(130, 20);
-			labelPassword.Text = "Password";
-			this.textBoxPassword.Location = new Point(150, 42);
-			this.textBoxPassword.Size = new Size(200, 21);
+			DialogLayout.AddTitledBox(this, "Password", 130, this.textBoxPassword, 42, new Size(200, 21), 1);
 			this.textBoxPassword.MaxLength = 32;
 			this.textBoxPassword.PasswordChar = '*';
-			this.textBoxPassword.TabIndex = 1;
-
-			labelConfirm.Location = new Point(12, 75);
-			labelConfirm.Size = new Size(130, 20);
-			labelConfirm.Text = "Confirm Password";
-			this.textBoxConfirm.Location = new Point(150, 72);
-			this.textBoxConfirm.Size = new Size(200, 21);
+			DialogLayout.AddTitledBox(this, "Confirm Password", 130, this.textBoxConfirm, 72, new Size(200, 21), 2);
 			this.textBoxConfirm.MaxLength = 32;
 			this.textBoxConfirm.PasswordChar = '*';
-			this.textBoxConfirm.TabIndex = 2;
+			DialogLayout.AddWideOkCancel(this, 170, 110, 3, new EventHandler(this.buttonOK_Click));
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(170, 110);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 3;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(265, 110);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 4;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(364, 152);
-			this.Controls.Add(labelUserName);
-			this.Controls.Add(this.textBoxUserName);
-			this.Controls.Add(labelPassword);
-			this.Controls.Add(this.textBoxPassword);
-			this.Controls.Add(labelConfirm);
-			this.Controls.Add(this.textBoxConfirm);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = "EditUserName";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "User Name";
+			DialogLayout.SetDialogFrame(this, "User Name");
 			this.Load += new EventHandler(this.EditUserName_Load);
 			this.ResumeLayout(false);
 		}

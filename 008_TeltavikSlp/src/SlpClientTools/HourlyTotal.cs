@@ -31,15 +31,7 @@ namespace Teltavik.Slp.SlpClientTools
 			scaleColId = m_nId_ScaleId;
 			pluColId = m_nId_PluId;
 			dateColId = m_nId_PluDateTime;
-
-			slpClient.GetSelectProdRecords(
-				SlpProdTableId.PRODUCTION_CUSTOMER,
-				null,
-				StartDate.ToString("yyyy-MM-dd 0:00:00"),
-				EndDate.ToString("yyyy-MM-dd 23:59:59"),
-				out allList);
-			if (allList == null)
-				allList = new ArrayList();
+			GetRecordsOfDays(SlpProdTableId.PRODUCTION_CUSTOMER);
 		}
 
 		/// <summary>

@@ -57,7 +57,6 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			LabelTitleEx labelLicense = new LabelTitleEx();
-			LabelTitleEx labelLanguage = new LabelTitleEx();
 			this.textLicense = new TextBox();
 			this.checkAccept = new CheckBoxEx();
 			this.comboLanguage = new ComboBoxEx();
@@ -80,45 +79,17 @@ namespace Teltavik.Slp.SlpClientTools
 			this.checkAccept.Size = new Size(460, 22);
 			this.checkAccept.TabIndex = 0;
 			this.checkAccept.CheckedChanged += new EventHandler(this.checkAccept_CheckedChanged);
-
-			labelLanguage.Text = ResourceManage.GetString("Language");
-			labelLanguage.Location = new Point(12, 299);
-			labelLanguage.Size = new Size(120, 20);
-			this.comboLanguage.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboLanguage.Location = new Point(140, 296);
-			this.comboLanguage.Size = new Size(200, 21);
-			this.comboLanguage.TabIndex = 1;
-
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(340, 334);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 2;
-			this.buttonOK.Enabled = false;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(410, 334);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 3;
-
-			this.ClientSize = new Size(484, 376);
 			this.Controls.Add(labelLicense);
 			this.Controls.Add(this.textLicense);
 			this.Controls.Add(this.checkAccept);
-			this.Controls.Add(labelLanguage);
-			this.Controls.Add(this.comboLanguage);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterScreen;
-			this.Text = SlpApp.theApp.sSoftName;
+
+			this.comboLanguage.DropDownStyle = ComboBoxStyle.DropDownList;
+			DialogLayout.AddTitledBox(this, ResourceManage.GetString("Language"), 120, this.comboLanguage, 296, new Size(200, 21), 1);
+			this.buttonOK.Enabled = false;
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 340, 334, 2, new EventHandler(this.buttonOK_Click));
+
+			this.ClientSize = new Size(484, 376);
+			DialogLayout.SetDialogFrame(this, SlpApp.theApp.sSoftName, FormStartPosition.CenterScreen, true);
 			this.Load += new EventHandler(this.InitializeFirst_Load);
 			this.ResumeLayout(false);
 		}

@@ -39,46 +39,12 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			this.listBoxItems = new ListBox();
-			ButtonEx buttonAdd = new ButtonEx();
-			ButtonEx buttonEdit = new ButtonEx();
-			ButtonEx buttonDel = new ButtonEx();
-			ButtonEx buttonExit = new ButtonEx();
 			this.SuspendLayout();
 
-			this.listBoxItems.Location = new Point(16, 16);
-			this.listBoxItems.Size = new Size(248, 394);
-			this.listBoxItems.DoubleClick += new EventHandler(this.buttonEdit_Click);
-
-			buttonAdd.ButtonType = ButtonEx.ButtonTypes.Add;
-			buttonAdd.Text = ResourceManage.GetString("&Add");
-			buttonAdd.Location = new Point(276, 16);
-			buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
-			buttonEdit.ButtonType = ButtonEx.ButtonTypes.Edit;
-			buttonEdit.Text = ResourceManage.GetString("&Edit");
-			buttonEdit.Location = new Point(276, 52);
-			buttonEdit.Click += new EventHandler(this.buttonEdit_Click);
-			buttonDel.ButtonType = ButtonEx.ButtonTypes.Delete;
-			buttonDel.Text = ResourceManage.GetString("&Delete");
-			buttonDel.Location = new Point(276, 88);
-			buttonDel.Click += new EventHandler(this.buttonDel_Click);
-			buttonExit.ButtonType = ButtonEx.ButtonTypes.Exit;
-			buttonExit.Text = ResourceManage.GetString("&Exit");
-			buttonExit.DialogResult = DialogResult.OK;
-			buttonExit.Location = new Point(276, 380);
-
-			this.Controls.Add(this.listBoxItems);
-			this.Controls.Add(buttonAdd);
-			this.Controls.Add(buttonEdit);
-			this.Controls.Add(buttonDel);
-			this.Controls.Add(buttonExit);
-			this.CancelButton = buttonExit;
+			DialogLayout.AddEntryList(this, this.listBoxItems, 394, new ButtonEx(), new EventHandler(this.buttonAdd_Click),
+				new EventHandler(this.buttonEdit_Click), new EventHandler(this.buttonDel_Click));
 			this.ClientSize = new Size(360, 424);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.Net4ConfigSettingSelection_Load);
 			this.ResumeLayout(false);
 		}
@@ -90,48 +56,37 @@ namespace Teltavik.Slp.SlpClientTools
 			switch (m_nFieldType)
 			{
 				case ConfigNet4FieldType.ConfigNet4_KeyLockDisplayKey:
-					m_nSize = m_aConfig.m_nKeyLockDisplaySize;
-					m_aFields = m_aConfig.m_aKeyLockDisplayFields;
-					return "Key Lock:Display Key Settings";
+					return TakeFields(m_aConfig.m_nKeyLockDisplaySize, m_aConfig.m_aKeyLockDisplayFields, "Key Lock:Display Key Settings");
 				case ConfigNet4FieldType.ConfigNet4_KeyLockFunctionKey:
-					m_nSize = m_aConfig.m_nKeyLockFunctionSize;
-					m_aFields = m_aConfig.m_aKeyLockFunctionFields;
-					return "Key Lock:Function Key Settings";
+					return TakeFields(m_aConfig.m_nKeyLockFunctionSize, m_aConfig.m_aKeyLockFunctionFields, "Key Lock:Function Key Settings");
 				case ConfigNet4FieldType.ConfigNet4_KeyLockStrokeKey:
-					m_nSize = m_aConfig.m_nKeyLockStrokeSize;
-					m_aFields = m_aConfig.m_aKeyLockStrokeFields;
-					return "Key Lock:Stroke Key Settings";
+					return TakeFields(m_aConfig.m_nKeyLockStrokeSize, m_aConfig.m_aKeyLockStrokeFields, "Key Lock:Stroke Key Settings");
 				case ConfigNet4FieldType.ConfigNet4_PluOverwrite:
-					m_nSize = m_aConfig.m_nPluSize;
-					m_aFields = m_aConfig.m_aPluFields;
-					return "PLU Overwrite Settings";
+					return TakeFields(m_aConfig.m_nPluSize, m_aConfig.m_aPluFields, "PLU Overwrite Settings");
 				case ConfigNet4FieldType.ConfigNet4_DataDistributionData:
-					m_nSize = m_aConfig.m_nDataDisDataSize;
-					m_aFields = m_aConfig.m_aDataDistributionDataFields;
-					return "Data Distribution Data Settings";
+					return TakeFields(m_aConfig.m_nDataDisDataSize, m_aConfig.m_aDataDistributionDataFields, "Data Distribution Data Settings");
 				case ConfigNet4FieldType.ConfigNet4_PresetReportCumulative:
-					m_nSize = m_aConfig.m_nPresetReportCumuSize;
-					m_aFields = m_aConfig.m_aPresetReportCumuFields;
-					return "Preset Report Cumulative Settings";
+					return TakeFields(m_aConfig.m_nPresetReportCumuSize, m_aConfig.m_aPresetReportCumuFields, "Preset Report Cumulative Settings");
 				case ConfigNet4FieldType.ConfigNet4_PresetReportDaily:
-					m_nSize = m_aConfig.m_nPresetReportDailySize;
-					m_aFields = m_aConfig.m_aPresetReportDailyFields;
-					return "Preset Report Daily Settings";
+					return TakeFields(m_aConfig.m_nPresetReportDailySize, m_aConfig.m_aPresetReportDailyFields, "Preset Report Daily Settings");
 				case ConfigNet4FieldType.ConfigNet4_PresetReportWeekly:
-					m_nSize = m_aConfig.m_nPresetReportWeeklySize;
-					m_aFields = m_aConfig.m_aPresetReportWeeklyFields;
-					return "Preset Report Weekly Settings";
+					return TakeFields(m_aConfig.m_nPresetReportWeeklySize, m_aConfig.m_aPresetReportWeeklyFields, "Preset Report Weekly Settings");
 				case ConfigNet4FieldType.ConfigNet4_DataStorageTotalAdd:
-					m_nSize = m_aConfig.m_nDataStorageTotalSize;
-					m_aFields = m_aConfig.m_aDataStorageTotalFields;
-					return "Data Storage Total Add Settings";
+					return TakeFields(m_aConfig.m_nDataStorageTotalSize, m_aConfig.m_aDataStorageTotalFields, "Data Storage Total Add Settings");
 				case ConfigNet4FieldType.ConfigNet4_TotalPrintSetting:
-					m_nSize = m_aConfig.m_nTotalPrintSettingSize;
-					m_aFields = m_aConfig.m_aDataTotalPrintSettingFields;
-					return "Total Print Settings";
+					return TakeFields(m_aConfig.m_nTotalPrintSettingSize, m_aConfig.m_aDataTotalPrintSettingFields, "Total Print Settings");
 				default:
 					return string.Empty;
 			}
+		}
+
+		/// <summary>Takes the entries and the size of an area.</summary>
+		/// <returns>The area's title, sTitle</returns>
+		private string TakeFields(int nSize, ArrayList aFields, string sTitle)
+		{
+			m_nSize = nSize;
+			m_aFields = aFields;
+			return sTitle;
 		}
 
 		private void Net4ConfigSettingSelection_Load(object sender, EventArgs e)

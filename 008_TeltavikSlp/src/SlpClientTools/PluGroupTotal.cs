@@ -57,11 +57,7 @@ namespace Teltavik.Slp.SlpClientTools
 			dateColId = m_nId_PluDateTime;
 			scaleColId = m_nId_ScaleId;
 			pluColId = m_nId_PluId;
-			slpClient.GetSelectProdRecords(m_nTableId, null,
-				StartDate.ToString("yyyy-MM-dd 0:00:00"), EndDate.ToString("yyyy-MM-dd 23:59:59"),
-				out allList);
-			if (allList == null)
-				allList = new ArrayList();
+			GetRecordsOfDays(m_nTableId);
 		}
 
 		/// <summary>

@@ -95,12 +95,7 @@ namespace Teltavik.Slp.SlpClientTools
 			AddButton(ButtonEx.ButtonTypes.OK, "OK", new Point(nX, nTop), new EventHandler(this.buttonOK_Click));
 			AddButton(ButtonEx.ButtonTypes.Cancel, "Cancel", new Point(nX, nTop + 36), new EventHandler(this.buttonCancel_Click));
 			this.ClientSize = clientSize;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.FormClosed += new FormClosedEventHandler(this.PresetEditor_FormClosed);
 		}
 

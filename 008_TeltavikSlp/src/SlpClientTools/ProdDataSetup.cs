@@ -35,20 +35,14 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelStartDay = new LabelTitleEx();
 			this.comboStartDay = new ComboBoxEx();
 			this.checkLandscape = new CheckBoxEx();
 			this.buttonOK = new ButtonEx();
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelStartDay.Text = ResourceManage.GetString("Start Day of Week");
-			labelStartDay.Location = new Point(12, 15);
-			labelStartDay.Size = new Size(150, 20);
 			this.comboStartDay.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboStartDay.Location = new Point(170, 12);
-			this.comboStartDay.Size = new Size(150, 21);
-			this.comboStartDay.TabIndex = 0;
+			DialogLayout.AddRow(this, "Start Day of Week", 150, this.comboStartDay, 0, 150);
 			// Item i is day i of the week, Sunday first, as SlpDayOfWeek and DayOfWeek count.
 			string[] aDayNames = CultureInfo.CurrentCulture.DateTimeFormat.DayNames;
 			for (int i = 0; i < 7; i++)
@@ -60,34 +54,11 @@ namespace Teltavik.Slp.SlpClientTools
 			this.checkLandscape.Location = new Point(12, 45);
 			this.checkLandscape.Size = new Size(300, 22);
 			this.checkLandscape.TabIndex = 1;
-
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(190, 82);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 2;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(260, 82);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 3;
+			this.Controls.Add(this.checkLandscape);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 190, 82, 2, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(336, 124);
-			this.Controls.Add(labelStartDay);
-			this.Controls.Add(this.comboStartDay);
-			this.Controls.Add(this.checkLandscape);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.ProdDataSetup_Load);
 			this.ResumeLayout(false);
 		}

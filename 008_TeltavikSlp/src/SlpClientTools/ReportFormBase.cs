@@ -93,13 +93,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString(m_sTitleKey);
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString(m_sTitleKey));
 
 			buttonSetup = NewButton("Print Setup", ButtonEx.ButtonTypes.Setup, 8);
 			buttonSetup.Click += new EventHandler(buttonSetup_Click);

@@ -41,13 +41,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.Text = ResourceManage.GetString("Scale Comms Monitor");
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Scale Comms Monitor"));
 			this.ClientSize = new Size(520, 360);
 
 			labelStatus = new LabelTitleEx();

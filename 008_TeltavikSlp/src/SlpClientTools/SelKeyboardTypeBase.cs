@@ -42,14 +42,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.radioSecond.Location = new Point(20, 46);
 			this.radioSecond.Size = new Size(220, 24);
 
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Text = ResourceManage.GetString("OK");
-			buttonOK.Location = new Point(40, 86);
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.Text = ResourceManage.GetString("Cancel");
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(140, 86);
+			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(40, 86), new Point(140, 86), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(this.radioFirst);
 			this.Controls.Add(this.radioSecond);
@@ -58,13 +51,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.AcceptButton = buttonOK;
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new Size(260, 130);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString(sTitle);
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString(sTitle));
 			this.Load += new EventHandler(this.SelKeyboardType_Load);
 			this.ResumeLayout(false);
 		}

@@ -52,31 +52,11 @@ namespace Teltavik.Slp.SlpClientTools
 			this.listDbs.DoubleClick += new EventHandler(this.buttonOK_Click);
 			this.listDbs.SelectedIndexChanged += new EventHandler(this.listDbs_SelectedIndexChanged);
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(240, 242);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 1;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(310, 242);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 2;
+			this.Controls.Add(this.listDbs);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 240, 242, 1, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(384, 284);
-			this.Controls.Add(this.listDbs);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterScreen;
-			this.Text = ResourceManage.GetString("Select Department");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Select Department"), FormStartPosition.CenterScreen, true);
 			this.Load += new EventHandler(this.SelectDepartmentDb_Load);
 			this.ResumeLayout(false);
 		}

@@ -53,15 +53,15 @@ namespace Teltavik.Slp.SlpClientTools
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			AddRow("SMTP Server", this.textServer, 0, 260);
-			AddRow("Port", this.numTextPort, 1, 70);
+			DialogLayout.AddRow(this, "SMTP Server", 120, this.textServer, 0, 260);
+			DialogLayout.AddRow(this, "Port", 120, this.numTextPort, 1, 70);
 			this.numTextPort.m_nMinValue = 1;
 			this.numTextPort.m_nMaxValue = 65535;
-			AddRow("User", this.textUser, 2, 200);
-			AddRow("Password", this.textPassword, 3, 200);
+			DialogLayout.AddRow(this, "User", 120, this.textUser, 2, 200);
+			DialogLayout.AddRow(this, "Password", 120, this.textPassword, 3, 200);
 			this.textPassword.UseSystemPasswordChar = true;
-			AddRow("From", this.textFrom, 4, 260);
-			AddRow("To", this.textTo, 5, 260);
+			DialogLayout.AddRow(this, "From", 120, this.textFrom, 4, 260);
+			DialogLayout.AddRow(this, "To", 120, this.textTo, 5, 260);
 
 			LabelTitleEx labelTriggers = new LabelTitleEx();
 			labelTriggers.Text = ResourceManage.GetString("Send Mail When");
@@ -78,47 +78,12 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(labelTriggers);
 			this.Controls.Add(this.listTriggers);
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(268, 284);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 7;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(338, 284);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 8;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 268, 284, 7, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(414, 326);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("E-mail Settings");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("E-mail Settings"));
 			this.Load += new EventHandler(this.SelectEmailSetup_Load);
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow.</summary>
-		private void AddRow(string sTitle, Control control, int nRow, int nWidth)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(12, 15 + 30 * nRow);
-			label.Size = new Size(120, 20);
-			control.Location = new Point(140, 12 + 30 * nRow);
-			control.Size = new Size(nWidth, 21);
-			control.TabIndex = nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
 		}
 
 		private static string TriggerName(SlpEmailTrigger nTrigger)

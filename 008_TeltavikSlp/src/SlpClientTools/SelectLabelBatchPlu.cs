@@ -50,24 +50,15 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void InitializeComponent()
 		{
-			LabelTitleEx labelPluNo = new LabelTitleEx();
-			LabelTitleEx labelQuantity = new LabelTitleEx();
 			this.numTextPluNo = new NumTextBoxCtrl();
 			this.numTextQuantity = new NumTextBoxCtrl();
 			this.labelPluName = new LabelTitleEx();
 			ButtonEx buttonSelect = new ButtonEx();
-			ButtonEx buttonOK = new ButtonEx();
-			ButtonEx buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			labelPluNo.Location = new Point(12, 15);
-			labelPluNo.Size = new Size(90, 20);
-			labelPluNo.Text = "PLU No.";
-			this.numTextPluNo.Location = new Point(110, 12);
-			this.numTextPluNo.Size = new Size(100, 22);
+			DialogLayout.AddTitledBox(this, "PLU No.", 90, this.numTextPluNo, 12, new Size(100, 22), 0);
 			this.numTextPluNo.MinimumValue = 1;
 			this.numTextPluNo.MaximumValue = 999999;
-			this.numTextPluNo.TabIndex = 0;
 			this.numTextPluNo.ValueChanged += new NumTextBoxCtrl.ValueChangedDelegate(this.numTextPluNo_ValueChanged);
 			buttonSelect.ButtonType = ButtonEx.ButtonTypes.Select;
 			buttonSelect.Location = new Point(220, 9);
@@ -77,48 +68,17 @@ namespace Teltavik.Slp.SlpClientTools
 			buttonSelect.Click += new EventHandler(this.buttonSelect_Click);
 			this.labelPluName.Location = new Point(110, 42);
 			this.labelPluName.Size = new Size(240, 20);
-
-			labelQuantity.Location = new Point(12, 72);
-			labelQuantity.Size = new Size(90, 20);
-			labelQuantity.Text = "Quantity";
-			this.numTextQuantity.Location = new Point(110, 69);
-			this.numTextQuantity.Size = new Size(100, 22);
-			this.numTextQuantity.MinimumValue = 1;
-			this.numTextQuantity.MaximumValue = 999;
-			this.numTextQuantity.TabIndex = 2;
-
-			buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			buttonOK.Location = new Point(170, 105);
-			buttonOK.Size = new Size(85, 30);
-			buttonOK.TabIndex = 3;
-			buttonOK.Text = "&OK";
-			buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(265, 105);
-			buttonCancel.Size = new Size(85, 30);
-			buttonCancel.TabIndex = 4;
-			buttonCancel.Text = "&Cancel";
-
-			this.AcceptButton = buttonOK;
-			this.CancelButton = buttonCancel;
-			this.ClientSize = new Size(364, 147);
-			this.Controls.Add(labelPluNo);
-			this.Controls.Add(this.numTextPluNo);
 			this.Controls.Add(buttonSelect);
 			this.Controls.Add(this.labelPluName);
-			this.Controls.Add(labelQuantity);
-			this.Controls.Add(this.numTextQuantity);
-			this.Controls.Add(buttonOK);
-			this.Controls.Add(buttonCancel);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
+
+			DialogLayout.AddTitledBox(this, "Quantity", 90, this.numTextQuantity, 69, new Size(100, 22), 2);
+			this.numTextQuantity.MinimumValue = 1;
+			this.numTextQuantity.MaximumValue = 999;
+			DialogLayout.AddWideOkCancel(this, 170, 105, 3, new EventHandler(this.buttonOK_Click));
+
+			this.ClientSize = new Size(364, 147);
 			this.Name = "SelectLabelBatchPlu";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Label Batch Item";
+			DialogLayout.SetDialogFrame(this, "Label Batch Item");
 			this.Load += new EventHandler(this.SelectLabelBatchPlu_Load);
 			this.ResumeLayout(false);
 		}

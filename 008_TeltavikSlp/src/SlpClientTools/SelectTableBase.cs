@@ -93,12 +93,7 @@ namespace Teltavik.Slp.SlpClientTools
 			//
 			this.ClientSize = new Size(749, 667);
 			this.Controls.Add(this.selectionList);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.SelectTableBase_Load);
 			this.Shown += new EventHandler(this.SelectTableBase_Shown);
 			this.ResumeLayout(false);

@@ -90,30 +90,13 @@ namespace Teltavik.Slp.SlpClientTools
 			this.gridFields.Columns[COL_TO].Width = 70;
 			this.Controls.Add(this.gridFields);
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(310, 384);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = 5;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(380, 384);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = 6;
+			DialogLayout.InitOkCancel(this.buttonOK, this.buttonCancel, 310, 384, 5, new EventHandler(this.buttonOK_Click));
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(this.buttonCancel);
 
 			this.ClientSize = new Size(454, 426);
 			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString("Item Import Setup");
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString("Item Import Setup"));
 			this.Load += new EventHandler(this.SetupItemImport_Load);
 			this.ResumeLayout(false);
 		}

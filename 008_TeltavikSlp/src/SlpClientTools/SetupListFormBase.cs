@@ -124,13 +124,7 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			this.ClientSize = new Size(nWidth, nHeight);
 			this.CancelButton = buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString(sCaption);
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString(sCaption));
 		}
 		#endregion
 

@@ -51,55 +51,20 @@ namespace Teltavik.Slp.SlpClientTools
 			this.buttonCancel = new ButtonEx();
 			this.SuspendLayout();
 
-			AddRow("File", this.labelFile, 0);
-			AddRow("Data", this.comboData, 1);
-			AddRow("Keyboard", this.labelKeyboard, 2);
-			AddRow("Format", this.comboFormat, 3);
+			DialogLayout.AddRow(this, "File", 110, this.labelFile, 0, 350);
+			DialogLayout.AddRow(this, "Data", 110, this.comboData, 1, 350);
+			DialogLayout.AddRow(this, "Keyboard", 110, this.labelKeyboard, 2, 350);
+			DialogLayout.AddRow(this, "Format", 110, this.comboFormat, 3, 350);
 			this.comboData.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboFormat.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboFormat.Items.Add(ResourceManage.GetString("Text (tab separated)"));
 			this.comboFormat.Items.Add(ResourceManage.GetString("XML"));
 
-			this.buttonOK.ButtonType = ButtonEx.ButtonTypes.OK;
-			this.buttonOK.Text = ResourceManage.GetString("OK");
-			this.buttonOK.Location = new Point(348, nButtonTop);
-			this.buttonOK.Size = new Size(62, 30);
-			this.buttonOK.TabIndex = nButtonTabIndex;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-			this.buttonCancel.Text = ResourceManage.GetString("Cancel");
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(418, nButtonTop);
-			this.buttonCancel.Size = new Size(62, 30);
-			this.buttonCancel.TabIndex = nButtonTabIndex + 1;
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
+			DialogLayout.AddOkCancel(this, this.buttonOK, this.buttonCancel, 348, nButtonTop, nButtonTabIndex, new EventHandler(this.buttonOK_Click));
 
 			this.ClientSize = new Size(492, nButtonTop + 42);
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = ResourceManage.GetString(sCaption);
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString(sCaption));
 			this.ResumeLayout(false);
-		}
-
-		/// <summary>A title and its box on row nRow.</summary>
-		private void AddRow(string sTitle, Control control, int nRow)
-		{
-			LabelTitleEx label = new LabelTitleEx();
-			label.Text = ResourceManage.GetString(sTitle);
-			label.Location = new Point(12, 15 + 30 * nRow);
-			label.Size = new Size(110, 20);
-			control.Location = new Point(130, 12 + 30 * nRow);
-			control.Size = new Size(350, 21);
-			control.TabIndex = nRow;
-			this.Controls.Add(label);
-			this.Controls.Add(control);
 		}
 
 		/// <summary>True when the user may export or import the table (the client is set).</summary>

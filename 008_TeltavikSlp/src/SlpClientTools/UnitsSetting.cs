@@ -94,12 +94,7 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(this.buttonDelete);
 			this.Controls.Add(this.buttonClose);
 			this.CancelButton = this.buttonClose;
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, null);
 			this.Load += new EventHandler(this.UnitsSetting_Load);
 			this.ResumeLayout(false);
 		}

@@ -21,13 +21,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// </summary>
 		protected void InitializeDialog(string sTitle, Size clientSize, int nOKLeft, int nButtonsTop)
 		{
-			this.Text = ResourceManage.GetString(sTitle);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			DialogLayout.SetDialogFrame(this, ResourceManage.GetString(sTitle));
 			this.ClientSize = clientSize;
 
 			ButtonEx buttonOK = new ButtonEx();

@@ -116,14 +116,8 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			this.Controls.Add(this.numTextNo);
 			this.Controls.Add(labelHeaderText);
 			this.Controls.Add(this.descText);
-			this.Font = new Font("Tahoma", 9F);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = sName;
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = sRecordName;
+			DialogLayout.SetDialogFrame(this, sRecordName);
 			this.Load += new EventHandler(this.EditIzRecord_Load);
 			this.Shown += new EventHandler(this.EditIzRecord_Shown);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.EditIzRecord_Closing);
