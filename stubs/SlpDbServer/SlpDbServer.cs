@@ -186,11 +186,7 @@ namespace Teltavik.Slp.SlpDbServer
 				string sFile = TableFile(nTableId);
 				string sTemp = sFile + ".tmp";
 				copy.WriteXml(sTemp, XmlWriteMode.WriteSchema);
-				if (File.Exists(sFile))
-				{
-					File.Delete(sFile);
-				}
-				File.Move(sTemp, sFile);
+				ReplaceFile(sTemp, sFile);
 			}
 		}
 
@@ -322,11 +318,7 @@ namespace Teltavik.Slp.SlpDbServer
 				{
 					new BinaryFormatter().Serialize(fs, obj);
 				}
-				if (File.Exists(sFile))
-				{
-					File.Delete(sFile);
-				}
-				File.Move(sTemp, sFile);
+				ReplaceFile(sTemp, sFile);
 			}
 		}
 
@@ -570,6 +562,16 @@ namespace Teltavik.Slp.SlpDbServer
 				}
 			}
 			return true;
+		}
+
+		/// <summary>Puts a file just written under a temporary name in place of a stored one.</summary>
+		private static void ReplaceFile(string sTemp, string sFile)
+		{
+			if (File.Exists(sFile))
+			{
+				File.Delete(sFile);
+			}
+			File.Move(sTemp, sFile);
 		}
 
 		/// <summary>Copies the files of a folder into another.</summary>

@@ -1270,11 +1270,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode ApplySetupToScales()
 		{
-			int nRequestId = NewRequest(null);
-			foreach (SlpScaleDef scaleDef in ScalesOf(null))
-			{
-				Server.ScaleOperation(nRequestId, scaleDef.m_nId, "APPLY_SETUP", "setup", null);
-			}
+			DoOnScales(null, "APPLY_SETUP", "setup", null);
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1826,10 +1822,10 @@ namespace Teltavik.Slp.AppLogic
 			return aScales;
 		}
 
-		/// <summary>Starts a request on the scales asked for.</summary>
-		private int NewRequest(ArrayList aScaleIds)
+		/// <summary>Starts a request on the scales asked for (ScalesOf).</summary>
+		private int NewRequest(List<SlpScaleDef> aScales)
 		{
-			int nRequestId = Server.NewRequest(ScalesOf(aScaleIds).Count);
+			int nRequestId = Server.NewRequest(aScales.Count);
 			m_aRequests[nRequestId] = new ScaleRequest();
 			return nRequestId;
 		}
@@ -1839,10 +1835,11 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		private int DoOnScales(ArrayList aScaleIds, string sOperation, string sDetail, IList<string> aRecords)
 		{
-			int nRequestId = NewRequest(aScaleIds);
+			List<SlpScaleDef> aScales = ScalesOf(aScaleIds);
+			int nRequestId = NewRequest(aScales);
 			ScaleRequest req = m_aRequests[nRequestId];
 			int nCount = (aRecords == null) ? 0 : aRecords.Count;
-			foreach (SlpScaleDef scaleDef in ScalesOf(aScaleIds))
+			foreach (SlpScaleDef scaleDef in aScales)
 			{
 				Server.ScaleOperation(nRequestId, scaleDef.m_nId, sOperation, sDetail, aRecords);
 				req.m_aSent[scaleDef] = nCount;
@@ -2023,9 +2020,9 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="nRequestId">The request, for GetScaleOpStatus</param>
 		public SlpErrCode RequestScaleOp(ArrayList aScaleIds, ArrayList aCommands, out int nRequestId)
 		{
-			nRequestId = NewRequest(aScaleIds);
-			ScaleRequest req = m_aRequests[nRequestId];
 			List<SlpScaleDef> aScales = ScalesOf(aScaleIds);
+			nRequestId = NewRequest(aScales);
+			ScaleRequest req = m_aRequests[nRequestId];
 			foreach (SlpScaleDef scaleDef in aScales)
 			{
 				req.m_aSent[scaleDef] = 0;

@@ -52,15 +52,38 @@ namespace Teltavik.Slp.ScaleDb
 		/// <summary>The definitions by table id, read from s_sSchema on first use</summary>
 		private static Dictionary<int, string[]> s_aDefinitions;
 
-		/// <summary>Guards s_aDefinitions</summary>
+		/// <summary>The empty tables built so far, by table id</summary>
+		private static readonly Dictionary<int, DataTable> s_aTables = new Dictionary<int, DataTable>();
+
+		/// <summary>Guards s_aDefinitions and s_aTables</summary>
 		private static readonly object s_Sync = new object();
 
 		/// <summary>
-		/// Builds the empty DataTable of a table: its columns, primary key and record range.
+		/// The empty DataTable of a table: its columns, primary key and record range. The table is
+		/// built from its definition once; each call gets a copy of it.
 		/// </summary>
 		/// <param name="nTableId">Table id (SlpDataTableId)</param>
 		/// <returns>The table</returns>
 		public static DataTable CreateTable(int nTableId)
+		{
+			lock (s_Sync)
+			{
+				DataTable table;
+				if (!s_aTables.TryGetValue(nTableId, out table))
+				{
+					table = BuildTable(nTableId);
+					s_aTables[nTableId] = table;
+				}
+				return table.Clone();
+			}
+		}
+
+		/// <summary>
+		/// Builds the empty DataTable of a table from its definition.
+		/// </summary>
+		/// <param name="nTableId">Table id (SlpDataTableId)</param>
+		/// <returns>The table</returns>
+		private static DataTable BuildTable(int nTableId)
 		{
 			string[] aLines;
 			Definitions().TryGetValue(nTableId, out aLines);

@@ -42,8 +42,8 @@ namespace Teltavik.Slp.ScaleDb
 		#region Construction
 
 		/// <summary>
-		/// Opens a table on the database server: builds its columns from the schema and reads the
-		/// rows stored for it.
+		/// Opens a table on the database server: builds its columns from the schema. The stored
+		/// rows are read by each call that reads or writes them.
 		/// </summary>
 		/// <param name="server">The database server (null: a table of no storage)</param>
 		/// <param name="id">The table id</param>
@@ -57,7 +57,6 @@ namespace Teltavik.Slp.ScaleDb
 			{
 				m_aFields.Add(new SlpDbField(column.ColumnName, column.Ordinal, column.MaxLength > 0 ? column.MaxLength : 0));
 			}
-			Load();
 		}
 
 		#endregion
@@ -230,6 +229,7 @@ namespace Teltavik.Slp.ScaleDb
 				RemoveRows(delegate(DataRow row) { return GetRecordNo(row) == nRecNo; });
 				if (table != null)
 				{
+					int[] aKeys = KeyColumns(null);
 					foreach (DataRow row in table.Rows)
 					{
 						if (row.RowState == DataRowState.Deleted)
@@ -238,7 +238,6 @@ namespace Teltavik.Slp.ScaleDb
 						}
 						DataRow newRow = m_Table.NewRow();
 						CopyRowValues(newRow, row);
-						int[] aKeys = KeyColumns(null);
 						if (aKeys != null)
 						{
 							RemoveRows(SameKey(newRow, aKeys));
@@ -698,6 +697,7 @@ namespace Teltavik.Slp.ScaleDb
 				{
 					aMap[i] = stored.Columns.IndexOf(table.Columns[i].ColumnName);
 				}
+				int[] aKeys = KeyColumns(null);
 				table.BeginLoadData();
 				foreach (DataRow storedRow in stored.Rows)
 				{
@@ -714,7 +714,6 @@ namespace Teltavik.Slp.ScaleDb
 							row[i] = ToColumnType(table.Columns[i], storedRow[aMap[i]]);
 						}
 					}
-					int[] aKeys = KeyColumns(null);
 					if (aKeys != null)
 					{
 						RemoveRows(table, SameKey(row, aKeys));
