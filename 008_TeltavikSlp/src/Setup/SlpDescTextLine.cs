@@ -213,7 +213,7 @@ namespace Teltavik.Slp.Setup
 		public string UnBuild()
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.Append(Code(SlpDescTextUtils.AC4000_EOL)).Append(Code(Ac4000Code(m_nFont)));
+			sb.Append(SlpDescTextUtils.GetScaleFontString(Ac4000Code(m_nFont)));
 
 			SlpDescString start = new SlpDescString("", m_nFont);
 			bool[] aAttributes = (bool[])start.m_aFontAttributes.Clone();
@@ -242,7 +242,7 @@ namespace Teltavik.Slp.Setup
 				}
 				if (descString.m_nFont != nFont)
 				{
-					sb.Append(Code(SlpDescTextUtils.AC4000_FONTID)).Append(Code(Ac4000Code(descString.m_nFont)));
+					sb.Append(SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_FONTID)).Append(SlpDescTextUtils.ControlCode(Ac4000Code(descString.m_nFont)));
 					nFont = descString.m_nFont;
 				}
 				AppendColors(sb, aColors, descString.m_aColors);
@@ -306,6 +306,18 @@ namespace Teltavik.Slp.Setup
 		}
 
 		/// <summary>
+		/// Works out the x of the characters when the list doesn't match the line's characters.
+		/// </summary>
+		/// <param name="graphics">Graphics to measure with (may be null)</param>
+		private void EnsureCharXPos(Graphics graphics)
+		{
+			if (m_aCharXPos.Count != NumChars + 1)
+			{
+				BuildCharXPosList(graphics);
+			}
+		}
+
+		/// <summary>
 		/// x of a character index on the screen (the horizontal scroll taken off).
 		/// </summary>
 		/// <param name="nIdx">Character index (NumChars: the end of the line)</param>
@@ -325,10 +337,7 @@ namespace Teltavik.Slp.Setup
 		/// <returns>The x</returns>
 		public int IdxToXIgnoreScroll(int nIdx)
 		{
-			if (m_aCharXPos.Count != NumChars + 1)
-			{
-				BuildCharXPosList(null);
-			}
+			EnsureCharXPos(null);
 			nIdx = Math.Max(0, Math.Min(nIdx, m_aCharXPos.Count - 1));
 			return (int)m_aCharXPos[nIdx];
 		}
@@ -340,10 +349,7 @@ namespace Teltavik.Slp.Setup
 		/// <returns>The index (0 to NumChars)</returns>
 		public int XToIdx(int nX)
 		{
-			if (m_aCharXPos.Count != NumChars + 1)
-			{
-				BuildCharXPosList(null);
-			}
+			EnsureCharXPos(null);
 			int nVScroll;
 			int nHScroll;
 			m_Parent.GetScrollPos(out nVScroll, out nHScroll);
@@ -376,10 +382,7 @@ namespace Teltavik.Slp.Setup
 			{
 				SubstituteFonts();
 			}
-			if (m_aCharXPos.Count != NumChars + 1)
-			{
-				BuildCharXPosList(null);
-			}
+			EnsureCharXPos(null);
 			int nRight = LabelRightEdge;
 			int nCount = m_aCharXPos.Count - 1;
 			if (nCount <= 0 || (int)m_aCharXPos[nCount] <= nRight)
@@ -579,13 +582,7 @@ namespace Teltavik.Slp.Setup
 			int nTo;
 			if (m_Parent.AllowDiffFontsInSameLine && SelectedRange(nLine, out nFrom, out nTo) && (nFrom > 0 || nTo < NumChars))
 			{
-				ArrayList aStrings = new ArrayList();
-				int nStart = SplitAt(nFrom);
-				int nEnd = SplitAt(nTo);
-				for (int i = nStart; i < nEnd; i++)
-				{
-					aStrings.Add(m_aStrings[i]);
-				}
+				ArrayList aStrings = SplitRange(nFrom, nTo);
 				foreach (SlpDescString descString in aStrings)
 				{
 					if (!IsFontAllowed(nFont, descString))
@@ -644,19 +641,7 @@ namespace Teltavik.Slp.Setup
 				}
 			}
 			Encoding encoding = m_Parent.m_encoding;
-			if (encoding != null)
-			{
-				Encoding strict = Encoding.GetEncoding(encoding.CodePage, EncoderFallback.ExceptionFallback, DecoderFallback.ExceptionFallback);
-				try
-				{
-					strict.GetBytes(descString.m_sString);
-				}
-				catch (EncoderFallbackException)
-				{
-					return false;
-				}
-			}
-			return true;
+			return encoding == null || SlpDescTextUtils.CanEncode(encoding, descString.m_sString);
 		}
 
 		/// <summary>
@@ -700,10 +685,7 @@ namespace Teltavik.Slp.Setup
 			int nTop = m_Parent.m_nYMargin + (int)fY;
 			Rectangle area = (m_Parent.m_DrawAreaCtrl != null) ? m_Parent.m_DrawAreaCtrl.ClientRectangle : new Rectangle(0, 0, LabelRightEdge, nHeight);
 			m_LineRect = new Rectangle(0, nTop, area.Width, nHeight);
-			if (m_aCharXPos.Count != NumChars + 1)
-			{
-				BuildCharXPosList(graphics);
-			}
+			EnsureCharXPos(graphics);
 
 			int nSelFrom;
 			int nSelTo;
@@ -823,31 +805,25 @@ namespace Teltavik.Slp.Setup
 			return (scaleFont != null) ? scaleFont.m_nAc4000Code : 0;
 		}
 
-		/// <summary>A control code as text: "\xNN".</summary>
-		private static string Code(int nValue)
-		{
-			return "\\x" + (nValue & 0xFF).ToString("x2");
-		}
-
 		/// <summary>The code switching a font attribute ("" for none).</summary>
 		private static string AttributeCode(SlpFontAttribute nAttribute)
 		{
 			switch (nAttribute)
 			{
 				case SlpFontAttribute.BOLD:
-					return Code(SlpDescTextUtils.AC4000_BOLD);
+					return SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_BOLD);
 				case SlpFontAttribute.REVERSE:
-					return Code(SlpDescTextUtils.AC4000_REVERSE);
+					return SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_REVERSE);
 				case SlpFontAttribute.ITALIC:
-					return Code(7);
+					return SlpDescTextUtils.ControlCode(7);
 				case SlpFontAttribute.UNDERLINE:
-					return Code(19);
+					return SlpDescTextUtils.ControlCode(19);
 				case SlpFontAttribute.BOX:
-					return Code(SlpDescTextUtils.AC4000_BOX);
+					return SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_BOX);
 				case SlpFontAttribute.SHADOW:
-					return Code(SlpDescTextUtils.AC4000_EFFECT) + Code(SlpDescTextUtils.AC4000_MOD_SHADOW);
+					return SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_EFFECT) + SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_MOD_SHADOW);
 				case SlpFontAttribute.OUTLINE:
-					return Code(SlpDescTextUtils.AC4000_EFFECT) + Code(SlpDescTextUtils.AC4000_MOD_OUTLINE);
+					return SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_EFFECT) + SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_MOD_OUTLINE);
 				default:
 					return "";
 			}
@@ -894,7 +870,7 @@ namespace Teltavik.Slp.Setup
 						nPartCode = SlpDescTextUtils.AC4000_PART_BORDER;
 						break;
 				}
-				sb.Append(Code(SlpDescTextUtils.AC4000_COLOR)).Append(Code(nColorCode)).Append(Code(nPartCode));
+				sb.Append(SlpDescTextUtils.ControlCode(SlpDescTextUtils.AC4000_COLOR)).Append(SlpDescTextUtils.ControlCode(nColorCode)).Append(SlpDescTextUtils.ControlCode(nPartCode));
 				aCurrent[nPart] = aWanted[nPart];
 			}
 		}
@@ -967,6 +943,17 @@ namespace Teltavik.Slp.Setup
 		}
 
 		/// <summary>
+		/// Splits the runs so that runs start at both character indexes.
+		/// </summary>
+		/// <returns>The runs from nFrom to nTo</returns>
+		private ArrayList SplitRange(int nFrom, int nTo)
+		{
+			int nStart = SplitAt(nFrom);
+			int nEnd = SplitAt(nTo);
+			return new ArrayList(m_aStrings.GetRange(nStart, nEnd - nStart));
+		}
+
+		/// <summary>
 		/// The characters of this line inside the text's selection.
 		/// </summary>
 		/// <returns>False when none of the line is selected</returns>
@@ -1000,12 +987,7 @@ namespace Teltavik.Slp.Setup
 			{
 				if (SelectedRange(nLine, out nFrom, out nTo))
 				{
-					int nStart = SplitAt(nFrom);
-					int nEnd = SplitAt(nTo);
-					for (int i = nStart; i < nEnd; i++)
-					{
-						aStrings.Add(m_aStrings[i]);
-					}
+					aStrings = SplitRange(nFrom, nTo);
 				}
 				return aStrings;
 			}

@@ -95,19 +95,7 @@ namespace Teltavik.Slp.Utils
 		/// </summary>
 		public static long GetPrevNextRecNo(PrevNextMode nMode, SlpDbTable table, ArrayList aRows, long nCurrentRecNo)
 		{
-			List<long> aRecNos = new List<long>();
-			if (aRows != null)
-			{
-				foreach (object oRow in aRows)
-				{
-					DataRow row = oRow as DataRow;
-					if (IsLive(row))
-					{
-						aRecNos.Add(table.GetRecordNo(row));
-					}
-				}
-			}
-			return Neighbour(nMode, aRecNos, nCurrentRecNo);
+			return Neighbour(nMode, GetRecNos(table, aRows), nCurrentRecNo);
 		}
 
 		/// <summary>
@@ -152,19 +140,7 @@ namespace Teltavik.Slp.Utils
 		/// </summary>
 		public static long FindUnusedRecordNo(SlpDbTable table, ArrayList aRows, long nStart, long nMax)
 		{
-			List<long> aUsed = new List<long>();
-			if (aRows != null)
-			{
-				foreach (object oRow in aRows)
-				{
-					DataRow row = oRow as DataRow;
-					if (IsLive(row))
-					{
-						aUsed.Add(table.GetRecordNo(row));
-					}
-				}
-			}
-			return FindUnusedRecordNo(aUsed, nStart, nMax);
+			return FindUnusedRecordNo(GetRecNos(table, aRows), nStart, nMax);
 		}
 
 		/// <summary>
@@ -533,6 +509,24 @@ namespace Teltavik.Slp.Utils
 		private static bool IsLive(DataRow row)
 		{
 			return row != null && row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached;
+		}
+
+		/// <summary>The record numbers of the live rows, in row order.</summary>
+		private static List<long> GetRecNos(SlpDbTable table, ArrayList aRows)
+		{
+			List<long> aRecNos = new List<long>();
+			if (aRows != null)
+			{
+				foreach (object oRow in aRows)
+				{
+					DataRow row = oRow as DataRow;
+					if (IsLive(row))
+					{
+						aRecNos.Add(table.GetRecordNo(row));
+					}
+				}
+			}
+			return aRecNos;
 		}
 
 		private static bool EditSupported(SlpClient client, SlpDbTable table, bool bExists)

@@ -313,6 +313,29 @@ namespace Teltavik.Slp.Utils
 			return (nBytes > 1) ? 2 : 1;
 		}
 
+		/// <summary>
+		/// True when every character of the text has a code in the encoding.
+		/// </summary>
+		public static bool CanEncode(Encoding encoding, string sText)
+		{
+			Encoding strict = Encoding.GetEncoding(encoding.CodePage, EncoderFallback.ExceptionFallback, DecoderFallback.ExceptionFallback);
+			try
+			{
+				strict.GetBytes(sText);
+			}
+			catch (EncoderFallbackException)
+			{
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>A value as a control code "\xNN".</summary>
+		public static string ControlCode(int nValue)
+		{
+			return "\\x" + (nValue & 0xFF).ToString("x2", CultureInfo.InvariantCulture);
+		}
+
 		/// <summary>The Windows code page of a country version's scale texts.</summary>
 		private static int GetCodePage(SlpCountryVersion nCountry)
 		{
@@ -372,12 +395,6 @@ namespace Teltavik.Slp.Utils
 			{
 				return Encoding.Default;
 			}
-		}
-
-		/// <summary>A value as a control code "\xNN".</summary>
-		private static string ControlCode(int nValue)
-		{
-			return "\\x" + (nValue & 0xFF).ToString("x2", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>

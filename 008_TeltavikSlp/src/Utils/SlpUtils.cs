@@ -205,8 +205,7 @@ namespace Teltavik.Slp.Utils
 		/// <summary>The site's scales talk the North American protocol</summary>
 		public static bool IsUSAComms()
 		{
-			SlpCountryVersion nCountry;
-			return TryGetCountry(out nCountry) && IsNorthAmerica(nCountry);
+			return IsUsaCanada;
 		}
 
 		/// <summary>The site has SR-2000 scales of the CT kind (longer description texts)</summary>
@@ -488,17 +487,13 @@ namespace Teltavik.Slp.Utils
 		/// <summary>Text of a scale's communication error</summary>
 		public static string GetScaleCommsErrorString(long nErrorId)
 		{
-			string sKey = "ScaleCommsError" + nErrorId.ToString(CultureInfo.InvariantCulture);
-			string sText = ResourceManage.GetString(sKey);
-			return (sText != sKey) ? sText : string.Format(ResourceManage.GetString("Communication error {0}"), nErrorId);
+			return GetNumberedText("ScaleCommsError", "Communication error {0}", nErrorId);
 		}
 
 		/// <summary>Text of an error a scale reported</summary>
 		public static string GetScaleErrorString(long nErrorId)
 		{
-			string sKey = "ScaleError" + nErrorId.ToString(CultureInfo.InvariantCulture);
-			string sText = ResourceManage.GetString(sKey);
-			return (sText != sKey) ? sText : string.Format(ResourceManage.GetString("Scale error {0}"), nErrorId);
+			return GetNumberedText("ScaleError", "Scale error {0}", nErrorId);
 		}
 
 		/// <summary>
@@ -630,23 +625,8 @@ namespace Teltavik.Slp.Utils
 			{
 				return;
 			}
-			SlpCountryVersion nCountry;
-			if (!TryGetCountry(out nCountry))
-			{
-				return;
-			}
-			Encoding encoding = SlpDescTextUtils.GetEncoding(nCountry);
-			if (encoding == null)
-			{
-				return;
-			}
-			string sChar = e.KeyChar.ToString();
-			Encoding strict = Encoding.GetEncoding(encoding.CodePage, EncoderFallback.ExceptionFallback, DecoderFallback.ExceptionFallback);
-			try
-			{
-				strict.GetBytes(sChar);
-			}
-			catch (EncoderFallbackException)
+			Encoding encoding = GetSiteEncoding();
+			if (encoding != null && !SlpDescTextUtils.CanEncode(encoding, e.KeyChar.ToString()))
 			{
 				e.Handled = true;
 			}
@@ -851,14 +831,16 @@ namespace Teltavik.Slp.Utils
 		/// <summary>True when the site's code page keeps characters in two bytes (Asian sites).</summary>
 		private static bool IsDoubleByteSite()
 		{
-			SlpCountryVersion nCountry;
-			if (!TryGetCountry(out nCountry))
-			{
-				return false;
-			}
-			Encoding encoding = SlpDescTextUtils.GetEncoding(nCountry);
+			Encoding encoding = GetSiteEncoding();
 			int nCodePage = (encoding == null) ? 0 : encoding.CodePage;
 			return nCodePage == 932 || nCodePage == 936 || nCodePage == 949 || nCodePage == 950;
+		}
+
+		/// <summary>The encoding of the site's scale texts; null while no setup is loaded.</summary>
+		private static Encoding GetSiteEncoding()
+		{
+			SlpCountryVersion nCountry;
+			return TryGetCountry(out nCountry) ? SlpDescTextUtils.GetEncoding(nCountry) : null;
 		}
 
 		/// <summary>True when the setup's customer code is the code.</summary>
@@ -891,12 +873,7 @@ namespace Teltavik.Slp.Utils
 		/// </summary>
 		private static string GetSiteFontFamily(string sDefault)
 		{
-			SlpCountryVersion nCountry;
-			if (!TryGetCountry(out nCountry))
-			{
-				return sDefault;
-			}
-			Encoding encoding = SlpDescTextUtils.GetEncoding(nCountry);
+			Encoding encoding = GetSiteEncoding();
 			switch (encoding == null ? 0 : encoding.CodePage)
 			{
 				case 932: return "MS UI Gothic";
@@ -937,6 +914,16 @@ namespace Teltavik.Slp.Utils
 			sKey = sName.Replace('_', ' ');
 			sText = ResourceManage.GetString(sKey);
 			return (bEmptyIfUnnamed && sText == sKey) ? string.Empty : sText;
+		}
+
+		/// <summary>
+		/// The string table's text for prefix + number, else the format's text with the number.
+		/// </summary>
+		private static string GetNumberedText(string sKeyPrefix, string sFormat, long nNumber)
+		{
+			string sKey = sKeyPrefix + nNumber.ToString(CultureInfo.InvariantCulture);
+			string sText = ResourceManage.GetString(sKey);
+			return (sText != sKey) ? sText : string.Format(ResourceManage.GetString(sFormat), nNumber);
 		}
 
 		/// <summary>True when a control code starts within the range.</summary>

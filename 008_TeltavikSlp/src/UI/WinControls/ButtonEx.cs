@@ -851,29 +851,10 @@ namespace Teltavik.Slp.UI.WinControls
 		/// </summary>
 		private Color GetFaceColor()
 		{
-			Color color = BackColor;
-			if (!Has(ButtonTypes.BackColored))
+			Color color;
+			if (Has(ButtonTypes.BackColored) || !TryGetTypeColor(out color))
 			{
-				if (Has(ButtonTypes.GREEN) || Has(ButtonTypes.GreenButton))
-				{
-					color = Color.FromArgb(56, 142, 60);
-				}
-				else if (Has(ButtonTypes.RED) || Has(ButtonTypes.RedButton))
-				{
-					color = Color.FromArgb(198, 40, 40);
-				}
-				else if (Has(ButtonTypes.ORANGE))
-				{
-					color = Color.FromArgb(239, 124, 0);
-				}
-				else if (Has(ButtonTypes.BlueTheme) || Has(ButtonTypes.BlueButton))
-				{
-					color = Color.FromArgb(30, 90, 180);
-				}
-				else if (Has(ButtonTypes.Primary))
-				{
-					color = KeynoteOrDefault();
-				}
+				color = BackColor;
 			}
 			if (color.A < 255)
 			{
@@ -898,6 +879,37 @@ namespace Teltavik.Slp.UI.WinControls
 			return color;
 		}
 
+		/// <summary>The colour the type's colour flag names; false when it names none.</summary>
+		private bool TryGetTypeColor(out Color color)
+		{
+			if (Has(ButtonTypes.GREEN) || Has(ButtonTypes.GreenButton))
+			{
+				color = Color.FromArgb(56, 142, 60);
+			}
+			else if (Has(ButtonTypes.RED) || Has(ButtonTypes.RedButton))
+			{
+				color = Color.FromArgb(198, 40, 40);
+			}
+			else if (Has(ButtonTypes.ORANGE))
+			{
+				color = Color.FromArgb(239, 124, 0);
+			}
+			else if (Has(ButtonTypes.BlueTheme) || Has(ButtonTypes.BlueButton))
+			{
+				color = Color.FromArgb(30, 90, 180);
+			}
+			else if (Has(ButtonTypes.Primary))
+			{
+				color = KeynoteOrDefault();
+			}
+			else
+			{
+				color = Color.Empty;
+				return false;
+			}
+			return true;
+		}
+
 		/// <summary>The text colour: white on a coloured face unless ForeColored, else ForeColor.</summary>
 		private Color GetTextColor()
 		{
@@ -905,10 +917,8 @@ namespace Teltavik.Slp.UI.WinControls
 			{
 				return ForeColor;
 			}
-			bool bIsColoured = Has(ButtonTypes.GREEN) || Has(ButtonTypes.GreenButton) || Has(ButtonTypes.RED) ||
-				Has(ButtonTypes.RedButton) || Has(ButtonTypes.ORANGE) || Has(ButtonTypes.BlueTheme) ||
-				Has(ButtonTypes.BlueButton) || Has(ButtonTypes.Primary);
-			return bIsColoured && !Has(ButtonTypes.HighLight) ? Color.White : ForeColor;
+			Color colorType;
+			return TryGetTypeColor(out colorType) && !Has(ButtonTypes.HighLight) ? Color.White : ForeColor;
 		}
 
 		/// <summary>The frame colour: gray for GrayBorder, else the keynote colour.</summary>
