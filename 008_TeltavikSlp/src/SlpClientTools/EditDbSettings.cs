@@ -90,10 +90,9 @@ namespace Teltavik.Slp.SlpClientTools
 			this.textDbName.MaxLength = 64;
 
 			InitEditButtons(360, 138, 5);
-			InitButton(this.buttonOK, "OK", ButtonEx.ButtonTypes.OK, 500, 294, 8);
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			InitButton(this.buttonCancel, "Cancel", ButtonEx.ButtonTypes.Cancel, 570, 294, 9);
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
+			DialogLayout.InitOkCancel(this.buttonOK, this.buttonCancel, 500, 294, 8, new EventHandler(this.buttonOK_Click));
+			this.Controls.Add(this.buttonOK);
+			this.Controls.Add(this.buttonCancel);
 
 			InitDialog(644, 336, this.buttonCancel, "Database Settings");
 			this.Load += new EventHandler(this.EditDbSettings_Load);

@@ -66,10 +66,10 @@ namespace Teltavik.Slp.SlpClientTools
 			this.textMessage.MaxLength = 100;
 
 			InitEditButtons(12, 366, 4);
-			InitButton(this.buttonOK, "OK", ButtonEx.ButtonTypes.OK, 380, 366, 7);
+			DialogLayout.InitOkCancel(this.buttonOK, this.buttonCancel, 380, 366, 7, null);
 			this.buttonOK.DialogResult = DialogResult.OK;
-			InitButton(this.buttonCancel, "Cancel", ButtonEx.ButtonTypes.Cancel, 450, 366, 8);
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
+			this.Controls.Add(this.buttonOK);
+			this.Controls.Add(this.buttonCancel);
 
 			InitDialog(524, 408, this.buttonCancel, "Error Codes");
 			this.Load += new EventHandler(this.SelectErrorCodes_Load);

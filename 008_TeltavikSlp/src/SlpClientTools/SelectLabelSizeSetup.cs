@@ -72,10 +72,9 @@ namespace Teltavik.Slp.SlpClientTools
 			this.Controls.Add(labelSpacing);
 			this.Controls.Add(this.numTextLineSpacing);
 
-			InitButton(this.buttonOK, "OK", ButtonEx.ButtonTypes.OK, 420, 284, 8);
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			InitButton(this.buttonCancel, "Cancel", ButtonEx.ButtonTypes.Cancel, 490, 284, 9);
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
+			DialogLayout.InitOkCancel(this.buttonOK, this.buttonCancel, 420, 284, 8, new EventHandler(this.buttonOK_Click));
+			this.Controls.Add(this.buttonOK);
+			this.Controls.Add(this.buttonCancel);
 
 			InitDialog(566, 326, this.buttonCancel, "Label Sizes");
 			this.Load += new EventHandler(this.SelectLabelSizeSetup_Load);
