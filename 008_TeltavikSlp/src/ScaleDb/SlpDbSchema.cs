@@ -795,6 +795,10 @@ table ItemCodeMap
 	0	ItemCode	string	key
 	1	F1	int	key
 	2	F2	int	key
+table ITEM_TBL_ID records 1-999999
+	0	ItemNo	int	key
+	1	ItemCode	string	50
+	30	Description	string	64
 table KEY_GROUP_KEY_DATA
 	DefLayoutAssign_Table.LAYOUTKEYID	LayoutKeyId	int	key
 	DefLayoutAssign_Table.PLUNO	PluNo	int	key
