@@ -359,10 +359,8 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 
 		private void RefreshDisplayData()
 		{
-			DataRow rowDataTable = IzUtils.GetOriginalRow(m_table, m_dataTable, m_nCurrentNo);
-
 			// インストラクションコード
-			numTextInstructionCode.NumValue = m_table.GetNumericValue(rowDataTable, 0);
+			numTextInstructionCode.NumValue = (int)m_nCurrentNo;
 			 // インストラクション名
 
 			DataRow rowDetail = GetOriginalRowDetailFirst(m_nCurrentNo);

@@ -195,7 +195,7 @@ namespace Slp.Tests
 				add("Indicator/Reference Tables/" + Plain(SlpUtils.GetSlpDataTableName(nTableId)), "SelectTableIzMsg", nTableId, -1);
 			}
 			add("Indicator/Tares", "EditIzTare", SlpDataTableId.TARE, -1);
-			add("Indicator/Instructions", "EditIzInstruction", SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, -1);
+			add("Indicator/Instructions", "EditIzInstruction", SlpDataTableId.SLPDBTABLE_INSTRUCTIONMASTER, -1);
 			add("Indicator/Instruction Data", "EditIzInstructionData", SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, -1);
 			return aEntries;
 		}

@@ -1140,10 +1140,12 @@ table SLP_TI_BC4_IMAGE
 	3	F3	string
 	4	F4	int
 table SLPDBTABLE_INSTRUCTIONDATAMASTER
-	0	InstructionCode	int	key
+	0	InstractionCode	int	key
 	1	RecordNo	int	key
 	2	F2	string
 	5	F5	int
+table SLPDBTABLE_INSTRUCTIONMASTER records 1-99
+	0	InstractionCode	int	key
 table SQL_TABLE_101 records 1-9999
 	0	F0	int	key
 	1	F1	string

@@ -548,6 +548,7 @@ namespace Teltavik.Slp.Setup
 		WPL_DEL_PATTERN2 = 471,
 		WPL_DEL_PATTERN4 = 472,
 		WPL_DEL_PATTERN6 = 473,
+		SLPDBTABLE_INSTRUCTIONMASTER = 474,	// the indicator instructions, by instruction code; their lines are SLPDBTABLE_INSTRUCTIONDATAMASTER
 		IZ_PLU_DATA_FIXED_LIST_NO = 480,	// first of the IZ/MSIZ span (DeleteRange)
 		IZ_PLU_DATA_CLASSIFICATION = 481,
 		IZ_PLU_DATA_BARCODE_SEARCH = 482,

@@ -1430,12 +1430,12 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// The indicator instructions: the editor on the first instruction, or on a new one. The
-		/// instruction's lines are kept in the instruction data table.
+		/// instructions are kept by code in their table, their lines in the instruction data table.
 		/// </summary>
 		private void menuIzInstruction_Click(object sender, EventArgs e)
 		{
 			DataTable dataTable, dataTableDetail;
-			SlpDbTable table = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out dataTable);
+			SlpDbTable table = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONMASTER, out dataTable);
 			SlpDbTable tableDetail = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out dataTableDetail);
 			if (table == null || tableDetail == null)
 			{
@@ -1451,20 +1451,34 @@ namespace Teltavik.Slp.SlpClientTools
 			OpenEditor(form, () => form.m_nCurrentNo < 0 ? form.SetNewRecNo() : SlpErrCode.ERR_NONE);
 		}
 
-		/// <summary>The indicator instruction data: the editor on the first record, or on a new one.</summary>
+		/// <summary>
+		/// The indicator instruction data: the editor on the first line of the first instruction
+		/// (of those stored, else of those with lines), or on a new line of it; none when the site
+		/// has no instruction.
+		/// </summary>
 		private void menuIzInstructionData_Click(object sender, EventArgs e)
 		{
-			EditIzInstructionData form = NewTableForm(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER,
+			DataTable dataTableInstruction;
+			SlpDbTable tableInstruction = GetTableData(SlpDataTableId.SLPDBTABLE_INSTRUCTIONMASTER, out dataTableInstruction);
+			EditIzInstructionData form = (tableInstruction == null) ? null : NewTableForm(SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER,
 				() => new EditIzInstructionData(), (editor, table, dataTable) =>
 				{
 					editor.m_SlpClient = m_SlpClient;
 					editor.m_table = table;
 					editor.m_dataTable = dataTable;
-					editor.m_tableInstruction = table;
-					editor.m_dataTableInstruction = dataTable;
-					editor.m_nCurrentNo = FirstRecNo(table, dataTable);
+					editor.m_tableInstruction = tableInstruction;
+					editor.m_dataTableInstruction = dataTableInstruction;
+					long nCode = FirstRecNo(tableInstruction, dataTableInstruction);
+					editor.m_nCurrentRecNoInstruction = (nCode < 0) ? FirstRecNo(table, dataTable) : nCode;
+					editor.m_nCurrentNo = -1;
+					foreach (long nLine in IzUtils.GetNumericListSpecField(table, IzUtils.GetFilteredDataByCallNo(dataTable,
+						editor.m_nCurrentRecNoInstruction, SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, m_SlpClient), 1))
+					{
+						editor.m_nCurrentNo = (editor.m_nCurrentNo < 0) ? nLine : Math.Min(editor.m_nCurrentNo, nLine);
+					}
 				});
-			OpenEditor(form, () => form.m_nCurrentNo < 0 ? form.SetNewRecNo() : SlpErrCode.ERR_NONE);
+			OpenEditor(form, () => form.m_nCurrentRecNoInstruction < 0 ? SlpErrCode.SLPERR_NO_DATA
+				: form.m_nCurrentNo < 0 ? form.SetNewRecNo() : SlpErrCode.ERR_NONE);
 		}
 		#endregion
 	}
