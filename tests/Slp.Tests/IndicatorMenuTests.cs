@@ -56,6 +56,21 @@ namespace Slp.Tests
 			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
 		}
 
+		/// <summary>Stores lines of an instruction, each with the instruction's name.</summary>
+		private static void StoreLines(SlpClient client, long nCode, string sName, params long[] aLines)
+		{
+			SlpDbTable table;
+			DataTable rows = Rows(client, SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out table);
+			foreach (long nLine in aLines)
+			{
+				DataRow row = rows.NewRow();
+				table.SetDefaults(row, nCode, nLine);
+				table.SetValue(row, 2, sName);
+				rows.Rows.Add(row);
+			}
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows, "RecordNo"));
+		}
+
 		/// <summary>The items the item selection lists, as number/code/name, after a name search.</summary>
 		private static List<string> ListedItems(SlpMainForm main, string sSearch)
 		{
@@ -140,13 +155,7 @@ namespace Slp.Tests
 			{
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
-				SlpDbTable table;
-				DataTable rows = Rows(client, SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out table);
-				DataRow row = rows.NewRow();
-				table.SetDefaults(row, 1, 2);
-				table.SetValue(row, 2, "Weigh");
-				rows.Rows.Add(row);
-				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows, "RecordNo"));
+				StoreLines(client, 1, "Weigh", 2);
 				Store(client, SlpDataTableId.SLPDBTABLE_INSTRUCTIONMASTER, 0, 1);
 				using (new Driver(main))
 				{
@@ -176,15 +185,7 @@ namespace Slp.Tests
 				SlpMainForm main = LogOnBehindTheCheck(out client);
 				StoreItems(client);
 				Store(client, SlpDataTableId.SLPDBTABLE_INSTRUCTIONMASTER, 0, 3);
-				SlpDbTable table;
-				DataTable rows = Rows(client, SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, out table);
-				foreach (long nLine in new long[] { 4, 2 })
-				{
-					DataRow row = rows.NewRow();
-					table.SetDefaults(row, 3, nLine);
-					rows.Rows.Add(row);
-				}
-				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows, "RecordNo"));
+				StoreLines(client, 3, "Weigh", 4, 2);
 				using (new Driver(main))
 				{
 					EditIzInstructionData editor = (EditIzInstructionData)Open(main, "Indicator/Instruction Data", "EditIzInstructionData");
