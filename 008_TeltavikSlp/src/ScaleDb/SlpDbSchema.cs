@@ -795,6 +795,10 @@ table ItemCodeMap
 	0	ItemCode	string	key
 	1	F1	int	key
 	2	F2	int	key
+table ITEM_TBL_ID records 1-999999
+	0	ItemNo	int	key
+	1	ItemCode	string	50
+	30	Description	string	64
 table KEY_GROUP_KEY_DATA
 	DefLayoutAssign_Table.LAYOUTKEYID	LayoutKeyId	int	key
 	DefLayoutAssign_Table.PLUNO	PluNo	int	key
@@ -1136,10 +1140,12 @@ table SLP_TI_BC4_IMAGE
 	3	F3	string
 	4	F4	int
 table SLPDBTABLE_INSTRUCTIONDATAMASTER
-	0	InstructionCode	int	key
+	0	InstractionCode	int	key
 	1	RecordNo	int	key
 	2	F2	string
 	5	F5	int
+table SLPDBTABLE_INSTRUCTIONMASTER records 1-99
+	0	InstractionCode	int	key
 table SQL_TABLE_101 records 1-9999
 	0	F0	int	key
 	1	F1	string
