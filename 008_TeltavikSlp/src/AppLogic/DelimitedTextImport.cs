@@ -15,9 +15,9 @@ namespace Teltavik.Slp.AppLogic
 	/// The file's first line holds the column titles and the lines after it one record each; the
 	/// delimiter is the one the title line uses (tab, semicolon or comma). A title names a column
 	/// of the table (case does not matter); titles that name none are skipped. The table's key
-	/// column must be among them. A record whose key is already stored is updated, a new one is
-	/// added (unless only updates are asked for). Afterwards the records can be sent to the
-	/// scales of the database open.
+	/// column must be among them. A record whose key is already stored is updated (unless only
+	/// additions are asked for), a new one is added with the table's defaults in the columns the
+	/// file leaves out. Afterwards the records can be sent to the scales of the database open.
 	/// </summary>
 	public abstract class DelimitedTextImport
 	{
@@ -116,7 +116,7 @@ namespace Teltavik.Slp.AppLogic
 		/// <summary>
 		/// Reads the file of the import settings into a table.
 		/// </summary>
-		protected SlpErrCode ImportFile(SlpDataTableId nTableId, bool bUpdateOnly, bool bSend,
+		protected SlpErrCode ImportFile(SlpDataTableId nTableId, bool bAddOnly, bool bSend,
 			out int nRequestId, out ArrayList aScaleList, out ArrayList aCmdList)
 		{
 			nRequestId = -1;
@@ -135,13 +135,13 @@ namespace Teltavik.Slp.AppLogic
 				sTitleLine = reader.ReadLine();
 				sBody = reader.ReadToEnd();
 			}
-			return ImportText(nTableId, sTitleLine, sBody, bUpdateOnly, bSend, out nRequestId, out aScaleList, out aCmdList);
+			return ImportText(nTableId, sTitleLine, sBody, bAddOnly, bSend, out nRequestId, out aScaleList, out aCmdList);
 		}
 
 		/// <summary>
 		/// Reads a title line and the data lines after it into a table.
 		/// </summary>
-		protected SlpErrCode ImportText(SlpDataTableId nTableId, string sTitleLine, string sBody, bool bUpdateOnly, bool bSend,
+		protected SlpErrCode ImportText(SlpDataTableId nTableId, string sTitleLine, string sBody, bool bAddOnly, bool bSend,
 			out int nRequestId, out ArrayList aScaleList, out ArrayList aCmdList)
 		{
 			nRequestId = -1;
@@ -212,15 +212,15 @@ namespace Teltavik.Slp.AppLogic
 				}
 				List<DataRow> aFound = SlpDbServer.SlpDbServer.FindRows(table, nKey, nKey);
 				DataRow row = (aFound.Count > 0) ? aFound[0] : null;
-				if (row == null && bUpdateOnly)
+				if (row != null && bAddOnly)
 				{
-					m_aBadKeys.Add(sKey);
 					continue;
 				}
 				bool bNew = (row == null);
 				if (bNew)
 				{
 					row = table.NewRow();
+					dbTable.SetDefaults(row, nKey);
 				}
 				try
 				{

@@ -137,6 +137,18 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 		}
 
+		/// <summary>An entry running an import job (which tells its errors) with a progress display.</summary>
+		private static MenuItemEx ImportItem(string sText, Func<ImportProgressShow, SlpErrCode> import)
+		{
+			return Item(sText, delegate
+			{
+				using (ImportProgressShow progress = new ImportProgressShow())
+				{
+					import(progress);
+				}
+			});
+		}
+
 		/// <summary>A separator line.</summary>
 		private static MenuItemEx Separator()
 		{
@@ -214,6 +226,24 @@ namespace Teltavik.Slp.SlpClientTools
 
 			MenuItemEx menuPlu = TableItem("&PLU", SlpDataTableId.PLUS, new EventHandler(menuPlu_Click));
 
+			// The host import of each format the client has.
+			MenuItemEx menuHostImport = SubMenu("&Host Import",
+				ImportItem("FS Auckland", p => ClientUtils.DoHostImportFsAuck(m_SlpClient, out _, p)),
+				ImportItem("FS SI", p => ClientUtils.DoHostImportFsSi(m_SlpClient)),
+				ImportItem("GalveNex", p => ClientUtils.DoHostImportGalveNex(m_SlpClient, out _, p)),
+				ImportItem("Jalvavia", p => ClientUtils.DoHostImportJalvavia(m_SlpClient, out _, p)),
+				ImportItem("Carrefour Asia Gold", p => ClientUtils.DoHostImportGold(m_SlpClient, out _, p)),
+				ImportItem("Carrefour Asia Gold Ingredients", p => ClientUtils.DoHostImportIngred(m_SlpClient, p)),
+				ImportItem("Argentina JMBD", p => ClientUtils.DoHostImportArJmbd(m_SlpClient, out _, p)),
+				ImportItem("Argentina CRRF", p => ClientUtils.DoHostImportArCrrf(m_SlpClient, out _, p)),
+				ImportItem("Finland Scale DTA", p => ClientUtils.DoHostImportFinScaleDta(m_SlpClient, out _, p)),
+				ImportItem("Latvia Scale DTA", p => ClientUtils.DoHostImportFinScaleDtaLatvia(m_SlpClient, out _, p)),
+				ImportItem("Alta Rel", p => ClientUtils.DoHostImportAltaRel(m_SlpClient, out _, p)),
+				ImportItem("Surefire", p => ClientUtils.DoHostImportSurefire(m_SlpClient, out _, p)),
+				ImportItem("WorldSmart", p => ClientUtils.DoHostImportWorldSmart(m_SlpClient, out _, p)),
+				ImportItem("Taiwan Torvelix", p => ClientUtils.DoHostImportTwTorvelix(m_SlpClient, out _, p)),
+				ImportItem("AEON Vietnam", p => ClientUtils.DoHostImportAeonVietnam(m_SlpClient, out _, p)));
+
 			this.mainMenu.MenuItems.Add(SubMenu("&File",
 				Item("&Select Database", new EventHandler(menuSelectDb_Click)),
 				Item("Setup &Utility", new EventHandler(menuSetupUtility_Click)),
@@ -232,7 +262,11 @@ namespace Teltavik.Slp.SlpClientTools
 				TableItem("&Rank Master", SlpDataTableId.RankMaster, new EventHandler(menuRankMaster_Click)),
 				TableItem("Receipt &Descriptions", SlpDataTableId.ReceiptDescriptions, new EventHandler(menuReceiptDescriptions_Click)),
 				TableItem("&Label Specifications", SlpDataTableId.SLP_TBLID_LABELSPEC, new EventHandler(menuLabelSpec_Click)),
-				Item("&Promotion Message", new EventHandler(menuPromoMsg_Click))));
+				Item("&Promotion Message", new EventHandler(menuPromoMsg_Click)),
+				Separator(),
+				ImportItem("Text &Import", p => ClientUtils.DoTextImport(m_SlpClient, p)),
+				Item("Text E&xport", new EventHandler(menuTextExport_Click)),
+				menuHostImport));
 
 			this.mainMenu.MenuItems.Add(SubMenu("&Presets",
 				Item("&Index Presets", new EventHandler(menuIndexPresets_Click)),
@@ -890,6 +924,38 @@ namespace Teltavik.Slp.SlpClientTools
 				dlg.m_PromoMsgDef = new SlpPromoMsg();
 				dlg.m_dtStartTime = DateTime.Now;
 			});
+		}
+
+		/// <summary>Exports the table chosen in SetupTextExport to a text file.</summary>
+		private void menuTextExport_Click(object sender, EventArgs e)
+		{
+			string sFile;
+			using (SaveFileDialog dlgFile = new SaveFileDialog())
+			{
+				dlgFile.Filter = ResourceManage.GetString("TitleTextFilter");
+				dlgFile.FileName = theApp.theSetup.m_Export.m_sFilePath;
+				if (dlgFile.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				sFile = dlgFile.FileName;
+			}
+			SetupTextExport dlgSetup = new SetupTextExport();
+			if (ShowDialogOf(dlgSetup, dlg =>
+			{
+				object obj;
+				m_SlpClient.GetSetupObject(SlpSetupType.Export, false, out obj);
+				dlg.m_ExportSettings = (SlpSetupExport)obj;
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_sFilePathName = sFile;
+			}) != DialogResult.OK)
+			{
+				return;
+			}
+			using (ExportProgressShow progress = new ExportProgressShow())
+			{
+				ShowResult(new TextExport(m_SlpClient, dlgSetup.m_ExportSettings).DoExport(progress));
+			}
 		}
 		#endregion
 

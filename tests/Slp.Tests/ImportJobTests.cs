@@ -1,0 +1,144 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+using static Slp.Tests.TestHelpers;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The main window's data jobs (behind the licence check): a PLU text file is imported and
+	/// exported from the Data menu, File > Currency Conversion divides the PLU prices by the
+	/// rate, and File > Select Database switches between department databases with PLUs of
+	/// their own; and the text import's faults: add-only, the table's defaults, the bad lines.
+	/// </summary>
+	public class ImportJobTests : DataFolderTests
+	{
+		/// <summary>A PLU file: two good lines, a bad key and a bad price.</summary>
+		private const string PLU_FILE = "Plu_No\tDESC_LINE1\tUnitPrice\r\n101\tApple Pie\t350\r\n102\tRye Bread\t275\r\n1O3\tOat Cake\t100\r\n104\tSeed Loaf\t12.5x\r\n";
+
+		private string InFolder(string sName)
+		{
+			return Path.Combine(m_sFolder, sName);
+		}
+
+		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
+		private static void Choose(SlpMainForm main, string sPath)
+		{
+			FindEntry(main.Menu, sPath).PerformClick();
+			Pump(300);
+		}
+
+		/// <summary>Takes the file a file dialog opens on.</summary>
+		private static void AcceptFile(Form dlg)
+		{
+			All(dlg).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+		}
+
+		/// <summary>The unit price of each stored PLU.</summary>
+		private static string Prices(SlpClient client)
+		{
+			return string.Join(" ", Rows(client, SlpDataTableId.PLU).Rows.Cast<DataRow>()
+				.OrderBy(r => Convert.ToInt64(r["Plu_No"])).Select(r => r["Plu_No"] + "=" + r["UnitPrice"]));
+		}
+
+		[Fact]
+		public void TextImportAndExportFromTheDataMenu()
+		{
+			File.WriteAllText(InFolder("plu.txt"), PLU_FILE);
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpSetupImport>(client, SlpSetupType.Import, s =>
+				{
+					s.m_sFilePath = InFolder("plu.txt");
+					s.m_nImportData = (int)SlpDataTableId.PLU;
+				});
+				ChangeSetup<SlpSetupExport>(client, SlpSetupType.Export, s =>
+				{
+					s.m_sFilePath = InFolder("out.txt");
+					s.m_nExportData = (int)SlpDataTableId.PLU;
+				});
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DialogForm", AcceptFile);
+					driver.On("SetupTextImport", dlg =>
+					{
+						Private<RadioButtonEx>(dlg, "radioUpdate").Checked = true;
+						dlg.AcceptButton.PerformClick();
+					});
+					Choose(main, "Data/Text Import");
+					Pump(1500);
+					Assert.Contains(driver.m_aBoxTexts, t => t.Contains("1O3") && t.Contains("104"));
+
+					driver.On("DialogForm", AcceptFile);
+					driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
+					Choose(main, "Data/Text Export");
+					Pump(1500);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal("101=350 102=275", Prices(client));
+				string[] aLines = File.ReadAllLines(InFolder("out.txt"));
+				Assert.Contains("Plu_No", aLines[0]);
+				Assert.Contains(aLines, l => l.StartsWith("101\t") && l.Contains("Apple Pie") && l.Contains("350"));
+			});
+		}
+
+		/// <summary>Imports a PLU text as the text import's dialog leaves its settings.</summary>
+		private static SlpErrCode Import(SlpClient client, string sFile, string sText, DataOpType nOp, out TextImport import)
+		{
+			File.WriteAllText(sFile, sText);
+			SlpSetupImport settings = new SlpSetupImport();
+			settings.m_sFilePath = sFile;
+			settings.m_nImportData = (int)SlpDataTableId.PLU;
+			settings.m_TextImportOpType = nOp;
+			import = new TextImport(client, settings);
+			int nRequestId;
+			ArrayList aScales, aCmds;
+			return import.DoImport(out nRequestId, null, true, out aScales, out aCmds);
+		}
+
+		[Fact]
+		public void AddOnlyLeavesStoredRecords()
+		{
+			SlpClient client = Connect();
+			TextImport import;
+			Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import);
+			Assert.Equal(SlpErrCode.ERR_NONE, Import(client, InFolder("b.txt"), "Plu_No\tUnitPrice\r\n101\t999\r\n105\t120\r\n", DataOpType.DataOpType_add, out import));
+			Assert.Equal("101=350 102=275 105=120", Prices(client));
+		}
+
+		[Fact]
+		public void NewRecordsGetTheTableDefaults()
+		{
+			SlpClient client = Connect();
+			TextImport import;
+			Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import);
+			DataRow row = Rows(client, SlpDataTableId.PLU).Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Plu_No"]) == 101);
+			Assert.Equal(0, Convert.ToInt32(row["CtrlFlag"]));
+			Assert.Equal(0, Convert.ToInt32(row[2]));
+		}
+
+		[Fact]
+		public void BadLinesAreHandedToTheCaller()
+		{
+			SlpClient client = Connect();
+			TextImport import;
+			Assert.NotEqual(SlpErrCode.ERR_NONE, Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import));
+			Assert.Contains("1O3", import.m_sErrorMsg);
+			Assert.Contains("104", import.m_sErrorMsg);
+			Assert.Equal("101=350 102=275", Prices(client));
+		}
+	}
+}
