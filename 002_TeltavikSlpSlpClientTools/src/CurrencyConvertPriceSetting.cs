@@ -344,11 +344,10 @@ namespace Teltavik.Slp.SlpClientTools
         }
         /// <summary>
         /// Converts one stored amount to the new currency. nIdx is the number of decimals the
-        /// stored integer carries. For m_nDigitNumber of 1 or more the result is scaled by
-        /// 10^(m_nDigitNumber - 1), or by 10^m_nDigitNumber in mode 3, and is rounded according to
-        /// m_nBackup. Example: 12345 with nIdx 2 is 123.45. With m_nChangeBefore 1 and rate "2.5"
-        /// the quotient is 49.38. With 2 digits and mode 0 this becomes "49.4", and the method
-        /// returns 494.
+        /// stored integer carries; the result carries them too. For m_nDigitNumber of 1 or more
+        /// the quotient is rounded according to m_nBackup. Example: 12345 with nIdx 2 is 123.45.
+        /// With m_nChangeBefore 1 and rate "2.5" the quotient is 49.38. With 2 digits and mode 0
+        /// this becomes "49.4", and the method returns 4940.
         /// </summary>
         private long CurrencyConvert(Int64 ConvertVal, int nIdx)
         { 
@@ -474,20 +473,15 @@ namespace Teltavik.Slp.SlpClientTools
            }
            dbRate = Convert.ToDouble(sTemp);
            int iTemp = 1;
-           int sTempA = 1;
-           // Mode 3 kept one more digit, so it needs one more power of ten.
-           if (m_nBackup == 3)
-           {
-               sTempA =0;
-           }
-           for (int i = 0; i < (m_nDigitNumber - sTempA); i++)
+           // The rounded amount is stored with the nIdx decimals it was read with.
+           for (int i = 0; i < nIdx; i++)
            {
                
                iTemp *= 10;
            }
            dbRate = dbRate * iTemp;
            // Convert.ToInt32 rounds to the nearest integer, which absorbs float error from the
-           // multiply, such as 493.99999 for 494.
+           // multiply, such as 4939.99999 for 4940.
            ConvertVal = Convert.ToInt32(dbRate);
            return ConvertVal;
         }

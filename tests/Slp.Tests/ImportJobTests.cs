@@ -140,5 +140,46 @@ namespace Slp.Tests
 			Assert.Contains("104", import.m_sErrorMsg);
 			Assert.Equal("101=350 102=275", Prices(client));
 		}
+
+		[Fact]
+		public void CurrencyConversionDividesThePricesByTheRate()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, g =>
+				{
+					g.m_sChangeLater = "2.5";
+					g.m_nDigitNumber = 2;
+				});
+				SlpDbTable table;
+				DataTable rows = Rows(client, SlpDataTableId.PLU, out table);
+				foreach (int[] aPlu in new[] { new[] { 101, 350 }, new[] { 102, 275 } })
+				{
+					DataRow row = rows.NewRow();
+					table.SetDefaults(row, aPlu[0]);
+					row["UnitPrice"] = aPlu[1];
+					rows.Rows.Add(row);
+				}
+				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("CurrencyConvertPriceSetting", dlg =>
+					{
+						driver.On("DbUtilities", db => Click(db, "buttonBackupDB"));
+						Click(dlg, "BtnOK");
+						Click(dlg, "BtnNext");
+						dlg.Close();
+					});
+					Choose(main, "File/Currency Conversion");
+					Pump(1500);
+					Assert.Equal(2, driver.m_aBoxTexts.Count);
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Equal("101=140 102=110", Prices(client));
+			});
+		}
 	}
 }

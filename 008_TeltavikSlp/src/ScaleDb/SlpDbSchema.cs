@@ -723,6 +723,10 @@ table CD_PA00 eTablePlu ID_PLU MAIN_PLU_TABLE NET4_PLUS PLU Plu PLU_DATA PLU_TAB
 	SlpTableId.SLP_TID_PLU_RIA_NUMBER	SLP_TID_PLU_RIA_NUMBER	int
 	+	DeptNo	int
 	+	PresetGroup	int
+	+	FixedPrice	int
+	+	CostPrice	int
+	+	MarkPrice	int
+	+	MarkFlag	string
 table CUSTOM_TEXT
 	0	F0	int	key
 	CUSTOMTEXT_FIELDS.DETAIL_HEADER_TEXT	DETAIL_HEADER_TEXT	string
