@@ -2,7 +2,8 @@
 // data tables and the setup objects of the site, keeps the change log, and commands the scales
 // (sends, deletes, reads, price changes, status). The real server isn't rebuilt here; this
 // stand-in keeps everything in a data folder on this machine:
-//   Tables\T<id>.xml        each data table (DataTable XML with its schema)
+//   Tables\T<id>.xml        each data table (DataTable XML with its schema); a department
+//                           database other than 0 keeps its own in Db<id>\Tables\T<id>.xml
 //   Setup\S<id>.bin         each setup object (BinaryFormatter)
 //   Scales\Scale<id>.log    one log a scale: every operation the stand-in "did" on it and the
 //                           records it sent, so a run can show what reached the scales
@@ -75,8 +76,26 @@ namespace Teltavik.Slp.SlpDbServer
 			Directory.CreateDirectory(LogFolder);
 		}
 
-		/// <summary>Folder of the data tables</summary>
-		public string TableFolder { get { return Path.Combine(m_sDataFolder, "Tables"); } }
+		/// <summary>Folder of the database open (null: database 0, the data folder itself)</summary>
+		private string m_sDbFolder = null;
+
+		/// <summary>Folder of the data tables of the database open</summary>
+		public string TableFolder { get { return Path.Combine(m_sDbFolder ?? m_sDataFolder, "Tables"); } }
+
+		/// <summary>
+		/// Opens a database of the site: its tables are kept in the folder Db&lt;id&gt; of the data
+		/// folder, those of database 0 in the data folder's own. The setup objects, scale logs,
+		/// files and logs are the site's.
+		/// </summary>
+		/// <param name="nDbId">Database id</param>
+		public void OpenDatabase(int nDbId)
+		{
+			lock (m_Sync)
+			{
+				m_sDbFolder = (nDbId == 0) ? null : Path.Combine(m_sDataFolder, "Db" + nDbId.ToString());
+				Directory.CreateDirectory(TableFolder);
+			}
+		}
 
 		/// <summary>Folder of the setup objects</summary>
 		public string SetupFolder { get { return Path.Combine(m_sDataFolder, "Setup"); } }

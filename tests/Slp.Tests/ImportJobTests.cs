@@ -181,5 +181,49 @@ namespace Slp.Tests
 				Assert.Equal("101=140 102=110", Prices(client));
 			});
 		}
+
+		/// <summary>Chooses a department database in File > Select Database.</summary>
+		private static void SelectDb(SlpMainForm main, Driver driver, int nIdx)
+		{
+			driver.On("SelectDepartmentDb", dlg =>
+			{
+				Private<ListViewEx>(dlg, "listDbs").Items[nIdx].Selected = true;
+				Click(dlg, "buttonOK");
+			});
+			Choose(main, "File/Select Database");
+			Pump(600);
+		}
+
+		[Fact]
+		public void EachDepartmentDatabaseHasItsOwnPlus()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpDbSettings>(client, SlpSetupType.DbSettings, s =>
+				{
+					s.m_nMode = SlpDbMode.SLP_DbMode_Department;
+					SlpDbDef def = new SlpDbDef();
+					def.m_nId = 2;
+					def.m_sName = "Fish Counter";
+					s.m_aDbDefs.Add(def);
+				});
+				Store(client, SlpDataTableId.PLU, 0, 101);
+				using (Driver driver = new Driver(main))
+				{
+					SelectDb(main, driver, 1);
+					Assert.Equal("Fish Counter", client.GetDBName);
+					Assert.Equal(string.Empty, Prices(client));
+					Store(client, SlpDataTableId.PLU, 0, 201, 202);
+					Assert.True(File.Exists(Path.Combine(DataFolder, "Db2", "Tables", "T" + (int)SlpDataTableId.PLU + ".xml")));
+
+					SelectDb(main, driver, 0);
+					Assert.Equal("101=0", Prices(client));
+				}
+				main.Close();
+				client.Shutdown();
+			});
+		}
 	}
 }

@@ -354,7 +354,8 @@ namespace Teltavik.Slp.AppLogic
 
 		/// <summary>
 		/// Restarts the server service. The stand-in server lives in the client's data folder and
-		/// needs no restart: the setup is read again and the client reconnects.
+		/// needs no restart: the setup is read again, the client reconnects and opens its database
+		/// again.
 		/// </summary>
 		/// <param name="bAskUser">Ask before restarting</param>
 		/// <param name="owner">Window the question belongs to</param>
@@ -369,6 +370,7 @@ namespace Teltavik.Slp.AppLogic
 			Server.AppendLog("Server.log", "Service restart requested by " + m_sUserName);
 			m_DbServer = null;
 			Connect();
+			OpenCurrentDb();
 			return true;
 		}
 
@@ -782,7 +784,10 @@ namespace Teltavik.Slp.AppLogic
 			return aDefs;
 		}
 
-		/// <summary>Makes the database used last the open one.</summary>
+		/// <summary>
+		/// Makes the database used last the open one; in the department mode the client's tables
+		/// are its own.
+		/// </summary>
 		private void OpenCurrentDb()
 		{
 			SlpDbSettings settings = m_Setup.m_dbSettings;
@@ -800,10 +805,11 @@ namespace Teltavik.Slp.AppLogic
 				int nIdx = (m_nLastDbIdx >= 0 && m_nLastDbIdx < settings.m_aDbDefs.Count) ? m_nLastDbIdx : 0;
 				m_DbDef = (SlpDbDef)settings.m_aDbDefs[nIdx];
 			}
+			Server.OpenDatabase((settings.m_nMode == SlpDbMode.SLP_DbMode_Department && m_DbDef != null) ? m_DbDef.m_nId : 0);
 		}
 
 		/// <summary>
-		/// Opens a department database by its id.
+		/// Opens a department database by its id: the client's tables are then its own.
 		/// </summary>
 		/// <param name="nDbId">Database id</param>
 		/// <returns>ERR_NONE, or ERR_NoDb when there is no such database</returns>
@@ -817,6 +823,7 @@ namespace Teltavik.Slp.AppLogic
 				{
 					m_DbDef = def;
 					m_nLastDbIdx = i;
+					Server.OpenDatabase(nDbId);
 					m_aPluSummary = null;
 					m_aIzItemSummary = null;
 					Server.AppendLog("Server.log", m_sUserName + " opened database " + def.m_sName);
