@@ -6,10 +6,12 @@
 //   Setup\S<id>.bin         each setup object (BinaryFormatter)
 //   Scales\Scale<id>.log    one log a scale: every operation the stand-in "did" on it and the
 //                           records it sent, so a run can show what reached the scales
+//   Scales\Scale<id>\...    what the scale holds, laid out as a data folder of its own: the
+//                           records it was sent (Tables), the setup (Setup), its errors (Logs)
 //   Files\...               image files, the resource and menu files, backups
 //   Logs\...                the server log, the totals log and the change log
 // The scales are stood in for too: an operation on a scale is written to its log and counts as
-// done at once.
+// done at once; a scale keeps the records and the setup it is sent until they are deleted.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -454,6 +456,151 @@ namespace Teltavik.Slp.SlpDbServer
 				{
 					File.Delete(sFile);
 				}
+			}
+		}
+
+		/// <summary>
+		/// What a stand-in scale holds, kept as a data folder of its own (Scales\Scale&lt;id&gt;):
+		/// its tables hold the records it was sent, its setup objects the setup, its log folder the
+		/// errors it had.
+		/// </summary>
+		/// <param name="nScaleId">Scale id</param>
+		public SlpDbServer ScaleStandIn(int nScaleId)
+		{
+			return new SlpDbServer(this, nScaleId);
+		}
+
+		/// <summary>Opens the data folder of a stand-in scale (ScaleStandIn), with its tables and logs.</summary>
+		private SlpDbServer(SlpDbServer server, int nScaleId)
+		{
+			m_sDataFolder = Path.Combine(server.ScaleFolder, "Scale" + nScaleId.ToString());
+			Directory.CreateDirectory(TableFolder);
+			Directory.CreateDirectory(LogFolder);
+		}
+
+		/// <summary>
+		/// Puts rows into a table of the same columns in place of the rows of the same records (a
+		/// record: the values of the primary key, or of the key column; a record of several rows is
+		/// replaced whole).
+		/// </summary>
+		/// <param name="target">The table the rows go to</param>
+		/// <param name="aRows">The rows</param>
+		public static void PutRows(DataTable target, ICollection<DataRow> aRows)
+		{
+			HashSet<string> aKeys = new HashSet<string>();
+			foreach (DataRow row in aRows)
+			{
+				aKeys.Add(RecordKey(row));
+			}
+			for (int i = target.Rows.Count - 1; i >= 0; i--)
+			{
+				if (aKeys.Contains(RecordKey(target.Rows[i])))
+				{
+					target.Rows.RemoveAt(i);
+				}
+			}
+			foreach (DataRow row in aRows)
+			{
+				target.ImportRow(row);
+			}
+		}
+
+		/// <summary>The record a row belongs to: the values of its table's primary key or key column.</summary>
+		private static string RecordKey(DataRow row)
+		{
+			DataColumn[] aKey = (row.Table.PrimaryKey.Length > 0) ? row.Table.PrimaryKey : new DataColumn[] { KeyColumn(row.Table) };
+			StringBuilder sb = new StringBuilder();
+			foreach (DataColumn col in aKey)
+			{
+				sb.Append(Convert.ToString(row[col])).Append('\t');
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// A scale keeps the setup objects it is sent: those stored now.
+		/// </summary>
+		/// <param name="nScaleId">Scale id</param>
+		public void KeepSetupOnScale(int nScaleId)
+		{
+			lock (m_Sync)
+			{
+				CopyFolder(SetupFolder, ScaleStandIn(nScaleId).SetupFolder);
+			}
+		}
+
+		/// <summary>
+		/// Takes the setup a scale holds back into the data folder.
+		/// </summary>
+		/// <param name="nScaleId">Scale id</param>
+		/// <returns>The number of setup objects taken</returns>
+		public int ReceiveSetupFromScale(int nScaleId)
+		{
+			lock (m_Sync)
+			{
+				string sFrom = ScaleStandIn(nScaleId).SetupFolder;
+				CopyFolder(sFrom, SetupFolder);
+				return Directory.Exists(sFrom) ? Directory.GetFiles(sFrom).Length : 0;
+			}
+		}
+
+		/// <summary>File of the errors a scale had</summary>
+		private string ScaleErrorFile(int nScaleId)
+		{
+			return Path.Combine(ScaleStandIn(nScaleId).LogFolder, "Errors.log");
+		}
+
+		/// <summary>
+		/// Records an error a scale had: a communication error, or one the scale reported.
+		/// </summary>
+		/// <param name="nScaleId">Scale id</param>
+		/// <param name="bComms">True for a communication error</param>
+		/// <param name="nErrorId">Error id</param>
+		/// <param name="nTableId">Table (or 200 + the operation) it happened on</param>
+		/// <param name="sMessage">What happened</param>
+		public void RecordScaleError(int nScaleId, bool bComms, int nErrorId, int nTableId, string sMessage)
+		{
+			lock (m_Sync)
+			{
+				File.AppendAllText(ScaleErrorFile(nScaleId), string.Format("{0:yyyy-MM-dd HH:mm:ss}\t{1}\t{2}\t{3}\t{4}",
+					DateTime.Now, bComms ? "C" : "S", nErrorId, nTableId, sMessage.Replace("\r", " ").Replace("\n", " ").Replace("\t", " ")) + Environment.NewLine, Encoding.UTF8);
+			}
+		}
+
+		/// <summary>
+		/// The errors a scale had, one line each: time, C (communication) or S (scale), error id,
+		/// table id and message, separated by tabs.
+		/// </summary>
+		/// <param name="nScaleId">Scale id</param>
+		public string[] ReadScaleErrors(int nScaleId)
+		{
+			lock (m_Sync)
+			{
+				string sFile = ScaleErrorFile(nScaleId);
+				return File.Exists(sFile) ? File.ReadAllLines(sFile) : new string[0];
+			}
+		}
+
+		/// <summary>
+		/// Clears the errors of a scale.
+		/// </summary>
+		/// <param name="nScaleId">Scale id</param>
+		/// <param name="bComms">Clear the communication errors</param>
+		/// <param name="bScale">Clear the errors the scale reported</param>
+		public void ClearScaleErrors(int nScaleId, bool bComms, bool bScale)
+		{
+			lock (m_Sync)
+			{
+				List<string> aKept = new List<string>();
+				foreach (string sLine in ReadScaleErrors(nScaleId))
+				{
+					bool bIsComms = sLine.Split('\t')[1] == "C";
+					if (bIsComms ? !bComms : !bScale)
+					{
+						aKept.Add(sLine);
+					}
+				}
+				File.WriteAllLines(ScaleErrorFile(nScaleId), aKept.ToArray(), Encoding.UTF8);
 			}
 		}
 

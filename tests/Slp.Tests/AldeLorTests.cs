@@ -47,11 +47,11 @@ namespace Slp.Tests
 			return para;
 		}
 
-		// Starts stubs/ftp_indicator.py serving root, and waits until it takes connections.
-		static System.Diagnostics.Process StartStandIn(string root, int port, [CallerFilePath] string here = "")
+		// Starts stubs/ftp_indicator.py serving root (with its options), and waits until it takes connections.
+		internal static System.Diagnostics.Process StartStandIn(string root, int port, string options = "", [CallerFilePath] string here = "")
 		{
 			string stub = Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ftp_indicator.py");
-			System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "\"" + stub + "\" \"" + root + "\" " + port);
+			System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "\"" + stub + "\" \"" + root + "\" " + port + " " + options);
 			psi.UseShellExecute = false;
 			psi.RedirectStandardError = true;
 			System.Diagnostics.Process ftp = System.Diagnostics.Process.Start(psi);

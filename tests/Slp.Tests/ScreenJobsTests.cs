@@ -41,7 +41,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
-		private static void Choose(SlpMainForm main, string sPath)
+		internal static void Choose(SlpMainForm main, string sPath)
 		{
 			MenuItem found = FindEntry(main.Menu, sPath);
 			Assert.True(found.Enabled, sPath);
@@ -50,7 +50,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>Opens an item of the setup utility's list as a double click on it does.</summary>
-		private static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
+		internal static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
 		{
 			ListView list = Private<ListView>(setup, "MainListView");
 			list.SelectedItems.Clear();
@@ -300,19 +300,7 @@ namespace Slp.Tests
 					Pump(300);
 					Assert.Contains("ScaleCommsProgress", driver.m_aShown);
 
-					driver.On("DeleteRange", range =>
-					{
-						SelectSlpTableCtrl tables = Private<SelectSlpTableCtrl>(range, "selectSlpTableCtrl1");
-						Private<ComboBox>(tables, "m_combo").SelectedIndex = Private<ArrayList>(tables, "m_AvailableTableList").IndexOf(SlpDataTableId.Stores);
-						Private<NumTextBoxCtrl>(range, "numTextFrom").NumValue = 2;
-						Private<NumTextBoxCtrl>(range, "numTextTo").NumValue = 3;
-						driver.On("ScaleCommsProgress", progress => progress.Close());
-						Click(range, "buttonDelRange");
-						Pump(500);
-						range.Close();
-					});
-					Choose(main, "Scales/Delete Range");
-					Pump(800);
+					DeleteRange(main, driver, SlpDataTableId.Stores, 2, 3);
 				}
 				main.Close();
 				client.Shutdown();
@@ -323,6 +311,24 @@ namespace Slp.Tests
 				Assert.Contains(aLog, l => l.Contains("table 101 records 2-3"));
 				Assert.Equal(new[] { 1, 4 }, Rows(client, SlpDataTableId.Stores).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).OrderBy(n => n).ToArray());
 			});
+		}
+
+		/// <summary>Deletes a range of a table in Scales > Delete Range.</summary>
+		internal static void DeleteRange(SlpMainForm main, Driver driver, SlpDataTableId nTableId, int nFrom, int nTo)
+		{
+			driver.On("DeleteRange", range =>
+			{
+				SelectSlpTableCtrl tables = Private<SelectSlpTableCtrl>(range, "selectSlpTableCtrl1");
+				Private<ComboBox>(tables, "m_combo").SelectedIndex = Private<ArrayList>(tables, "m_AvailableTableList").IndexOf(nTableId);
+				Private<NumTextBoxCtrl>(range, "numTextFrom").NumValue = nFrom;
+				Private<NumTextBoxCtrl>(range, "numTextTo").NumValue = nTo;
+				driver.On("ScaleCommsProgress", progress => progress.Close());
+				Click(range, "buttonDelRange");
+				Pump(500);
+				range.Close();
+			});
+			Choose(main, "Scales/Delete Range");
+			Pump(800);
 		}
 
 		/// <summary>

@@ -129,6 +129,7 @@ namespace Teltavik.Slp.AppLogic
 		private class ScaleRequest
 		{
 			public readonly Hashtable m_aSent = new Hashtable();
+			public readonly Hashtable m_aReceived = new Hashtable();
 			public readonly Hashtable m_aTotal = new Hashtable();
 		}
 
@@ -1270,7 +1271,11 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode ApplySetupToScales()
 		{
-			DoOnScales(null, "APPLY_SETUP", "setup", null);
+			DoOnScales(null, "APPLY_SETUP", "setup");
+			foreach (SlpScaleDef scaleDef in ScalesOf(null))
+			{
+				Server.KeepSetupOnScale(scaleDef.m_nId);
+			}
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1822,61 +1827,67 @@ namespace Teltavik.Slp.AppLogic
 			return aScales;
 		}
 
-		/// <summary>Starts a request on the scales asked for (ScalesOf).</summary>
+		/// <summary>Starts a request on the scales asked for (ScalesOf), nothing done on them yet.</summary>
 		private int NewRequest(List<SlpScaleDef> aScales)
 		{
 			int nRequestId = Server.NewRequest(aScales.Count);
-			m_aRequests[nRequestId] = new ScaleRequest();
+			ScaleRequest req = new ScaleRequest();
+			foreach (SlpScaleDef scaleDef in aScales)
+			{
+				req.m_aSent[scaleDef] = 0;
+				req.m_aReceived[scaleDef] = 0;
+				req.m_aTotal[scaleDef] = 0;
+			}
+			m_aRequests[nRequestId] = req;
 			return nRequestId;
 		}
 
 		/// <summary>
-		/// Has the scales do one operation, with the records it carries, and counts them.
+		/// Has the scales do one operation that carries no records (it is written to their logs).
 		/// </summary>
-		private int DoOnScales(ArrayList aScaleIds, string sOperation, string sDetail, IList<string> aRecords)
+		private int DoOnScales(ArrayList aScaleIds, string sOperation, string sDetail)
 		{
 			List<SlpScaleDef> aScales = ScalesOf(aScaleIds);
 			int nRequestId = NewRequest(aScales);
-			ScaleRequest req = m_aRequests[nRequestId];
-			int nCount = (aRecords == null) ? 0 : aRecords.Count;
 			foreach (SlpScaleDef scaleDef in aScales)
 			{
-				Server.ScaleOperation(nRequestId, scaleDef.m_nId, sOperation, sDetail, aRecords);
-				req.m_aSent[scaleDef] = nCount;
-				req.m_aTotal[scaleDef] = nCount;
+				Server.ScaleOperation(nRequestId, scaleDef.m_nId, sOperation, sDetail, null);
 			}
 			return nRequestId;
 		}
 
-		/// <summary>Text lines of the records of a table within a key range.</summary>
-		private List<string> RecordsOf(SlpDataTableId nTableId, long nFrom, long nTo)
+		/// <summary>Has the scales carry out one command on a table (RequestScaleOp).</summary>
+		private int DoOnScales(ArrayList aScaleIds, SlpScaleCmd cmd)
+		{
+			int nRequestId;
+			RequestScaleOp(aScaleIds, new ArrayList { cmd }, out nRequestId);
+			return nRequestId;
+		}
+
+		/// <summary>A command on a range of records of a table, sending or deleting them.</summary>
+		private static SlpScaleCmd TableCmd(SlpDataTableId nTableId, long nFrom, long nTo, bool bDelete, object tag)
+		{
+			SlpScaleCmd cmd = new SlpScaleCmd(SlpScaleOp.SERVERTOSCALE, (int)nTableId, nFrom, nTo);
+			cmd.m_bDelete = bDelete;
+			cmd.m_Tag = tag;
+			return cmd;
+		}
+
+		/// <summary>Text lines of rows (DbServerStandIn.RecordText).</summary>
+		private static List<string> Texts(IEnumerable<DataRow> aRows)
 		{
 			List<string> aLines = new List<string>();
-			foreach (DataRow row in DbServerStandIn.FindRows(Server.ReadTable((int)nTableId), nFrom, nTo))
+			foreach (DataRow row in aRows)
 			{
 				aLines.Add(DbServerStandIn.RecordText(row));
 			}
 			return aLines;
 		}
 
-		/// <summary>Text lines of the records of a table with a key.</summary>
-		private List<string> RecordsOf(SlpDataTableId nTableId, string sKey)
+		/// <summary>Text lines of the records of a table within a key range.</summary>
+		private List<string> RecordsOf(SlpDataTableId nTableId, long nFrom, long nTo)
 		{
-			List<string> aLines = new List<string>();
-			DataTable table = Server.ReadTable((int)nTableId);
-			if (table == null || table.Columns.Count == 0)
-			{
-				return aLines;
-			}
-			DataColumn key = DbServerStandIn.KeyColumn(table);
-			foreach (DataRow row in table.Rows)
-			{
-				if (Convert.ToString(row[key]) == sKey)
-				{
-					aLines.Add(DbServerStandIn.RecordText(row));
-				}
-			}
-			return aLines;
+			return Texts(DbServerStandIn.FindRows(Server.ReadTable((int)nTableId), nFrom, nTo));
 		}
 
 		/// <summary>Text of a table id.</summary>
@@ -1892,7 +1903,7 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="nRecNo">Record (key)</param>
 		public SlpErrCode SendToScale(SlpDataTableId nTableId, long nRecNo)
 		{
-			DoOnScales(null, "SEND", TableText(nTableId) + " record " + nRecNo.ToString(), RecordsOf(nTableId, nRecNo, nRecNo));
+			DoOnScales(null, TableCmd(nTableId, nRecNo, nRecNo, false, null));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1901,7 +1912,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode SendToScale(SlpDataTableId nTableId, string sKey)
 		{
-			DoOnScales(null, "SEND", TableText(nTableId) + " key " + sKey, RecordsOf(nTableId, sKey));
+			DoOnScales(null, new SlpScaleCmd(SlpScaleOp.SERVERTOSCALE, (int)nTableId, sKey, sKey));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1910,8 +1921,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode SendToScale(SlpDataTableId nTableId, long nAttributeId, long nRecNo)
 		{
-			DoOnScales(null, "SEND", TableText(nTableId) + " attribute " + nAttributeId.ToString() + " record " + nRecNo.ToString(),
-				RecordsOf(nTableId, nAttributeId, nAttributeId));
+			DoOnScales(null, TableCmd(nTableId, nAttributeId, nAttributeId, false, nRecNo));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1925,8 +1935,7 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="nRequestId">The request, for GetScaleOpStatus</param>
 		public SlpErrCode SendToScale(ArrayList aScaleIds, SlpDataTableId nTableId, long nFrom, long nTo, out int nRequestId)
 		{
-			nRequestId = DoOnScales(aScaleIds, "SEND", TableText(nTableId) + " records " + nFrom.ToString() + "-" + nTo.ToString(),
-				RecordsOf(nTableId, nFrom, nTo));
+			nRequestId = DoOnScales(aScaleIds, TableCmd(nTableId, nFrom, nTo, false, null));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1935,8 +1944,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode SendToScale(ArrayList aScaleIds, SlpDataTableId nTableId, long nFrom, long nTo, long nKeyNo, out int nRequestId)
 		{
-			nRequestId = DoOnScales(aScaleIds, "SEND", TableText(nTableId) + " records " + nFrom.ToString() + "-" + nTo.ToString()
-				+ " key " + nKeyNo.ToString(), RecordsOf(nTableId, nFrom, nTo));
+			nRequestId = DoOnScales(aScaleIds, TableCmd(nTableId, nFrom, nTo, false, nKeyNo));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1945,7 +1953,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode DeleteOnScale(SlpDataTableId nTableId, long nRecNo)
 		{
-			DoOnScales(null, "DELETE", TableText(nTableId) + " record " + nRecNo.ToString(), null);
+			DoOnScales(null, TableCmd(nTableId, nRecNo, nRecNo, true, null));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1954,7 +1962,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode DeleteOnScale(SlpDataTableId nTableId, long nRecNo, long nAttributeId)
 		{
-			DoOnScales(null, "DELETE", TableText(nTableId) + " record " + nRecNo.ToString() + " attribute " + nAttributeId.ToString(), null);
+			DoOnScales(null, TableCmd(nTableId, nRecNo, nRecNo, true, nAttributeId));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1963,7 +1971,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode DeleteOnScale(ArrayList aScaleIds, SlpDataTableId nTableId, long nFrom, long nTo, out int nRequestId)
 		{
-			nRequestId = DoOnScales(aScaleIds, "DELETE", TableText(nTableId) + " records " + nFrom.ToString() + "-" + nTo.ToString(), null);
+			nRequestId = DoOnScales(aScaleIds, TableCmd(nTableId, nFrom, nTo, true, null));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1972,8 +1980,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode DeleteOnScale(ArrayList aScaleIds, SlpDataTableId nTableId, long nFrom, long nTo, long nKeyNo, out int nRequestId)
 		{
-			nRequestId = DoOnScales(aScaleIds, "DELETE", TableText(nTableId) + " records " + nFrom.ToString() + "-" + nTo.ToString()
-				+ " key " + nKeyNo.ToString(), null);
+			nRequestId = DoOnScales(aScaleIds, TableCmd(nTableId, nFrom, nTo, true, nKeyNo));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -1983,17 +1990,17 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="sKey">Key of the bitmap</param>
 		public SlpErrCode SendEmptyBitmapToScale(string sKey)
 		{
-			DoOnScales(null, "SEND_EMPTY_BITMAP", "key " + sKey, null);
+			DoOnScales(null, "SEND_EMPTY_BITMAP", "key " + sKey);
 			return SlpErrCode.ERR_NONE;
 		}
 
 		/// <summary>
-		/// Sends the price of a PLU to the scales (a price change).
+		/// Sends the price of a PLU to the scales (a price change): the PLU's record.
 		/// </summary>
 		/// <param name="nPluNo">PLU number</param>
 		public SlpErrCode PriceChangeOnScale(long nPluNo)
 		{
-			DoOnScales(null, "PRICE_CHANGE", TableText(PluTableId) + " record " + nPluNo.ToString(), RecordsOf(PluTableId, nPluNo, nPluNo));
+			DoOnScales(null, TableCmd(PluTableId, nPluNo, nPluNo, false, "price change"));
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -2013,7 +2020,11 @@ namespace Teltavik.Slp.AppLogic
 		}
 
 		/// <summary>
-		/// Has some scales carry out commands (SlpScaleCmd).
+		/// Has some scales carry out commands (SlpScaleCmd). Each stand-in scale does each command
+		/// at once: a send (and the modify of a sync) puts the database's records of its range
+		/// into what the scale holds, a delete takes them out, a key data or partial update does
+		/// both, a receive (and the add of a sync) takes the records the scale holds into the
+		/// database (for the setup data, the setup it holds); each is written to the scale's log.
 		/// </summary>
 		/// <param name="aScaleIds">Scale ids, null for all of the database open</param>
 		/// <param name="aCommands">The commands</param>
@@ -2022,53 +2033,87 @@ namespace Teltavik.Slp.AppLogic
 		{
 			List<SlpScaleDef> aScales = ScalesOf(aScaleIds);
 			nRequestId = NewRequest(aScales);
-			ScaleRequest req = m_aRequests[nRequestId];
-			foreach (SlpScaleDef scaleDef in aScales)
-			{
-				req.m_aSent[scaleDef] = 0;
-				req.m_aTotal[scaleDef] = 0;
-			}
 			if (aCommands == null)
 			{
 				return SlpErrCode.ERR_NONE;
 			}
-			// Each command is carried out on each scale: a send carries the records of its table
-			// in its range, a delete and a receive none.
 			foreach (object cmd in aCommands)
 			{
-				string sOperation = "REQUEST";
-				string sDetail = CommandText(cmd);
-				List<string> aRecords = null;
-				SlpScaleCmd scaleCmd = cmd as SlpScaleCmd;
-				if (scaleCmd != null)
-				{
-					sDetail = TableText((SlpDataTableId)scaleCmd.m_nTableId) + " " + CommandRange(scaleCmd);
-					if (scaleCmd.m_nOp == SlpScaleOp.SERVERTOSCALE)
-					{
-						sOperation = scaleCmd.m_bDelete ? "DELETE" : "SEND";
-						if (!scaleCmd.m_bDelete)
-						{
-							aRecords = CommandRecords(scaleCmd);
-						}
-					}
-					else if (scaleCmd.m_nOp == SlpScaleOp.SCALETOSERVER)
-					{
-						sOperation = "RECEIVE";
-					}
-					else
-					{
-						sOperation = scaleCmd.m_nOp.ToString();
-					}
-				}
-				int nCount = (aRecords == null) ? 0 : aRecords.Count;
 				foreach (SlpScaleDef scaleDef in aScales)
 				{
-					Server.ScaleOperation(nRequestId, scaleDef.m_nId, sOperation, sDetail, aRecords);
-					req.m_aSent[scaleDef] = (int)req.m_aSent[scaleDef] + nCount;
-					req.m_aTotal[scaleDef] = (int)req.m_aTotal[scaleDef] + nCount;
+					CarryOut(nRequestId, scaleDef, cmd);
 				}
 			}
 			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>One scale carries out one command of a request (RequestScaleOp).</summary>
+		private void CarryOut(int nRequestId, SlpScaleDef scaleDef, object cmd)
+		{
+			SlpScaleCmd scaleCmd = cmd as SlpScaleCmd;
+			if (scaleCmd == null)
+			{
+				Server.ScaleOperation(nRequestId, scaleDef.m_nId, "REQUEST", CommandText(cmd), null);
+				return;
+			}
+			ScaleRequest req = m_aRequests[nRequestId];
+			DbServerStandIn scale = Server.ScaleStandIn(scaleDef.m_nId);
+			int nTableId = scaleCmd.m_nTableId;
+			string sDetail = TableText((SlpDataTableId)nTableId) + " " + CommandRange(scaleCmd)
+				+ ((scaleCmd.m_Tag != null) ? " " + Convert.ToString(scaleCmd.m_Tag) : string.Empty);
+			// The range 0-0 is the whole table.
+			SlpScaleCmd range = (scaleCmd.m_nStartRecNo == 0 && scaleCmd.m_nEndRecNo == 0 && scaleCmd.m_sStartKey == null
+				&& scaleCmd.m_aStartKeys == null) ? null : scaleCmd;
+			bool bReceive = scaleCmd.m_nOp == SlpScaleOp.SCALETOSERVER || scaleCmd.m_nOp == SlpScaleOp.OP_PLU_ADD;
+			// A key data or partial update makes the scale's records of the range those of the database.
+			bool bUpdate = scaleCmd.m_nOp == SlpScaleOp.ScaleOpKeyData || scaleCmd.m_nOp == SlpScaleOp.ScaleOpPartialUpdate;
+			bool bSend = !scaleCmd.m_bDelete && (bUpdate || scaleCmd.m_nOp == SlpScaleOp.SERVERTOSCALE || scaleCmd.m_nOp == SlpScaleOp.OP_PLU_MODIFY);
+			string sOperation = bReceive ? "RECEIVE" : scaleCmd.m_bDelete ? "DELETE" : bUpdate ? "UPDATE" : bSend ? "SEND" : scaleCmd.m_nOp.ToString();
+			List<DataRow> aRows = null;
+			DataTable held = scale.ReadTable(nTableId);
+			if (bReceive && nTableId == (int)SlpDataTableId.SETUP_DATA_ALLPARAM)
+			{
+				int nObjects = Server.ReceiveSetupFromScale(scaleDef.m_nId);
+				LoadSetup();
+				req.m_aReceived[scaleDef] = (int)req.m_aReceived[scaleDef] + nObjects;
+				req.m_aTotal[scaleDef] = (int)req.m_aTotal[scaleDef] + nObjects;
+			}
+			else if (bReceive)
+			{
+				aRows = (held == null) ? new List<DataRow>() : CommandRows(held, range);
+				if (aRows.Count > 0)
+				{
+					DataTable stored = Server.ReadTable(nTableId) ?? held.Clone();
+					DbServerStandIn.PutRows(stored, aRows);
+					Server.WriteTable(nTableId, stored);
+				}
+				req.m_aReceived[scaleDef] = (int)req.m_aReceived[scaleDef] + aRows.Count;
+				req.m_aTotal[scaleDef] = (int)req.m_aTotal[scaleDef] + aRows.Count;
+			}
+			else if (bSend || scaleCmd.m_bDelete)
+			{
+				if (held != null && (scaleCmd.m_bDelete || bUpdate))
+				{
+					foreach (DataRow row in CommandRows(held, range))
+					{
+						held.Rows.Remove(row);
+					}
+				}
+				DataTable stored = Server.ReadTable(nTableId);
+				aRows = (stored == null || !bSend) ? new List<DataRow>() : CommandRows(stored, range);
+				if (aRows.Count > 0 && held == null)
+				{
+					held = stored.Clone();
+				}
+				if (held != null)
+				{
+					DbServerStandIn.PutRows(held, aRows);
+					scale.WriteTable(nTableId, held);
+				}
+				req.m_aSent[scaleDef] = (int)req.m_aSent[scaleDef] + aRows.Count;
+				req.m_aTotal[scaleDef] = (int)req.m_aTotal[scaleDef] + aRows.Count;
+			}
+			Server.ScaleOperation(nRequestId, scaleDef.m_nId, sOperation, sDetail, (aRows == null) ? null : Texts(aRows));
 		}
 
 		/// <summary>The range of a scale command as text: its text keys, or its record numbers.</summary>
@@ -2087,13 +2132,23 @@ namespace Teltavik.Slp.AppLogic
 		}
 
 		/// <summary>
-		/// Text lines of the records a send command carries: the rows of its table whose key is
-		/// within the command's range (text keys compared as text, the first of several keys).
+		/// The rows of a table within a command's range (text keys compared as text, the first of
+		/// several keys), of the second key its tag gives when it is a number; every row when
+		/// there is no command.
 		/// </summary>
-		private List<string> CommandRecords(SlpScaleCmd scaleCmd)
+		private static List<DataRow> CommandRows(DataTable table, SlpScaleCmd scaleCmd)
 		{
+			List<DataRow> aRows = new List<DataRow>();
 			string sStart = null;
 			string sEnd = null;
+			if (scaleCmd == null)
+			{
+				foreach (DataRow row in table.Rows)
+				{
+					aRows.Add(row);
+				}
+				return aRows;
+			}
 			if (scaleCmd.m_aStartKeys != null && scaleCmd.m_aStartKeys.Count > 0)
 			{
 				sStart = Convert.ToString(scaleCmd.m_aStartKeys[0]);
@@ -2106,24 +2161,26 @@ namespace Teltavik.Slp.AppLogic
 			}
 			if (sStart == null)
 			{
-				return RecordsOf((SlpDataTableId)scaleCmd.m_nTableId, scaleCmd.m_nStartRecNo, scaleCmd.m_nEndRecNo);
+				aRows = DbServerStandIn.FindRows(table, scaleCmd.m_nStartRecNo, scaleCmd.m_nEndRecNo);
 			}
-			List<string> aLines = new List<string>();
-			DataTable table = Server.ReadTable(scaleCmd.m_nTableId);
-			if (table == null || table.Columns.Count == 0)
+			else if (table.Columns.Count > 0)
 			{
-				return aLines;
-			}
-			DataColumn key = DbServerStandIn.KeyColumn(table);
-			foreach (DataRow row in table.Rows)
-			{
-				string sKey = Convert.ToString(row[key]);
-				if (string.CompareOrdinal(sKey, sStart) >= 0 && string.CompareOrdinal(sKey, sEnd) <= 0)
+				DataColumn key = DbServerStandIn.KeyColumn(table);
+				foreach (DataRow row in table.Rows)
 				{
-					aLines.Add(DbServerStandIn.RecordText(row));
+					string sKey = Convert.ToString(row[key]);
+					if (string.CompareOrdinal(sKey, sStart) >= 0 && string.CompareOrdinal(sKey, sEnd) <= 0)
+					{
+						aRows.Add(row);
+					}
 				}
 			}
-			return aLines;
+			if (table.PrimaryKey.Length >= 2 && (scaleCmd.m_Tag is int || scaleCmd.m_Tag is long))
+			{
+				DataColumn second = table.PrimaryKey[1];
+				aRows.RemoveAll(row => Convert.ToInt64(row[second]) != Convert.ToInt64(scaleCmd.m_Tag));
+			}
+			return aRows;
 		}
 
 		/// <summary>
@@ -2146,12 +2203,8 @@ namespace Teltavik.Slp.AppLogic
 			ScaleRequest req;
 			m_aRequests.TryGetValue(nRequestId, out req);
 			aSent = (req == null) ? new Hashtable() : (Hashtable)req.m_aSent.Clone();
+			aReceived = (req == null) ? new Hashtable() : (Hashtable)req.m_aReceived.Clone();
 			aTotal = (req == null) ? new Hashtable() : (Hashtable)req.m_aTotal.Clone();
-			aReceived = new Hashtable();
-			foreach (object scaleDef in aSent.Keys)
-			{
-				aReceived[scaleDef] = 0;
-			}
 			if (!bKnown)
 			{
 				status = SlpScaleCmdStatus.COMPLETED_WITH_ERROR;
@@ -2173,7 +2226,7 @@ namespace Teltavik.Slp.AppLogic
 
 		/// <summary>
 		/// The status of every scale defined (SlpScaleSts). The stand-in's scales are always
-		/// connected.
+		/// connected; one that recorded errors has an alarm.
 		/// </summary>
 		/// <param name="aStatus">The statuses</param>
 		public SlpErrCode GetScaleStatusList(out SlpArrayList aStatus)
@@ -2192,6 +2245,7 @@ namespace Teltavik.Slp.AppLogic
 				sts.m_bUNI_3 = scaleDef.m_bUNI_3;
 				sts.m_bIsEnabled = true;
 				sts.m_bIsConnected = true;
+				sts.m_bHasAlarm = Server.ReadScaleErrors(scaleDef.m_nId).Length > 0;
 				aStatus.Add(sts);
 			}
 			return SlpErrCode.ERR_NONE;
@@ -2230,8 +2284,131 @@ namespace Teltavik.Slp.AppLogic
 				aIds = new ArrayList();
 				aIds.Add(nScaleId);
 			}
-			DoOnScales(aIds, "CLEAR_ELOG", string.Format("comms={0} scale={1} onscale={2}", bComms, bScale, bOnScale), null);
+			DoOnScales(aIds, "CLEAR_ELOG", string.Format("comms={0} scale={1} onscale={2}", bComms, bScale, bOnScale));
+			foreach (SlpScaleDef scaleDef in ScalesOf(aIds))
+			{
+				Server.ClearScaleErrors(scaleDef.m_nId, bComms, bScale);
+			}
 			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>
+		/// The error logs of the scales defined (SlpScaleElog): the communication errors and the
+		/// errors each scale reported, as the stand-in scales recorded them, one entry an error
+		/// and table with how often and when last it happened.
+		/// </summary>
+		/// <param name="aElogs">The logs, one a scale</param>
+		public SlpErrCode GetScaleElog(out SlpArrayList aElogs)
+		{
+			aElogs = new SlpArrayList();
+			if (m_Setup.m_ScaleSettings == null || m_Setup.m_ScaleSettings.m_aScaleDefs == null)
+			{
+				return SlpErrCode.ERR_NONE;
+			}
+			foreach (SlpScaleDef scaleDef in m_Setup.m_ScaleSettings.m_aScaleDefs)
+			{
+				SlpScaleElog elog = new SlpScaleElog();
+				elog.m_nId = scaleDef.m_nId;
+				foreach (string sLine in Server.ReadScaleErrors(scaleDef.m_nId))
+				{
+					string[] aParts = sLine.Split('\t');
+					ArrayList aEntries = (aParts[1] == "C") ? elog.m_aCommsErrors : elog.m_aScaleErrors;
+					SlpScaleElogEntry entry = null;
+					foreach (SlpScaleElogEntry other in aEntries)
+					{
+						if (other.m_nErrorId.ToString() == aParts[2] && other.m_nTableId.ToString() == aParts[3])
+						{
+							entry = other;
+						}
+					}
+					if (entry == null)
+					{
+						entry = new SlpScaleElogEntry();
+						entry.m_nErrorId = int.Parse(aParts[2]);
+						entry.m_nTableId = int.Parse(aParts[3]);
+						aEntries.Add(entry);
+					}
+					entry.m_nCount++;
+					entry.m_dtLastEvent = DateTime.ParseExact(aParts[0], "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+					entry.m_sErrorMsg = aParts[4];
+				}
+				aElogs.Add(elog);
+			}
+			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>
+		/// Compares what the scales hold of a table with the database: for each scale asked for
+		/// (SlpScaleCompareResult), the records missing on the scale, those missing in the database
+		/// and those that differ, with a detail line each after a first line naming the scale.
+		/// </summary>
+		/// <param name="aScaleIds">Scale ids, null for all of the database open</param>
+		/// <param name="nTableId">Table id</param>
+		/// <param name="aResults">The results, one a scale</param>
+		public SlpErrCode CompareScales(ArrayList aScaleIds, SlpDataTableId nTableId, out ArrayList aResults)
+		{
+			aResults = new ArrayList();
+			SortedDictionary<long, string> aStored = RecordTexts(Server.ReadTable((int)nTableId));
+			foreach (SlpScaleDef scaleDef in ScalesOf(aScaleIds))
+			{
+				SortedDictionary<long, string> aHeld = RecordTexts(Server.ScaleStandIn(scaleDef.m_nId).ReadTable((int)nTableId));
+				SlpScaleCompareResult result = new SlpScaleCompareResult();
+				result.m_nId = scaleDef.m_nId;
+				result.m_CompareDetails.Add(scaleDef.m_sName);
+				foreach (KeyValuePair<long, string> record in aStored)
+				{
+					string sHeld;
+					if (!aHeld.TryGetValue(record.Key, out sHeld))
+					{
+						result.m_CompareNotOnScaleRecList.Add(record.Key);
+						result.m_CompareDetails.Add(record.Key.ToString() + "," + ResourceManage.GetString("Not on the scale"));
+					}
+					else if (sHeld != record.Value)
+					{
+						result.m_CompareNGRecList.Add(record.Key);
+						result.m_CompareDetails.Add(record.Key.ToString() + "," + ResourceManage.GetString("Different") + DifferentColumns(record.Value, sHeld));
+					}
+				}
+				foreach (long nKey in aHeld.Keys)
+				{
+					if (!aStored.ContainsKey(nKey))
+					{
+						result.m_CompareNotInDbRecList.Add(nKey);
+						result.m_CompareDetails.Add(nKey.ToString() + "," + ResourceManage.GetString("Not in the database"));
+					}
+				}
+				aResults.Add(result);
+			}
+			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>The columns two record texts (RecordTexts) give different values, each after a comma.</summary>
+		private static string DifferentColumns(string sText, string sOther)
+		{
+			StringBuilder sb = new StringBuilder();
+			string[] aOther = sOther.Split('\t', '\n');
+			foreach (string sPair in sText.Split('\t', '\n'))
+			{
+				if (sPair.Length > 0 && Array.IndexOf(aOther, sPair) < 0)
+				{
+					sb.Append(',').Append(sPair.Substring(0, sPair.IndexOf('=')));
+				}
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>The records of a table by their number, each as the text of its rows.</summary>
+		private static SortedDictionary<long, string> RecordTexts(DataTable table)
+		{
+			SortedDictionary<long, string> aTexts = new SortedDictionary<long, string>();
+			foreach (DataRow row in DbServerStandIn.FindRows(table, long.MinValue, long.MaxValue))
+			{
+				long nKey = Convert.ToInt64(row[DbServerStandIn.KeyColumn(table)]);
+				string sText;
+				aTexts.TryGetValue(nKey, out sText);
+				aTexts[nKey] = sText + DbServerStandIn.RecordText(row) + "\n";
+			}
+			return aTexts;
 		}
 
 		/// <summary>Assigns a preset to a scale (its setup and the scale log note it).</summary>
@@ -2239,7 +2416,7 @@ namespace Teltavik.Slp.AppLogic
 		{
 			ArrayList aIds = new ArrayList();
 			aIds.Add(nScaleId);
-			DoOnScales(aIds, "ASSIGN", sWhat + " " + nId.ToString(), null);
+			DoOnScales(aIds, "ASSIGN", sWhat + " " + nId.ToString());
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -2348,8 +2525,8 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="nRequestIdStart">Request of the start</param>
 		public SlpErrCode LoadBatchPriceChange(long nRecNo, out int nRequestIdStop, out int nRequestIdStart)
 		{
-			nRequestIdStop = DoOnScales(null, "PRICE_CHANGE_STOP", "price change " + nRecNo.ToString(), null);
-			nRequestIdStart = DoOnScales(null, "PRICE_CHANGE_START", "price change " + nRecNo.ToString(), null);
+			nRequestIdStop = DoOnScales(null, "PRICE_CHANGE_STOP", "price change " + nRecNo.ToString());
+			nRequestIdStart = DoOnScales(null, "PRICE_CHANGE_START", "price change " + nRecNo.ToString());
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -2361,7 +2538,7 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="bIsSr2000Scale">True when a self-service scale is among them</param>
 		public SlpErrCode ReceiveProdFromScale(out int nRequestId, out bool bIsProduction, out bool bIsSr2000Scale)
 		{
-			nRequestId = DoOnScales(null, "RECEIVE_PRODUCTION", "production", null);
+			nRequestId = DoOnScales(null, "RECEIVE_PRODUCTION", "production");
 			bIsProduction = false;
 			bIsSr2000Scale = false;
 			return SlpErrCode.ERR_NONE;
@@ -2372,7 +2549,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode ReceiveProdFromScaleSr2000(out int nRequestId)
 		{
-			nRequestId = DoOnScales(null, "RECEIVE_PRODUCTION_SR", "production", null);
+			nRequestId = DoOnScales(null, "RECEIVE_PRODUCTION_SR", "production");
 			return SlpErrCode.ERR_NONE;
 		}
 

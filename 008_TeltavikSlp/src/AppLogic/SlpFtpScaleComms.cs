@@ -1,15 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using Teltavik.Slp.Setup;
 using DbServerStandIn = Teltavik.Slp.SlpDbServer.SlpDbServer;
 
 namespace Teltavik.Slp.AppLogic
 {
 	/// <summary>
-	/// Sends files to a scale that takes files (a stream scale) by FTP. The scales are stood in
-	/// for by the database server stand-in: the files are copied to the folder
-	/// "Scales\Ftp\Scale&lt;id&gt;" of its data folder and the transfer is written to the scale's log.
+	/// Sends files to a scale that takes files (a stream scale) by FTP: each file is stored on the
+	/// FTP server of the scale's host (its address, followed by ":port" when the server does not
+	/// listen on port 21), logged on to anonymously, as the scale definition holds no account.
+	/// A transfer that fails is recorded as a communication error of the scale by the server.
 	/// </summary>
 	public class SlpFtpScaleComms
 	{
@@ -42,15 +43,10 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		/// <param name="sFolder">Local folder</param>
 		/// <param name="sRemoteFolder">Folder on the scale ("" for its root)</param>
-		/// <returns>ERR_NONE; ERR_FILE_IO when the folder can't be read; ERR_ConnectFailed
-		/// when no server (and so no scale) is reachable</returns>
+		/// <returns>ERR_NONE; ERR_FILE_IO when the folder can't be read; ERR_SCALE_FTPTRANS_IIS_OFFLINE
+		/// when the scale's FTP server can't be reached or refuses a file</returns>
 		public SlpErrCode PutAllFolderFiles(string sFolder, string sRemoteFolder)
 		{
-			DbServerStandIn server = DbServerStandIn.Connected;
-			if (server == null)
-			{
-				return SlpErrCode.ERR_ConnectFailed;
-			}
 			if (string.IsNullOrEmpty(sFolder) || !Directory.Exists(sFolder))
 			{
 				return SlpErrCode.ERR_FILE_IO;
@@ -65,40 +61,91 @@ namespace Teltavik.Slp.AppLogic
 					m_nTotalSize += new FileInfo(sFile).Length;
 				}
 			}
-			string sTarget = Path.Combine(Path.Combine(server.ScaleFolder, "Ftp"), "Scale" + m_ScaleDef.m_nId.ToString());
-			if (m_bIsUni7)
-			{
-				sTarget = Path.Combine(sTarget, "uni7");
-			}
-			if (!string.IsNullOrEmpty(sRemoteFolder))
-			{
-				sTarget = Path.Combine(sTarget, sRemoteFolder.TrimStart('/', '\\'));
-			}
-			List<string> aSent = new List<string>();
+			string sTarget = "ftp://" + m_ScaleDef.m_sHostName + "/";
 			try
 			{
-				Directory.CreateDirectory(sTarget);
+				if (m_bIsUni7)
+				{
+					sTarget = MakeFolder(sTarget, "uni7");
+				}
+				foreach (string sPart in sRemoteFolder.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					sTarget = MakeFolder(sTarget, sPart);
+				}
 				foreach (string sFile in aFiles)
 				{
 					lock (this)
 					{
 						m_sCurrentFile = Path.GetFileName(sFile);
 					}
-					File.Copy(sFile, Path.Combine(sTarget, Path.GetFileName(sFile)), true);
-					long nSize = new FileInfo(sFile).Length;
-					lock (this)
+					FtpWebRequest request = NewRequest(sTarget + Uri.EscapeDataString(Path.GetFileName(sFile)), WebRequestMethods.Ftp.UploadFile);
+					using (FileStream input = new FileStream(sFile, FileMode.Open, FileAccess.Read))
+					using (Stream output = request.GetRequestStream())
 					{
-						m_nSentSize += nSize;
+						byte[] aBuffer = new byte[8192];
+						int nRead;
+						while ((nRead = input.Read(aBuffer, 0, aBuffer.Length)) > 0)
+						{
+							output.Write(aBuffer, 0, nRead);
+							lock (this)
+							{
+								m_nSentSize += nRead;
+							}
+						}
 					}
-					aSent.Add(Path.GetFileName(sFile) + " (" + nSize.ToString() + " bytes)");
+					request.GetResponse().Close();
 				}
+			}
+			catch (WebException e)
+			{
+				if (DbServerStandIn.Connected != null)
+				{
+					DbServerStandIn.Connected.RecordScaleError(m_ScaleDef.m_nId, true, (int)SlpErrCode.ERR_SCALE_FTPTRANS_IIS_OFFLINE,
+						200 + (int)SlpNonDbScaleOp.FileTransfer, m_sCurrentFile + ": " + e.Message);
+				}
+				return SlpErrCode.ERR_SCALE_FTPTRANS_IIS_OFFLINE;
 			}
 			catch (IOException)
 			{
 				return SlpErrCode.ERR_FILE_IO;
 			}
-			server.ScaleOperation(0, m_ScaleDef.m_nId, "FTP_PUT", "folder " + sFolder, aSent);
 			return SlpErrCode.ERR_NONE;
+		}
+
+		/// <summary>A request to the scale's FTP server, logged on anonymously, in binary mode.</summary>
+		private static FtpWebRequest NewRequest(string sUri, string sMethod)
+		{
+			FtpWebRequest request = (FtpWebRequest)WebRequest.Create(sUri);
+			request.Method = sMethod;
+			request.Credentials = new NetworkCredential("anonymous", "slp@");
+			request.UseBinary = true;
+			request.UsePassive = true;
+			request.KeepAlive = false;
+			request.Proxy = null;
+			return request;
+		}
+
+		/// <summary>
+		/// Makes a folder below a folder of the scale (one there already is kept).
+		/// </summary>
+		/// <returns>The folder's address</returns>
+		private static string MakeFolder(string sParent, string sName)
+		{
+			string sFolder = sParent + Uri.EscapeDataString(sName) + "/";
+			try
+			{
+				NewRequest(sFolder, WebRequestMethods.Ftp.MakeDirectory).GetResponse().Close();
+			}
+			catch (WebException e)
+			{
+				// 550: the folder is there already; anything else stops the transfer.
+				FtpWebResponse response = e.Response as FtpWebResponse;
+				if (response == null || response.StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable)
+				{
+					throw;
+				}
+			}
+			return sFolder;
 		}
 	}
 }

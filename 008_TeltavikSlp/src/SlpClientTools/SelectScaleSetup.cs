@@ -14,7 +14,8 @@ namespace Teltavik.Slp.SlpClientTools
 	/// The scales of the site: lists the scale definitions of m_Scales and adds, changes and
 	/// deletes them with the boxes beside the list. A scale is a number, a name, a model and the
 	/// scale group it belongs to; an IZ-7000 indicator also has its address, machine number, use
-	/// and the account its driver logs on with, and a NET scale its department. When the caller
+	/// and the account its driver logs on with, a NET scale its department, and a scale of another
+	/// model reached over the network (a stream scale) its address. When the caller
 	/// gives m_DbSettings (department databases), each scale is also assigned to one database
 	/// (the scale lists of the database definitions).
 	/// The caller sets m_Scales (and m_DbSettings or null), locked copies, before ShowDialog;
@@ -226,7 +227,7 @@ namespace Teltavik.Slp.SlpClientTools
 			bool bIz = nModel == SlpScaleModel.Iz7000;
 			this.checkUni3.Enabled = nModel == SlpScaleModel.UNI7;
 			this.numTextDept.Enabled = SlpUtils.IsNet4Scale(nModel);
-			this.textHostName.Enabled = bIz;
+			this.textHostName.Enabled = !SlpUtils.IsNet4Scale(nModel);
 			this.numTextMachineNo.Enabled = bIz;
 			this.comboSpecification.Enabled = bIz;
 			this.textUserName.Enabled = bIz;
@@ -324,6 +325,12 @@ namespace Teltavik.Slp.SlpClientTools
 				SlpNet4ScaleDef net4 = new SlpNet4ScaleDef();
 				net4.m_nDept = this.numTextDept.LimitCheck(this.numTextDept.NumValue);
 				scale = net4;
+			}
+			else if (this.textHostName.Text.Trim().Length > 0)
+			{
+				SlpStreamScaleDef stream = new SlpStreamScaleDef();
+				stream.m_sHostName = this.textHostName.Text.Trim();
+				scale = stream;
 			}
 			else
 			{

@@ -1185,8 +1185,8 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// The comparison of the scales' PLUs with the database. The stand-in scales keep no data
-		/// of their own to compare, so no scale has a result yet.
+		/// The comparison of the PLUs the scales chosen hold with the database (the client's
+		/// compare), shown with what differs.
 		/// </summary>
 		private void menuCompare_Click(object sender, EventArgs e)
 		{
@@ -1195,34 +1195,38 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				return;
 			}
-			ShowDialogOf(new ScaleCompareSummary(), dlg =>
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.m_aScaleList = aScales;
-				dlg.m_nTableId = SlpDataTableId.PLUS;
-				dlg.m_CompareResults = new ArrayList();
-			});
-		}
-
-		/// <summary>
-		/// The scales' error logs: the scales' states, and one log for each scale (the stand-in
-		/// scales report no errors).
-		/// </summary>
-		private void menuErrorLog_Click(object sender, EventArgs e)
-		{
-			SlpArrayList aStatus;
-			SlpErrCode nErr = m_SlpClient.GetScaleStatusList(out aStatus);
+			ArrayList aResults;
+			SlpErrCode nErr = m_SlpClient.CompareScales(aScales, SlpDataTableId.PLUS, out aResults);
 			if (nErr != SlpErrCode.ERR_NONE)
 			{
 				ClientUtils.ShowErrorMessage(nErr);
 				return;
 			}
-			SlpArrayList aElogs = new SlpArrayList();
-			foreach (SlpScaleSts sts in aStatus)
+			ShowDialogOf(new ScaleCompareSummary(), dlg =>
 			{
-				SlpScaleElog elog = new SlpScaleElog();
-				elog.m_nId = sts.m_nId;
-				aElogs.Add(elog);
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_aScaleList = aScales;
+				dlg.m_nTableId = SlpDataTableId.PLUS;
+				dlg.m_CompareResults = aResults;
+			});
+		}
+
+		/// <summary>
+		/// The scales' error logs: the scales' states, and the log of each scale.
+		/// </summary>
+		private void menuErrorLog_Click(object sender, EventArgs e)
+		{
+			SlpArrayList aStatus;
+			SlpArrayList aElogs = null;
+			SlpErrCode nErr = m_SlpClient.GetScaleStatusList(out aStatus);
+			if (nErr == SlpErrCode.ERR_NONE)
+			{
+				nErr = m_SlpClient.GetScaleElog(out aElogs);
+			}
+			if (nErr != SlpErrCode.ERR_NONE)
+			{
+				ClientUtils.ShowErrorMessage(nErr);
+				return;
 			}
 			ShowDialogOf(new ScaleErrorLog(), dlg =>
 			{
