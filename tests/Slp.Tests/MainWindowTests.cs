@@ -182,7 +182,7 @@ namespace Slp.Tests
 			add("Scales/Delete Range", "DeleteRange", none, -1);
 			add("Scales/Adjust Production Data", "AdjustProdData", none, -1);
 			add("Scales/WM-Micro Trays", "SelectWMMICROTrays", none, (int)SlpScaleModel.SLP_SM_WMMICRO);
-			add("Scales/WM-Nano Tray", "EditWMTray", none, (int)SlpScaleModel.WM_NANO_BATCH);
+			add("Scales/WM-Nano Tray", "SelectWMMICROTrays", none, (int)SlpScaleModel.WM_NANO_BATCH);
 			add("Scales/WM-AI Tray", "EditWMAITray", none, (int)SlpScaleModel.WMAI);
 
 			add("Reports/Report Centre", "ReportSelect", none, -1);

@@ -236,6 +236,52 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Scales > WM-Nano Tray opens the tray list of the WM-Nano scale (empty: the click added
+		/// nothing), a tray added there is stored and sent to that scale; a tray added in WM-AI
+		/// Tray is stored and sent to the WM-AI scale.
+		/// </summary>
+		[Fact]
+		public void WmTraysSavedAreSentToTheirScale()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				int nListedFirst = -1;
+				using (Driver driver = new Driver(main))
+				{
+					AddScales(main, driver, new[] { SlpScaleModel.WM_NANO_BATCH, SlpScaleModel.WMAI }, "", "");
+					Action<Form> saveTray = editor =>
+					{
+						Private<TextBox>(editor, "textName").Text = "Tray A";
+						Click(editor, "buttonOk");
+					};
+					driver.On("SelectWMMICROTrays", list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						nListedFirst = control.listItem.Items.Count;
+						driver.On("EditWMMICROTray", saveTray);
+						control.buttonAdd.PerformClick();
+						Pump(300);
+						list.Close();
+					});
+					ScreenJobsTests.Choose(main, "Scales/WM-Nano Tray");
+					driver.On("EditWMAITray", saveTray);
+					ScreenJobsTests.Choose(main, "Scales/WM-AI Tray");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(0, nListedFirst);
+				Assert.Single(Rows(client, SlpDataTableId.TABLE_WM_MICRO_TRAY).Rows);
+				Assert.Contains(client.m_DbServer.ReadScaleLog(1), l => l.Contains("SEND\ttable 446 records 1-1") && l.Contains("1 record(s)"));
+				Assert.Single(Rows(client, SlpDataTableId.WM_AI_TRAY_TABLEID).Rows);
+				Assert.Contains(client.m_DbServer.ReadScaleLog(2), l => l.Contains("SEND\ttable 448 records 1-1") && l.Contains("1 record(s)"));
+			});
+		}
+
+		/// <summary>
 		/// Receive Setup Data offers the setup data (all parameters), as its first-commit screen
 		/// does, and brings back the setup the scale was sent when the scale setup was saved.
 		/// </summary>

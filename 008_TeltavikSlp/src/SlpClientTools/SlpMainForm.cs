@@ -1249,9 +1249,13 @@ namespace Teltavik.Slp.SlpClientTools
 			ShowDialogOf(new AdjustProdData(), dlg => dlg.m_SlpClient = m_SlpClient);
 		}
 
-		private void menuWmMicroTrays_Click(object sender, EventArgs e)
+		/// <summary>
+		/// The trays of a scale of a model in their list (SelectWMMICROTrays), which adds, changes
+		/// and deletes them and sends those saved to a WM-Nano scale.
+		/// </summary>
+		private void OpenTrayList(SlpScaleModel nModel)
 		{
-			int nScaleId = ChooseScale(SlpScaleModel.SLP_SM_WMMICRO);
+			int nScaleId = ChooseScale(nModel);
 			if (nScaleId < 0)
 			{
 				return;
@@ -1264,20 +1268,30 @@ namespace Teltavik.Slp.SlpClientTools
 			});
 		}
 
-		/// <summary>
-		/// Adds a tray of a scale through its editor (EditWMTray or EditWMAITray): a new record
-		/// with its defaults, the scale's trays to check the number against, and the record added
-		/// and written back when the editor is left with OK.
-		/// </summary>
-		private void AddWmTray(SlpScaleModel nModel, SlpDataTableId nTableId, bool bIsAi)
+		private void menuWmMicroTrays_Click(object sender, EventArgs e)
 		{
-			int nScaleId = ChooseScale(nModel);
+			OpenTrayList(SlpScaleModel.SLP_SM_WMMICRO);
+		}
+
+		private void menuWmNanoTray_Click(object sender, EventArgs e)
+		{
+			OpenTrayList(SlpScaleModel.WM_NANO_BATCH);
+		}
+
+		/// <summary>
+		/// Adds a tray of a WM-AI scale through its editor (EditWMAITray): a new record with its
+		/// defaults, the scale's trays to check the number against, and the record added, written
+		/// back and sent to the scale when the editor is left with OK (as the tray list sends).
+		/// </summary>
+		private void menuWmaiTray_Click(object sender, EventArgs e)
+		{
+			int nScaleId = ChooseScale(SlpScaleModel.WMAI);
 			if (nScaleId < 0)
 			{
 				return;
 			}
 			DataTable dataTable;
-			SlpDbTable table = GetTableData(nTableId, out dataTable);
+			SlpDbTable table = GetTableData(SlpDataTableId.WM_AI_TRAY_TABLEID, out dataTable);
 			if (table == null)
 			{
 				return;
@@ -1297,52 +1311,29 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			DataRow row = dataTable.NewRow();
 			table.SetDefaults(row, nTrayNo);
-			DialogResult result;
-			if (bIsAi)
+			DialogResult result = ShowDialogOf(new EditWMAITray(), dlg =>
 			{
-				result = ShowDialogOf(new EditWMAITray(), dlg =>
-				{
-					dlg.m_SlpClient = m_SlpClient;
-					dlg.m_tableTray = table;
-					dlg.m_dataRow = row;
-					dlg.m_bIsAddNew = true;
-					dlg.m_allList = aRows;
-					dlg.m_nScaleId = nScaleId;
-					dlg.m_nCurrentTrayNo = (int)nTrayNo;
-					dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
-				});
-			}
-			else
-			{
-				result = ShowDialogOf(new EditWMTray(), dlg =>
-				{
-					dlg.m_SlpClient = m_SlpClient;
-					dlg.m_tableTray = table;
-					dlg.m_dataRow = row;
-					dlg.m_bIsAddNew = true;
-					dlg.m_allList = aRows;
-					dlg.m_nScaleId = nScaleId;
-					dlg.m_nCurrentTrayNo = (int)nTrayNo;
-					dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
-				});
-			}
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_tableTray = table;
+				dlg.m_dataRow = row;
+				dlg.m_bIsAddNew = true;
+				dlg.m_allList = aRows;
+				dlg.m_nScaleId = nScaleId;
+				dlg.m_nCurrentTrayNo = (int)nTrayNo;
+				dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
+			});
 			if (result != DialogResult.OK)
 			{
 				return;
 			}
 			dataTable.Rows.Add(row);
 			ShowResult(table.Update(dataTable, "ScaleId"));
-			m_SlpClient.LogAddition(table, table.GetRecordNo(row));
-		}
-
-		private void menuWmNanoTray_Click(object sender, EventArgs e)
-		{
-			AddWmTray(SlpScaleModel.WM_NANO_BATCH, SlpDataTableId.ST6K_CONFIG_WMN_TRAY_TABLE, false);
-		}
-
-		private void menuWmaiTray_Click(object sender, EventArgs e)
-		{
-			AddWmTray(SlpScaleModel.WMAI, SlpDataTableId.WM_AI_TRAY_TABLEID, true);
+			nTrayNo = table.GetRecordNo(row);
+			m_SlpClient.LogAddition(table, nTrayNo);
+			ArrayList aScales = new ArrayList();
+			aScales.Add(nScaleId);
+			int nRequestId;
+			m_SlpClient.SendToScale(aScales, SlpDataTableId.WM_AI_TRAY_TABLEID, nTrayNo, nTrayNo, nScaleId, out nRequestId);
 		}
 		#endregion
 
