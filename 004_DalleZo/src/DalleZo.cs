@@ -195,7 +195,7 @@ namespace DalleZo
                     {
                         using (StreamReader sr = new StreamReader(stream))
                         {
-                            ReadSetupFile(sr);
+                            lock (Properties.Settings.Default) ReadSetupFile(sr);
                         }
                     }
 
@@ -205,7 +205,8 @@ namespace DalleZo
                      StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\scalesetup.txt");
                     try
                     {
-                        ReadSetupFile(sr);
+                        // Readers of the scale lists (Utils.GetScaleName) wait while they are filled.
+                        lock (Properties.Settings.Default) ReadSetupFile(sr);
                     }
                     finally
                     {

@@ -172,6 +172,8 @@ namespace DalleZo
             string ret = "Undefined";
             try
             {
+                // The lists are read while no setup reload (DalleZo.ReadSetupFile) fills them.
+                lock (Properties.Settings.Default)
                 for (int i = 0; i < Properties.Settings.Default.SCALE_IP.Count; i++)
                 {
                     // Every comparison writes a Free log line through LogMsg. With an ip argument,

@@ -157,16 +157,17 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
                 if (field.m_bIsPrint == true)
                 {
                     // Field 8 is the weight column; its heading gets the unit GetUseWeightSymbol
-                    // returns, e.g. "(kg)". The suffix goes on the shared setup object itself, so
-                    // each call to this method appends it again.
+                    // returns, e.g. "(kg)", on the report's copy of the setup field.
+                    SlpField printField = field;
                     if (field.m_nId == 8)
                     {
                         //単位を表示
                         String sUsUnit = GetUseWeightSymbol();
-                        field.m_sName += "(" + sUsUnit + ")";
+                        printField = new SlpField(field);
+                        printField.m_sName += "(" + sUsUnit + ")";
                     }
 
-                    m_aFields.Add(field);
+                    m_aFields.Add(printField);
                 }
             }
 

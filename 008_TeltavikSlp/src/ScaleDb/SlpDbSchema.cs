@@ -17,7 +17,8 @@ namespace Teltavik.Slp.ScaleDb
 	/// starts with a line
 	///     table NAME [NAME ...] [records MIN-MAX] [columns COUNT] [fill TYPE] [list]
 	/// naming the table by its SlpDataTableId names (a table known under several names lists them
-	/// all; names the enum doesn't have are passed over), the range of its record numbers
+	/// all; names the enum doesn't have are passed over; a table of no name, such as a production
+	/// table, is named by its id), the range of its record numbers
 	/// (default 1-9999), and for the tables the screens index by field id (the PLU and its price
 	/// masters) how many columns they have and the type of the columns not listed; "list" marks a
 	/// table holding several rows a record with nothing else telling them apart (they have no
@@ -25,7 +26,7 @@ namespace Teltavik.Slp.ScaleDb
 	///     INDEX NAME TYPE [LENGTH] [key]
 	/// INDEX is the column index, or the id the screens index the column by, written as in the
 	/// program (KeyboardKeyTable.Field.Index); such a column takes the index the id has. TYPE is
-	/// int, long, string, date or bin; LENGTH is the most characters of a string column. "key"
+	/// int, long, decimal, string, date or bin; LENGTH is the most characters of a string column. "key"
 	/// marks the columns of the primary key, in key order; the first of them holds the record
 	/// number (with no key marked, column 0 is the key). When two lines give one index, the first
 	/// gives the type and the first real name stays. A line with INDEX "+" adds a column after the
@@ -321,6 +322,8 @@ namespace Teltavik.Slp.ScaleDb
 					return typeof(int);
 				case "long":
 					return typeof(long);
+				case "decimal":
+					return typeof(decimal);
 				case "string":
 					return typeof(string);
 				case "date":
@@ -387,7 +390,7 @@ namespace Teltavik.Slp.ScaleDb
 					break;
 				}
 				SlpDataTableId id;
-				if (Enum.TryParse<SlpDataTableId>(aHead[i], false, out id) && Enum.IsDefined(typeof(SlpDataTableId), aHead[i])
+				if (Enum.TryParse<SlpDataTableId>(aHead[i], false, out id) && (Enum.IsDefined(typeof(SlpDataTableId), aHead[i]) || char.IsDigit(aHead[i], 0))
 					&& !aDefinitions.ContainsKey((int)id))
 				{
 					aDefinitions[(int)id] = aBlock;
@@ -397,6 +400,31 @@ namespace Teltavik.Slp.ScaleDb
 
 		/// <summary>The definitions (see the remarks of the class).</summary>
 		private const string s_sSchema = @"
+# The indicator production records: the production table ALL, which SlpClient keeps under the
+# table id 100000 and the indicator reports read (IzTotalBaseGenerator, up to column 107). The date
+# and time a record came, the indicator's scale id and address, then each field of the IZ
+# production field list (SetupFields.txt) in the column of its id.
+table 100000 list
+	0	Date	date
+	1	Time	string	8
+	2	ScaleId	int
+	3	LowerLimit	decimal
+	4	UpperLimit	decimal
+	5	Address	string	39
+	7	TransactionType	int
+	8	Weight	decimal
+	9	WeightUnit	string	2
+	10	Count	int
+	20	ItemNo	int
+	21	ExtraWeight	decimal
+	22	ExtraWeightUnit	string	2
+	25	ItemCode	string	16
+	52	ItemName	string	64
+	71	OperatorNo	int
+	87	BlendNo	int
+	89	BlendCode	string	16
+	92	BlendItemNo	int
+	107	PackWeight	decimal
 table ALLERGEN DTI_CS2CUSTTABLE DTI_CS2MSGTABLE DTI_CS2POPMSGTABLE DTI_CS2RMSGTABLE DTI_CS2SHOPMSGTABLE INGREDIENTS JP_INGRED_MSG MSGS PREPARATION RSA_MSG SLP_TI_ALG SLP_TI_PRP
 	0	F0	int	key
 	3	F3	string

@@ -8,7 +8,7 @@ namespace Teltavik.Slp.Setup
 	[Serializable]
 	public class SlpSetupIzTransactionProd
 	{
-		/// <summary>IZ production transaction fields</summary>
-		public SlpFieldList m_aIzTransactionProdFields = SlpSetupProdReport.NewFieldList();
+		/// <summary>IZ production transaction fields (a new site's: the shipped defaults)</summary>
+		public SlpFieldList m_aIzTransactionProdFields = SlpDefaultFields.Create(SlpSetupType.SetupIzTranProdReportFields);
 	}
 }

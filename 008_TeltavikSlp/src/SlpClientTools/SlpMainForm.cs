@@ -272,6 +272,7 @@ namespace Teltavik.Slp.SlpClientTools
 				Item("&Items", new EventHandler(menuIzItems_Click)),
 				TableItem("&Operators", SlpDataTableId.IzOperators, new EventHandler(menuIzOperators_Click)),
 				menuIzTables,
+				Item("Re&ports", new EventHandler(menuIzReports_Click)),
 				TableItem("&Tares", SlpDataTableId.TARE, new EventHandler(menuIzTare_Click)),
 				Item("I&nstructions", new EventHandler(menuIzInstruction_Click)),
 				TableItem("Instruction &Data", SlpDataTableId.SLPDBTABLE_INSTRUCTIONDATAMASTER, new EventHandler(menuIzInstructionData_Click))));
@@ -1346,6 +1347,12 @@ namespace Teltavik.Slp.SlpClientTools
 		private void menuReports_Click(object sender, EventArgs e)
 		{
 			ShowDialogOf(new ReportSelect(), dlg => dlg.m_SlpClient = m_SlpClient);
+		}
+
+		/// <summary>The indicator reports (IzReportForm), from the Indicator menu.</summary>
+		private void menuIzReports_Click(object sender, EventArgs e)
+		{
+			ShowDialogOf(new IzReportForm(), dlg => dlg.m_SlpClient = m_SlpClient);
 		}
 		#endregion
 
