@@ -15,8 +15,10 @@ ANSWER = bytes([0x20, 0x03, 0x22, 0x00, 0x00, 0x00, 0x00, 0x1A, 0x20, 0x03, 0x00
 
 
 def block(src, n):
+    # Two production records in the order of the default IZ-7000 production fields: item no,
+    # item code, item name, transaction type, weight, unit, count.
     code = b"%02d" % n
-    return HEADER + code + b"\r\n" + (b"%s,%d,1,APPLE,100\r\n" % (src.encode(), n)) + (b"%s,%d,2,PEAR,200\r\n" % (src.encode(), n)), code
+    return HEADER + code + b"\r\n" + b"501,A501,APPLE,1,1.250,kg,1\r\n" + (b"502,A502,PEAR,1,0.750,kg,%d\r\n" % n), code
 
 
 def main():

@@ -35,9 +35,151 @@ namespace Slp.Tests
 	{
 		static readonly byte[] Header = { 0x20, 0x03, 0x11, 0x00, 0x00, 0x00, 0x00, 0x40, 0x20, 0x03, 0x00, 0x00, 0x00, 0x00, 0x00, 0x0A };
 
+		/// <summary>The address DalleZo listens on: the last IPv4 address DNS gives for the host</summary>
+		static readonly string HostAddress = Dns.GetHostEntry(Dns.GetHostName()).AddressList
+			.Last(a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
+
+		/// <summary>
+		/// The service in the other domain, taken from its program (the copy below the SLP folder):
+		/// started and stopped as the service controller does.
+		/// </summary>
+		public class LinkedService : MarshalByRefObject
+		{
+			private object m_Service;
+
+			/// <param name="nPort">The port listened on while the site's setup can't be had</param>
+			public void Start(int nPort)
+			{
+				Assembly program = Assembly.GetEntryAssembly();
+				((ApplicationSettingsBase)program.GetType("DalleZo.Properties.Settings").GetProperty("Default").GetValue(null, null))["PORT"] = nPort;
+				m_Service = Activator.CreateInstance(program.GetType("DalleZo.DalleZo"));
+				m_Service.GetType().GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Service, new object[] { new string[0] });
+			}
+
+			public void Stop()
+			{
+				m_Service.GetType().GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Service, null);
+			}
+		}
+
+		/// <summary>The indicators' connections, left open until the service has stopped</summary>
+		private readonly List<TcpClient> m_aIndicators = new List<TcpClient>();
+
+		/// <summary>
+		/// Runs DalleZo installed below the test's folder while a case sends to it; the port is
+		/// the one it listens on when it can't take the site's. The service is stopped while the
+		/// indicators' connections are open.
+		/// </summary>
+		private void WhileLinkedServiceRuns(int nPort, Action run)
+		{
+			string sBin = AppDomain.CurrentDomain.BaseDirectory;
+			string sDalleZo = Path.Combine(m_sFolder, "DalleZo");
+			Directory.CreateDirectory(sDalleZo);
+			Directory.CreateDirectory(Path.Combine(m_sFolder, "Logs"));
+			foreach (string sFile in new[] { "DalleZo.exe", "DalleZo.exe.config" })
+				File.Copy(Path.Combine(sBin, sFile), Path.Combine(sDalleZo, sFile), true);
+			foreach (string sFile in new[] { "SlpScripting.dll", "SlpDbServer.dll" })
+				File.Copy(Path.Combine(sBin, sFile), Path.Combine(m_sFolder, sFile), true);
+
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = sBin;
+			setup.ConfigurationFile = Path.Combine(sDalleZo, "DalleZo.exe.config");
+			AppDomain domain = AppDomain.CreateDomain("h17-DalleZo", null, setup);
+			try
+			{
+				domain.ExecuteAssembly(Path.Combine(sDalleZo, "DalleZo.exe"));
+				LinkedService service = (LinkedService)domain.CreateInstanceAndUnwrap(typeof(LinkedService).Assembly.FullName, typeof(LinkedService).FullName);
+				service.Start(nPort);
+				try
+				{
+					run();
+				}
+				finally
+				{
+					service.Stop();
+					m_aIndicators.ForEach(indicator => indicator.Close());
+					m_aIndicators.Clear();
+				}
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+			}
+		}
+
+		/// <summary>A port no one listens on.</summary>
+		static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Any, 0);
+			listener.Start();
+			int nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return nPort;
+		}
+
+		/// <summary>
+		/// The site as the setup screens store it: the users of a fresh installation (and a user
+		/// Indicator), the socket server port and an IZ-7000 indicator at an address.
+		/// </summary>
+		private SlpClient SetUpSite(bool bIndicatorUser, int nPort, string sIndicatorAddress)
+		{
+			SlpClient client = Connect();
+			ChangeSetup<SlpUsers>(client, SlpSetupType.Users, users => { });
+			if (bIndicatorUser)
+				AddIndicatorUser(client);
+			ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nSocketServerPortNo = nPort);
+			SetIndicatorAddress(client, sIndicatorAddress);
+			return client;
+		}
+
+		static void AddIndicatorUser(SlpClient client)
+		{
+			ChangeSetup<SlpUsers>(client, SlpSetupType.Users, users =>
+			{
+				SlpUser profile = new SlpUser();
+				profile.m_sName = "Indicator";
+				profile.m_aUsers.Add(new SlpUserName("Indicator", "Indicator"));
+				users.m_aUserDefs.Add(profile);
+			});
+		}
+
+		static void SetIndicatorAddress(SlpClient client, string sIndicatorAddress)
+		{
+			ChangeSetup<SlpScaleSettings>(client, SlpSetupType.ScaleSettings, settings =>
+			{
+				SlpIz7000ScaleDef scale = new SlpIz7000ScaleDef();
+				scale.m_nId = 1;
+				scale.m_sName = "IndA";
+				scale.m_nMachineNo = 1;
+				scale.m_sHostName = sIndicatorAddress;
+				settings.m_aScaleDefs.Clear();
+				settings.m_aScaleDefs.Add(scale);
+			});
+		}
+
 		static byte[] Block(string code, string records)
 		{
 			return Header.Concat(Encoding.ASCII.GetBytes(code + "\r\n" + records)).ToArray();
+		}
+
+		/// <summary>Sends a block as an indicator of the host (once the service listens) and gives the answer.</summary>
+		private byte[] Send(int nPort, byte[] block)
+		{
+			TcpClient indicator = new TcpClient();
+			m_aIndicators.Add(indicator);
+			for (DateTime end = DateTime.Now.AddSeconds(20); !indicator.Connected; Thread.Sleep(200))
+			{
+				try
+				{
+					indicator.Connect(IPAddress.Parse(HostAddress), nPort);
+				}
+				catch (SocketException)
+				{
+					if (DateTime.Now > end)
+						throw;
+				}
+			}
+			return Exchange(indicator.GetStream(), block);
 		}
 
 		/// <summary>Sends a block and reads the answer.</summary>
@@ -49,6 +191,63 @@ namespace Slp.Tests
 			for (int n = 0, read = 1; n < answer.Length && read > 0; n += read)
 				read = stream.Read(answer, n, answer.Length - n);
 			return answer;
+		}
+
+		static ArrayList StoredRecords(SlpClient client)
+		{
+			ArrayList aRecords;
+			string sToday = DateTime.Today.ToString("yyyy/MM/dd");
+			Assert.Equal(SlpErrCode.ERR_NONE, client.GetSelectIzProdRecords(SlpProdTableId.ALL, null, sToday, sToday, out aRecords));
+			return aRecords;
+		}
+
+		private string ServiceLog
+		{
+			get { return File.ReadAllText(Path.Combine(Path.Combine(m_sFolder, "Logs"), "ServerLog.txt")); }
+		}
+
+		[Fact]
+		public void ABlockOfAnIndicatorTheSiteListsIsStoredWhereTheReportsReadIt()
+		{
+			int nPort = FreePort();
+			SlpClient client = SetUpSite(true, nPort, HostAddress);
+			byte[] answer = null;
+			WhileLinkedServiceRuns(0, () =>
+				answer = Send(nPort, Block("07", "501,A501,APPLE,1,1.250,kg,1\r\n502,A502,PEAR,1,0.750,kg,2\r\n")));
+
+			Assert.Equal(new byte[] { 0x30, 0x37 }, answer.Skip(16).Take(2).ToArray());
+			ArrayList aRecords = StoredRecords(client);
+			Assert.Equal(2, aRecords.Count);
+			ArrayList pear = (ArrayList)aRecords.Cast<ArrayList>().Single(r => (int)r[20] == 502);
+			Assert.Equal(DateTime.Today, pear[0]);
+			Assert.Equal(1, pear[2]);
+			Assert.Equal(HostAddress, pear[5]);
+			Assert.Equal(new object[] { "A502", "PEAR", 1, 0.75m, "kg", 2 }, new[] { pear[25], pear[52], pear[7], pear[8], pear[9], pear[10] });
+			Assert.Contains("[Receive] Scale1(" + HostAddress + ")", ServiceLog);
+		}
+
+		[Fact]
+		public void ARefusedLogOnAnUnknownAddressAndABlockWithoutRecordsStoreNothingAndAreLogged()
+		{
+			int nPort = FreePort();
+			byte[] records = Block("01", "501,A501,APPLE,1,1.250,kg,1\r\n\r\n");
+			// The site has no user Indicator: the service can't log on and listens where it is set to.
+			SlpClient client = SetUpSite(false, nPort, HostAddress);
+			WhileLinkedServiceRuns(nPort, () => Send(nPort, records));
+			Assert.Contains("Unable to login to SLP - " + Teltavik.Slp.Utils.SlpUtils.GetErrorMessage(SlpErrCode.ERR_LoginPassword_Wrong), ServiceLog);
+			Assert.Contains("Failed to import production data into SLP - Not logged on to SLP.", ServiceLog);
+
+			AddIndicatorUser(client);
+			WhileLinkedServiceRuns(0, () =>
+			{
+				Send(nPort, Block("02", "\r\n\r\n"));
+				// The next connection reloads the setup: the indicator's address is no longer the site's.
+				SetIndicatorAddress(client, "198.51.100.7");
+				Send(nPort, records);
+			});
+			Assert.Contains("Failed to import production data into SLP - " + Teltavik.Slp.Utils.SlpUtils.GetErrorMessage(SlpErrCode.SLPERR_NO_DATA), ServiceLog);
+			Assert.Contains("Failed to import production data into SLP - The address " + HostAddress + " is not an indicator of the site.", ServiceLog);
+			Assert.Empty(StoredRecords(client));
 		}
 
 		/// <summary>
