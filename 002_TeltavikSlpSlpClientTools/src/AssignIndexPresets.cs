@@ -226,9 +226,9 @@ namespace Teltavik.Slp.SlpClientTools
         {
             get
             {
-                // Which table m_table wraps decides the mode: index keys for the index table,
-                // category keys for every other table.
-                return m_table.m_nTableIdx == (int)SlpDataTableId.SLP_TBL_ID_KEY_INDEX1;
+                // Which key table m_tableKeyboardKeys wraps decides the mode: index keys for the
+                // index key table, category keys for every other table.
+                return m_tableKeyboardKeys.m_nTableIdx == (int)SlpDataTableId.SLP_TBL_ID_KEY_INDEX1;
             }
         }
 

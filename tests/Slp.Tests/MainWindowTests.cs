@@ -164,8 +164,8 @@ namespace Slp.Tests
 			add("Data/Label Specifications", "EditLabelSpecifications", none, -1);
 			add("Data/Promotion Message", "EditPromoMsg", none, -1);
 
-			add("Presets/Index Presets", "AssignIndexPresets", SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, -1);
-			add("Presets/Category Presets", "AssignIndexPresets", SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1, -1);
+			add("Presets/Index Presets", "AssignIndexPresets", SlpDataTableId.SLP_TBL_ID_KEY_INDEX_PRESET, -1);
+			add("Presets/Category Presets", "AssignIndexPresets", SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY_PRESET, -1);
 			add("Presets/Memo Presets", "AssignMemoPresets", SlpDataTableId.PRESET_MEMO, -1);
 			add("Presets/SR Presets", "AssignSrPresets", SlpDataTableId.SISC_TABLE_SRPRESETS, -1);
 			add("Presets/UNI-3 Presets", "AssignUni3Presets", SlpDataTableId.DT_EXT_UNI3_PRESET_LIST, -1);

@@ -7,6 +7,6 @@ namespace Teltavik.Slp.ScaleDb
 	{
 		public const int KEY_MAX = 1;
 		public const int KEYDESC_TYPE = 2;
-		public const int ISAUTOLAYOUT = 3;
+		public const int ISAUTOLAYOUT = 1;	// as ConstAutoLayout: EditNet4Preset reads column 3 as an area's left
 	}
 }

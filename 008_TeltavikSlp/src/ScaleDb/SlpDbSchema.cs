@@ -33,7 +33,8 @@ namespace Teltavik.Slp.ScaleDb
 	/// text (in a filter, say) when the id that should give it a column gives another's. Columns
 	/// not listed are named F&lt;index&gt;
 	/// and are int (or of the fill type). A table with no definition gets one int key column.
-	/// Lines starting with # are comments.
+	/// Lines starting with # are comments. A string column whose line ends with "slots N" holds N
+	/// key values joined by '#' (a memo preset's keys): a new row has N empty ones.
 	/// </remarks>
 	internal static class SlpDbSchema
 	{
@@ -159,6 +160,10 @@ namespace Teltavik.Slp.ScaleDb
 							{
 								aKeys.Add(nIdx);
 							}
+						}
+						else if (aWords[i] == "slots")
+						{
+							column.DefaultValue = new string('#', int.Parse(aWords[++i], CultureInfo.InvariantCulture) - 1);
 						}
 						else if (column.DataType == typeof(string))
 						{
@@ -453,7 +458,7 @@ table BasePreset dn_scpreset_key KEY_FILE_DATA
 	PRESET_KEYBOARD_COL.KEY_NO	KeyNo	int
 	PresetKeyField.LAYOUT_KEY_ID	LayoutKeyId	int
 	0	F0	int	key
-	1	F1	int
+	1	F1	int	key
 	2	F2	string
 	3	F3	string
 	4	F4	string
@@ -1009,7 +1014,7 @@ table actionsplaner PlannerNet4 SLP_TABLEID_PLANNER SQL_TABLE_147
 table PRESET_MEMO SQL_TABLE_102 SQL_TABLE_149
 	0	F0	int	key
 	1	F1	string
-	2	F2	string
+	2	F2	string	slots 350
 	3	F3	int
 table PresetKeys PresetKeys2 list
 	0	F0	int	key
@@ -1124,9 +1129,9 @@ table SLP_TABLE_RECEIPT_TEMPLATE
 table SLP_TBL_ID_KEY_CATEGORY1 SLP_TBL_ID_KEY_INDEX1 list
 	0	F0	int	key
 	3	F3	string
-table SLP_TBL_ID_KEY_INDEX_PRESET SQL_TABLE_103 list
+table SLP_TBL_ID_KEY_INDEX_PRESET SQL_TABLE_103 SLP_TBL_ID_KEY_CATEGORY_PRESET list
 	0	F0	int	key
-	1	F1	int
+	1	F1	string
 table SLP_TBLID_LABELSPEC
 	0	F0	int	key
 	18	F18	int
@@ -1243,7 +1248,7 @@ table TBL_UNI7_PRESETS TBL_UNI7_SELF_PRESETS UNI7_PRESET UNI7_SELF_PRESET list
 table TBL_WMAIMEMOPRESETS
 	0	F0	int	key
 	1	F1	string
-	SlpKeyboardRec.DirectPrUSA	DirectPrUSA	string
+	SlpKeyboardRec.DirectPrUSA	DirectPrUSA	string	slots 300
 	SlpKeyboardRec.Name	Name	string
 table TRANSACTIONS list
 	0	F0	int	key

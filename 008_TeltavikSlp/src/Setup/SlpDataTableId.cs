@@ -570,6 +570,7 @@ namespace Teltavik.Slp.Setup
 		CATEGORY_LG1 = 599,	// EditUser shifts the rows from this id on
 		USER_NAME = 600,	// user names; EditUser offers the tables below this id
 		UpperLimit = 601,	// one past the last table id
-		AllergenStatus = 602	// the allergen status record SetupAllergenSetting edits (a client setting, not a scale table)
+		AllergenStatus = 602,	// the allergen status record SetupAllergenSetting edits (a client setting, not a scale table)
+		SLP_TBL_ID_KEY_CATEGORY_PRESET = 603	// category presets (AssignIndexPresets; their keys: SLP_TBL_ID_KEY_CATEGORY1)
 	}
 }

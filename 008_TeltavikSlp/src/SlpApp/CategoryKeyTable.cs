@@ -8,14 +8,14 @@ using Teltavik.Slp.Setup;
 namespace Teltavik.Slp.SlpApp
 {
 	/// <summary>
-	/// The category preset key table: the keys of each category keyboard, one row a key, column 1 the key's slot (36 keys).
+	/// The category preset key table: the keys of each category keyboard, one row a key, column 1 the key's slot (12 keys).
 	/// </summary>
 	public class CategoryKeyTable : SlpDbTable
 	{
 		/// <summary>Column of a key's slot</summary>
 		public const int COL_KEY_INDEX = 1;
 		/// <summary>Keys of a keyboard</summary>
-		public const int KEYS = 36;
+		public const int KEYS = 12;
 
 		/// <summary>
 		/// Opens the table on the database server.

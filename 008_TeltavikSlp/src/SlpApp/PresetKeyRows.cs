@@ -8,8 +8,10 @@ namespace Teltavik.Slp.SlpApp
 {
 	/// <summary>
 	/// Builds the key rows of a new keyboard or preset layout for the key tables: one row a key
-	/// slot, with the layout's record number and the slot's index, put into the key table and at
-	/// its index in the list the editors work on. A slot that already has a row keeps it.
+	/// slot, with the layout's record number and the slot's index, put at its index in the list
+	/// the editors work on. The layout's key rows stay the rows the server handed out (a new
+	/// layout has none), so that the callers may delete them and add the slots' rows back. A slot
+	/// that already has a row keeps it.
 	/// </summary>
 	internal static class PresetKeyRows
 	{
@@ -17,7 +19,7 @@ namespace Teltavik.Slp.SlpApp
 		/// Adds the default row of one key slot.
 		/// </summary>
 		/// <param name="table">The key table</param>
-		/// <param name="dataTable">The layout's key rows; the new row is added to it</param>
+		/// <param name="dataTable">The layout's key rows (the new row is made from it)</param>
 		/// <param name="aRows">The editor's rows by slot index; grown as needed</param>
 		/// <param name="nRecNo">Record number of the layout (the keys' parent)</param>
 		/// <param name="nSlot">Index of the key slot</param>
@@ -25,7 +27,11 @@ namespace Teltavik.Slp.SlpApp
 		/// <returns>The new row; null when the slot already had one</returns>
 		public static DataRow AddDefault(SlpDbTable table, DataTable dataTable, ArrayList aRows, long nRecNo, int nSlot, int nSlotColumn)
 		{
-			// A slot that already has a key keeps it.
+			// A slot that already has a key, in the list or stored, keeps it.
+			if (aRows != null && nSlot < aRows.Count && aRows[nSlot] != null)
+			{
+				return null;
+			}
 			foreach (DataRow rowOld in dataTable.Rows)
 			{
 				if (rowOld.RowState != DataRowState.Deleted && table.GetNumericValue(rowOld, nSlotColumn) == nSlot)
@@ -36,7 +42,6 @@ namespace Teltavik.Slp.SlpApp
 			DataRow row = dataTable.NewRow();
 			table.SetDefaults(row, nRecNo, nSlot);
 			table.SetValue(row, nSlotColumn, nSlot);
-			dataTable.Rows.Add(row);
 			Place(aRows, nSlot, row);
 			return row;
 		}
@@ -79,7 +84,6 @@ namespace Teltavik.Slp.SlpApp
 					row[aKeys[i]] = aKeyValues[i];
 				}
 				table.SetValue(row, nSlotColumn, nSlot);
-				dataTable.Rows.Add(row);
 				Place(aRows, nSlot, row);
 			}
 		}

@@ -16,14 +16,16 @@ namespace Teltavik.Slp.SlpApp
 		}
 
 		/// <summary>
-		/// Columns of the Uni-3 preset key table.
+		/// Columns of the Uni-3 preset key table. Column 0 is the preset's number; PARENT_ID is
+		/// the key's slot (EditUni3Preset puts a stored key back at it, AssignUni3Presets reads it
+		/// from column 3).
 		/// </summary>
 		public enum Uni3PresetKeyFieldId
 		{
-			PARENT_ID = 0,
+			PARENT_ID = 3,
 			TYPE = 1,
 			LABEL = 2,
-			EMPTY = 3,
+			EMPTY = 19,
 			COLOR = 4,
 			BACKGROUND_COLOR = 5,
 			COLOR_TEXT = 6,
@@ -52,11 +54,12 @@ namespace Teltavik.Slp.SlpApp
 		}
 
 		/// <summary>
-		/// Columns of the Uni-3 self-service preset key table.
+		/// Columns of the Uni-3 self-service preset key table: PARENT_ID is the key's slot, as in
+		/// the preset key table.
 		/// </summary>
 		public enum Uni3SelfPresetKeyFieldId
 		{
-			PARENT_ID = 0
+			PARENT_ID = 3
 		}
 	}
 }

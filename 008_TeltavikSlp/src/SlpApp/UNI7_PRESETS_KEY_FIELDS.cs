@@ -7,8 +7,8 @@ namespace Teltavik.Slp.SlpApp
 	{
 		KEY_ID = 0,
 		PAGE_NO = 1,
-		KEY_LOCATION_TYPE = 2,
-		KEY_TYPE = 3,
+		KEY_LOCATION_TYPE = 25,	// written by no editor: 0, a touch key
+		KEY_TYPE = 2,	// column 3 is the key's slot (Uni7PresetKeyTable)
 		KEY_RECORD_TYPE = 4,
 		KEY_SIZE = 5,
 		KEY_IMAGE_NO = 6,

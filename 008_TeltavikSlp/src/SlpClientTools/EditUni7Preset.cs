@@ -321,7 +321,6 @@ namespace Teltavik.Slp.SlpClientTools
 					dlg.m_tablePresetKeys = m_tableUni7PresetKeys;
 					dlg.m_PresetKeySettings = m_PresetKeySettings;
 					dlg.m_rowKey = rowEdit;
-					dlg.m_nKbdType = m_nLcdKeyboardType;
 					dlg.m_nTableId = IsSelfService ? SlpDataTableId.UNI7_SELF_PRESET : SlpDataTableId.UNI7_PRESET;
 					dlg.m_bIsEdit = !m_bIsAddNew;
 					return dlg.ShowDialog(this) == DialogResult.OK;

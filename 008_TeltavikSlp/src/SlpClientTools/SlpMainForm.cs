@@ -894,26 +894,26 @@ namespace Teltavik.Slp.SlpClientTools
 		#endregion
 
 		#region Presets
-		/// <summary>The index or category preset list (which one, its table tells).</summary>
-		private void OpenIndexPresets(SlpDataTableId nTableId)
+		/// <summary>The index or category preset list (which one, its key table tells).</summary>
+		private void OpenIndexPresets(SlpDataTableId nPresetsId, SlpDataTableId nKeysId)
 		{
-			OpenScreen(NewTableForm(nTableId, () => new AssignIndexPresets(), (form, table, dataTable) =>
+			OpenScreen(NewTableForm(nPresetsId, () => new AssignIndexPresets(), (form, table, dataTable) =>
 			{
 				form.m_SlpClient = m_SlpClient;
 				form.m_table = table;
 				form.m_dataTable = dataTable;
-				form.m_tableKeyboardKeys = m_SlpClient.GetTable(nTableId);
+				form.m_tableKeyboardKeys = m_SlpClient.GetTable(nKeysId);
 			}));
 		}
 
 		private void menuIndexPresets_Click(object sender, EventArgs e)
 		{
-			OpenIndexPresets(SlpDataTableId.SLP_TBL_ID_KEY_INDEX1);
+			OpenIndexPresets(SlpDataTableId.SLP_TBL_ID_KEY_INDEX_PRESET, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1);
 		}
 
 		private void menuCategoryPresets_Click(object sender, EventArgs e)
 		{
-			OpenIndexPresets(SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1);
+			OpenIndexPresets(SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY_PRESET, SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1);
 		}
 
 		private void menuMemoPresets_Click(object sender, EventArgs e)
@@ -998,7 +998,8 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>
 		/// A new NET preset keyboard of the type chosen (SelectNet4KeyboardType): its keyboard
 		/// record and the configuration record of each key area are made with their defaults
-		/// and the preset editor opens on them.
+		/// and the preset editor opens on them; when it is left with its changes saved (OK), the
+		/// keyboard, its areas and its keys are stored.
 		/// </summary>
 		private void menuNet4Preset_Click(object sender, EventArgs e)
 		{
@@ -1028,6 +1029,7 @@ namespace Teltavik.Slp.SlpClientTools
 			long nRecNo = m_SlpClient.GetUnusedRecordNo(SlpDataTableId.NetTk4KbdTable);
 			DataRow rowPreset = dataPreset.NewRow();
 			tablePreset.SetDefaults(rowPreset, nRecNo);
+			tablePreset.SetValue(rowPreset, 2, nKeyboardType);
 
 			using (EditNet4Preset dlg = new EditNet4Preset())
 			{
@@ -1048,24 +1050,59 @@ namespace Teltavik.Slp.SlpClientTools
 				dlg.m_datatablePlu = dataPlu;
 				dlg.m_tableDefLayoutAssign = tableDefLayoutAssign;
 				dlg.m_datatableDefLayoutAssign = dataDefLayoutAssign;
-				dlg.m_rowConfigMain = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Main);
-				dlg.m_rowConfigRight = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Right);
-				dlg.m_rowConfigLower = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Lower);
-				dlg.m_rowConfigFunction = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Function);
-				dlg.m_rowConfigSubTotal = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Subtotal);
-				dlg.m_rowConfigOperator = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Operator);
-				dlg.m_rowConfigSelfService = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.Selfservice);
-				dlg.m_rowConfigSelfServicePlu = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.SelfservicePlu);
-				dlg.m_rowConfigSelfServiceSearch = NewConfigRow(tableConfig, dataConfig, nRecNo, Net4PresetLocNo.SelfserviceSearch);
-				dlg.ShowDialog(this);
+				dlg.m_rowConfigMain = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Main);
+				dlg.m_rowConfigRight = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Right);
+				dlg.m_rowConfigLower = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Lower);
+				dlg.m_rowConfigFunction = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Function);
+				dlg.m_rowConfigSubTotal = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Subtotal);
+				dlg.m_rowConfigOperator = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Operator);
+				dlg.m_rowConfigSelfService = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.Selfservice);
+				dlg.m_rowConfigSelfServicePlu = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.SelfservicePlu);
+				dlg.m_rowConfigSelfServiceSearch = NewConfigRow(tableConfig, dataConfig, nRecNo, nKeyboardType, Net4PresetLocNo.SelfserviceSearch);
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				m_SlpClient.LogAddition(tablePreset, nRecNo);
+				dataPreset.Rows.Add(rowPreset);
+				tablePreset.Update(dataPreset);
+				foreach (DataRow rowConfig in new DataRow[] { dlg.m_rowConfigMain, dlg.m_rowConfigRight, dlg.m_rowConfigLower,
+					dlg.m_rowConfigFunction, dlg.m_rowConfigSubTotal, dlg.m_rowConfigOperator, dlg.m_rowConfigSelfService,
+					dlg.m_rowConfigSelfServicePlu, dlg.m_rowConfigSelfServiceSearch })
+				{
+					dataConfig.Rows.Add(rowConfig);
+				}
+				tableConfig.Update(dataConfig);
+				tablePresetKey.UpdateChildRows(nRecNo, dlg.m_datatablePresetKey);
 			}
 		}
 
-		/// <summary>The configuration record of a key area of a new keyboard, with its defaults.</summary>
-		private static DataRow NewConfigRow(SlpDbTable tableConfig, DataTable dataConfig, long nKeyboardNo, Net4PresetLocNo nArea)
+		/// <summary>
+		/// Where the preset editor lays out each key area (EditNet4Preset's area panels: left, top,
+		/// width and height in dots).
+		/// </summary>
+		private static readonly Rectangle[] s_aNewKeyAreas = { Rectangle.Empty, new Rectangle(3, 3, 120, 112),
+			new Rectangle(129, 3, 118, 112), new Rectangle(253, 3, 114, 112), new Rectangle(373, 3, 116, 112),
+			new Rectangle(4, 121, 119, 117), new Rectangle(129, 121, 118, 117), new Rectangle(253, 121, 114, 117),
+			new Rectangle(373, 121, 116, 117), Rectangle.Empty, new Rectangle(4, 244, 119, 117) };
+
+		/// <summary>
+		/// The configuration record of a key area of a new keyboard: the area active where the
+		/// preset editor lays it out (stored where the editor reads it for the keyboard type; the
+		/// panel is 2 dots larger than the area), on the editor's grid of 3 dots.
+		/// </summary>
+		private static DataRow NewConfigRow(SlpDbTable tableConfig, DataTable dataConfig, long nKeyboardNo, int nKeyboardType, Net4PresetLocNo nArea)
 		{
 			DataRow row = dataConfig.NewRow();
 			tableConfig.SetDefaults(row, nKeyboardNo, (long)nArea);
+			int nOffsetX, nOffsetY;
+			new Net4PresetLocationTable().changePanelLocation(nKeyboardType, (int)nArea, out nOffsetX, out nOffsetY);
+			Rectangle area = s_aNewKeyAreas[(int)nArea];
+			int[] aValues = { area.Left + nOffsetX, area.Top + nOffsetY, area.Width - 2, area.Height - 2, 3, 3, 1 };
+			for (int i = 0; i < aValues.Length; i++)
+			{
+				tableConfig.SetValue(row, 3 + i, aValues[i]);
+			}
 			return row;
 		}
 		#endregion
