@@ -1,0 +1,368 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+using static Slp.Tests.TestHelpers;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The Presets menu's screens as a new user works them from the main window (behind the
+	/// licence check, on a fresh data folder with the PLUs 101 and 102): a new preset is named,
+	/// two keys are given the two PLUs, OK stores it, and the preset and its keys are read back
+	/// from the tables and shown again when it is opened.
+	/// </summary>
+	[Collection("PresetDialogs")]
+	public class PresetsJobTests : DataFolderTests
+	{
+		/// <summary>
+		/// Logs on behind the licence check with the two PLUs stored, chooses a Presets entry and
+		/// has its screen (sList) handled; the client is shut down and returned to read the tables.
+		/// </summary>
+		private SlpClient OnPresetScreen(string sEntry, string sList, Action<Driver, Form> onList)
+		{
+			SlpClient client = null;
+			OnWindowThread(() =>
+			{
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 101, 102);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On(sList, list => onList(driver, list));
+					FindEntry(main.Menu, "Presets/" + sEntry).PerformClick();
+					Pump(1000);
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+			});
+			return client;
+		}
+
+		private SlpClient OnPresetScreen(string sEntry, string sList, string sEditor, Action<Driver, Form> onEditor,
+			Action<Driver, SelectionListControl> afterAdd)
+		{
+			return OnPresetScreen(sEntry, sList, (driver, list) =>
+			{
+				SelectionListControl control = Private<SelectionListControl>(list, "selectionListKeyboards");
+				// A new SR, UNI-3 or UNI-7 preset is first given its keyboard type (the first offered).
+				driver.On(sEntry.StartsWith("UNI-3") ? "BenSelUni3KeyboardType" : "SelUni7KeyboardType", type => type.AcceptButton.PerformClick());
+				driver.On(sEditor, editor => onEditor(driver, editor));
+				control.buttonAdd.PerformClick();
+				Pump(300);
+				afterAdd(driver, control);
+				list.Close();
+			});
+		}
+
+		/// <summary>The texts of the rows of a list.</summary>
+		private static List<string> Listed(ListView list)
+		{
+			return list.Items.Cast<ListViewItem>()
+				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
+		}
+
+		private static void ClickButton(Control form, ButtonEx.ButtonTypes type)
+		{
+			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
+		}
+
+		private static void CallHandler(object form, string sHandler, params object[] args)
+		{
+			form.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+		}
+
+		/// <summary>Edits the keys of a key list: each key (by its item) through its key editor.</summary>
+		private static void EditKeys(Driver driver, Form editor, string sKeyEditor, Action<Form, int> setKey)
+		{
+			ListViewEx keys = All(editor).OfType<ListViewEx>().Single();
+			foreach (int n in new[] { 0, 1 })
+			{
+				keys.SelectedItems.Clear();
+				keys.Items[n].Selected = true;
+				driver.On(sKeyEditor, key => setKey(key, n));
+				ClickButton(editor, ButtonEx.ButtonTypes.Edit);
+				Pump(200);
+			}
+		}
+
+		/// <summary>The stored rows of a table of a record whose column holds a value.</summary>
+		private static DataRow[] Stored(SlpClient client, SlpDataTableId nTableId, int nColumn, object value)
+		{
+			return Rows(client, nTableId).Rows.Cast<DataRow>().Where(r => Convert.ToString(r[nColumn]) == Convert.ToString(value)).ToArray();
+		}
+
+		/// <summary>
+		/// The Presets job on Index Presets: "Fruit Index" with PLU 101 on key 1 and 102 on key 2 is
+		/// stored in the index preset table and its keys in the index key table (the key rows
+		/// were handed out as new rows, and OK stopped on "Collection was modified"), the list
+		/// shows it, it opens again with its keys, and a changed name left with Cancel keeps it.
+		/// </summary>
+		[Fact]
+		public void IndexPresetIsStoredWithItsKeysAndOpensAgain()
+		{
+			List<string> aListed = null, aKeysShown = null;
+			SlpClient client = OnPresetScreen("Index Presets", "AssignIndexPresets", "EditIndexPreset", (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textBoxName").Text = "Fruit Index";
+				ListViewEx keys = Private<ListViewEx>(editor, "listViewKeys");
+				foreach (int n in new[] { 0, 1 })
+				{
+					keys.SelectedItems.Clear();
+					keys.Items[n].Selected = true;
+					Private<NumericUpDown>(editor, "numericNumber").Value = 101 + n;
+				}
+				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+			}, (driver, control) =>
+			{
+				aListed = Listed(control.listItem);
+				control.SelectItem(0);
+				driver.On("EditIndexPreset", editor =>
+				{
+					aKeysShown = Listed(Private<ListViewEx>(editor, "listViewKeys")).Take(2).ToList();
+					Private<TextBox>(editor, "textBoxName").Text = "Changed";
+					ClickButton(editor, ButtonEx.ButtonTypes.Cancel);
+				});
+				control.buttonEdit.PerformClick();
+				Pump(300);
+			});
+
+			Assert.Equal(new[] { "Fruit Index|Not assigned" }, aListed);
+			Assert.Equal(new[] { "1|101|", "2|102|" }, aKeysShown);
+			Assert.Equal("Fruit Index", Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX_PRESET, 0, 1).Single()[1]);
+			Assert.Single(Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 2, 101));
+			Assert.Single(Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 2, 102));
+		}
+
+		/// <summary>
+		/// A category preset is stored in its preset table and its twelve keys in the category key
+		/// table; the key table was the preset table too, so the name was lost and the keys were
+		/// listed as presets.
+		/// </summary>
+		[Fact]
+		public void CategoryPresetKeepsItsNameApartFromItsKeys()
+		{
+			List<string> aListed = null;
+			SlpClient client = OnPresetScreen("Category Presets", "AssignIndexPresets", "EditIndexPreset", (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textBoxName").Text = "Fruit Category";
+				Private<ListViewEx>(editor, "listViewKeys").Items[1].Selected = true;
+				Private<NumericUpDown>(editor, "numericNumber").Value = 101;
+				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+			}, (driver, control) => aListed = Listed(control.listItem));
+
+			Assert.Equal(new[] { "Fruit Category|Not assigned" }, aListed);
+			Assert.Equal("Fruit Category", Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY_PRESET, 0, 1).Single()[1]);
+			DataRow[] aKeys = Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1, 0, 1);
+			Assert.Equal(12, aKeys.Length);
+			Assert.Equal(101, Convert.ToInt32(aKeys.Single(r => Convert.ToInt32(r[1]) == 1)[2]));
+		}
+
+		/// <summary>
+		/// A memo preset (and a WM-AI memo preset) takes a PLU on two keys, each picked in the PLU
+		/// list: a new preset's key data had one slot, so the second key threw.
+		/// </summary>
+		[Theory]
+		[InlineData("Memo Presets", "AssignMemoPresets", "EditMemoPresets", (int)SlpDataTableId.PRESET_MEMO)]
+		[InlineData("WM-AI Memo Presets", "AssignWMAIMemoPresets", "EditWMAIMemoPresets", (int)SlpDataTableId.TBL_WMAIMEMOPRESETS)]
+		public void MemoPresetKeepsTwoKeys(string sEntry, string sList, string sEditor, int nTableId)
+		{
+			SlpClient client = OnPresetScreen(sEntry, sList, sEditor, (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textName").Text = "Fruit Memo";
+				foreach (int n in new[] { 0, 1 })
+				{
+					editor.GetType().GetField("m_nSelectedCol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, n);
+					driver.On("SelectTablePlu", plus =>
+					{
+						Private<PluListCtrl>(plus, "pluListCtrl1").SelectedPluNo = 101 + n;
+						Click(plus, "buttonSelect");
+					});
+					Click(editor, "buttonEdit");
+					Pump(300);
+				}
+				Click(editor, "buttonOK");
+			}, (driver, control) => { });
+
+			DataRow memo = Stored(client, (SlpDataTableId)nTableId, 1, "Fruit Memo").Single();
+			Assert.StartsWith("101#102#", Convert.ToString(memo[2]));
+		}
+
+		/// <summary>
+		/// An SR preset on a fresh site: its keys are given the PLU key type and a PLU each. The
+		/// key editor's key type list was empty, and its OK threw.
+		/// </summary>
+		[Fact]
+		public void SrPresetTakesPluKeysOnAFreshSite()
+		{
+			SlpClient client = OnPresetScreen("SR Presets", "AssignSrPresets", "EditSrPreset", (driver, editor) =>
+			{
+				All(editor).OfType<TextBox>().First().Text = "Fruit SR";
+				EditKeys(driver, editor, "EditUni7HardPresetKey", (key, n) =>
+				{
+					Private<ComboBox>(key, "comboBoxKeyType").SelectedItem = "PLU";
+					Private<NumTextBoxCtrl>(key, "numTextKeyData").NumValue = 101 + n;
+					Click(key, "buttonOK");
+				});
+				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+			}, (driver, control) => { });
+
+			Assert.Single(Stored(client, SlpDataTableId.SISC_TABLE_SRPRESETS, 1, "Fruit SR"));
+			Assert.Equal(new[] { "0", "1" }, new[] { 101, 102 }.Select(n => Convert.ToString(Stored(client, SlpDataTableId.PresetKeys, 8, n).Single()[2])));
+		}
+
+		/// <summary>
+		/// A UNI-3 preset stores its two keys in their slots and opens again: OK deleted the key
+		/// rows in a foreach ("An unknown error occurred"), stored no keys, and the stored keys'
+		/// slot column was the record number's.
+		/// </summary>
+		[Fact]
+		public void Uni3PresetStoresTwoKeysAndOpensAgain()
+		{
+			List<string> aReopened = new List<string>();
+			SlpClient client = OnPresetScreen("UNI-3 Presets", "AssignUni3Presets", "EditUni3Preset", (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textName").Text = "Fruit U3";
+				foreach (int n in new[] { 0, 1 })
+				{
+					editor.GetType().GetField("m_nSelectedCol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, n);
+					driver.On("EditKeyboardKey", key =>
+					{
+						Private<ComboBox>(key, "comboTypeUpper").SelectedItem = "PLU";
+						Private<NumericUpDown>(key, "numericDataUpper").Value = 101 + n;
+						ClickButton(key, ButtonEx.ButtonTypes.OK);
+					});
+					Click(editor, "buttonEdit");
+					Pump(200);
+				}
+				Click(editor, "buttonOK");
+			}, (driver, control) =>
+			{
+				control.SelectItem(0);
+				driver.On("EditUni3Preset", editor =>
+				{
+					EditUni3Preset preset = (EditUni3Preset)editor;
+					aReopened.AddRange(preset.m_aPresetKeyRows.Cast<DataRow>().Take(2).Select(r => Convert.ToString(r[2])));
+					editor.Close();
+				});
+				control.buttonEdit.PerformClick();
+				Pump(300);
+			});
+
+			Assert.Single(Stored(client, SlpDataTableId.DT_EXT_UNI3_PRESET_LIST, 1, "Fruit U3"));
+			Assert.Equal(new[] { "101", "102" }, aReopened);
+			Assert.Equal(new[] { "1|0", "1|1" }, new[] { 101, 102 }.Select(n => string.Join("|",
+				Stored(client, SlpDataTableId.UNI3_PRESET_KEY_TABLE, 2, n).Single().ItemArray.Where((v, i) => i == 0 || i == 3))));
+		}
+
+		/// <summary>
+		/// A UNI-7 preset stores two touch keys in their slots and opens again with them: the key
+		/// dialog stopped loading on a fresh site (no key colours), took every text as too many
+		/// lines, and its key type overwrote the key's slot.
+		/// </summary>
+		[Fact]
+		public void Uni7PresetStoresTwoKeysAndOpensAgain()
+		{
+			List<string> aReopened = null;
+			SlpClient client = OnPresetScreen("UNI-7 Presets", "AssignUni7Presets", "EditUni7Preset", (driver, editor) =>
+			{
+				All(editor).OfType<TextBox>().First().Text = "Fruit U7";
+				EditKeys(driver, editor, "EditUni7PresetKey", (key, n) =>
+				{
+					Private<ComboBox>(key, "comboBoxKeyType").SelectedItem = "PLU";
+					Private<NumTextBoxCtrl>(key, "numTextKeyData").NumValue = 101 + n;
+					Private<TextBox>(key, "textKeyText").Text = n == 0 ? "Apple" : "Pear";
+					Click(key, "buttonOK");
+				});
+				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+			}, (driver, control) =>
+			{
+				control.SelectItem(0);
+				driver.On("EditUni7Preset", editor =>
+				{
+					aReopened = Listed(All(editor).OfType<ListViewEx>().Single()).Take(2).ToList();
+					editor.Close();
+				});
+				control.buttonEdit.PerformClick();
+				Pump(300);
+			});
+
+			Assert.Single(Stored(client, SlpDataTableId.TBL_UNI7_PRESETS, 1, "Fruit U7"));
+			Assert.Equal(2, aReopened.Count(s => s.EndsWith("Apple") || s.EndsWith("Pear")));
+			Assert.Equal(new[] { "0", "1" }, new[] { 101, 102 }.Select(n => Convert.ToString(Stored(client, SlpDataTableId.UNI7_PRESET_KEY_TABLE, 4, n).Single()[3])));
+		}
+
+		/// <summary>
+		/// A new NET (UNI-9) keyboard gets two keys drawn in its main area, each made a PLU key,
+		/// and is stored with its areas and keys; a second new keyboard copies them back. The new
+		/// keyboard's areas had no grid (the editor divided by it) nor size, OK stored nothing, and
+		/// a second key broke the key table's key.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardStoresTwoKeysAndTheyAreCopiedBack()
+		{
+			int nCopied = 0;
+			SlpClient client = OnPresetScreen("NET Preset Keyboard", "SelectNet4KeyboardType", (driver, type) =>
+			{
+				driver.On("EditNet4Preset", editor =>
+				{
+					Private<TextBox>(editor, "textBoxName").Text = "Fruit NET";
+					Panel panel = Private<Panel>(editor, "panelMain");
+					foreach (int n in new[] { 0, 1 })
+					{
+						CallHandler(editor, "panelMain_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, 6 + 50 * n, 6, 0));
+						CallHandler(editor, "panelMain_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, 46 + 50 * n, 36, 0));
+						CallHandler(editor, "panelMain_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, 46 + 50 * n, 36, 0));
+						CallHandler(editor, "pnl_Click", panel.Controls.OfType<Net4PresetKeyPanel>().OrderBy(c => c.Left).Last(), EventArgs.Empty);
+						driver.On("EditNet4PresetKey", key =>
+						{
+							Private<ComboBox>(key, "comboBoxKeyType").SelectedItem = "PLU";
+							Private<NumTextBoxCtrl>(key, "numTextKeyData").NumValue = 101 + n;
+							Click(key, "buttonOK");
+						});
+						Click(editor, "buttonEdit");
+						Pump(200);
+					}
+					Click(editor, "buttonSave");
+					Click(editor, "buttonBack");
+				});
+				Click(type, "button1");
+			});
+			Assert.Single(Stored(client, SlpDataTableId.NetTk4KbdTable, 1, "Fruit NET"));
+			Assert.Equal(9, Stored(client, SlpDataTableId.AUTO_PRESET_KEY_DATA, 0, 1).Length);
+
+			OnWindowThread(() =>
+			{
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectNet4KeyboardType", type => Click(type, "button1"));
+					driver.On("EditNet4Preset", editor =>
+					{
+						driver.On("SelectNet4TableKbd", list =>
+						{
+							Private<SelectionListControl>(list, "selectionList").SelectItem(0);
+							list.DialogResult = DialogResult.OK;
+						});
+						Click(editor, "buttonCopyFromKeyboard");
+						Pump(300);
+						nCopied = Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().Count();
+						editor.Close();
+					});
+					FindEntry(main.Menu, "Presets/NET Preset Keyboard").PerformClick();
+					Pump(1000);
+				}
+				main.Close();
+				client.Shutdown();
+			});
+			Assert.Equal(2, nCopied);
+		}
+	}
+}
