@@ -74,12 +74,9 @@ namespace Slp.Tests
 		/// </summary>
 		private void BesideTheProgram(string sName)
 		{
-			string sTarget = Path.Combine(Application.StartupPath, sName);
-			if (!File.Exists(sTarget))
+			string sTarget = CopyBesideTheProgram(sName);
+			if (sTarget != null)
 			{
-				// The build output is where the test assembly was built (not its shadow copy).
-				string sOutput = Path.GetDirectoryName(new Uri(typeof(ScreenJobsTests).Assembly.CodeBase).LocalPath);
-				File.Copy(Path.Combine(sOutput, sName), sTarget);
 				m_aCopied.Add(sTarget);
 			}
 		}

@@ -346,6 +346,24 @@ namespace Slp.Tests
 			field.m_nPrintSeqNo = nPrintSeqNo;
 			return field;
 		}
+
+		/// <summary>
+		/// A file the program reads from beside itself (Menu.xml, SLP-V.ico), copied there from
+		/// the build output when the test host's folder lacks it: the path copied to (for the
+		/// test to remove), or null.
+		/// </summary>
+		public static string CopyBesideTheProgram(string sName)
+		{
+			string sTarget = Path.Combine(Application.StartupPath, sName);
+			if (File.Exists(sTarget))
+			{
+				return null;
+			}
+			// The build output is where the test assembly was built (not its shadow copy).
+			string sOutput = Path.GetDirectoryName(new Uri(typeof(TestHelpers).Assembly.CodeBase).LocalPath);
+			File.Copy(Path.Combine(sOutput, sName), sTarget);
+			return sTarget;
+		}
 	}
 
 	/// <summary>

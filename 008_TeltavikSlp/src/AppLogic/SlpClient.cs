@@ -2813,8 +2813,10 @@ namespace Teltavik.Slp.AppLogic
 
 		/// <summary>
 		/// Stores a production record (its public fields and properties are the columns, the
-		/// record number the first). An existing record is the one with the same PLU, scale and
-		/// date; its values are replaced. A new record is added.
+		/// record number the first; a table the schema lays out has the schema's columns, named
+		/// as the members, and a new record the defaults in the others). An existing record is
+		/// the one with the same PLU, scale and date; its values are replaced. A new record is
+		/// added.
 		/// </summary>
 		private SlpErrCode StoreProdRecord(SlpProdTableId nTableId, object record, string sRecNoMember, bool bIsExist)
 		{
@@ -2823,7 +2825,15 @@ namespace Teltavik.Slp.AppLogic
 				return SlpErrCode.ERR_Undefined;
 			}
 			int nId = ProdTableBase + (int)nTableId;
-			DataTable table = Server.ReadTable(nId) ?? new DataTable("T" + nId.ToString());
+			DataTable table = Server.ReadTable(nId);
+			if (table == null)
+			{
+				table = SlpDbSchema.CreateTable(nId);
+				if (!table.Columns.Contains(sRecNoMember))
+				{
+					table = new DataTable(table.TableName);
+				}
+			}
 			List<KeyValuePair<string, object>> aMembers = RecordMembers(record, sRecNoMember);
 			foreach (KeyValuePair<string, object> member in aMembers)
 			{
@@ -2853,17 +2863,22 @@ namespace Teltavik.Slp.AppLogic
 					}
 				}
 			}
-			if (target == null)
+			bool bNew = (target == null);
+			if (bNew)
 			{
 				target = table.NewRow();
-				table.Rows.Add(target);
+				GetProdTable(nTableId).SetDefaults(target, 0);
 			}
 			foreach (KeyValuePair<string, object> member in aMembers)
 			{
-				if (target.RowState == DataRowState.Added || member.Key != sRecNoMember)
+				if (bNew || member.Key != sRecNoMember)
 				{
 					target[member.Key] = member.Value ?? DBNull.Value;
 				}
+			}
+			if (bNew)
+			{
+				table.Rows.Add(target);
 			}
 			Server.WriteTable(nId, table);
 			return SlpErrCode.ERR_NONE;

@@ -236,7 +236,7 @@ namespace Teltavik.Slp.ScaleDb
 		/// in the program ("KeyboardKeyTable.Field.Index": type names, then the member). -1 when
 		/// the program has no such id.
 		/// </summary>
-		private static int ColumnIndex(string sIndex)
+		internal static int ColumnIndex(string sIndex)
 		{
 			int nIdx;
 			if (int.TryParse(sIndex, NumberStyles.Integer, CultureInfo.InvariantCulture, out nIdx))
@@ -430,6 +430,28 @@ table 100000 list
 	89	BlendCode	string	16
 	92	BlendItemNo	int
 	107	PackWeight	decimal
+# The PLU production records: the production table Plu (table id 100001), as AdjustProdData writes
+# and reads them and PluProd and WeeklyTotal read them (up to column 18).
+table 100001 records 0-99999999
+	0	NRECORDNO	int	key
+	1	DATETIME1	date
+	2	NSCLAEID	int
+	3	NPLUNO	int
+	4	NQANTITY	int
+	5	NWEIGHT	int
+	6	NPRICE	int
+	7	TARGETWEIGHT	int
+	8	UPPERWEIGHT	int
+	9	T1WEIGHT	int
+	10	T2WEIGHT	int
+	11	WARNINGWEIGHT	int
+	12	QUANTITYBETT1ANDT2	int
+	13	RATIOBETT1ANDT2	int
+	14	AVERAGEWEIGHT	int
+	15	STANDARDDEVIATION	int
+	16	QUANTITYSALES	int
+	17	WEIGHTSALES	int
+	18	PRICESALES	int
 table ALLERGEN DTI_CS2CUSTTABLE DTI_CS2MSGTABLE DTI_CS2POPMSGTABLE DTI_CS2RMSGTABLE DTI_CS2SHOPMSGTABLE INGREDIENTS JP_INGRED_MSG MSGS PREPARATION RSA_MSG SLP_TI_ALG SLP_TI_PRP
 	0	F0	int	key
 	3	F3	string

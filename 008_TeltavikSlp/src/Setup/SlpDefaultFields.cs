@@ -10,9 +10,9 @@ namespace Teltavik.Slp.Setup
 {
 	/// <summary>
 	/// The field lists a new site starts with: the default of each field list of the setup (PLU
-	/// fields, store fields, tray fields, ...), as the setup file shipped with the program
-	/// (SetupFields.txt, embedded) defines them. A site's own lists, once stored on the server,
-	/// take their place.
+	/// fields, store fields, tray fields, the production reports' fields, ...), as the setup file
+	/// shipped with the program (SetupFields.txt, embedded) defines them. A site's own lists, once
+	/// stored on the server, take their place.
 	/// </summary>
 	internal static class SlpDefaultFields
 	{
@@ -22,8 +22,8 @@ namespace Teltavik.Slp.Setup
 		/// <summary>Columns of a field line: id, name, type, size, decimals, min, max, flags, select (values optional)</summary>
 		private const int MIN_COLUMNS = 9;
 
-		/// <summary>The fields of each list (SlpField), by setup type, read on first use</summary>
-		private static Dictionary<int, SlpArrayList> s_aLists;
+		/// <summary>The fields of each list (SlpField), by setup type and member (Key), read on first use</summary>
+		private static Dictionary<string, SlpArrayList> s_aLists;
 
 		/// <summary>Guards s_aLists</summary>
 		private static readonly object s_Sync = new object();
@@ -36,9 +36,22 @@ namespace Teltavik.Slp.Setup
 		/// <returns>The list</returns>
 		public static SlpFieldList Create(SlpSetupType nType)
 		{
+			return Create(nType, string.Empty);
+		}
+
+		/// <summary>
+		/// A new default list of one of the field lists of a setup object that holds several (the
+		/// production report fields): copies of the shipped fields, in screen order (an empty list
+		/// when the file has none for it).
+		/// </summary>
+		/// <param name="nType">Setup type of the object</param>
+		/// <param name="sMember">The object's field that holds the list</param>
+		/// <returns>The list</returns>
+		public static SlpFieldList Create(SlpSetupType nType, string sMember)
+		{
 			SlpArrayList aFields = new SlpArrayList();
 			SlpArrayList aShipped;
-			if (Lists().TryGetValue((int)nType, out aShipped))
+			if (Lists().TryGetValue(Key(nType, sMember), out aShipped))
 			{
 				foreach (SlpField field in aShipped)
 				{
@@ -48,8 +61,14 @@ namespace Teltavik.Slp.Setup
 			return new SlpFieldList(aFields);
 		}
 
+		/// <summary>The key of a list: its setup type and member (empty for a setup object that is one list).</summary>
+		private static string Key(SlpSetupType nType, string sMember)
+		{
+			return ((int)nType).ToString(CultureInfo.InvariantCulture) + " " + sMember;
+		}
+
 		/// <summary>The shipped lists, read from the setup file on first use.</summary>
-		private static Dictionary<int, SlpArrayList> Lists()
+		private static Dictionary<string, SlpArrayList> Lists()
 		{
 			lock (s_Sync)
 			{
@@ -76,10 +95,10 @@ namespace Teltavik.Slp.Setup
 		/// Reads the lists of a setup file (see SetupFields.txt for its form).
 		/// </summary>
 		/// <param name="reader">The file</param>
-		/// <returns>The fields of each list, by setup type</returns>
-		internal static Dictionary<int, SlpArrayList> Read(TextReader reader)
+		/// <returns>The fields of each list, by setup type and member (Key)</returns>
+		internal static Dictionary<string, SlpArrayList> Read(TextReader reader)
 		{
-			Dictionary<int, SlpArrayList> aLists = new Dictionary<int, SlpArrayList>();
+			Dictionary<string, SlpArrayList> aLists = new Dictionary<string, SlpArrayList>();
 			SlpArrayList aFields = null;
 			DataTable schema = null;
 			int nLineNo = 0;
@@ -99,13 +118,18 @@ namespace Teltavik.Slp.Setup
 						string[] aWords = sTrimmed.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 						SlpSetupType nType = (SlpSetupType)Enum.Parse(typeof(SlpSetupType), aWords[1]);
 						aFields = new SlpArrayList();
-						aLists[(int)nType] = aFields;
 						schema = null;
+						string sMember = string.Empty;
 						if (aWords.Length > 3 && aWords[2] == "table")
 						{
 							SlpDataTableId nTableId = (SlpDataTableId)Enum.Parse(typeof(SlpDataTableId), aWords[3]);
 							schema = SlpDbSchema.CreateTable((int)nTableId);
 						}
+						else if (aWords.Length > 2)
+						{
+							sMember = aWords[2];
+						}
+						aLists[Key(nType, sMember)] = aFields;
 						continue;
 					}
 					if (aFields == null)
@@ -141,7 +165,11 @@ namespace Teltavik.Slp.Setup
 			}
 
 			SlpField field = new SlpField();
-			field.m_nId = Number(aCols[0]);
+			field.m_nId = SlpDbSchema.ColumnIndex(aCols[0]);
+			if (field.m_nId < 0)
+			{
+				throw new InvalidDataException("the program has no id " + aCols[0]);
+			}
 			field.m_sName = aCols[1];
 			field.m_sDbName = aCols[1];
 			field.m_nType = (dbType)Enum.Parse(typeof(dbType), aCols[2]);
@@ -149,6 +177,7 @@ namespace Teltavik.Slp.Setup
 			field.m_nDecPtDigits = Number(aCols[4]);
 			field.m_nMinValue = Number(aCols[5]);
 			field.m_nMaxValue = Number(aCols[6]);
+			field.m_nDefaultValue = field.m_nMinValue;
 			field.m_nSeqNo = nSeqNo;
 			field.m_nPrintSeqNo = nSeqNo;
 

@@ -1,11 +1,11 @@
 namespace Teltavik.Slp.Setup
 {
 	/// <summary>
-	/// Columns of a message table: number, text.
+	/// Columns of a message table: number, text (the message editor keeps the text in column 4).
 	/// </summary>
 	public enum SlpMsgTableFields
 	{
 		MSG_NO = 0,
-		DESCS = 1
+		DESCS = 4
 	}
 }
