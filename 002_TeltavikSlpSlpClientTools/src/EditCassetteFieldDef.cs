@@ -843,6 +843,7 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 textBoxName.Text = m_FieldDef.m_sName;
                 checkBoxIsBcd.Checked = m_FieldDef.m_bIsBcd;
+                checkBoxEnable.Checked = m_FieldDef.m_bIsEnabled;
                 checkBoxDisplay.Checked = m_FieldDef.m_bIsDisplay;
 
                 numTextDataSize.NumValue = m_FieldDef.m_nSize;
@@ -977,6 +978,7 @@ namespace Teltavik.Slp.SlpClientTools
                 // The id is derived from the meaning text. A new narrow field gets a fresh id each
                 // time OK is pressed.
                 m_FieldDef.m_nId = GetFieldId();
+                m_FieldDef.m_bIsEnabled = checkBoxEnable.Checked;
                 m_FieldDef.m_bIsDisplay = checkBoxDisplay.Checked;
                 m_FieldDef.m_bIsBcd = checkBoxIsBcd.Checked;
                 m_FieldDef.m_nMinValue = numTextMin.NumValue;

@@ -61,6 +61,7 @@ namespace Teltavik.Slp.SlpClientTools
             selectionList.DoEdit = new SelectionListControl.DoEditDelegate(DoEdit);
             selectionList.DoDelete = new SelectionListControl.DoDeleteDelegate(DoDelete);
             selectionList.DoCancel = new SelectionListControl.DoCancelDelegate(DoClose);
+            this.Load += new System.EventHandler(this.SelectFieldSetup_Load);
         }
 
         protected override void Dispose(bool disposing)

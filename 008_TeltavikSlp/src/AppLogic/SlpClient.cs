@@ -36,7 +36,7 @@ namespace Teltavik.Slp.AppLogic
 		public const string ServerDataAppSetting = "SlpServerDataFolder";
 
 		/// <summary>Port the server listens on when the setup file names none</summary>
-		private const int DefaultServerPort = 8001;
+		private const int DefaultServerPort = 50203;
 
 		/// <summary>Table code of the PLUs (the PLU summaries are read from it)</summary>
 		private const SlpDataTableId PluTableId = SlpDataTableId.PLU;

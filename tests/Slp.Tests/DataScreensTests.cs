@@ -1,0 +1,155 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+using static Slp.Tests.TestHelpers;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The data screens as a user works them from the main window (behind the licence check, on
+	/// a fresh data folder): what is typed is stored and shown back, and each editor closes
+	/// without asking about what it saved. Dialogs are driven from a timer as they appear.
+	/// </summary>
+	public class DataScreensTests : DataFolderTests
+	{
+		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
+		private static void Choose(SlpMainForm main, string sPath)
+		{
+			FindEntry(main.Menu, sPath).PerformClick();
+			Pump(300);
+		}
+
+		/// <summary>Adds a record through the list the main window's entry opens, with its editor.</summary>
+		private static void AddThroughList(SlpMainForm main, Driver driver, string sPath, string sList, string sEditor, Action<Form> edit)
+		{
+			driver.On(sList, list =>
+			{
+				driver.On(sEditor, edit);
+				Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+				Pump(300);
+				list.Close();
+			});
+			Choose(main, sPath);
+			Pump(300);
+		}
+
+		/// <summary>Saves an editor with a button and closes it as the user does.</summary>
+		private static void SaveAndClose(Form editor, string sSave)
+		{
+			Click(editor, sSave);
+			Pump(200);
+			if (!editor.IsDisposed && editor.Visible)
+			{
+				editor.Close();
+			}
+		}
+
+		/// <summary>Opens an item of the setup utility's list as a double click on it does.</summary>
+		private static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
+		{
+			ListView list = Private<ListView>(setup, "MainListView");
+			list.SelectedItems.Clear();
+			list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)nItem).Selected = true;
+			setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(setup, new object[] { list, EventArgs.Empty });
+			Pump(200);
+		}
+
+		/// <summary>
+		/// Setup Utility > Scale Configuration > Cassette Fields lists the stored fields, and a
+		/// field's Enable? box shows and keeps whether it is enabled.
+		/// </summary>
+		[Fact]
+		public void CassetteFieldsListAndKeepTheirEnableBox()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpSetupScaleConfigList>(client, SlpSetupType.ScaleConfig, configs =>
+				{
+					SlpSetupScaleConfig config = new SlpSetupScaleConfig();
+					SlpField field = Field(1, "Lot", true);
+					field.m_bIsEnabled = false;
+					config.m_aCassetteFields.m_aFields.Add(field);
+					configs.m_aScaleConfigSetups.Add(config);
+				});
+				List<string> aListed = null;
+				bool bEnableShown = true;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						driver.On("SelectScaleConfigSetup", configs =>
+						{
+							driver.On("EditCassetteFields", fields =>
+							{
+								SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
+								aListed = list.listItem.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+								driver.On("EditCassetteFieldDef", def =>
+								{
+									CheckBox enable = Private<CheckBox>(def, "checkBoxEnable");
+									bEnableShown = enable.Checked;
+									enable.Checked = true;
+									Click(def, "buttonOK");
+								});
+								list.SelectItem(0);
+								list.buttonEdit.PerformClick();
+								Pump(200);
+								fields.Close();
+							});
+							SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
+							rows.SelectItem(7);
+							rows.buttonEdit.PerformClick();
+							Pump(200);
+							configs.Close();
+						});
+						OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "Lot" }, aListed);
+				Assert.False(bEnableShown);
+				SlpSetupScaleConfig stored = (SlpSetupScaleConfig)Setup<SlpSetupScaleConfigList>(NewClient(), SlpSetupType.ScaleConfig).m_aScaleConfigSetups[0];
+				Assert.True(((SlpField)stored.m_aCassetteFields.m_aFields[0]).m_bIsEnabled);
+			});
+		}
+
+		/// <summary>
+		/// The welcome dialog's defaults save the port it names.
+		/// </summary>
+		[Fact]
+		public void TheWelcomeDialogsDefaultsSaveTheDefaultPort()
+		{
+			File.Delete(SetupFile);
+			OnWindowThread(() =>
+			{
+				using (Driver driver = new Driver(null))
+				{
+					driver.On("NotifyNoClientSetup", welcome => Click(welcome, "buttonOK"));
+					SlpErrCode nErr;
+					StartToLicenceCheck(out nErr);
+					Assert.Contains("NotifyNoClientSetup", driver.m_aShown);
+				}
+			});
+			Assert.Contains("ServerPort=50203", File.ReadAllLines(SetupFile));
+		}
+	}
+}
