@@ -869,6 +869,10 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				SetcomboNoIndex1();
 			}
+			// The text speed lists hold the speeds' names, by which the conversions find them.
+			comboBoxTextSpeed.Items.AddRange(Enum.GetNames(typeof(Uni9TextSpeed)));
+			comboBoxTextSpeedUni8.Items.AddRange(Enum.GetNames(typeof(Uni8TextSpeed)));
+			comboBoxTextSpeedUni10.Items.AddRange(Enum.GetNames(typeof(Uni10TextSpeed)));
 			// The stored speed is a device value, not a list position, so it is converted to a
 			// combo index. The Uni8 and Uni10 speeds below follow the same pattern.
 			comboBoxTextSpeed.SelectedIndex = ConvertUni9TextSpeedToIndex(m_tableScrollMsg.GetNumericValue(m_dataRow, 22));

@@ -133,6 +133,67 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
+		/// the editor closes.
+		/// </summary>
+		[Fact]
+		public void AScrollMessageIsStoredAndItsEditorCloses()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				bool bClosed = false;
+				using (Driver driver = new Driver(main))
+				{
+					AddThroughList(main, driver, "Data/Tables/Scroll Messages", "SelectTableScrollMsg", "EditScrollMsg", editor =>
+					{
+						Private<TextBox>(editor, "textBoxMsg").Text = "Fresh bread";
+						Private<ComboBox>(editor, "comboBoxTextSpeedUni8").SelectedIndex = 3;
+						SaveAndClose(editor, "buttonOK");
+						bClosed = editor.IsDisposed || !editor.Visible;
+					});
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.True(bClosed);
+				DataRow row = Rows(client, SlpDataTableId.ScrollMsg).Rows.Cast<DataRow>().Single();
+				Assert.Equal("Fresh bread", row[7]);
+				Assert.Equal(4, Convert.ToInt32(row[38]));
+			});
+		}
+
+		/// <summary>
+		/// Data > Tables > Operators: an operator saved is stored, and the editor closes without
+		/// asking to save it again.
+		/// </summary>
+		[Fact]
+		public void AnOperatorSavedIsStoredWithoutAskingAgain()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					AddThroughList(main, driver, "Data/Tables/Operators", "SelectTableOperators", "EditOperator", editor =>
+					{
+						Private<TextBox>(editor, "textBoxName").Text = "Anna";
+						SaveAndClose(editor, "buttonOK");
+					});
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aBoxTexts);
+				Assert.Equal("Anna", Rows(client, SlpDataTableId.OPERATOR_TABLE).Rows.Cast<DataRow>().Single()[SlpDataOperator.Name]);
+			});
+		}
+
+		/// <summary>
 		/// The welcome dialog's defaults save the port it names.
 		/// </summary>
 		[Fact]
