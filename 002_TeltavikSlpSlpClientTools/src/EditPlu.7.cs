@@ -117,8 +117,10 @@ namespace Teltavik.Slp.SlpClientTools
 
 			DisableFieldsForUser( panel );
 
-			// If field value is modified, some fields must be updated.
-			panel.OnNumericValueChanged += new FieldEditPanel.OnNumericValueChangedDelegate( panelPlu_OnNumericValueChanged );
+			// If field value is modified, some fields must be updated. panelPlu has the handler
+			// from the designer already.
+			if( panel != panelPlu )
+				panel.OnNumericValueChanged += new FieldEditPanel.OnNumericValueChangedDelegate( panelPlu_OnNumericValueChanged );
 		}
 
 

@@ -194,6 +194,67 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > PLU: a PLU's nutrients typed in its nutrition editor are stored, and an odd
+		/// tare typed in the PLU editor is refused with one message.
+		/// </summary>
+		[Fact]
+		public void APlusNutrientsAreStoredAndAnOddTareIsToldOnce()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 1);
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("PluListForm", list =>
+					{
+						All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 1;
+						driver.On("EditNutritionNZ", nutrition =>
+						{
+							Private<TextBox>(nutrition, "textServeSize").Text = "150";
+							Private<TextBox>(nutrition, "textServeEnergy").Text = "327";
+							Private<TextBox>(nutrition, "text100gEnergy").Text = "218";
+							Private<TextBox>(nutrition, "textServeSugar").Text = "15.6";
+							Click(nutrition, "buttonSave");
+							Click(nutrition, "buttonClose");
+						});
+						Click(list, "buttonNutr");
+						Pump(300);
+						driver.On("EditPlu", editor =>
+						{
+							NumTextBox tare = All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<NumTextBox>()
+								.Single(c => c.Tag is SlpField && ((SlpField)c.Tag).m_nId == (int)SlpPluFieldId.eTare);
+							string sTare = tare.Text;
+							tare.Text = "0.005";
+							tare.DoOnValidating(true);
+							tare.Text = sTare;
+							Click(editor, "buttonClose");
+						});
+						Click(list, "buttonEdit");
+						Pump(600);
+						list.Close();
+					});
+					Choose(main, "Data/PLU");
+					Pump(300);
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "The tare must be an even value." }, aBoxTexts.Where(t => t.Contains("tare")));
+				SlpDbTable table;
+				DataRow row = Rows(client, SlpDataTableId.NUTRITION, out table).Rows.Cast<DataRow>().Single();
+				NutritionTable nutrients = (NutritionTable)table;
+				Assert.Equal("150", nutrients.GetStringValue(row, (int)NutritionItems.SERVE_SIZE));
+				Assert.Equal("327", nutrients.GetPerServeValue(row, NutritionItems.CALORIES));
+				Assert.Equal("218", nutrients.GetPer100Value(row, NutritionItems.CALORIES));
+				Assert.Equal("15.6", nutrients.GetPerServeValue(row, NutritionItems.SUGARS));
+			});
+		}
+
+		/// <summary>
 		/// The welcome dialog's defaults save the port it names.
 		/// </summary>
 		[Fact]

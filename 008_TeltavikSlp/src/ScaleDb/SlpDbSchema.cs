@@ -906,13 +906,55 @@ table NetTk4KbdTable
 	2	F2	int
 	Net4PresetCol.KeyboardNo	KeyboardNo	int
 	Net4PresetCol.Name	Name	string
-table NUTR NUTRITION
+# The nutrients follow from column 10 on, four columns each (NutritionTable): the amount per
+# serving (text), its unit, the amount per 100 g/ml (text) and its unit, up to EXTRA_3's 86-89.
+table NUTR NUTRITION columns 90
 	0	F0	int	key
 	1	F1	string
 	2	F2	string
 	5	F5	int
 	6	F6	int
 	7	F7	string
+	10	F10	string
+	12	F12	string
+	14	F14	string
+	16	F16	string
+	18	F18	string
+	20	F20	string
+	22	F22	string
+	24	F24	string
+	26	F26	string
+	28	F28	string
+	30	F30	string
+	32	F32	string
+	34	F34	string
+	36	F36	string
+	38	F38	string
+	40	F40	string
+	42	F42	string
+	44	F44	string
+	46	F46	string
+	48	F48	string
+	50	F50	string
+	52	F52	string
+	54	F54	string
+	56	F56	string
+	58	F58	string
+	60	F60	string
+	62	F62	string
+	64	F64	string
+	66	F66	string
+	68	F68	string
+	70	F70	string
+	72	F72	string
+	74	F74	string
+	76	F76	string
+	78	F78	string
+	80	F80	string
+	82	F82	string
+	84	F84	string
+	86	F86	string
+	88	F88	string
 	NutritionItems.DESC_EXTRA_3	DESC_EXTRA_3	string
 	NutritionItems.PLU	PLU	int
 	NutritionItems.SERVES_PER_PACK	SERVES_PER_PACK	string
