@@ -255,6 +255,55 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Tables > Currency: a currency and the exchange rate are stored apart, each shown
+		/// back as typed.
+		/// </summary>
+		[Fact]
+		public void ACurrencyAndTheExchangeRateKeepTheirOwnRecords()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				int nRateShown = -1;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectTableCurrency", list =>
+					{
+						driver.On("ConvertPriceSetting", editor =>
+						{
+							Private<NumTextBoxCtrl>(editor, "numTextBoxConvRate").NumValue = 1085;
+							Private<NumTextBoxCtrl>(editor, "numTextBoxDecPos").NumValue = 3;
+							SaveAndClose(editor, "BtnOK");
+						});
+						Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+						Pump(300);
+						driver.On("ExchangeRate", rate =>
+						{
+							nRateShown = Private<NumTextBoxCtrl>(rate, "numTextExchangeRate").NumValue;
+							Private<NumTextBoxCtrl>(rate, "numTextExchangeRate").NumValue = 7;
+							Private<NumTextBoxCtrl>(rate, "numTextDecimalPosition").NumValue = 2;
+							SaveAndClose(rate, "buttonOK");
+						});
+						Click(list, "buttonExchangeRate");
+						Pump(300);
+						list.Close();
+					});
+					Choose(main, "Data/Tables/Currency");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(0, nRateShown);
+				DataRow currency = Rows(client, SlpDataTableId.PLU_CURRENCY_TABLE).Rows.Cast<DataRow>().Single();
+				Assert.Equal(new[] { 1, 3, 1085 }, new[] { 0, 1, 2 }.Select(i => Convert.ToInt32(currency[i])));
+				DataRow rate = Rows(client, SlpDataTableId.EXCHANGE_RATE).Rows.Cast<DataRow>().Single();
+				Assert.Equal(new[] { 1, 7, 2 }, new[] { 0, 1, 2 }.Select(i => Convert.ToInt32(rate[i])));
+			});
+		}
+
+		/// <summary>
 		/// The welcome dialog's defaults save the port it names.
 		/// </summary>
 		[Fact]

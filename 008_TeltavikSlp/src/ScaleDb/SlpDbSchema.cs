@@ -753,7 +753,11 @@ table DT_EXT_UNI3_PRESET_LIST Uni3SelfPresets
 	SlpUni3SelfPresetsFields.iPresetNo	iPresetNo	int
 table DTI_CS2CUSTATTRTABLE DTI_CS2RMSGATTRTABLE
 	0	F0	int	key
-table EXCHANGE_RATE PLU_CURRENCY_TABLE SQL_TABLE_129
+table EXCHANGE_RATE
+	ExchangeRateIndex.exc_dec_pos	exc_dec_pos	int
+	ExchangeRateIndex.exc_exc_rate	exc_exc_rate	int
+	ExchangeRateIndex.exc_id	exc_id	int
+table PLU_CURRENCY_TABLE SQL_TABLE_129
 	0	F0	int	key
 	1	F1	int
 	2	F2	int
@@ -761,9 +765,6 @@ table EXCHANGE_RATE PLU_CURRENCY_TABLE SQL_TABLE_129
 	4	F4	int
 	5	F5	int
 	6	F6	string
-	ExchangeRateIndex.exc_dec_pos	exc_dec_pos	int
-	ExchangeRateIndex.exc_exc_rate	exc_exc_rate	int
-	ExchangeRateIndex.exc_id	exc_id	int
 table ID_SCALE_UNI10_IMAGE ImageUni10 UNI10_IMAGE_FILE Uni10Images SQL_TABLE_175
 	0	F0	int	key
 	1	F1	string

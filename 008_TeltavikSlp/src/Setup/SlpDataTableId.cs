@@ -199,12 +199,12 @@ namespace Teltavik.Slp.Setup
 		SQL_TABLE_127 = 127,	// cassettes (SelectTableCassette)
 		EdtCassette = SQL_TABLE_127,
 		eTableTare = SQL_TABLE_127,
-		SQL_TABLE_129 = 129,	// currency (SelectTableCurrency, ConvertPriceSetting, ExchangeRate)
+		SQL_TABLE_129 = 129,	// currency (SelectTableCurrency, ConvertPriceSetting)
 		Currencys = SQL_TABLE_129,
 		MCurrency = SQL_TABLE_129,
 		PLU_CURRENCY_TABLE = SQL_TABLE_129,
-		EXCHANGE_RATE = SQL_TABLE_129,
-		ExchangeRates = SQL_TABLE_129,
+		EXCHANGE_RATE = 152,	// the exchange rate, record 1 (ExchangeRate), kept apart from the currencies
+		ExchangeRates = EXCHANGE_RATE,
 		SQL_TABLE_130 = 130,	// schemes (SelectScheme)
 		SCHEME = SQL_TABLE_130,
 		SQL_TABLE_132 = 132,	// lookup data (SelectLookup)
