@@ -1832,6 +1832,9 @@ namespace Teltavik.Slp.SlpClientTools
 					using (OpenFileDialog openSetupFileDialog = new OpenFileDialog())
 					{
 						openSetupFileDialog.RestoreDirectory = true;
+						// The file dialogs open in the work directory: the desktop folder they
+						// default to need not exist (Mono's dialog then fails).
+						openSetupFileDialog.InitialDirectory = SlpApp.theApp.m_sWorkDirectory;
 						openSetupFileDialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 						if (openSetupFileDialog.ShowDialog() != DialogResult.OK)
 						{
@@ -1859,6 +1862,7 @@ namespace Teltavik.Slp.SlpClientTools
 					using (SaveFileDialog saveSetupFileDialog = new SaveFileDialog())
 					{
 						saveSetupFileDialog.RestoreDirectory = true;
+						saveSetupFileDialog.InitialDirectory = SlpApp.theApp.m_sWorkDirectory;
 						saveSetupFileDialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 						if (saveSetupFileDialog.ShowDialog() != DialogResult.OK)
 						{

@@ -303,6 +303,73 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>Has the next file dialog choose a file (typed into its file name box).</summary>
+		private static void ChooseFile(Driver driver, string sFile)
+		{
+			driver.On("DialogForm", form =>
+			{
+				FileDialog dialog = form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+					.Select(f => f.GetValue(form)).OfType<FileDialog>().First();
+				Func<string, Control> control = sName => (Control)typeof(FileDialog).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+				control("fileNameComboBox").Text = sFile;
+				((Button)control("openSaveButton")).PerformClick();
+			});
+		}
+
+		/// <summary>Ticks the boxes of a page of ImportOrExportSetup and presses its button.</summary>
+		private static void SaveOrLoad(Driver driver, Form dialog, string sFile, string sPage, string sButton)
+		{
+			ChooseFile(driver, sFile);
+			Click(dialog, "btBrowse");
+			Pump(300);
+			foreach (CheckBox box in Private<TabPage>(dialog, sPage).Controls.OfType<CheckBox>())
+			{
+				box.Checked = box.Enabled;
+			}
+			Click(dialog, sButton);
+			Pump(300);
+			dialog.Close();
+		}
+
+		/// <summary>
+		/// Setup Utility > Save Selected Setup writes the setups chosen to a file, and Load
+		/// Selected Setup brings a changed one back from it.
+		/// </summary>
+		[Fact]
+		public void SelectedSetupsSavedToAFileAreLoadedBack()
+		{
+			string sFile = Path.Combine(m_sFolder, "site.sit");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 33);
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						Action<string> menu = sName => setup.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic)
+							.Invoke(setup, new object[] { null, EventArgs.Empty });
+						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageSaveToFile", "btSave2File"));
+						menu("menuSaveSelectedSetup_Click");
+						ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 44);
+						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageLoadFromFile", "btLoadFromFile"));
+						menu("menuLoadSelectedSetup_Click");
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "The setup file has been saved.", "The setup file has been loaded." }, aBoxTexts);
+				Assert.Equal(33, Setup<SlpGeneralSetup>(NewClient(), SlpSetupType.GeneralSetup).m_nEventLogKeepDays);
+			});
+		}
+
 		/// <summary>
 		/// The welcome dialog's defaults save the port it names.
 		/// </summary>
