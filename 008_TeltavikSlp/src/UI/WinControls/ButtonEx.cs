@@ -4,14 +4,16 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Text;
 using System.Windows.Forms;
+using Teltavik.Slp.Resource;
 
 namespace Teltavik.Slp.UI.WinControls
 {
 	/// <summary>
 	/// The product's push button. Its ButtonType picks the look: the style flags of the type decide
 	/// the face colour, the frame, where the picture sits and how large it is drawn; the kind part of
-	/// the type says what the button is for and gives its tool tip (GetToolTip). The button paints
-	/// itself, so it looks the same on every platform.
+	/// the type says what the button is for and gives its tool tip (GetToolTip) and the caption
+	/// shown in place of a designer's placeholder text (GetCaption). The button paints itself, so
+	/// it looks the same on every platform.
 	/// </summary>
 	public class ButtonEx : Button
 	{
@@ -429,6 +431,9 @@ namespace Teltavik.Slp.UI.WinControls
 		/// <summary>The bits of a ButtonTypes value that hold the kind.</summary>
 		private const ButtonTypes KindMask = (ButtonTypes)0x3FF;
 
+		/// <summary>The texts the designers leave on a button in place of its type's caption.</summary>
+		private static readonly string[] s_aPlaceholders = { "Apply", "zzzzzzz" };
+
 		/// <summary>The standard button size of the screens.</summary>
 		private static readonly Size StandardSize = new Size(62, 30);
 
@@ -474,6 +479,22 @@ namespace Teltavik.Slp.UI.WinControls
 				}
 				Invalidate();
 			}
+		}
+
+		//==========================================
+		/// <summary>
+		/// The button's text; a placeholder the designer left (s_aPlaceholders) shows the caption
+		/// of the button's type instead (GetCaption), when the type has one.
+		/// </summary>
+		public override string Text
+		{
+			get
+			{
+				string sText = base.Text;
+				string sCaption = Array.IndexOf(s_aPlaceholders, sText) >= 0 ? GetCaption(m_eButtonType) : string.Empty;
+				return sCaption.Length > 0 ? sCaption : sText;
+			}
+			set { base.Text = value; }
 		}
 
 		//==========================================
@@ -574,6 +595,26 @@ namespace Teltavik.Slp.UI.WinControls
 			}
 			string sName = Enum.GetName(typeof(ButtonTypes), eKind);
 			return sName == null ? string.Empty : NameToWords(sName);
+		}
+
+		//==========================================
+		/// <summary>
+		/// The caption of a button type, translated through the string table: the text it holds
+		/// for "ButtonType" and the kind's name, else the kind's words (GetToolTip); empty when
+		/// the type has no known kind.
+		/// </summary>
+		/// <param name="eType">The button type</param>
+		/// <returns>The caption</returns>
+		public static string GetCaption(ButtonTypes eType)
+		{
+			string sWords = GetToolTip(eType);
+			if (sWords.Length == 0)
+			{
+				return sWords;
+			}
+			string sKey = "ButtonType" + Enum.GetName(typeof(ButtonTypes), eType & KindMask);
+			string sCaption = ResourceManage.GetString(sKey);
+			return sCaption != sKey ? sCaption : ResourceManage.GetString(sWords);
 		}
 
 		//==========================================
