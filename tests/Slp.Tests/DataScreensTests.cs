@@ -13,6 +13,7 @@ using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
 using Xunit;
+using static Slp.Tests.ScreenJobsTests;
 using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
@@ -24,13 +25,6 @@ namespace Slp.Tests
 	/// </summary>
 	public class DataScreensTests : DataFolderTests
 	{
-		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
-		private static void Choose(SlpMainForm main, string sPath)
-		{
-			FindEntry(main.Menu, sPath).PerformClick();
-			Pump(300);
-		}
-
 		/// <summary>Adds a record through the list the main window's entry opens, with its editor.</summary>
 		private static void AddThroughList(SlpMainForm main, Driver driver, string sPath, string sList, string sEditor, Action<Form> edit)
 		{
@@ -54,17 +48,6 @@ namespace Slp.Tests
 			{
 				editor.Close();
 			}
-		}
-
-		/// <summary>Opens an item of the setup utility's list as a double click on it does.</summary>
-		private static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
-		{
-			ListView list = Private<ListView>(setup, "MainListView");
-			list.SelectedItems.Clear();
-			list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == (int)nItem).Selected = true;
-			setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(setup, new object[] { list, EventArgs.Empty });
-			Pump(200);
 		}
 
 		/// <summary>

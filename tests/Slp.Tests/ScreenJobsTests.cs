@@ -41,7 +41,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
-		private static void Choose(SlpMainForm main, string sPath)
+		internal static void Choose(SlpMainForm main, string sPath)
 		{
 			MenuItem found = FindEntry(main.Menu, sPath);
 			Assert.True(found.Enabled, sPath);
@@ -50,7 +50,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>Opens an item of the setup utility's list as a double click on it does.</summary>
-		private static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
+		internal static void OpenSetupItem(Form setup, SetupUtilMenu nItem)
 		{
 			ListView list = Private<ListView>(setup, "MainListView");
 			list.SelectedItems.Clear();
