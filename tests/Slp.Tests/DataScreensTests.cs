@@ -1,0 +1,376 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+using static Slp.Tests.ScreenJobsTests;
+using static Slp.Tests.TestHelpers;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The data screens as a user works them from the main window (behind the licence check, on
+	/// a fresh data folder): what is typed is stored and shown back, and each editor closes
+	/// without asking about what it saved. Dialogs are driven from a timer as they appear.
+	/// </summary>
+	public class DataScreensTests : DataFolderTests
+	{
+		/// <summary>Adds a record through the list the main window's entry opens, with its editor.</summary>
+		private static void AddThroughList(SlpMainForm main, Driver driver, string sPath, string sList, string sEditor, Action<Form> edit)
+		{
+			driver.On(sList, list =>
+			{
+				driver.On(sEditor, edit);
+				Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+				Pump(300);
+				list.Close();
+			});
+			Choose(main, sPath);
+			Pump(300);
+		}
+
+		/// <summary>Saves an editor with a button and closes it as the user does.</summary>
+		private static void SaveAndClose(Form editor, string sSave)
+		{
+			Click(editor, sSave);
+			Pump(200);
+			if (!editor.IsDisposed && editor.Visible)
+			{
+				editor.Close();
+			}
+		}
+
+		/// <summary>
+		/// Setup Utility > Scale Configuration > Cassette Fields lists the stored fields, and a
+		/// field's Enable? box shows and keeps whether it is enabled.
+		/// </summary>
+		[Fact]
+		public void CassetteFieldsListAndKeepTheirEnableBox()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpSetupScaleConfigList>(client, SlpSetupType.ScaleConfig, configs =>
+				{
+					SlpSetupScaleConfig config = new SlpSetupScaleConfig();
+					SlpField field = Field(1, "Lot", true);
+					field.m_bIsEnabled = false;
+					config.m_aCassetteFields.m_aFields.Add(field);
+					configs.m_aScaleConfigSetups.Add(config);
+				});
+				List<string> aListed = null;
+				bool bEnableShown = true;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						driver.On("SelectScaleConfigSetup", configs =>
+						{
+							driver.On("EditCassetteFields", fields =>
+							{
+								SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
+								aListed = list.listItem.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+								driver.On("EditCassetteFieldDef", def =>
+								{
+									CheckBox enable = Private<CheckBox>(def, "checkBoxEnable");
+									bEnableShown = enable.Checked;
+									enable.Checked = true;
+									Click(def, "buttonOK");
+								});
+								list.SelectItem(0);
+								list.buttonEdit.PerformClick();
+								Pump(200);
+								fields.Close();
+							});
+							SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
+							rows.SelectItem(7);
+							rows.buttonEdit.PerformClick();
+							Pump(200);
+							configs.Close();
+						});
+						OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "Lot" }, aListed);
+				Assert.False(bEnableShown);
+				SlpSetupScaleConfig stored = (SlpSetupScaleConfig)Setup<SlpSetupScaleConfigList>(NewClient(), SlpSetupType.ScaleConfig).m_aScaleConfigSetups[0];
+				Assert.True(((SlpField)stored.m_aCassetteFields.m_aFields[0]).m_bIsEnabled);
+			});
+		}
+
+		/// <summary>
+		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
+		/// the editor closes.
+		/// </summary>
+		[Fact]
+		public void AScrollMessageIsStoredAndItsEditorCloses()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				bool bClosed = false;
+				using (Driver driver = new Driver(main))
+				{
+					AddThroughList(main, driver, "Data/Tables/Scroll Messages", "SelectTableScrollMsg", "EditScrollMsg", editor =>
+					{
+						Private<TextBox>(editor, "textBoxMsg").Text = "Fresh bread";
+						Private<ComboBox>(editor, "comboBoxTextSpeedUni8").SelectedIndex = 3;
+						SaveAndClose(editor, "buttonOK");
+						bClosed = editor.IsDisposed || !editor.Visible;
+					});
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.True(bClosed);
+				DataRow row = Rows(client, SlpDataTableId.ScrollMsg).Rows.Cast<DataRow>().Single();
+				Assert.Equal("Fresh bread", row[7]);
+				Assert.Equal(4, Convert.ToInt32(row[38]));
+			});
+		}
+
+		/// <summary>
+		/// Data > Tables > Operators: an operator saved is stored, and the editor closes without
+		/// asking to save it again.
+		/// </summary>
+		[Fact]
+		public void AnOperatorSavedIsStoredWithoutAskingAgain()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					AddThroughList(main, driver, "Data/Tables/Operators", "SelectTableOperators", "EditOperator", editor =>
+					{
+						Private<TextBox>(editor, "textBoxName").Text = "Anna";
+						SaveAndClose(editor, "buttonOK");
+					});
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aBoxTexts);
+				Assert.Equal("Anna", Rows(client, SlpDataTableId.OPERATOR_TABLE).Rows.Cast<DataRow>().Single()[SlpDataOperator.Name]);
+			});
+		}
+
+		/// <summary>
+		/// Data > PLU: a PLU's nutrients typed in its nutrition editor are stored, and an odd
+		/// tare typed in the PLU editor is refused with one message.
+		/// </summary>
+		[Fact]
+		public void APlusNutrientsAreStoredAndAnOddTareIsToldOnce()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 1);
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("PluListForm", list =>
+					{
+						All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 1;
+						driver.On("EditNutritionNZ", nutrition =>
+						{
+							Private<TextBox>(nutrition, "textServeSize").Text = "150";
+							Private<TextBox>(nutrition, "textServeEnergy").Text = "327";
+							Private<TextBox>(nutrition, "text100gEnergy").Text = "218";
+							Private<TextBox>(nutrition, "textServeSugar").Text = "15.6";
+							Click(nutrition, "buttonSave");
+							Click(nutrition, "buttonClose");
+						});
+						Click(list, "buttonNutr");
+						Pump(300);
+						driver.On("EditPlu", editor =>
+						{
+							NumTextBox tare = All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<NumTextBox>()
+								.Single(c => c.Tag is SlpField && ((SlpField)c.Tag).m_nId == (int)SlpPluFieldId.eTare);
+							string sTare = tare.Text;
+							tare.Text = "0.005";
+							tare.DoOnValidating(true);
+							tare.Text = sTare;
+							Click(editor, "buttonClose");
+						});
+						Click(list, "buttonEdit");
+						Pump(600);
+						list.Close();
+					});
+					Choose(main, "Data/PLU");
+					Pump(300);
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "The tare must be an even value." }, aBoxTexts.Where(t => t.Contains("tare")));
+				SlpDbTable table;
+				DataRow row = Rows(client, SlpDataTableId.NUTRITION, out table).Rows.Cast<DataRow>().Single();
+				NutritionTable nutrients = (NutritionTable)table;
+				Assert.Equal("150", nutrients.GetStringValue(row, (int)NutritionItems.SERVE_SIZE));
+				Assert.Equal("327", nutrients.GetPerServeValue(row, NutritionItems.CALORIES));
+				Assert.Equal("218", nutrients.GetPer100Value(row, NutritionItems.CALORIES));
+				Assert.Equal("15.6", nutrients.GetPerServeValue(row, NutritionItems.SUGARS));
+			});
+		}
+
+		/// <summary>
+		/// Data > Tables > Currency: a currency and the exchange rate are stored apart, each shown
+		/// back as typed.
+		/// </summary>
+		[Fact]
+		public void ACurrencyAndTheExchangeRateKeepTheirOwnRecords()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				int nRateShown = -1;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectTableCurrency", list =>
+					{
+						driver.On("ConvertPriceSetting", editor =>
+						{
+							Private<NumTextBoxCtrl>(editor, "numTextBoxConvRate").NumValue = 1085;
+							Private<NumTextBoxCtrl>(editor, "numTextBoxDecPos").NumValue = 3;
+							SaveAndClose(editor, "BtnOK");
+						});
+						Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+						Pump(300);
+						driver.On("ExchangeRate", rate =>
+						{
+							nRateShown = Private<NumTextBoxCtrl>(rate, "numTextExchangeRate").NumValue;
+							Private<NumTextBoxCtrl>(rate, "numTextExchangeRate").NumValue = 7;
+							Private<NumTextBoxCtrl>(rate, "numTextDecimalPosition").NumValue = 2;
+							SaveAndClose(rate, "buttonOK");
+						});
+						Click(list, "buttonExchangeRate");
+						Pump(300);
+						list.Close();
+					});
+					Choose(main, "Data/Tables/Currency");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(0, nRateShown);
+				DataRow currency = Rows(client, SlpDataTableId.PLU_CURRENCY_TABLE).Rows.Cast<DataRow>().Single();
+				Assert.Equal(new[] { 1, 3, 1085 }, new[] { 0, 1, 2 }.Select(i => Convert.ToInt32(currency[i])));
+				DataRow rate = Rows(client, SlpDataTableId.EXCHANGE_RATE).Rows.Cast<DataRow>().Single();
+				Assert.Equal(new[] { 1, 7, 2 }, new[] { 0, 1, 2 }.Select(i => Convert.ToInt32(rate[i])));
+			});
+		}
+
+		/// <summary>Has the next file dialog choose a file (typed into its file name box).</summary>
+		private static void ChooseFile(Driver driver, string sFile)
+		{
+			driver.On("DialogForm", form =>
+			{
+				FileDialog dialog = form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+					.Select(f => f.GetValue(form)).OfType<FileDialog>().First();
+				Func<string, Control> control = sName => (Control)typeof(FileDialog).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+				control("fileNameComboBox").Text = sFile;
+				((Button)control("openSaveButton")).PerformClick();
+			});
+		}
+
+		/// <summary>Ticks the boxes of a page of ImportOrExportSetup and presses its button.</summary>
+		private static void SaveOrLoad(Driver driver, Form dialog, string sFile, string sPage, string sButton)
+		{
+			ChooseFile(driver, sFile);
+			Click(dialog, "btBrowse");
+			Pump(300);
+			foreach (CheckBox box in Private<TabPage>(dialog, sPage).Controls.OfType<CheckBox>())
+			{
+				box.Checked = box.Enabled;
+			}
+			Click(dialog, sButton);
+			Pump(300);
+			dialog.Close();
+		}
+
+		/// <summary>
+		/// Setup Utility > Save Selected Setup writes the setups chosen to a file, and Load
+		/// Selected Setup brings a changed one back from it.
+		/// </summary>
+		[Fact]
+		public void SelectedSetupsSavedToAFileAreLoadedBack()
+		{
+			string sFile = Path.Combine(m_sFolder, "site.sit");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 33);
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						Action<string> menu = sName => setup.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic)
+							.Invoke(setup, new object[] { null, EventArgs.Empty });
+						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageSaveToFile", "btSave2File"));
+						menu("menuSaveSelectedSetup_Click");
+						ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 44);
+						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageLoadFromFile", "btLoadFromFile"));
+						menu("menuLoadSelectedSetup_Click");
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "The setup file has been saved.", "The setup file has been loaded." }, aBoxTexts);
+				Assert.Equal(33, Setup<SlpGeneralSetup>(NewClient(), SlpSetupType.GeneralSetup).m_nEventLogKeepDays);
+			});
+		}
+
+		/// <summary>
+		/// The welcome dialog's defaults save the port it names.
+		/// </summary>
+		[Fact]
+		public void TheWelcomeDialogsDefaultsSaveTheDefaultPort()
+		{
+			File.Delete(SetupFile);
+			OnWindowThread(() =>
+			{
+				using (Driver driver = new Driver(null))
+				{
+					driver.On("NotifyNoClientSetup", welcome => Click(welcome, "buttonOK"));
+					SlpErrCode nErr;
+					StartToLicenceCheck(out nErr);
+					Assert.Contains("NotifyNoClientSetup", driver.m_aShown);
+				}
+			});
+			Assert.Contains("ServerPort=50203", File.ReadAllLines(SetupFile));
+		}
+	}
+}
