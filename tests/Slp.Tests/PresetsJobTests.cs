@@ -301,14 +301,16 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// A new NET (UNI-9) keyboard gets two keys drawn in its main area, each made a PLU key,
-		/// and is stored with its areas and keys; a second new keyboard copies them back. The new
-		/// keyboard's areas had no grid (the editor divided by it) nor size, OK stored nothing, and
-		/// a second key broke the key table's key.
+		/// and is stored with its areas and keys; it is chosen again from the entry's list of
+		/// stored keyboards (the entry only added new ones) and opens with both keys, and a changed
+		/// name left answering No keeps the stored one. The new keyboard's areas had no grid (the
+		/// editor divided by it) nor size, OK stored nothing, and a second key broke the key
+		/// table's key.
 		/// </summary>
 		[Fact]
-		public void NetKeyboardStoresTwoKeysAndTheyAreCopiedBack()
+		public void NetKeyboardStoresTwoKeysAndOpensAgain()
 		{
-			int nCopied = 0;
+			int nShown = 0;
 			SlpClient client = OnPresetScreen("NET Preset Keyboard", "SelectNet4KeyboardType", (driver, type) =>
 			{
 				driver.On("EditNet4Preset", editor =>
@@ -333,6 +335,7 @@ namespace Slp.Tests
 					Click(editor, "buttonSave");
 					Click(editor, "buttonBack");
 				});
+				driver.On("SelectNet4TableKbd", list => Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick());
 				Click(type, "button1");
 			});
 			Assert.Single(Stored(client, SlpDataTableId.NetTk4KbdTable, 1, "Fruit NET"));
@@ -344,16 +347,17 @@ namespace Slp.Tests
 				using (Driver driver = new Driver(main))
 				{
 					driver.On("SelectNet4KeyboardType", type => Click(type, "button1"));
+					driver.On("SelectNet4TableKbd", list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						control.SelectItem(0);
+						control.buttonEdit.PerformClick();
+					});
 					driver.On("EditNet4Preset", editor =>
 					{
-						driver.On("SelectNet4TableKbd", list =>
-						{
-							Private<SelectionListControl>(list, "selectionList").SelectItem(0);
-							list.DialogResult = DialogResult.OK;
-						});
-						Click(editor, "buttonCopyFromKeyboard");
-						Pump(300);
-						nCopied = Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().Count();
+						nShown = Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().Count();
+						Private<TextBox>(editor, "textBoxName").Text = "Changed";
+						driver.m_aAnswers.Enqueue(DialogResult.No);
 						editor.Close();
 					});
 					FindEntry(main.Menu, "Presets/NET Preset Keyboard").PerformClick();
@@ -362,7 +366,8 @@ namespace Slp.Tests
 				main.Close();
 				client.Shutdown();
 			});
-			Assert.Equal(2, nCopied);
+			Assert.Equal(2, nShown);
+			Assert.Single(Stored(client, SlpDataTableId.NetTk4KbdTable, 1, "Fruit NET"));
 		}
 	}
 }

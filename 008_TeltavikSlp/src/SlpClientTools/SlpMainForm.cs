@@ -1063,10 +1063,11 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// A new NET preset keyboard of the type chosen (SelectNet4KeyboardType): its keyboard
-		/// record and the configuration record of each key area are made with their defaults
-		/// and the preset editor opens on them; when it is left with its changes saved (OK), the
-		/// keyboard, its areas and its keys are stored.
+		/// The NET preset keyboards of the type chosen (SelectNet4KeyboardType) are listed
+		/// (SelectNet4TableKbd): Add makes a new keyboard record and the configuration record of
+		/// each key area with their defaults, Edit takes the stored keyboard chosen with its areas
+		/// and keys, and the preset editor opens on them; when it is left with its changes saved
+		/// (OK), the keyboard, its areas and its keys are stored.
 		/// </summary>
 		private void menuNet4Preset_Click(object sender, EventArgs e)
 		{
@@ -1082,27 +1083,54 @@ namespace Teltavik.Slp.SlpClientTools
 
 			DataTable dataPreset, dataPresetKey, dataConfig, dataDefLayout, dataPlu, dataDefLayoutAssign;
 			SlpDbTable tablePreset = GetTableData(SlpDataTableId.NetTk4KbdTable, out dataPreset);
-			SlpDbTable tablePresetKey = GetTableData(SlpDataTableId.dn_scpreset_key, out dataPresetKey);
-			SlpDbTable tableConfig = GetTableData(SlpDataTableId.AUTO_PRESET_KEY_DATA, out dataConfig);
+			SlpDbTable tablePresetKey = m_SlpClient.GetTable(SlpDataTableId.dn_scpreset_key);
+			SlpDbTable tableConfig = m_SlpClient.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
 			SlpDbTable tableDefLayout = GetTableData(SlpDataTableId.KEYBOARD_LAYOUT_DATA, out dataDefLayout);
 			SlpDbTable tablePlu = GetTableData(SlpDataTableId.PLUS, out dataPlu);
 			SlpDbTable tableDefLayoutAssign = GetTableData(SlpDataTableId.KEY_GROUP_KEY_DATA, out dataDefLayoutAssign);
-			if (tablePreset == null || tablePresetKey == null || tableConfig == null || tableDefLayout == null
-				|| tablePlu == null || tableDefLayoutAssign == null)
+			if (tablePreset == null || tableDefLayout == null || tablePlu == null || tableDefLayoutAssign == null)
 			{
 				return;
 			}
 
-			long nRecNo = m_SlpClient.GetUnusedRecordNo(SlpDataTableId.NetTk4KbdTable);
+			bool bAddNew;
+			long nRecNo;
+			using (SelectNet4TableKbd dlgKbd = new SelectNet4TableKbd())
+			{
+				dlgKbd.m_SlpClient = m_SlpClient;
+				dlgKbd.m_table = tablePreset;
+				dlgKbd.m_dataTable = dataPreset;
+				dlgKbd.m_nModel = nKeyboardType;
+				dlgKbd.m_nSelectMode = SelectionListMode.AddEdit;
+				SelectionListControl list = (SelectionListControl)dlgKbd.Controls[0];
+				list.DoAdd = delegate(ref int nIdx, ref bool bIsNew) { dlgKbd.DialogResult = DialogResult.Yes; return false; };
+				list.DoEdit = delegate(ref int nIdx, ref bool bIsNew) { dlgKbd.DialogResult = DialogResult.OK; return false; };
+				DialogResult result = dlgKbd.ShowDialog(this);
+				if (result == DialogResult.Cancel)
+				{
+					return;
+				}
+				bAddNew = (result == DialogResult.Yes);
+				nRecNo = bAddNew ? m_SlpClient.GetUnusedRecordNo(SlpDataTableId.NetTk4KbdTable) : dlgKbd.GetSelectedRecNo();
+			}
 			DataRow rowPreset = dataPreset.NewRow();
 			tablePreset.SetDefaults(rowPreset, nRecNo);
 			tablePreset.SetValue(rowPreset, 2, nKeyboardType);
+			foreach (DataRow row in dataPreset.Rows)
+			{
+				if (tablePreset.GetRecordNo(row) == nRecNo)
+				{
+					rowPreset = row;
+				}
+			}
+			tablePresetKey.GetChildRows(nRecNo, out dataPresetKey);
+			tableConfig.GetChildRows(nRecNo, out dataConfig);
 
 			using (EditNet4Preset dlg = new EditNet4Preset())
 			{
 				dlg.m_SlpClient = m_SlpClient;
 				dlg.m_nKeyboardType = nKeyboardType;
-				dlg.m_bAddNew = true;
+				dlg.m_bAddNew = bAddNew;
 				dlg.m_nRecNo = nRecNo;
 				dlg.m_tablePreset = tablePreset;
 				dlg.m_datatablePreset = dataPreset;
@@ -1130,14 +1158,24 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					return;
 				}
-				m_SlpClient.LogAddition(tablePreset, nRecNo);
-				dataPreset.Rows.Add(rowPreset);
+				if (bAddNew)
+				{
+					m_SlpClient.LogAddition(tablePreset, nRecNo);
+					dataPreset.Rows.Add(rowPreset);
+				}
+				else
+				{
+					m_SlpClient.LogUpdate(tablePreset, nRecNo);
+				}
 				tablePreset.Update(dataPreset);
 				foreach (DataRow rowConfig in new DataRow[] { dlg.m_rowConfigMain, dlg.m_rowConfigRight, dlg.m_rowConfigLower,
 					dlg.m_rowConfigFunction, dlg.m_rowConfigSubTotal, dlg.m_rowConfigOperator, dlg.m_rowConfigSelfService,
 					dlg.m_rowConfigSelfServicePlu, dlg.m_rowConfigSelfServiceSearch })
 				{
-					dataConfig.Rows.Add(rowConfig);
+					if (rowConfig.RowState == DataRowState.Detached)
+					{
+						dataConfig.Rows.Add(rowConfig);
+					}
 				}
 				tableConfig.Update(dataConfig);
 				tablePresetKey.UpdateChildRows(nRecNo, dlg.m_datatablePresetKey);
@@ -1154,12 +1192,20 @@ namespace Teltavik.Slp.SlpClientTools
 			new Rectangle(373, 121, 116, 117), Rectangle.Empty, new Rectangle(4, 244, 119, 117) };
 
 		/// <summary>
-		/// The configuration record of a key area of a new keyboard: the area active where the
+		/// The configuration record of a key area of a keyboard: the stored one (dataConfig holds
+		/// the keyboard's stored areas), or for a new keyboard a new one, the area active where the
 		/// preset editor lays it out (stored where the editor reads it for the keyboard type; the
 		/// panel is 2 dots larger than the area), on the editor's grid of 3 dots.
 		/// </summary>
 		private static DataRow NewConfigRow(SlpDbTable tableConfig, DataTable dataConfig, long nKeyboardNo, int nKeyboardType, Net4PresetLocNo nArea)
 		{
+			foreach (DataRow rowStored in dataConfig.Rows)
+			{
+				if (tableConfig.GetNumericValue(rowStored, 2) == (int)nArea)
+				{
+					return rowStored;
+				}
+			}
 			DataRow row = dataConfig.NewRow();
 			tableConfig.SetDefaults(row, nKeyboardNo, (long)nArea);
 			int nOffsetX, nOffsetY;
