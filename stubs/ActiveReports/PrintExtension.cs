@@ -41,10 +41,11 @@ namespace GrapeCity.ActiveReports
 				document.Printer.DefaultPageSettings.ApplyTo(printDocument.DefaultPageSettings);
 				printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
 				{
-					float fY = e.MarginBounds.Top;
+					RectangleF area = Teltavik.Slp.SlpClientTools.DataGridViewPrinter.DrawInPoints(e.Graphics, e.MarginBounds);
+					float fY = area.Top;
 					foreach (string sLine in document.Pages[nPage].Lines)
 					{
-						e.Graphics.DrawString(sLine.Replace('\t', ' '), font, Brushes.Black, e.MarginBounds.Left, fY);
+						e.Graphics.DrawString(sLine.Replace('\t', ' '), font, Brushes.Black, area.Left, fY);
 						fY += font.GetHeight(e.Graphics);
 					}
 					nPage++;

@@ -105,7 +105,7 @@ namespace Teltavik.Slp.SlpClientTools
 			Margins m = settings.Margins;
 			int nPaperWidth = settings.Landscape ? settings.PaperSize.Height : settings.PaperSize.Width;
 			int nPaperHeight = settings.Landscape ? settings.PaperSize.Width : settings.PaperSize.Height;
-			RectangleF area = new RectangleF(m.Left, m.Top, nPaperWidth - m.Left - m.Right, nPaperHeight - m.Top - m.Bottom);
+			RectangleF area = DrawInPoints(g, new RectangleF(m.Left, m.Top, nPaperWidth - m.Left - m.Right, nPaperHeight - m.Top - m.Bottom));
 
 			if (m_nPageNo == 0)
 				InitLayout(g, area.Width);
@@ -181,6 +181,19 @@ namespace Teltavik.Slp.SlpClientTools
 			return false;
 		}
 
+		/// <summary>
+		/// Has a page draw in points and gives an area of hundredths of an inch in points. Mono's
+		/// printer graphics place text as if the page unit were points, whatever it is, while
+		/// lines and pictures follow the page unit: on a page drawn in hundredths of an inch the
+		/// text lands away from its cells (clipped off, or off the paper). In points the two meet,
+		/// on any printer and in the preview.
+		/// </summary>
+		public static RectangleF DrawInPoints(Graphics g, RectangleF area)
+		{
+			g.PageUnit = GraphicsUnit.Point;
+			return new RectangleF(area.X * 0.72f, area.Y * 0.72f, area.Width * 0.72f, area.Height * 0.72f);
+		}
+
 		#region Layout
 		/// <summary>
 		/// Chooses the printed columns (the visible ones) and their widths: each as wide as its
@@ -196,7 +209,7 @@ namespace Teltavik.Slp.SlpClientTools
 				if (!column.Visible || column.Index == m_nBreakKeyIndex || column.Index == m_nPluListHeaderDeptNameIndex)
 					continue;
 				m_aColumns.Add(column.Index);
-				float fWidth = g.MeasureString(column.HeaderText ?? string.Empty, font).Width;
+				float fWidth = g.MeasureString(column.HeaderText ?? string.Empty, m_grid.ColumnHeadersDefaultCellStyle.Font ?? font).Width;
 				if (IsImageColumn(column.Index))
 				{
 					fWidth = Math.Max(fWidth, m_bIsPluPresetImageList ? fPageWidth / 3 : font.GetHeight(g) * THUMBNAIL_LINES * 1.5f);

@@ -173,7 +173,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void Document_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			RectangleF area = e.MarginBounds;
+			RectangleF area = DataGridViewPrinter.DrawInPoints(g, e.MarginBounds);
 			m_nPage++;
 
 			Font font = GetRowFont();

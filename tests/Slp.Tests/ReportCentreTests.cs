@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+using static Slp.Tests.TestHelpers;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The reports of the Report Centre as a user runs them from the main window (behind the
+	/// licence check), over rows stored in the layouts their readers read: what they print (the
+	/// PDF printer's files, when a printer is installed), preview and total.
+	/// </summary>
+	[Collection("ReportForms")]
+	public class ReportCentreTests : DataFolderTests
+	{
+		/// <summary>The report windows' icon, copied beside the program by a test (removed afterwards)</summary>
+		private string m_sCopiedIcon;
+
+		public ReportCentreTests()
+		{
+			string sTarget = Path.Combine(Application.StartupPath, "SLP-V.ico");
+			if (!File.Exists(sTarget))
+			{
+				string sOutput = Path.GetDirectoryName(new Uri(typeof(ReportCentreTests).Assembly.CodeBase).LocalPath);
+				File.Copy(Path.Combine(sOutput, "SLP-V.ico"), sTarget);
+				m_sCopiedIcon = sTarget;
+			}
+		}
+
+		public override void Dispose()
+		{
+			if (m_sCopiedIcon != null)
+			{
+				File.Delete(m_sCopiedIcon);
+			}
+			base.Dispose();
+		}
+
+		/// <summary>Whether a printer is installed (CI's PDF printer).</summary>
+		private static bool PrinterInstalled
+		{
+			get { return PrinterSettings.InstalledPrinters.Count > 0; }
+		}
+
+		/// <summary>
+		/// Opens the Report Centre from the main window and in it a report as its link does; the
+		/// driver handles the windows the report opens.
+		/// </summary>
+		private static void RunFromReportCentre(SlpMainForm main, Driver driver, string sHandler, string sLink)
+		{
+			driver.On("ReportSelect", centre =>
+			{
+				centre.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(centre, new object[] { Private<LinkLabel>(centre, sLink), null });
+				Pump(200);
+				centre.Close();
+			});
+			FindEntry(main.Menu, "Reports/Report Centre").PerformClick();
+			Pump(500);
+		}
+
+		/// <summary>Clicks the button of a type of a report window.</summary>
+		private static void Press(Form form, ButtonEx.ButtonTypes type)
+		{
+			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
+			Pump(200);
+		}
+
+		/// <summary>The texts of the PDFs the PDF printer writes (under PDF in the home folder).</summary>
+		private static Dictionary<string, string> PrintedPdfs()
+		{
+			string sFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			Dictionary<string, string> aTexts = new Dictionary<string, string>();
+			foreach (string sFile in Directory.Exists(sFolder) ? Directory.GetFiles(sFolder, "*.pdf") : new string[0])
+			{
+				using (Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + sFile + "\" -")
+					{ UseShellExecute = false, RedirectStandardOutput = true }))
+				{
+					string sText = pdftotext.StandardOutput.ReadToEnd();
+					pdftotext.WaitForExit();
+					aTexts[sFile] = pdftotext.ExitCode == 0 ? sText : null;
+				}
+			}
+			return aTexts;
+		}
+
+		/// <summary>
+		/// Waits for the printed PDFs that were not there before to be finished, and gives
+		/// their texts.
+		/// </summary>
+		private static List<string> NewPdfTexts(Dictionary<string, string> before, int nCount)
+		{
+			List<string> aTexts = new List<string>();
+			for (int nTry = 0; nTry < 100 && aTexts.Count < nCount; nTry++)
+			{
+				System.Threading.Thread.Sleep(300);
+				aTexts = PrintedPdfs().Where(p => !before.ContainsKey(p.Key) && p.Value != null).Select(p => p.Value).ToList();
+			}
+			return aTexts;
+		}
+
+		/// <summary>
+		/// Stores production records of the day (0 record, 1 time, 2 scale, 3 PLU, 4 weight,
+		/// 5 quantity, 6 amount, ... 18) as the daily totals read them, and the fields printed.
+		/// </summary>
+		private static void StoreDailyProduction(SlpClient client)
+		{
+			DataTable prod = new DataTable("Prod");
+			for (int i = 0; i <= 18; i++)
+			{
+				prod.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
+			}
+			prod.Rows.Add(new object[] { 1, DateTime.Today.AddHours(9), 1, 10, 500, 2, 100 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
+			prod.Rows.Add(new object[] { 2, DateTime.Today.AddHours(10), 1, 20, 250, 1, 40 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
+			client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.PRODUCTION_CUSTOMER).m_nTableIdx, prod);
+			SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields;
+			aFields.Clear();
+			aFields.AddRange(new[] { Field(1, "Date", false), Field(4, "Weight", true), Field(5, "Qty", true), Field(6, "Amount", true) });
+		}
+
+		/// <summary>
+		/// Stores returned PLU records of the day (0 record, 1 time, 2 scale, 3 PLU, 4 quantity,
+		/// 5 amount) and the fields printed.
+		/// </summary>
+		private static void StoreReturnedPlus(SlpClient client)
+		{
+			DataTable table = new DataTable("Prod");
+			table.Columns.Add("RecNo", typeof(int));
+			table.Columns.Add("Time", typeof(DateTime));
+			foreach (string sName in new[] { "Scale", "Plu", "Qty", "Amount" })
+			{
+				table.Columns.Add(sName, typeof(int));
+			}
+			table.Rows.Add(1, DateTime.Today.AddHours(9), 1, 10, 2, 100);
+			table.Rows.Add(2, DateTime.Today.AddHours(10), 1, 20, 1, 40);
+			client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.prod_for_returned_plu_report).m_nTableIdx, table);
+			SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aReturnedPluTotalFields.m_aFields;
+			aFields.Clear();
+			aFields.AddRange(new[] { Field(3, "PLU", false), Field(4, "Returned Qty", true), Field(5, "Returned Amount", true) });
+		}
+
+		/// <summary>
+		/// A printed report's PDF holds its title, headings and values: the daily totals (a
+		/// report form printing its grid through its own print document) and the returned PLU
+		/// totals (a report printed from its report file).
+		/// </summary>
+		[Fact]
+		public void PrintedReportsHoldTheirText()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreDailyProduction(client);
+				StoreReturnedPlus(client);
+				Dictionary<string, string> before = PrintedPdfs();
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DailyTotalForm", daily =>
+					{
+						Press(daily, ButtonEx.ButtonTypes.Print);
+						daily.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReportDaily_LinkClicked", "linkDailyTotals");
+					driver.On("ReturnedPluTotalForm", returned =>
+					{
+						Press(returned, ButtonEx.ButtonTypes.Print);
+						returned.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReturnedPluTotal_LinkClicked", "linkReturnedPluTotal");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				List<string> aTexts = NewPdfTexts(before, 2);
+				Assert.Contains(aTexts, t => t.Contains("Daily Total Report") && t.Contains("Weight") && t.Contains("750") && t.Contains("140"));
+				Assert.Contains(aTexts, t => t.Contains("Returned Plu Total") && t.Contains("Description") && t.Contains("<PLU Not On File>") && t.Contains("140"));
+			});
+		}
+	}
+}
