@@ -431,8 +431,9 @@ table 100000 list
 	92	BlendItemNo	int
 	107	PackWeight	decimal
 # The PLU production records: the production table Plu (table id 100001), as AdjustProdData writes
-# and reads them and PluProd and WeeklyTotal read them (up to column 18).
-table 100001 records 0-99999999
+# and reads them and PluProd and WeeklyTotal read them (up to column 18); the day's production by
+# scale (PRODDAY, 100005) as ScaleProdTotal reads it, in the fields of the PLU production report.
+table 100001 100005 records 0-99999999
 	0	NRECORDNO	int	key
 	1	DATETIME1	date
 	2	NSCLAEID	int
@@ -1390,6 +1391,54 @@ table UNI3_PRESET_KEY_TABLE list
 table WM_AI_TRAY_TABLEID
 	0	F0	int	key
 	6	F6	string
+# The tables only the scales fill, as their readers read them: production tables (SlpProdTableId)
+# under 100000 + their id, sales transaction tables (SlpSTranTableId) under 200000 + theirs.
+# The weighings and the voided weighings (WEIGHING: OperatorProdTotal; VOID_WEIGHING:
+# OperatorVoidTotal, PluVoidTotal): SlpConfProd1RecordFields, 3 the PLU sorted on and 4 the
+# void quantity and 5 the void price (PluVoidTotalForm's sort fields).
+table 100003 100004 records 0-99999999
+	0	RecNo	int	key
+	SlpConfProd1RecordFields.PACK_TIME	PackTime	date
+	2	ScaleNo	int
+	SlpConfProd1RecordFields.PRODUCT_NO	ProductNo	int
+	4	Quantity	int
+	5	Price	int
+	SlpConfProd1RecordFields.WEIGHT	Weight	int
+	SlpConfProd1RecordFields.OP_NO	OperatorNo	int
+# The scale totals by scale (FOUR_BY_SCALE, HourlyTotalForm's individual scale totals): 2 the
+# scale, 7 paid in, 11 paid out.
+table 100009 records 0-99999999
+	0	RecNo	int	key
+	1	DateTime	date
+	2	ScaleNo	int
+	7	PaidIn	int
+	11	PaidOut	int
+# The VAT totals (VAT_TOTAL_TABLE_ID, VatTotal): 1 date, 2 scale, 3 PLU, 4 the VAT rate.
+table 100011 records 0-99999999
+	0	RecNo	int	key
+	1	DateTime	date
+	2	ScaleNo	int
+	3	PluNo	int
+	4	VatRate	int
+# The cash drawer openings (DRAWER_OPEN, DrawerReportForm): DrawerReportField and 4 the scale.
+table 100015 records 0-99999999 list
+	DrawerReportField.Operator	OperatorNo	int
+	DrawerReportField.Drawer	DrawerNo	int
+	DrawerReportField.Time	OpenTime	date
+	DrawerReportField.CustomerName	CustomerName	string
+	4	ScaleNo	int
+# The sales transactions: the header (STRANS_HEADER: DeleteRange, SpePreviewControl, TextExport),
+# the sales lines (SELECT_SALESTRAN: SalesTransactionData, SpePreviewControl) and the tenders
+# (TENDER: HourlyTotalForm's individual scale totals), one layout: 1 the record's kind (level,
+# or tender type), 2 machine, 6 tender code, 8 and 9 the site's date and time, 10 department,
+# 11 scale (master id), 12 receipt (master key), 13 operator, 14 total price, 15 PLU, 70 and 71
+# the network's date and time, ... 189 and 190 the change.
+table 200000 200001 200002 records 0-99999999 columns 191
+	0	RecNo	int	key
+	8	SiteDate	date
+	9	SiteTime	date
+	70	NetDate	date
+	71	NetDateTime	date
 ";
 	}
 }
