@@ -1312,6 +1312,9 @@ namespace Teltavik.Slp.SlpClientTools
 				}
 
                 form.m_SlpClient = this.m_SlpClient;
+                object general;
+                this.m_SlpClient.GetSetupObject(SlpSetupType.GENERAL, false, out general);
+                form.m_GeneralSetup = (SlpGeneralSetup)general;
 
 				form.ShowDialog();
 			}

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
@@ -112,6 +113,47 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Stores records in a table's layout: each record its values by column (null keeps the
+		/// column's default), the record number the first.
+		/// </summary>
+		private static void StoreRecords(SlpDbTable table, params object[][] aRecords)
+		{
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
+			foreach (object[] aValues in aRecords)
+			{
+				DataRow row = rows.NewRow();
+				table.SetDefaults(row, Convert.ToInt64(aValues[0]));
+				for (int i = 1; i < aValues.Length; i++)
+				{
+					if (aValues[i] != null)
+					{
+						row[i] = aValues[i];
+					}
+				}
+				rows.Rows.Add(row);
+			}
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+		}
+
+		/// <summary>A record of a sales transaction table: its number and values by column.</summary>
+		private static object[] SalesRecord(int nRecNo, params KeyValuePair<int, object>[] aValues)
+		{
+			object[] aRecord = new object[191];
+			aRecord[0] = nRecNo;
+			foreach (KeyValuePair<int, object> value in aValues)
+			{
+				aRecord[value.Key] = value.Value;
+			}
+			return aRecord;
+		}
+
+		private static KeyValuePair<int, object> At(int nColumn, object value)
+		{
+			return new KeyValuePair<int, object>(nColumn, value);
+		}
+
+		/// <summary>
 		/// Stores production records of the day (0 record, 1 time, 2 scale, 3 PLU, 4 weight,
 		/// 5 quantity, 6 amount, ... 18) as the daily totals read them, and the fields printed.
 		/// </summary>
@@ -192,6 +234,62 @@ namespace Slp.Tests
 				List<string> aTexts = NewPdfTexts(before, 2);
 				Assert.Contains(aTexts, t => t.Contains("Daily Total Report") && t.Contains("Weight") && t.Contains("750") && t.Contains("140"));
 				Assert.Contains(aTexts, t => t.Contains("Returned Plu Total") && t.Contains("Description") && t.Contains("<PLU Not On File>") && t.Contains("140"));
+			});
+		}
+
+		/// <summary>
+		/// Scale Totals, individual: the day's tenders (1 type, 6 code, 11 scale, 14 total, 31
+		/// discount, 46 tax, 52 cash, 189 change) and paid in and out (2 scale, 7, 11) of a scale
+		/// are totalled and previewed, and printed when a printer is installed.
+		/// </summary>
+		[Fact]
+		public void ScaleIndividualTotalsArePreviewedAndPrinted()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtNoon = DateTime.Today.AddHours(12);
+				StoreRecords(client.GetSTranTable(SlpSTranTableId.TENDER),
+					SalesRecord(1, At(1, 1), At(6, 1), At(8, dtNoon), At(11, 1), At(14, 800), At(31, 20), At(46, 80), At(52, 1000), At(71, dtNoon), At(189, 150)));
+				StoreRecords(client.GetProdTable(SlpProdTableId.FOUR_BY_SCALE), new object[] { 1, dtNoon, 1, 0, 0, 0, 0, 700, 0, 0, 0, 300 });
+				Dictionary<string, string> before = PrintedPdfs();
+				string sPreview = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("HourlyTotalForm", totals =>
+					{
+						Private<RadioButton>(totals, "radioScaleIndividualTotals").Checked = true;
+						Private<DateTimePicker>(totals, "datePickerFrom").Value = DateTime.Today;
+						driver.On("PreviewActiveReport", preview =>
+						{
+							sPreview = Private<TextBox>(preview, "textPages").Text;
+							preview.Close();
+						});
+						Press(totals, ButtonEx.ButtonTypes.Preview);
+						Pump(500);
+						if (PrinterInstalled)
+						{
+							Press(totals, ButtonEx.ButtonTypes.Print);
+						}
+						totals.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReportHourly_LinkClicked", "linkScaleTotals");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				// Cash 800 - 150 change, tax 80, paid in 7.00 and out 3.00, in the scale's line and the total's.
+				Assert.NotNull(sPreview);
+				foreach (string sValue in new[] { "6.50", "0.80", "7.00", "3.00" })
+				{
+					Assert.Equal(2, sPreview.Split(new[] { sValue }, StringSplitOptions.None).Length - 1);
+				}
+				if (PrinterInstalled)
+				{
+					Assert.Contains(NewPdfTexts(before, 1), t => t.Contains("6.50") && t.Contains("7.00"));
+				}
 			});
 		}
 	}
