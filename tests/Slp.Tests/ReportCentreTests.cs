@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -7,7 +8,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.Resource;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
@@ -70,6 +73,48 @@ namespace Slp.Tests
 			});
 			FindEntry(main.Menu, "Reports/Report Centre").PerformClick();
 			Pump(500);
+		}
+
+		/// <summary>
+		/// Opens a report from the Report Centre, sets its dates to today, presses Print (a
+		/// missing printer is told) and gives its rows, cells joined by "|": the rows of the
+		/// report file it wrote, or those it keeps (aTotalRecords). The messages it told other
+		/// than the missing printer's are added to aTold.
+		/// </summary>
+		private static List<string> PrintedRows(SlpMainForm main, string sHandler, string sLink, string sForm, List<string> aTold)
+		{
+			List<string> aRows = new List<string>();
+			using (Driver driver = new Driver(main))
+			{
+				driver.On(sForm, report =>
+				{
+					foreach (DateTimePicker picker in All(report).OfType<DateTimePicker>().Where(p => p.Name.StartsWith("datePicker")))
+					{
+						picker.Value = DateTime.Today;
+					}
+					string sFile = Path.Combine(Application.StartupPath, sForm + "Report.xml");
+					File.Delete(sFile);
+					(All(report).OfType<Button>().FirstOrDefault(b => b.Name == "buttonPrint")
+						?? All(report).OfType<ButtonEx>().First(b => b.ButtonType == ButtonEx.ButtonTypes.Print)).PerformClick();
+					Pump(300);
+					if (File.Exists(sFile))
+					{
+						XmlDocument doc = new XmlDocument();
+						doc.Load(sFile);
+						File.Delete(sFile);
+						aRows.AddRange(doc.SelectNodes("Report/Rows/Row").Cast<XmlElement>()
+							.Select(row => string.Join("|", row.SelectNodes("Cell").Cast<XmlElement>().Select(c => c.InnerText))));
+					}
+					else
+					{
+						aRows.AddRange(Private<ArrayList>(report, "aTotalRecords").Cast<IEnumerable>().Select(r => string.Join("|", r.Cast<object>())));
+					}
+					report.Close();
+				});
+				RunFromReportCentre(main, driver, sHandler, sLink);
+				aTold.AddRange(driver.m_aBoxTexts.Where(t => t != ResourceManage.GetString("PrinterMsg")));
+			}
+			return aRows;
 		}
 
 		/// <summary>Clicks the button of a type of a report window.</summary>
@@ -290,6 +335,39 @@ namespace Slp.Tests
 				{
 					Assert.Contains(NewPdfTexts(before, 1), t => t.Contains("6.50") && t.Contains("7.00"));
 				}
+			});
+		}
+
+		/// <summary>
+		/// The operator void and PLU void reports read one table, the voided weighings (1 time,
+		/// 2 scale, 3 PLU, 4 and 5 the void quantity and price, 6 the weight, 7 the operator):
+		/// each totals the day's voids its way.
+		/// </summary>
+		[Fact]
+		public void VoidReportsTotalTheVoidedWeighings()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreRecords(client.GetProdTable(SlpProdTableId.VOID_WEIGHING),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 2, 100, 500, 3 },
+					new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 1, 40, 250, 3 });
+				SlpSetupProdReport report = theApp.theSetup.m_SlpSetupProdReport;
+				report.m_aOperatorVoidTotalFields.m_aFields.Clear();
+				report.m_aOperatorVoidTotalFields.m_aFields.AddRange(new[] { Field(7, "Operator", false, 1), Field(6, "Weight", true, 2) });
+				report.m_aPluVoidTotalFields.m_aFields.Clear();
+				report.m_aPluVoidTotalFields.m_aFields.AddRange(new[] { Field(3, "PLU", false), Field(4, "Void Qty", true), Field(5, "Void Price", true) });
+				List<string> aTold = new List<string>();
+
+				List<string> aOperator = PrintedRows(main, "linkOperatorVoid_LinkClicked", "linkOperatorVoid", "OperatorVoidTotalForm", aTold);
+				List<string> aPlu = PrintedRows(main, "linkPluVoid_LinkClicked", "linkPluVoid", "PluVoidTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "3|750", "Total|750" }, aOperator);
+				Assert.Equal(new[] { "101|<PLU Not On File>|2|100", "102|<PLU Not On File>|1|40", "Total||3|140" }, aPlu);
 			});
 		}
 	}
