@@ -107,7 +107,9 @@ namespace Slp.Tests
 					}
 					else
 					{
-						aRows.AddRange(Private<ArrayList>(report, "aTotalRecords").Cast<IEnumerable>().Select(r => string.Join("|", r.Cast<object>())));
+						FieldInfo records = report.GetType().GetField("aTotalRecords", BindingFlags.Instance | BindingFlags.NonPublic)
+							?? typeof(ReportFormBase).GetField("m_aTotalRecords", BindingFlags.Instance | BindingFlags.NonPublic);
+						aRows.AddRange(((ArrayList)records.GetValue(report)).Cast<IEnumerable>().Select(r => string.Join("|", r.Cast<object>())));
 					}
 					report.Close();
 				});
@@ -179,6 +181,20 @@ namespace Slp.Tests
 				rows.Rows.Add(row);
 			}
 			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+		}
+
+		/// <summary>PLUs 101 "Apples" (department 1, group 1) and 102 "Pears" (department 2, group 1).</summary>
+		private static void StorePlus(SlpClient client)
+		{
+			SlpDbTable table = client.GetTable(SlpDataTableId.PLU);
+			object[] aApples = new object[95], aPears = new object[95];
+			aApples[0] = 101;
+			aPears[0] = 102;
+			aApples[71] = aApples[72] = aPears[72] = 1;
+			aPears[71] = 2;
+			aApples[94] = "Apples";
+			aPears[94] = "Pears";
+			StoreRecords(table, aApples, aPears);
 		}
 
 		/// <summary>A record of a sales transaction table: its number and values by column.</summary>
@@ -368,6 +384,45 @@ namespace Slp.Tests
 				Assert.Empty(aTold);
 				Assert.Equal(new[] { "3|750", "Total|750" }, aOperator);
 				Assert.Equal(new[] { "101|<PLU Not On File>|2|100", "102|<PLU Not On File>|1|40", "Total||3|140" }, aPlu);
+			});
+		}
+
+		/// <summary>
+		/// The reports over the scales' logs: paid in and out (the production log: 2 scale, 6
+		/// currency, 7 on the amounts, 60 and 61 date and time) and the markdown PLUs (1 time,
+		/// 2 scale, 3 PLU), each PLU on its own line.
+		/// </summary>
+		[Fact]
+		public void PaidInOutAndMarkdownReportsShowTheirRows()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StorePlus(client);
+				object[] aLog = new object[109];
+				aLog[0] = 1;
+				aLog[2] = 1;
+				aLog[7] = 1234;
+				aLog[60] = aLog[61] = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ProductionLog), aLog);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ID_SL_MARKDOWN_PLU_LOG),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 5 }, new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 7 });
+				SlpSetupProdReport report = theApp.theSetup.m_SlpSetupProdReport;
+				report.m_aPaidInOutFields.m_aFields.Clear();
+				report.m_aPaidInOutFields.m_aFields.AddRange(new[] { Field(7, "Paid In", false), Field(60, "Date", false) });
+				report.m_aMarkdownPluTotalFields.m_aFields.Clear();
+				report.m_aMarkdownPluTotalFields.m_aFields.AddRange(new[] { Field(3, "PLU", false), Field(4, "Qty", true) });
+				List<string> aTold = new List<string>();
+
+				List<string> aPaid = PrintedRows(main, "linkPaidInOut_LinkClicked", "linkPaidInOut", "PaidInOutForm", aTold);
+				List<string> aMarkdown = PrintedRows(main, "linkMarkdownPluTotal_LinkClicked", "linkMarkdownPluTotal", "MarkdownPluTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Contains(aPaid, r => r.Contains("12.34") && r.Contains(DateTime.Today.ToShortDateString()));
+				Assert.Equal(new[] { "101|Apples|5", "102|Pears|7", "Total||12" }, aMarkdown);
 			});
 		}
 	}

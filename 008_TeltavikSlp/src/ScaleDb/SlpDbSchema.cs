@@ -1413,8 +1413,24 @@ table 100009 records 0-99999999
 	2	ScaleNo	int
 	7	PaidIn	int
 	11	PaidOut	int
+# The production log (ProductionLog, PaidInOutGenerator): 2 the scale, 6 local or foreign
+# currency, 7-59 and 64-108 the amounts, 60 and 61 the date and time, 62 and 63 the operator's
+# number and name.
+table 100007 records 0-99999999 columns 109
+	0	RecNo	int	key
+	1	DateTime	date
+	2	ScaleNo	int
+	60	LogDate	date
+	61	LogTime	date
+	63	OperatorName	string
+# The markdown PLU log (ID_SL_MARKDOWN_PLU_LOG, MarkdownPluTotal): MarkdownPluFieldId.
+table 100012 records 0-99999999 columns 7
+	0	RecNo	int	key
+	MarkdownTotalConst.MarkdownPluFieldId.FID_DATETIME	DateTime	date
+	MarkdownTotalConst.MarkdownPluFieldId.FID_SCALE_NO	ScaleNo	int
+	MarkdownTotalConst.MarkdownPluFieldId.FID_PLU	PluNo	int
 # The VAT totals (VAT_TOTAL_TABLE_ID, VatTotal): 1 date, 2 scale, 3 PLU, 4 the VAT rate.
-table 100011 records 0-99999999
+table 100011 records 0-99999999 columns 8
 	0	RecNo	int	key
 	1	DateTime	date
 	2	ScaleNo	int

@@ -6,13 +6,14 @@ namespace Teltavik.Slp.Setup
 	public static class MarkdownTotalConst
 	{
 		/// <summary>
-		/// Columns of a markdown PLU log record.
+		/// Columns of a markdown PLU log record: after the record number, as in the other
+		/// production records.
 		/// </summary>
 		public enum MarkdownPluFieldId
 		{
-			FID_SCALE_NO = 0,
+			FID_SCALE_NO = 2,
 			FID_DATETIME = 1,
-			FID_PLU = 2
+			FID_PLU = 3
 		}
 	}
 }
