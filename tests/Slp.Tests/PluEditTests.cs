@@ -133,7 +133,7 @@ namespace Slp.Tests
 						List<int> aShown = All(panel).Where(c => c.Tag is SlpField && c.Visible)
 							.Select(c => ((SlpField)c.Tag).m_nId).Distinct().ToList();
 						Assert.Contains(62, aShown);
-						Assert.Contains(1, aShown);
+						Assert.Contains(71, aShown);
 						Assert.DoesNotContain(94, aShown);	// the description has its own box
 						Assert.True(aShown.Count > 20, "fields shown: " + aShown.Count);
 
@@ -144,7 +144,7 @@ namespace Slp.Tests
 							desc.m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
 						}
 						FieldControl<NumTextBox>(panel, 62).Text = "12.34";
-						FieldControl<NumTextBox>(panel, 1).Text = "3";
+						FieldControl<NumTextBox>(panel, 71).Text = "3";
 						FieldControl<TextBox>(panel, 92).Text = "4001234";
 						ComboBox salesMode = FieldControl<ComboBox>(panel, 2);
 						Assert.Equal(new[] { "Weighed", "Fixed Price", "By Count" }, salesMode.Items.Cast<object>().Select(o => o.ToString()).ToArray());
@@ -181,7 +181,7 @@ namespace Slp.Tests
 			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(nPluNo, out rows));
 			DataRow row = rows.Rows.Cast<DataRow>().Single();
 			Assert.Equal(1500, table.GetNumericValue(row, 62));
-			Assert.Equal(3, table.GetNumericValue(row, 1));
+			Assert.Equal(3, table.GetNumericValue(row, 71));
 			Assert.Equal(2, table.GetNumericValue(row, 2));
 			Assert.Equal("4001234", table.GetStringValue(row, 92));
 			Assert.Equal("Apples", SlpDescTextUtils.GetAsText(table.GetStringValue(row, 94)).Trim());

@@ -225,8 +225,8 @@ namespace Slp.Tests
 			{
 				prod.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
 			}
-			prod.Rows.Add(new object[] { 1, DateTime.Today.AddHours(9), 1, 10, 500, 2, 100 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
-			prod.Rows.Add(new object[] { 2, DateTime.Today.AddHours(10), 1, 20, 250, 1, 40 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
+			prod.Rows.Add(new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 500, 2, 100 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
+			prod.Rows.Add(new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 250, 1, 40 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
 			client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.PRODUCTION_CUSTOMER).m_nTableIdx, prod);
 			SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields;
 			aFields.Clear();
@@ -423,6 +423,64 @@ namespace Slp.Tests
 				Assert.Empty(aTold);
 				Assert.Contains(aPaid, r => r.Contains("12.34") && r.Contains(DateTime.Today.ToShortDateString()));
 				Assert.Equal(new[] { "101|Apples|5", "102|Pears|7", "Total||12" }, aMarkdown);
+			});
+		}
+
+		/// <summary>
+		/// Department totals sum the day's production of the PLUs of each department (the PLU's
+		/// department and group in its columns 71 and 72), and Sales Transaction Data lists the
+		/// day's receipts (1 the line's level, 8 and 71 the times, 12 receipt, 14 total, 15 PLU), previews
+		/// them and prints their list.
+		/// </summary>
+		[Fact]
+		public void DepartmentTotalsAndSalesTransactionsShowTheirRows()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StorePlus(client);
+				Store(client, SlpDataTableId.SYS_DEPT_TABLE_ID, 4, 1, 2);
+				StoreDailyProduction(client);
+				DateTime dtNoon = DateTime.Today.AddHours(12);
+				StoreRecords(client.GetSTranTable(SlpSTranTableId.SELECT_SALESTRAN), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
+					At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+				List<string> aTold = new List<string>();
+				List<string> aDepts = PrintedRows(main, "linkDeptGroupProd_LinkClicked", "linkDeptGroupProd", "DeptGroupForm", aTold);
+
+				Dictionary<string, string> before = PrintedPdfs();
+				int nReceipts = -1;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SalesTransactionDataForm", sales =>
+					{
+						driver.On("SpePreviewControl", receipts =>
+						{
+							nReceipts = ((System.Collections.ArrayList)receipts.GetType().GetField("_aSelectResults").GetValue(receipts)).Count;
+							if (PrinterInstalled)
+							{
+								Click(receipts, "buttonPrintList");
+							}
+							receipts.Close();
+						});
+						Private<DateTimePicker>(sales, "datePickerFrom").Value = Private<DateTimePicker>(sales, "datePickerTo").Value = DateTime.Today;
+						Click(sales, "buttonPreview");
+						Pump(500);
+						sales.Close();
+					});
+					RunFromReportCentre(main, driver, "linkSalesTransData_LinkClicked", "linkSalesTransData");
+					aTold.AddRange(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { " |500|2|100", " |250|1|40", "Total|750|3|140" }, aDepts);
+				Assert.Empty(aTold);
+				Assert.Equal(1, nReceipts);
+				if (PrinterInstalled)
+				{
+					Assert.Contains(NewPdfTexts(before, 1), t => t.Contains("Receipt No.") && t.Contains("3.00"));
+				}
 			});
 		}
 	}

@@ -688,6 +688,7 @@ table CD_PA00 eTablePlu ID_PLU MAIN_PLU_TABLE NET4_PLUS PLU Plu PLU_DATA PLU_TAB
 	67	F67	int
 	68	CtrlFlag	int
 	71	F71	int
+	72	F72	int
 	78	F78	int
 	92	F92	string
 	94	F94	string

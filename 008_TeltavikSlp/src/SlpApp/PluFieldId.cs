@@ -2,14 +2,14 @@ namespace Teltavik.Slp.SlpApp
 {
 	/// <summary>
 	/// Columns of the PLU table. A PLU field id is its column, so these are also the ids of the
-	/// PLU fields (SlpSetup.m_aPluFields): 0 PLU number, 1 department, 2 sales mode, 4 preset group,
-	/// 62 price, 63 special price, 78 nutrition link, 79 nutrition flag, 92 POS code, 94 description.
+	/// PLU fields (SlpSetup.m_aPluFields): 0 PLU number, 2 sales mode, 4 preset group, 62 price,
+	/// 63 special price, 71 department, 78 nutrition link, 79 nutrition flag, 92 POS code, 94 description.
 	/// </summary>
 	public enum PluFieldId
 	{
 		PluNo = 0,
 		ItemId = 0,
-		DeptNo = 1,
+		DeptNo = 71,
 		Price = 62,
 		PRICE = 62,
 		DescLine1 = 94,

@@ -20,7 +20,7 @@ namespace Teltavik.Slp.SlpApp
 		/// <summary>PLU number (the record number)</summary>
 		public const int COL_PLU_NO = 0;
 		/// <summary>Department number</summary>
-		public const int COL_DEPT_NO = 1;
+		public const int COL_DEPT_NO = 71;
 		/// <summary>Sales mode (by weight, by count, ...)</summary>
 		public const int COL_SALES_MODE = 2;
 		/// <summary>Preset key group (automated preset keys)</summary>
@@ -36,7 +36,7 @@ namespace Teltavik.Slp.SlpApp
 		/// <summary>Description text</summary>
 		public const int COL_DESC_TEXT = 94;
 		/// <summary>Group number</summary>
-		public const int COL_GROUP_NO = 172;
+		public const int COL_GROUP_NO = 72;
 		/// <summary>Lock flags (PluCtrlFlagIdx bits; locked against scale changes)</summary>
 		public const int COL_LOCK_FLAG = 173;
 		#endregion

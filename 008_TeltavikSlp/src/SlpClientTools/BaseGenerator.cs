@@ -89,9 +89,12 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>Department range of the records' PLUs; -1 for all departments.</summary>
 		public int StartDeptNo = -1;
 		public int EndDeptNo = -1;
-		/// <summary>Group range of the records' PLUs; -1 for all groups.</summary>
+		/// <summary>
+		/// Group range of the records' PLUs; a start of -1 for all groups (the range then holds
+		/// every group, as the department totals read it).
+		/// </summary>
 		public int StartGroupNo = -1;
-		public int EndGroupNo = -1;
+		public int EndGroupNo = int.MaxValue;
 		/// <summary>Lot number range (text, compared ordinally); empty for all lots.</summary>
 		public string StartLotNo = string.Empty;
 		public string EndLotNo = string.Empty;
