@@ -643,7 +643,7 @@ namespace Teltavik.Slp.SlpClientTools
                     // characters, so a bare "@~@" stays text.
                     if (m_aImageList!=null && m_aImageList.Count > 0 && a[j].ToString().Length > 3 && a[j].ToString().Substring(0, 3) == "@~@")
                     {
-                        byte[] bytes = (byte[])((ArrayList)m_aImageList[iRec])[0];
+                        byte[] bytes = ((ArrayList)m_aImageList[iRec])[0] as byte[];
                         row[j] = GetImageFromBytes(bytes);
                     }
                     else

@@ -361,7 +361,7 @@ namespace Teltavik.Slp.SlpClientTools
 
                     // Reads the format from the inline bytes in column 4; bmp and jpeg files get
                     // an "imgsv" name, other formats do not.
-                    imgFormat = SlpUtils.GetImageFormatFromBytes((Byte[])(one[4]));
+                    imgFormat = SlpUtils.GetImageFormatFromBytes(one[4] as Byte[]);
 
 
                     if (imgFormat.Equals(ImageFormat.Bmp))
@@ -369,20 +369,20 @@ namespace Teltavik.Slp.SlpClientTools
                         msg = ResourceManage.GetString("Image No") + ":" + one[noIndex].ToString() + "\r\n" +
                               ResourceManage.GetString("Scale File") + ": imgsv" +
                               one[noIndex].ToString().PadLeft(3, '0') + ".bmp" + "\r\n" + one[scaleFileNameIndex].ToString() + "\r\n" +
-                              GetImageInfo((Byte[])one[netInfoIndex]);
+                              GetImageInfo(one[netInfoIndex] as Byte[]);
                     }
                     else if (imgFormat.Equals(ImageFormat.Jpeg))
                     {
                         msg = ResourceManage.GetString("Image No") + ":" + one[noIndex].ToString() + "\r\n" +
                               ResourceManage.GetString("Scale File") + ": imgsv" +
                               one[noIndex].ToString().PadLeft(3, '0') + ".jpg" + "\r\n" + one[scaleFileNameIndex].ToString() + "\r\n" +
-                              GetImageInfo((Byte[])one[netInfoIndex]);
+                              GetImageInfo(one[netInfoIndex] as Byte[]);
                     }
                     else
                     {
                         msg = ResourceManage.GetString("Image No") + ":" + one[noIndex].ToString() + "\r\n" +
                               one[scaleFileNameIndex].ToString() + "\r\n" +
-                              GetImageInfo((Byte[])one[netInfoIndex]);
+                              GetImageInfo(one[netInfoIndex] as Byte[]);
                     }
                 }
 

@@ -483,5 +483,33 @@ namespace Slp.Tests
 				}
 			});
 		}
+
+		/// <summary>
+		/// The image list lists an image stored without its picture beside one with a picture.
+		/// </summary>
+		[Fact]
+		public void ImageListListsImagesWithoutPictures()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+				using (MemoryStream stream = new MemoryStream())
+				{
+					picture.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+					StoreRecords(client.GetTable(SlpDataTableId.ID_IMAGE_LIST), new object[] { 1, "Apples.bmp", null, null, stream.ToArray() }, new object[] { 2, "Pears.bmp" });
+				}
+				List<string> aTold = new List<string>();
+				List<string> aImages = PrintedRows(main, "linkImage_LinkClicked", "linkImage", "ImageForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(2, aImages.Count);
+				Assert.Contains("8(W)*8(H) dots", aImages[0]);
+				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
 	}
 }
