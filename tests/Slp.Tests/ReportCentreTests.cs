@@ -145,18 +145,20 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// Waits for the printed PDFs that were not there before to be finished, and gives
-		/// their texts.
+		/// Waits (30 s at most) until each text looked for is in a PDF printed since before.
 		/// </summary>
-		private static List<string> NewPdfTexts(Dictionary<string, string> before, int nCount)
+		private static bool Printed(Dictionary<string, string> before, params Func<string, bool>[] aLookedFor)
 		{
-			List<string> aTexts = new List<string>();
-			for (int nTry = 0; nTry < 100 && aTexts.Count < nCount; nTry++)
+			for (int nTry = 0; nTry < 100; nTry++)
 			{
 				System.Threading.Thread.Sleep(300);
-				aTexts = PrintedPdfs().Where(p => !before.ContainsKey(p.Key) && p.Value != null).Select(p => p.Value).ToList();
+				List<string> aTexts = PrintedPdfs().Where(p => !before.ContainsKey(p.Key) && p.Value != null).Select(p => p.Value).ToList();
+				if (aLookedFor.All(found => aTexts.Any(found)))
+				{
+					return true;
+				}
 			}
-			return aTexts;
+			return false;
 		}
 
 		/// <summary>
@@ -292,9 +294,8 @@ namespace Slp.Tests
 				main.Close();
 				client.Shutdown();
 
-				List<string> aTexts = NewPdfTexts(before, 2);
-				Assert.Contains(aTexts, t => t.Contains("Daily Total Report") && t.Contains("Weight") && t.Contains("750") && t.Contains("140"));
-				Assert.Contains(aTexts, t => t.Contains("Returned Plu Total") && t.Contains("Description") && t.Contains("<PLU Not On File>") && t.Contains("140"));
+				Assert.True(Printed(before, t => t.Contains("Daily Total Report") && t.Contains("Weight") && t.Contains("750") && t.Contains("140"),
+					t => t.Contains("Returned Plu Total") && t.Contains("Description") && t.Contains("<PLU Not On File>") && t.Contains("140")));
 			});
 		}
 
@@ -349,7 +350,7 @@ namespace Slp.Tests
 				}
 				if (PrinterInstalled)
 				{
-					Assert.Contains(NewPdfTexts(before, 1), t => t.Contains("6.50") && t.Contains("7.00"));
+					Assert.True(Printed(before, t => t.Contains("6.50") && t.Contains("7.00")));
 				}
 			});
 		}
@@ -479,7 +480,7 @@ namespace Slp.Tests
 				Assert.Equal(1, nReceipts);
 				if (PrinterInstalled)
 				{
-					Assert.Contains(NewPdfTexts(before, 1), t => t.Contains("Receipt No.") && t.Contains("3.00"));
+					Assert.True(Printed(before, t => t.Contains("Receipt No.") && t.Contains("3.00")));
 				}
 			});
 		}
