@@ -1,0 +1,516 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.Resource;
+using Teltavik.Slp.ScaleDb;
+using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
+using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
+using Xunit;
+using static Slp.Tests.TestHelpers;
+
+namespace Slp.Tests
+{
+	/// <summary>
+	/// The reports of the Report Centre as a user runs them from the main window (behind the
+	/// licence check), over rows stored in the layouts their readers read: what they print (the
+	/// PDF printer's files, when a printer is installed), preview and total.
+	/// </summary>
+	[Collection("ReportForms")]
+	public class ReportCentreTests : DataFolderTests
+	{
+		/// <summary>The report windows' icon, copied beside the program by a test (removed afterwards)</summary>
+		private string m_sCopiedIcon;
+
+		public ReportCentreTests()
+		{
+			string sTarget = Path.Combine(Application.StartupPath, "SLP-V.ico");
+			if (!File.Exists(sTarget))
+			{
+				string sOutput = Path.GetDirectoryName(new Uri(typeof(ReportCentreTests).Assembly.CodeBase).LocalPath);
+				File.Copy(Path.Combine(sOutput, "SLP-V.ico"), sTarget);
+				m_sCopiedIcon = sTarget;
+			}
+		}
+
+		public override void Dispose()
+		{
+			if (m_sCopiedIcon != null)
+			{
+				File.Delete(m_sCopiedIcon);
+			}
+			base.Dispose();
+		}
+
+		/// <summary>Whether a printer is installed (CI's PDF printer).</summary>
+		private static bool PrinterInstalled
+		{
+			get { return PrinterSettings.InstalledPrinters.Count > 0; }
+		}
+
+		/// <summary>
+		/// Opens the Report Centre from the main window and in it a report as its link does; the
+		/// driver handles the windows the report opens.
+		/// </summary>
+		private static void RunFromReportCentre(SlpMainForm main, Driver driver, string sHandler, string sLink)
+		{
+			driver.On("ReportSelect", centre =>
+			{
+				centre.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(centre, new object[] { Private<LinkLabel>(centre, sLink), null });
+				Pump(200);
+				centre.Close();
+			});
+			FindEntry(main.Menu, "Reports/Report Centre").PerformClick();
+			Pump(500);
+		}
+
+		/// <summary>
+		/// Opens a report from the Report Centre, sets its dates to today, presses Print (a
+		/// missing printer is told) and gives its rows, cells joined by "|": the rows of the
+		/// report file it wrote, or those it keeps (aTotalRecords). The messages it told other
+		/// than the missing printer's are added to aTold.
+		/// </summary>
+		private static List<string> PrintedRows(SlpMainForm main, string sHandler, string sLink, string sForm, List<string> aTold)
+		{
+			List<string> aRows = new List<string>();
+			using (Driver driver = new Driver(main))
+			{
+				driver.On(sForm, report =>
+				{
+					foreach (DateTimePicker picker in All(report).OfType<DateTimePicker>().Where(p => p.Name.StartsWith("datePicker")))
+					{
+						picker.Value = DateTime.Today;
+					}
+					string sFile = Path.Combine(Application.StartupPath, sForm + "Report.xml");
+					File.Delete(sFile);
+					(All(report).OfType<Button>().FirstOrDefault(b => b.Name == "buttonPrint")
+						?? All(report).OfType<ButtonEx>().First(b => b.ButtonType == ButtonEx.ButtonTypes.Print)).PerformClick();
+					Pump(300);
+					if (File.Exists(sFile))
+					{
+						XmlDocument doc = new XmlDocument();
+						doc.Load(sFile);
+						File.Delete(sFile);
+						aRows.AddRange(doc.SelectNodes("Report/Rows/Row").Cast<XmlElement>()
+							.Select(row => string.Join("|", row.SelectNodes("Cell").Cast<XmlElement>().Select(c => c.InnerText))));
+					}
+					else
+					{
+						FieldInfo records = report.GetType().GetField("aTotalRecords", BindingFlags.Instance | BindingFlags.NonPublic)
+							?? typeof(ReportFormBase).GetField("m_aTotalRecords", BindingFlags.Instance | BindingFlags.NonPublic);
+						aRows.AddRange(((ArrayList)records.GetValue(report)).Cast<IEnumerable>().Select(r => string.Join("|", r.Cast<object>())));
+					}
+					report.Close();
+				});
+				RunFromReportCentre(main, driver, sHandler, sLink);
+				aTold.AddRange(driver.m_aBoxTexts.Where(t => t != ResourceManage.GetString("PrinterMsg")));
+			}
+			return aRows;
+		}
+
+		/// <summary>Clicks the button of a type of a report window.</summary>
+		private static void Press(Form form, ButtonEx.ButtonTypes type)
+		{
+			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
+			Pump(200);
+		}
+
+		/// <summary>The texts of the PDFs the PDF printer writes (under PDF in the home folder).</summary>
+		private static Dictionary<string, string> PrintedPdfs()
+		{
+			string sFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			Dictionary<string, string> aTexts = new Dictionary<string, string>();
+			foreach (string sFile in Directory.Exists(sFolder) ? Directory.GetFiles(sFolder, "*.pdf") : new string[0])
+			{
+				using (Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + sFile + "\" -")
+					{ UseShellExecute = false, RedirectStandardOutput = true }))
+				{
+					string sText = pdftotext.StandardOutput.ReadToEnd();
+					pdftotext.WaitForExit();
+					aTexts[sFile] = pdftotext.ExitCode == 0 ? sText : null;
+				}
+			}
+			return aTexts;
+		}
+
+		/// <summary>
+		/// Waits (30 s at most) until each text looked for is in a PDF printed since before.
+		/// </summary>
+		private static bool Printed(Dictionary<string, string> before, params Func<string, bool>[] aLookedFor)
+		{
+			for (int nTry = 0; nTry < 100; nTry++)
+			{
+				System.Threading.Thread.Sleep(300);
+				List<string> aTexts = PrintedPdfs().Where(p => !before.ContainsKey(p.Key) && p.Value != null).Select(p => p.Value).ToList();
+				if (aLookedFor.All(found => aTexts.Any(found)))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Stores records in a table's layout: each record its values by column (null keeps the
+		/// column's default), the record number the first.
+		/// </summary>
+		private static void StoreRecords(SlpDbTable table, params object[][] aRecords)
+		{
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out rows));
+			foreach (object[] aValues in aRecords)
+			{
+				DataRow row = rows.NewRow();
+				table.SetDefaults(row, Convert.ToInt64(aValues[0]));
+				for (int i = 1; i < aValues.Length; i++)
+				{
+					if (aValues[i] != null)
+					{
+						row[i] = aValues[i];
+					}
+				}
+				rows.Rows.Add(row);
+			}
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+		}
+
+		/// <summary>PLUs 101 "Apples" (department 1, group 1) and 102 "Pears" (department 2, group 1).</summary>
+		private static void StorePlus(SlpClient client)
+		{
+			SlpDbTable table = client.GetTable(SlpDataTableId.PLU);
+			object[] aApples = new object[95], aPears = new object[95];
+			aApples[0] = 101;
+			aPears[0] = 102;
+			aApples[71] = aApples[72] = aPears[72] = 1;
+			aPears[71] = 2;
+			aApples[94] = "Apples";
+			aPears[94] = "Pears";
+			StoreRecords(table, aApples, aPears);
+		}
+
+		/// <summary>A record of a sales transaction table: its number and values by column.</summary>
+		private static object[] SalesRecord(int nRecNo, params KeyValuePair<int, object>[] aValues)
+		{
+			object[] aRecord = new object[191];
+			aRecord[0] = nRecNo;
+			foreach (KeyValuePair<int, object> value in aValues)
+			{
+				aRecord[value.Key] = value.Value;
+			}
+			return aRecord;
+		}
+
+		private static KeyValuePair<int, object> At(int nColumn, object value)
+		{
+			return new KeyValuePair<int, object>(nColumn, value);
+		}
+
+		/// <summary>
+		/// Stores production records of the day (0 record, 1 time, 2 scale, 3 PLU, 4 weight,
+		/// 5 quantity, 6 amount, ... 18) as the daily totals read them, and the fields printed.
+		/// </summary>
+		private static void StoreDailyProduction(SlpClient client)
+		{
+			DataTable prod = new DataTable("Prod");
+			for (int i = 0; i <= 18; i++)
+			{
+				prod.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
+			}
+			prod.Rows.Add(new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 500, 2, 100 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
+			prod.Rows.Add(new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 250, 1, 40 }.Concat(Enumerable.Repeat((object)0, 12)).ToArray());
+			client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.PRODUCTION_CUSTOMER).m_nTableIdx, prod);
+			SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aPluProdFields.m_aFields;
+			aFields.Clear();
+			aFields.AddRange(new[] { Field(1, "Date", false), Field(4, "Weight", true), Field(5, "Qty", true), Field(6, "Amount", true) });
+		}
+
+		/// <summary>
+		/// Stores returned PLU records of the day (0 record, 1 time, 2 scale, 3 PLU, 4 quantity,
+		/// 5 amount) and the fields printed.
+		/// </summary>
+		private static void StoreReturnedPlus(SlpClient client)
+		{
+			DataTable table = new DataTable("Prod");
+			table.Columns.Add("RecNo", typeof(int));
+			table.Columns.Add("Time", typeof(DateTime));
+			foreach (string sName in new[] { "Scale", "Plu", "Qty", "Amount" })
+			{
+				table.Columns.Add(sName, typeof(int));
+			}
+			table.Rows.Add(1, DateTime.Today.AddHours(9), 1, 10, 2, 100);
+			table.Rows.Add(2, DateTime.Today.AddHours(10), 1, 20, 1, 40);
+			client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.prod_for_returned_plu_report).m_nTableIdx, table);
+			SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aReturnedPluTotalFields.m_aFields;
+			aFields.Clear();
+			aFields.AddRange(new[] { Field(3, "PLU", false), Field(4, "Returned Qty", true), Field(5, "Returned Amount", true) });
+		}
+
+		/// <summary>
+		/// A printed report's PDF holds its title, headings and values: the daily totals (a
+		/// report form printing its grid through its own print document) and the returned PLU
+		/// totals (a report printed from its report file).
+		/// </summary>
+		[Fact]
+		public void PrintedReportsHoldTheirText()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreDailyProduction(client);
+				StoreReturnedPlus(client);
+				Dictionary<string, string> before = PrintedPdfs();
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DailyTotalForm", daily =>
+					{
+						Press(daily, ButtonEx.ButtonTypes.Print);
+						daily.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReportDaily_LinkClicked", "linkDailyTotals");
+					driver.On("ReturnedPluTotalForm", returned =>
+					{
+						Press(returned, ButtonEx.ButtonTypes.Print);
+						returned.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReturnedPluTotal_LinkClicked", "linkReturnedPluTotal");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.True(Printed(before, t => t.Contains("Daily Total Report") && t.Contains("Weight") && t.Contains("750") && t.Contains("140"),
+					t => t.Contains("Returned Plu Total") && t.Contains("Description") && t.Contains("<PLU Not On File>") && t.Contains("140")));
+			});
+		}
+
+		/// <summary>
+		/// Scale Totals, individual: the day's tenders (1 type, 6 code, 11 scale, 14 total, 31
+		/// discount, 46 tax, 52 cash, 189 change) and paid in and out (2 scale, 7, 11) of a scale
+		/// are totalled and previewed, and printed when a printer is installed.
+		/// </summary>
+		[Fact]
+		public void ScaleIndividualTotalsArePreviewedAndPrinted()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtNoon = DateTime.Today.AddHours(12);
+				StoreRecords(client.GetSTranTable(SlpSTranTableId.TENDER),
+					SalesRecord(1, At(1, 1), At(6, 1), At(8, dtNoon), At(11, 1), At(14, 800), At(31, 20), At(46, 80), At(52, 1000), At(71, dtNoon), At(189, 150)));
+				StoreRecords(client.GetProdTable(SlpProdTableId.FOUR_BY_SCALE), new object[] { 1, dtNoon, 1, 0, 0, 0, 0, 700, 0, 0, 0, 300 });
+				Dictionary<string, string> before = PrintedPdfs();
+				string sPreview = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("HourlyTotalForm", totals =>
+					{
+						Private<RadioButton>(totals, "radioScaleIndividualTotals").Checked = true;
+						Private<DateTimePicker>(totals, "datePickerFrom").Value = DateTime.Today;
+						driver.On("PreviewActiveReport", preview =>
+						{
+							sPreview = Private<TextBox>(preview, "textPages").Text;
+							preview.Close();
+						});
+						Press(totals, ButtonEx.ButtonTypes.Preview);
+						Pump(500);
+						if (PrinterInstalled)
+						{
+							Press(totals, ButtonEx.ButtonTypes.Print);
+						}
+						totals.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReportHourly_LinkClicked", "linkScaleTotals");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				// Cash 800 - 150 change, tax 80, paid in 7.00 and out 3.00, in the scale's line and the total's.
+				Assert.NotNull(sPreview);
+				foreach (string sValue in new[] { "6.50", "0.80", "7.00", "3.00" })
+				{
+					Assert.Equal(2, sPreview.Split(new[] { sValue }, StringSplitOptions.None).Length - 1);
+				}
+				if (PrinterInstalled)
+				{
+					Assert.True(Printed(before, t => t.Contains("6.50") && t.Contains("7.00")));
+				}
+			});
+		}
+
+		/// <summary>
+		/// The operator void and PLU void reports read one table, the voided weighings (1 time,
+		/// 2 scale, 3 PLU, 4 and 5 the void quantity and price, 6 the weight, 7 the operator):
+		/// each totals the day's voids its way.
+		/// </summary>
+		[Fact]
+		public void VoidReportsTotalTheVoidedWeighings()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreRecords(client.GetProdTable(SlpProdTableId.VOID_WEIGHING),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 2, 100, 500, 3 },
+					new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 1, 40, 250, 3 });
+				SlpSetupProdReport report = theApp.theSetup.m_SlpSetupProdReport;
+				report.m_aOperatorVoidTotalFields.m_aFields.Clear();
+				report.m_aOperatorVoidTotalFields.m_aFields.AddRange(new[] { Field(7, "Operator", false, 1), Field(6, "Weight", true, 2) });
+				report.m_aPluVoidTotalFields.m_aFields.Clear();
+				report.m_aPluVoidTotalFields.m_aFields.AddRange(new[] { Field(3, "PLU", false), Field(4, "Void Qty", true), Field(5, "Void Price", true) });
+				List<string> aTold = new List<string>();
+
+				List<string> aOperator = PrintedRows(main, "linkOperatorVoid_LinkClicked", "linkOperatorVoid", "OperatorVoidTotalForm", aTold);
+				List<string> aPlu = PrintedRows(main, "linkPluVoid_LinkClicked", "linkPluVoid", "PluVoidTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "3|750", "Total|750" }, aOperator);
+				Assert.Equal(new[] { "101|<PLU Not On File>|2|100", "102|<PLU Not On File>|1|40", "Total||3|140" }, aPlu);
+			});
+		}
+
+		/// <summary>
+		/// The reports over the scales' logs: paid in and out (the production log: 2 scale, 6
+		/// currency, 7 on the amounts, 60 and 61 date and time) and the markdown PLUs (1 time,
+		/// 2 scale, 3 PLU), each PLU on its own line.
+		/// </summary>
+		[Fact]
+		public void PaidInOutAndMarkdownReportsShowTheirRows()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StorePlus(client);
+				object[] aLog = new object[109];
+				aLog[0] = 1;
+				aLog[2] = 1;
+				aLog[7] = 1234;
+				aLog[60] = aLog[61] = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ProductionLog), aLog);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ID_SL_MARKDOWN_PLU_LOG),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 5 }, new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 7 });
+				SlpSetupProdReport report = theApp.theSetup.m_SlpSetupProdReport;
+				report.m_aPaidInOutFields.m_aFields.Clear();
+				report.m_aPaidInOutFields.m_aFields.AddRange(new[] { Field(7, "Paid In", false), Field(60, "Date", false) });
+				report.m_aMarkdownPluTotalFields.m_aFields.Clear();
+				report.m_aMarkdownPluTotalFields.m_aFields.AddRange(new[] { Field(3, "PLU", false), Field(4, "Qty", true) });
+				List<string> aTold = new List<string>();
+
+				List<string> aPaid = PrintedRows(main, "linkPaidInOut_LinkClicked", "linkPaidInOut", "PaidInOutForm", aTold);
+				List<string> aMarkdown = PrintedRows(main, "linkMarkdownPluTotal_LinkClicked", "linkMarkdownPluTotal", "MarkdownPluTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Contains(aPaid, r => r.Contains("12.34") && r.Contains(DateTime.Today.ToShortDateString()));
+				Assert.Equal(new[] { "101|Apples|5", "102|Pears|7", "Total||12" }, aMarkdown);
+			});
+		}
+
+		/// <summary>
+		/// Department totals sum the day's production of the PLUs of each department (the PLU's
+		/// department and group in its columns 71 and 72), and Sales Transaction Data lists the
+		/// day's receipts (1 the line's level, 8 and 71 the times, 12 receipt, 14 total, 15 PLU), previews
+		/// them and prints their list.
+		/// </summary>
+		[Fact]
+		public void DepartmentTotalsAndSalesTransactionsShowTheirRows()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StorePlus(client);
+				Store(client, SlpDataTableId.SYS_DEPT_TABLE_ID, 4, 1, 2);
+				StoreDailyProduction(client);
+				DateTime dtNoon = DateTime.Today.AddHours(12);
+				StoreRecords(client.GetSTranTable(SlpSTranTableId.SELECT_SALESTRAN), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
+					At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+				List<string> aTold = new List<string>();
+				List<string> aDepts = PrintedRows(main, "linkDeptGroupProd_LinkClicked", "linkDeptGroupProd", "DeptGroupForm", aTold);
+
+				Dictionary<string, string> before = PrintedPdfs();
+				int nReceipts = -1;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SalesTransactionDataForm", sales =>
+					{
+						driver.On("SpePreviewControl", receipts =>
+						{
+							nReceipts = ((System.Collections.ArrayList)receipts.GetType().GetField("_aSelectResults").GetValue(receipts)).Count;
+							if (PrinterInstalled)
+							{
+								Click(receipts, "buttonPrintList");
+							}
+							receipts.Close();
+						});
+						Private<DateTimePicker>(sales, "datePickerFrom").Value = Private<DateTimePicker>(sales, "datePickerTo").Value = DateTime.Today;
+						Click(sales, "buttonPreview");
+						Pump(500);
+						sales.Close();
+					});
+					RunFromReportCentre(main, driver, "linkSalesTransData_LinkClicked", "linkSalesTransData");
+					aTold.AddRange(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { " |500|2|100", " |250|1|40", "Total|750|3|140" }, aDepts);
+				Assert.Empty(aTold);
+				Assert.Equal(1, nReceipts);
+				if (PrinterInstalled)
+				{
+					Assert.True(Printed(before, t => t.Contains("Receipt No.") && t.Contains("3.00")));
+				}
+			});
+		}
+
+		/// <summary>
+		/// The image list lists an image stored without its picture beside one with a picture.
+		/// </summary>
+		[Fact]
+		public void ImageListListsImagesWithoutPictures()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+				using (MemoryStream stream = new MemoryStream())
+				{
+					picture.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+					StoreRecords(client.GetTable(SlpDataTableId.ID_IMAGE_LIST), new object[] { 1, "Apples.bmp", null, null, stream.ToArray() }, new object[] { 2, "Pears.bmp" });
+				}
+				List<string> aTold = new List<string>();
+				List<string> aImages = PrintedRows(main, "linkImage_LinkClicked", "linkImage", "ImageForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(2, aImages.Count);
+				Assert.Contains("8(W)*8(H) dots", aImages[0]);
+				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
+	}
+}
