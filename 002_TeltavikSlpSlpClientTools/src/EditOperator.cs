@@ -685,9 +685,7 @@ namespace Teltavik.Slp.SlpClientTools
             if (m_bIsClosing) return;
 
             m_bIsClosing = true;
-			// Closing through OK asks nothing: OK's handler stores the values. (Under Mono the
-			// button's OK result closes the form before that handler has taken the new baseline.)
-			if(!isModified() || DialogResult == DialogResult.OK)
+			if(!isModified())
 			{
 				// When nothing has changed since a save, the dialog still reports OK to the
 				// caller.

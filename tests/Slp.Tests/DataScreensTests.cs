@@ -40,7 +40,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>Saves an editor with a button and closes it as the user does.</summary>
-		private static void SaveAndClose(Form editor, string sSave)
+		internal static void SaveAndClose(Form editor, string sSave)
 		{
 			Click(editor, sSave);
 			Pump(200);

@@ -665,6 +665,32 @@ namespace Teltavik.Slp.UI.WinControls
 
 		//==========================================
 		/// <summary>
+		/// On a modal FormEx, a button with a DialogResult runs its Click handlers before the form
+		/// takes that result (FormEx.RunClick), as on Windows.
+		/// </summary>
+		protected override void OnClick(EventArgs e)
+		{
+			FormEx form = FindForm() as FormEx;
+			DialogResult eResult = DialogResult;
+			if (eResult == DialogResult.None || form == null || !form.Modal)
+			{
+				base.OnClick(e);
+				return;
+			}
+			// without its result, the button's own OnClick leaves the form's result alone
+			DialogResult = DialogResult.None;
+			try
+			{
+				form.RunClick(eResult, delegate { base.OnClick(e); });
+			}
+			finally
+			{
+				DialogResult = eResult;
+			}
+		}
+
+		//==========================================
+		/// <summary>
 		/// A NODEFAULT button never takes the default-button look.
 		/// </summary>
 		public override void NotifyDefault(bool value)
