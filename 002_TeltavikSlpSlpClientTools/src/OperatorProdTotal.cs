@@ -26,7 +26,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		protected override void GetSourceList()
 		{
-			this.scaleColId = (int)SlpConfProd1RecordFields.WEIGHT;
+			this.scaleColId = m_nId_ScaleId;
 			// The date range is widened to whole days, from 0:00:00 on StartDate to 23:59:59 on
 			// EndDate.
 			slpClient.GetSelectProdRecords(SlpProdTableId.WEIGHING,null,StartDate.ToString("yyyy-MM-dd 0:00:00"),

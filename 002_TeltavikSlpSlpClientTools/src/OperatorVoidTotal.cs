@@ -54,7 +54,7 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 		protected override void  GetSourceList()
 		{
-			this.scaleColId = (int)SlpConfProd1RecordFields.WEIGHT;
+			this.scaleColId = m_nId_ScaleId;
 			slpClient.GetSelectProdRecords(SlpProdTableId.VOID_WEIGHING,null,StartDate.ToString("yyyy-MM-dd 0:00:00"),
 				EndDate.ToString("yyyy-MM-dd 23:59:59"),out allList);
 			if (operatorNo != -1)

@@ -81,7 +81,7 @@ namespace Slp.Tests
 		/// report file it wrote, or those it keeps (aTotalRecords). The messages it told other
 		/// than the missing printer's are added to aTold.
 		/// </summary>
-		private static List<string> PrintedRows(SlpMainForm main, string sHandler, string sLink, string sForm, List<string> aTold)
+		private static List<string> PrintedRows(SlpMainForm main, string sHandler, string sLink, string sForm, List<string> aTold, Action<Form> choose = null)
 		{
 			List<string> aRows = new List<string>();
 			using (Driver driver = new Driver(main))
@@ -92,6 +92,7 @@ namespace Slp.Tests
 					{
 						picker.Value = DateTime.Today;
 					}
+					choose?.Invoke(report);
 					string sFile = Path.Combine(Application.StartupPath, sForm + "Report.xml");
 					File.Delete(sFile);
 					(All(report).OfType<Button>().FirstOrDefault(b => b.Name == "buttonPrint")
@@ -510,6 +511,43 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
+
+		/// <summary>
+		/// The operator totals and operator void reports with a scale chosen total the
+		/// weighings of that scale (2 the scale) only.
+		/// </summary>
+		[Fact]
+		public void OperatorReportsTotalTheChosenScale()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpScaleSettings>(client, SlpSetupType.ScaleSettings, settings =>
+				{
+					foreach (int nId in new[] { 1, 2 })
+					{
+						settings.m_aScaleDefs.Add(new SlpScaleDef { m_nId = nId, m_sName = "Scale " + nId, m_nModel = SlpScaleModel.mPandora });
+					}
+				});
+				foreach (SlpProdTableId nTable in new[] { SlpProdTableId.WEIGHING, SlpProdTableId.VOID_WEIGHING })
+				{
+					StoreRecords(client.GetProdTable(nTable),
+						new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 1, 100, 500, 3 },
+						new object[] { 2, DateTime.Today.AddHours(10), 2, 102, 1, 40, 250, 4 });
+				}
+				List<string> aTold = new List<string>();
+				Action<Form> chooseScale1 = report => Private<ComboBoxEx>(report, "comboScale").SelectedItem = "Scale 1";
+				List<string> aTotals = PrintedRows(main, "linkReportHourly_LinkClicked", "linkOperatorTotals", "HourlyTotalForm", aTold, chooseScale1);
+				List<string> aVoids = PrintedRows(main, "linkOperatorVoid_LinkClicked", "linkOperatorVoid", "OperatorVoidTotalForm", aTold, chooseScale1);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "3|0.500", "Total|0.500" }, aTotals);
+				Assert.Equal(aTotals, aVoids);
 			});
 		}
 	}
