@@ -218,6 +218,43 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Stores a sale of today in a sales transaction table (1 the line's level, 8 and 71 the
+		/// times, 12 receipt 5, 14 total 3.00, 15 PLU 101).
+		/// </summary>
+		private static void StoreReceipt(SlpClient client, SlpSTranTableId nTable)
+		{
+			DateTime dtNoon = DateTime.Today.AddHours(12);
+			StoreRecords(client.GetSTranTable(nTable), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
+				At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+		}
+
+		/// <summary>
+		/// Opens Sales Transaction Data from the Report Centre and previews today's receipts; the
+		/// action handles the preview window (with the driver of the windows), which is closed
+		/// afterwards.
+		/// </summary>
+		private static void InSalesPreview(SlpMainForm main, List<string> aTold, Action<Form, Driver> action)
+		{
+			using (Driver driver = new Driver(main))
+			{
+				driver.On("SalesTransactionDataForm", sales =>
+				{
+					driver.On("SpePreviewControl", receipts =>
+					{
+						action(receipts, driver);
+						receipts.Close();
+					});
+					Private<DateTimePicker>(sales, "datePickerFrom").Value = Private<DateTimePicker>(sales, "datePickerTo").Value = DateTime.Today;
+					Click(sales, "buttonPreview");
+					Pump(500);
+					sales.Close();
+				});
+				RunFromReportCentre(main, driver, "linkSalesTransData_LinkClicked", "linkSalesTransData");
+				aTold.AddRange(driver.m_aBoxTexts);
+			}
+		}
+
+		/// <summary>
 		/// Stores production records of the day (0 record, 1 time, 2 scale, 3 PLU, 4 weight,
 		/// 5 quantity, 6 amount, ... 18) as the daily totals read them, and the fields printed.
 		/// </summary>
@@ -444,35 +481,20 @@ namespace Slp.Tests
 				StorePlus(client);
 				Store(client, SlpDataTableId.SYS_DEPT_TABLE_ID, 4, 1, 2);
 				StoreDailyProduction(client);
-				DateTime dtNoon = DateTime.Today.AddHours(12);
-				StoreRecords(client.GetSTranTable(SlpSTranTableId.SELECT_SALESTRAN), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
-					At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
 				List<string> aTold = new List<string>();
 				List<string> aDepts = PrintedRows(main, "linkDeptGroupProd_LinkClicked", "linkDeptGroupProd", "DeptGroupForm", aTold);
 
 				Dictionary<string, string> before = PrintedPdfs();
 				int nReceipts = -1;
-				using (Driver driver = new Driver(main))
+				InSalesPreview(main, aTold, (receipts, driver) =>
 				{
-					driver.On("SalesTransactionDataForm", sales =>
+					nReceipts = ((ArrayList)receipts.GetType().GetField("_aSelectResults").GetValue(receipts)).Count;
+					if (PrinterInstalled)
 					{
-						driver.On("SpePreviewControl", receipts =>
-						{
-							nReceipts = ((System.Collections.ArrayList)receipts.GetType().GetField("_aSelectResults").GetValue(receipts)).Count;
-							if (PrinterInstalled)
-							{
-								Click(receipts, "buttonPrintList");
-							}
-							receipts.Close();
-						});
-						Private<DateTimePicker>(sales, "datePickerFrom").Value = Private<DateTimePicker>(sales, "datePickerTo").Value = DateTime.Today;
-						Click(sales, "buttonPreview");
-						Pump(500);
-						sales.Close();
-					});
-					RunFromReportCentre(main, driver, "linkSalesTransData_LinkClicked", "linkSalesTransData");
-					aTold.AddRange(driver.m_aBoxTexts);
-				}
+						Click(receipts, "buttonPrintList");
+					}
+				});
 				main.Close();
 				client.Shutdown();
 
@@ -511,6 +533,32 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
+
+		/// <summary>
+		/// A receipt printed from Sales Transaction Data's preview (Print Sel) holds its text.
+		/// </summary>
+		[Fact]
+		public void PrintedReceiptHoldsItsText()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
+				Dictionary<string, string> before = PrintedPdfs();
+				List<string> aTold = new List<string>();
+				InSalesPreview(main, aTold, (receipts, driver) => Click(receipts, "buttonPrint"));
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.True(Printed(before, t => t.Contains("Receipt No.5") && t.Contains("TOTAL") && t.Contains("3.00")));
 			});
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpApp
@@ -120,7 +121,7 @@ namespace Teltavik.Slp.SlpApp
 							SizeF size = g.MeasureString(sLine, font);
 							using (Brush brush = new SolidBrush(Color.Black))
 							{
-								g.DrawString(sLine, font, brush, (PageWidth(g) - size.Width) / 2f, fY);
+								DrawText(g, sLine, font, brush, new RectangleF((PageWidth(g) - size.Width) / 2f, fY, size.Width + MARGIN, ROW_HEIGHT));
 							}
 							fY += ROW_HEIGHT;
 						}
@@ -150,9 +151,23 @@ namespace Teltavik.Slp.SlpApp
 					object cell = aCells[nFirst + i];
 					string sText = (cell == null || cell is bool) ? string.Empty : cell.ToString();
 					RectangleF rect = new RectangleF(MARGIN + i * fWidth, m_fY, fWidth, ROW_HEIGHT);
-					g.DrawString(sText, font, brush, rect);
+					DrawText(g, sText, font, brush, rect);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Prints a text in a place given in millimetres. It is drawn in points, as
+		/// DataGridViewPrinter.DrawInPoints has pages drawn: Mono's printer graphics place text
+		/// in points whatever the page unit, so in points it lands where the lines are.
+		/// </summary>
+		private static void DrawText(Graphics g, string sText, Font font, Brush brush, RectangleF rect)
+		{
+			const float POINTS_PER_MM = 72f / 25.4f;
+			GraphicsUnit unit = g.PageUnit;
+			g.PageUnit = GraphicsUnit.Point;
+			g.DrawString(sText, font, brush, new RectangleF(rect.X * POINTS_PER_MM, rect.Y * POINTS_PER_MM, rect.Width * POINTS_PER_MM, rect.Height * POINTS_PER_MM));
+			g.PageUnit = unit;
 		}
 
 		/// <summary>A title row holds only texts (the field names); data rows hold numbers too.</summary>
@@ -185,10 +200,18 @@ namespace Teltavik.Slp.SlpApp
 			return aLines;
 		}
 
-		/// <summary>Width of the printable page, mm (the page unit is millimetres).</summary>
+		/// <summary>
+		/// Width of the printable page, mm (the page unit is millimetres): the visible area, or
+		/// the default page's paper where the printer's graphics give no visible area (Mono's).
+		/// </summary>
 		private static float PageWidth(Graphics g)
 		{
-			return g.VisibleClipBounds.Width;
+			if (!g.IsVisibleClipEmpty)
+			{
+				return g.VisibleClipBounds.Width;
+			}
+			PageSettings page = new PageSettings();
+			return (page.Landscape ? page.PaperSize.Height : page.PaperSize.Width) * 0.254f;
 		}
 	}
 }
