@@ -287,7 +287,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>Has the next file dialog choose a file (typed into its file name box).</summary>
-		private static void ChooseFile(Driver driver, string sFile)
+		internal static void ChooseFile(Driver driver, string sFile)
 		{
 			driver.On("DialogForm", form =>
 			{

@@ -31,6 +31,8 @@ namespace Slp.Tests
 	{
 		/// <summary>The report windows' icon, copied beside the program by a test (removed afterwards)</summary>
 		private string m_sCopiedIcon;
+		/// <summary>The Desktop folder made for the file dialogs by a test (removed afterwards)</summary>
+		private string m_sMadeDesktop;
 
 		public ReportCentreTests()
 		{
@@ -48,6 +50,10 @@ namespace Slp.Tests
 			if (m_sCopiedIcon != null)
 			{
 				File.Delete(m_sCopiedIcon);
+			}
+			if (m_sMadeDesktop != null)
+			{
+				Directory.Delete(m_sMadeDesktop);
 			}
 			base.Dispose();
 		}
@@ -125,6 +131,20 @@ namespace Slp.Tests
 		{
 			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
 			Pump(200);
+		}
+
+		/// <summary>
+		/// Has the next file dialog choose a file. Mono's file dialogs hang without the Desktop
+		/// folder of the home folder, which is made for the test if missing.
+		/// </summary>
+		private void ChooseFile(Driver driver, string sFile)
+		{
+			string sDesktop = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Desktop");
+			if (!Directory.Exists(sDesktop))
+			{
+				m_sMadeDesktop = Directory.CreateDirectory(sDesktop).FullName;
+			}
+			DataScreensTests.ChooseFile(driver, sFile);
 		}
 
 		/// <summary>The texts of the PDFs the PDF printer writes (under PDF in the home folder).</summary>
@@ -533,6 +553,37 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
+
+		/// <summary>
+		/// Sales Transaction Data's preview exports the receipts it lists (its Export, a file
+		/// chosen, the text export's OK): their records.
+		/// </summary>
+		[Fact]
+		public void SalesTransactionsAreExported()
+		{
+			string sFile = Path.Combine(m_sFolder, "sales.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
+				StoreReceipt(client, SlpSTranTableId.STRANS_HEADER);
+				List<string> aTold = new List<string>();
+				InSalesPreview(main, aTold, (receipts, driver) =>
+				{
+					ChooseFile(driver, sFile);
+					driver.On("SetupTextExport", setup => Press(setup, ButtonEx.ButtonTypes.OK));
+					Click(receipts, "buttonExport");
+				});
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				string[] aLines = File.ReadAllLines(sFile);
+				Assert.Equal(2, aLines.Length);
+				Assert.Equal(new[] { "1", "5", "300", "101" }, new[] { 0, 12, 14, 15 }.Select(i => aLines[1].Split('\t')[i]));
 			});
 		}
 

@@ -26,7 +26,7 @@ namespace Teltavik.Slp.AppLogic
 		/// <summary>True when sales transactions are exported</summary>
 		public bool bIsSalesTranExport = false;
 
-		/// <summary>Keys of the sales transactions to export (null: all)</summary>
+		/// <summary>Keys of the sales transactions to export, each its record number first (null: all)</summary>
 		public ArrayList aKeyArray = null;
 
 		/// <summary>
@@ -79,7 +79,7 @@ namespace Teltavik.Slp.AppLogic
 				{
 					foreach (object k in aKeyArray)
 					{
-						if (Convert.ToString(k) == Convert.ToString(row[key]))
+						if (Convert.ToString(((object[])k)[0]) == Convert.ToString(row[key]))
 						{
 							selected.ImportRow(row);
 							break;
