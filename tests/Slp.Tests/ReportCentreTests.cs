@@ -147,6 +147,25 @@ namespace Slp.Tests
 			DataScreensTests.ChooseFile(driver, sFile);
 		}
 
+		/// <summary>
+		/// Opens a report from the Report Centre and exports it (its Export button, a file chosen
+		/// in its save dialog).
+		/// </summary>
+		private void Export(SlpMainForm main, string sHandler, string sLink, string sForm, string sFile, List<string> aTold)
+		{
+			using (Driver driver = new Driver(main))
+			{
+				driver.On(sForm, report =>
+				{
+					ChooseFile(driver, sFile);
+					Press(report, ButtonEx.ButtonTypes.Export);
+					report.Close();
+				});
+				RunFromReportCentre(main, driver, sHandler, sLink);
+				aTold.AddRange(driver.m_aBoxTexts);
+			}
+		}
+
 		/// <summary>The texts of the PDFs the PDF printer writes (under PDF in the home folder).</summary>
 		private static Dictionary<string, string> PrintedPdfs()
 		{
@@ -553,6 +572,37 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
+
+		/// <summary>
+		/// Export writes a report's rows and total to the file chosen, on a fresh site's report
+		/// fields: the markdown PLUs totalled by PLU, the drawer openings counted.
+		/// </summary>
+		[Fact]
+		public void ExportedReportsHoldTheirRowsAndTotals()
+		{
+			string sMarkdown = Path.Combine(m_sFolder, "markdown.txt"), sDrawer = Path.Combine(m_sFolder, "drawer.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StorePlus(client);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ID_SL_MARKDOWN_PLU_LOG),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 5 }, new object[] { 2, DateTime.Today.AddHours(10), 1, 101, 7 });
+				StoreRecords(client.GetProdTable(SlpProdTableId.DRAWER_OPEN), new object[] { 3, 2, DateTime.Today.AddHours(9), "Ann", 1 });
+				List<string> aTold = new List<string>();
+				Export(main, "linkMarkdownPluTotal_LinkClicked", "linkMarkdownPluTotal", "MarkdownPluTotalForm", sMarkdown, aTold);
+				Export(main, "linkDrawerOpen_LinkClicked", "linkDrawerOpen", "DrawerReportForm", sDrawer, aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "PLU No.,Description,Quantity", "101,\"Apples\",12", "Total,\"\",12" }, File.ReadAllLines(sMarkdown));
+				string[] aDrawer = File.ReadAllLines(sDrawer);
+				Assert.Equal(3, aDrawer.Length);
+				Assert.Contains("Ann", aDrawer[1]);
+				Assert.StartsWith("Total,1,", aDrawer[2]);
 			});
 		}
 
