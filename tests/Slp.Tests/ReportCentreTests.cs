@@ -31,6 +31,8 @@ namespace Slp.Tests
 	{
 		/// <summary>The report windows' icon, copied beside the program by a test (removed afterwards)</summary>
 		private string m_sCopiedIcon;
+		/// <summary>The Desktop folder made for the file dialogs by a test (removed afterwards)</summary>
+		private string m_sMadeDesktop;
 
 		public ReportCentreTests()
 		{
@@ -48,6 +50,10 @@ namespace Slp.Tests
 			if (m_sCopiedIcon != null)
 			{
 				File.Delete(m_sCopiedIcon);
+			}
+			if (m_sMadeDesktop != null)
+			{
+				Directory.Delete(m_sMadeDesktop);
 			}
 			base.Dispose();
 		}
@@ -81,7 +87,7 @@ namespace Slp.Tests
 		/// report file it wrote, or those it keeps (aTotalRecords). The messages it told other
 		/// than the missing printer's are added to aTold.
 		/// </summary>
-		private static List<string> PrintedRows(SlpMainForm main, string sHandler, string sLink, string sForm, List<string> aTold)
+		private static List<string> PrintedRows(SlpMainForm main, string sHandler, string sLink, string sForm, List<string> aTold, Action<Form> choose = null)
 		{
 			List<string> aRows = new List<string>();
 			using (Driver driver = new Driver(main))
@@ -92,6 +98,7 @@ namespace Slp.Tests
 					{
 						picker.Value = DateTime.Today;
 					}
+					choose?.Invoke(report);
 					string sFile = Path.Combine(Application.StartupPath, sForm + "Report.xml");
 					File.Delete(sFile);
 					(All(report).OfType<Button>().FirstOrDefault(b => b.Name == "buttonPrint")
@@ -124,6 +131,39 @@ namespace Slp.Tests
 		{
 			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
 			Pump(200);
+		}
+
+		/// <summary>
+		/// Has the next file dialog choose a file. Mono's file dialogs hang without the Desktop
+		/// folder of the home folder, which is made for the test if missing.
+		/// </summary>
+		private void ChooseFile(Driver driver, string sFile)
+		{
+			string sDesktop = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Desktop");
+			if (!Directory.Exists(sDesktop))
+			{
+				m_sMadeDesktop = Directory.CreateDirectory(sDesktop).FullName;
+			}
+			DataScreensTests.ChooseFile(driver, sFile);
+		}
+
+		/// <summary>
+		/// Opens a report from the Report Centre and exports it (its Export button, a file chosen
+		/// in its save dialog).
+		/// </summary>
+		private void Export(SlpMainForm main, string sHandler, string sLink, string sForm, string sFile, List<string> aTold)
+		{
+			using (Driver driver = new Driver(main))
+			{
+				driver.On(sForm, report =>
+				{
+					ChooseFile(driver, sFile);
+					Press(report, ButtonEx.ButtonTypes.Export);
+					report.Close();
+				});
+				RunFromReportCentre(main, driver, sHandler, sLink);
+				aTold.AddRange(driver.m_aBoxTexts);
+			}
 		}
 
 		/// <summary>The texts of the PDFs the PDF printer writes (under PDF in the home folder).</summary>
@@ -214,6 +254,43 @@ namespace Slp.Tests
 		private static KeyValuePair<int, object> At(int nColumn, object value)
 		{
 			return new KeyValuePair<int, object>(nColumn, value);
+		}
+
+		/// <summary>
+		/// Stores a sale of today in a sales transaction table (1 the line's level, 8 and 71 the
+		/// times, 12 receipt 5, 14 total 3.00, 15 PLU 101).
+		/// </summary>
+		private static void StoreReceipt(SlpClient client, SlpSTranTableId nTable)
+		{
+			DateTime dtNoon = DateTime.Today.AddHours(12);
+			StoreRecords(client.GetSTranTable(nTable), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
+				At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+		}
+
+		/// <summary>
+		/// Opens Sales Transaction Data from the Report Centre and previews today's receipts; the
+		/// action handles the preview window (with the driver of the windows), which is closed
+		/// afterwards.
+		/// </summary>
+		private static void InSalesPreview(SlpMainForm main, List<string> aTold, Action<Form, Driver> action)
+		{
+			using (Driver driver = new Driver(main))
+			{
+				driver.On("SalesTransactionDataForm", sales =>
+				{
+					driver.On("SpePreviewControl", receipts =>
+					{
+						action(receipts, driver);
+						receipts.Close();
+					});
+					Private<DateTimePicker>(sales, "datePickerFrom").Value = Private<DateTimePicker>(sales, "datePickerTo").Value = DateTime.Today;
+					Click(sales, "buttonPreview");
+					Pump(500);
+					sales.Close();
+				});
+				RunFromReportCentre(main, driver, "linkSalesTransData_LinkClicked", "linkSalesTransData");
+				aTold.AddRange(driver.m_aBoxTexts);
+			}
 		}
 
 		/// <summary>
@@ -443,35 +520,20 @@ namespace Slp.Tests
 				StorePlus(client);
 				Store(client, SlpDataTableId.SYS_DEPT_TABLE_ID, 4, 1, 2);
 				StoreDailyProduction(client);
-				DateTime dtNoon = DateTime.Today.AddHours(12);
-				StoreRecords(client.GetSTranTable(SlpSTranTableId.SELECT_SALESTRAN), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
-					At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
 				List<string> aTold = new List<string>();
 				List<string> aDepts = PrintedRows(main, "linkDeptGroupProd_LinkClicked", "linkDeptGroupProd", "DeptGroupForm", aTold);
 
 				Dictionary<string, string> before = PrintedPdfs();
 				int nReceipts = -1;
-				using (Driver driver = new Driver(main))
+				InSalesPreview(main, aTold, (receipts, driver) =>
 				{
-					driver.On("SalesTransactionDataForm", sales =>
+					nReceipts = ((ArrayList)receipts.GetType().GetField("_aSelectResults").GetValue(receipts)).Count;
+					if (PrinterInstalled)
 					{
-						driver.On("SpePreviewControl", receipts =>
-						{
-							nReceipts = ((System.Collections.ArrayList)receipts.GetType().GetField("_aSelectResults").GetValue(receipts)).Count;
-							if (PrinterInstalled)
-							{
-								Click(receipts, "buttonPrintList");
-							}
-							receipts.Close();
-						});
-						Private<DateTimePicker>(sales, "datePickerFrom").Value = Private<DateTimePicker>(sales, "datePickerTo").Value = DateTime.Today;
-						Click(sales, "buttonPreview");
-						Pump(500);
-						sales.Close();
-					});
-					RunFromReportCentre(main, driver, "linkSalesTransData_LinkClicked", "linkSalesTransData");
-					aTold.AddRange(driver.m_aBoxTexts);
-				}
+						Click(receipts, "buttonPrintList");
+					}
+				});
 				main.Close();
 				client.Shutdown();
 
@@ -510,6 +572,131 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+			});
+		}
+
+		/// <summary>
+		/// Export writes a report's rows and total to the file chosen, on a fresh site's report
+		/// fields: the markdown PLUs totalled by PLU, the drawer openings counted.
+		/// </summary>
+		[Fact]
+		public void ExportedReportsHoldTheirRowsAndTotals()
+		{
+			string sMarkdown = Path.Combine(m_sFolder, "markdown.txt"), sDrawer = Path.Combine(m_sFolder, "drawer.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StorePlus(client);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ID_SL_MARKDOWN_PLU_LOG),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 5 }, new object[] { 2, DateTime.Today.AddHours(10), 1, 101, 7 });
+				StoreRecords(client.GetProdTable(SlpProdTableId.DRAWER_OPEN), new object[] { 3, 2, DateTime.Today.AddHours(9), "Ann", 1 });
+				List<string> aTold = new List<string>();
+				Export(main, "linkMarkdownPluTotal_LinkClicked", "linkMarkdownPluTotal", "MarkdownPluTotalForm", sMarkdown, aTold);
+				Export(main, "linkDrawerOpen_LinkClicked", "linkDrawerOpen", "DrawerReportForm", sDrawer, aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "PLU No.,Description,Quantity", "101,\"Apples\",12", "Total,\"\",12" }, File.ReadAllLines(sMarkdown));
+				string[] aDrawer = File.ReadAllLines(sDrawer);
+				Assert.Equal(3, aDrawer.Length);
+				Assert.Contains("Ann", aDrawer[1]);
+				Assert.StartsWith("Total,1,", aDrawer[2]);
+			});
+		}
+
+		/// <summary>
+		/// Sales Transaction Data's preview exports the receipts it lists (its Export, a file
+		/// chosen, the text export's OK): their records.
+		/// </summary>
+		[Fact]
+		public void SalesTransactionsAreExported()
+		{
+			string sFile = Path.Combine(m_sFolder, "sales.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
+				StoreReceipt(client, SlpSTranTableId.STRANS_HEADER);
+				List<string> aTold = new List<string>();
+				InSalesPreview(main, aTold, (receipts, driver) =>
+				{
+					ChooseFile(driver, sFile);
+					driver.On("SetupTextExport", setup => Press(setup, ButtonEx.ButtonTypes.OK));
+					Click(receipts, "buttonExport");
+				});
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				string[] aLines = File.ReadAllLines(sFile);
+				Assert.Equal(2, aLines.Length);
+				Assert.Equal(new[] { "1", "5", "300", "101" }, new[] { 0, 12, 14, 15 }.Select(i => aLines[1].Split('\t')[i]));
+			});
+		}
+
+		/// <summary>
+		/// A receipt printed from Sales Transaction Data's preview (Print Sel) holds its text.
+		/// </summary>
+		[Fact]
+		public void PrintedReceiptHoldsItsText()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
+				Dictionary<string, string> before = PrintedPdfs();
+				List<string> aTold = new List<string>();
+				InSalesPreview(main, aTold, (receipts, driver) => Click(receipts, "buttonPrint"));
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.True(Printed(before, t => t.Contains("Receipt No.5") && t.Contains("TOTAL") && t.Contains("3.00")));
+			});
+		}
+
+		/// <summary>
+		/// The operator totals and operator void reports with a scale chosen total the
+		/// weighings of that scale (2 the scale) only.
+		/// </summary>
+		[Fact]
+		public void OperatorReportsTotalTheChosenScale()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpScaleSettings>(client, SlpSetupType.ScaleSettings, settings =>
+				{
+					foreach (int nId in new[] { 1, 2 })
+					{
+						settings.m_aScaleDefs.Add(new SlpScaleDef { m_nId = nId, m_sName = "Scale " + nId, m_nModel = SlpScaleModel.mPandora });
+					}
+				});
+				foreach (SlpProdTableId nTable in new[] { SlpProdTableId.WEIGHING, SlpProdTableId.VOID_WEIGHING })
+				{
+					StoreRecords(client.GetProdTable(nTable),
+						new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 1, 100, 500, 3 },
+						new object[] { 2, DateTime.Today.AddHours(10), 2, 102, 1, 40, 250, 4 });
+				}
+				List<string> aTold = new List<string>();
+				Action<Form> chooseScale1 = report => Private<ComboBoxEx>(report, "comboScale").SelectedItem = "Scale 1";
+				List<string> aTotals = PrintedRows(main, "linkReportHourly_LinkClicked", "linkOperatorTotals", "HourlyTotalForm", aTold, chooseScale1);
+				List<string> aVoids = PrintedRows(main, "linkOperatorVoid_LinkClicked", "linkOperatorVoid", "OperatorVoidTotalForm", aTold, chooseScale1);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "3|0.500", "Total|0.500" }, aTotals);
+				Assert.Equal(aTotals, aVoids);
 			});
 		}
 	}
