@@ -699,5 +699,38 @@ namespace Slp.Tests
 				Assert.Equal(aTotals, aVoids);
 			});
 		}
+
+		/// <summary>
+		/// Coupon Price Totals on a fresh site's fields: the day's coupon records (1 time, 2
+		/// scale, 3 PLU, 4 quantity, 5 price) combined by their scale (column 2), printed and
+		/// exported with their total.
+		/// </summary>
+		[Fact]
+		public void CouponPriceTotalsArePrintedAndExported()
+		{
+			string sFile = Path.Combine(m_sFolder, "coupon.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtNine = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.TOTAL_BY_SAME_PRICE), new object[] { 1, dtNine, 1, 101, 2, 300 },
+					new object[] { 2, dtNine, 1, 102, 1, 150 }, new object[] { 3, dtNine, 2, 101, 1, 100 });
+				Dictionary<string, string> before = PrintedPdfs();
+				List<string> aTold = new List<string>();
+				List<string> aRows = PrintedRows(main, "linkCouponPrice_LinkClicked", "linkCouponPrice", "CouponPriceForm", aTold);
+				Export(main, "linkCouponPrice_LinkClicked", "linkCouponPrice", "CouponPriceForm", sFile, aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "1|3|4.50", "2|1|1.00", "Total|4|5.50" }, aRows);
+				Assert.Equal(new[] { "Scale,Quantity,Price", "1,3,4.50", "2,1,1.00", "Total,4,5.50" }, File.ReadAllLines(sFile));
+				if (PrinterInstalled)
+				{
+					Assert.True(Printed(before, t => t.Contains("Coupon Price Totals") && t.Contains("Quantity") && t.Contains("5.50")));
+				}
+			});
+		}
 	}
 }

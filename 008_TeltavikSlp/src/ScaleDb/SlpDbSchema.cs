@@ -1414,6 +1414,16 @@ table 100009 records 0-99999999
 	2	ScaleNo	int
 	7	PaidIn	int
 	11	PaidOut	int
+# The coupon records totalled by price (TOTAL_BY_SAME_PRICE, CouponPriceTotal): the production
+# records' layout, 1 time, 2 scale (what the report combines its records by and shows as the
+# scale), 3 PLU, then the amounts summed, 4 the quantity and 5 the price.
+table 100010 records 0-99999999
+	0	RecNo	int	key
+	1	DateTime	date
+	2	ScaleNo	int
+	3	PluNo	int
+	4	Quantity	int
+	5	Price	int
 # The production log (ProductionLog, PaidInOutGenerator): 2 the scale, 6 local or foreign
 # currency, 7-59 and 64-108 the amounts, 60 and 61 the date and time, 62 and 63 the operator's
 # number and name.

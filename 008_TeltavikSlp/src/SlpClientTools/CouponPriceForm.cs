@@ -8,13 +8,14 @@ using Teltavik.Slp.SlpApp;
 namespace Teltavik.Slp.SlpClientTools
 {
 	/// <summary>
-	/// Coupon price total report, opened from ReportSelect: the records totalled by price of the
-	/// date range, scale and scale group, one row for each price with the scale named, sorted by
-	/// the chosen field (CouponPriceTotal, CouponPriceReportBuilder).
+	/// Coupon price total report, opened from ReportSelect: the records of the date range, scale
+	/// and scale group totalled by their column 2 (which CouponPriceTotal totals by as the price
+	/// and shows as the scale, named), sorted by the chosen field (CouponPriceTotal,
+	/// CouponPriceReportBuilder).
 	/// </summary>
 	public class CouponPriceForm : ReportFormBase
 	{
-		/// <summary>Column of the price in a record totalled by price</summary>
+		/// <summary>Column the records are totalled by (2, the scale)</summary>
 		private const int FIELD_PRICE = 2;
 
 		public CouponPriceForm()
