@@ -732,5 +732,37 @@ namespace Slp.Tests
 				}
 			});
 		}
+
+		/// <summary>
+		/// Paid In/Out on a fresh site's fields exports the amounts of the scale's last log
+		/// record: 7 paid in and 11 paid out (as the scale totals read them).
+		/// </summary>
+		[Fact]
+		public void PaidInOutExportsItsAmounts()
+		{
+			string sFile = Path.Combine(m_sFolder, "paid.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				object[] aLog = new object[109];
+				aLog[0] = 1;
+				aLog[2] = 1;
+				aLog[7] = 1234;
+				aLog[11] = -300;
+				aLog[60] = aLog[61] = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ProductionLog), aLog);
+				List<string> aTold = new List<string>();
+				Export(main, "linkPaidInOut_LinkClicked", "linkPaidInOut", "PaidInOutForm", sFile, aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				string[] aLines = File.ReadAllLines(sFile);
+				Assert.Equal(2, aLines.Length);
+				Assert.StartsWith("Currency,Paid In,Paid Out,", aLines[0]);
+				Assert.StartsWith("Local,12.34,-3.00,", aLines[1]);
+			});
+		}
 	}
 }

@@ -1425,8 +1425,8 @@ table 100010 records 0-99999999
 	4	Quantity	int
 	5	Price	int
 # The production log (ProductionLog, PaidInOutGenerator): 2 the scale, 6 local or foreign
-# currency, 7-59 and 64-108 the amounts, 60 and 61 the date and time, 62 and 63 the operator's
-# number and name.
+# currency, 7-59 and 64-108 the amounts (7 paid in and 11 paid out, as in the scale totals), 60
+# and 61 the date and time, 62 and 63 the operator's number and name.
 table 100007 records 0-99999999 columns 109
 	0	RecNo	int	key
 	1	DateTime	date
