@@ -30,13 +30,6 @@ namespace Slp.Tests
 			return Path.Combine(m_sFolder, sName);
 		}
 
-		/// <summary>Chooses a menu entry of the main window by its path of texts.</summary>
-		private static void Choose(SlpMainForm main, string sPath)
-		{
-			FindEntry(main.Menu, sPath).PerformClick();
-			Pump(300);
-		}
-
 		/// <summary>Takes the file a file dialog opens on.</summary>
 		private static void AcceptFile(Form dlg)
 		{
@@ -76,13 +69,13 @@ namespace Slp.Tests
 						Private<RadioButtonEx>(dlg, "radioUpdate").Checked = true;
 						dlg.AcceptButton.PerformClick();
 					});
-					Choose(main, "Data/Text Import");
+					ScreenJobsTests.Choose(main, "Data/Text Import");
 					Pump(1500);
 					Assert.Contains(driver.m_aBoxTexts, t => t.Contains("1O3") && t.Contains("104"));
 
 					driver.On("DialogForm", AcceptFile);
 					driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
-					Choose(main, "Data/Text Export");
+					ScreenJobsTests.Choose(main, "Data/Text Export");
 					Pump(1500);
 				}
 				main.Close();
@@ -172,7 +165,7 @@ namespace Slp.Tests
 						Click(dlg, "BtnNext");
 						dlg.Close();
 					});
-					Choose(main, "File/Currency Conversion");
+					ScreenJobsTests.Choose(main, "File/Currency Conversion");
 					Pump(1500);
 					Assert.Equal(2, driver.m_aBoxTexts.Count);
 				}
@@ -190,7 +183,7 @@ namespace Slp.Tests
 				Private<ListViewEx>(dlg, "listDbs").Items[nIdx].Selected = true;
 				Click(dlg, "buttonOK");
 			});
-			Choose(main, "File/Select Database");
+			ScreenJobsTests.Choose(main, "File/Select Database");
 			Pump(600);
 		}
 

@@ -62,18 +62,6 @@ namespace Slp.Tests
 			});
 		}
 
-		/// <summary>The texts of the rows of a list.</summary>
-		private static List<string> Listed(ListView list)
-		{
-			return list.Items.Cast<ListViewItem>()
-				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
-		}
-
-		private static void ClickButton(Control form, ButtonEx.ButtonTypes type)
-		{
-			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
-		}
-
 		private static void CallHandler(object form, string sHandler, params object[] args)
 		{
 			form.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
@@ -88,7 +76,7 @@ namespace Slp.Tests
 				keys.SelectedItems.Clear();
 				keys.Items[n].Selected = true;
 				driver.On(sKeyEditor, key => setKey(key, n));
-				ClickButton(editor, ButtonEx.ButtonTypes.Edit);
+				Press(editor, ButtonEx.ButtonTypes.Edit);
 				Pump(200);
 			}
 		}
@@ -119,7 +107,7 @@ namespace Slp.Tests
 					keys.Items[n].Selected = true;
 					Private<NumericUpDown>(editor, "numericNumber").Value = 101 + n;
 				}
-				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+				Press(editor, ButtonEx.ButtonTypes.OK);
 			}, (driver, control) =>
 			{
 				aListed = Listed(control.listItem);
@@ -128,7 +116,7 @@ namespace Slp.Tests
 				{
 					aKeysShown = Listed(Private<ListViewEx>(editor, "listViewKeys")).Take(2).ToList();
 					Private<TextBox>(editor, "textBoxName").Text = "Changed";
-					ClickButton(editor, ButtonEx.ButtonTypes.Cancel);
+					Press(editor, ButtonEx.ButtonTypes.Cancel);
 				});
 				control.buttonEdit.PerformClick();
 				Pump(300);
@@ -155,7 +143,7 @@ namespace Slp.Tests
 				Private<TextBox>(editor, "textBoxName").Text = "Fruit Category";
 				Private<ListViewEx>(editor, "listViewKeys").Items[1].Selected = true;
 				Private<NumericUpDown>(editor, "numericNumber").Value = 101;
-				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+				Press(editor, ButtonEx.ButtonTypes.OK);
 			}, (driver, control) => aListed = Listed(control.listItem));
 
 			Assert.Equal(new[] { "Fruit Category|Not assigned" }, aListed);
@@ -211,7 +199,7 @@ namespace Slp.Tests
 					Private<NumTextBoxCtrl>(key, "numTextKeyData").NumValue = 101 + n;
 					Click(key, "buttonOK");
 				});
-				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+				Press(editor, ButtonEx.ButtonTypes.OK);
 			}, (driver, control) => { });
 
 			Assert.Single(Stored(client, SlpDataTableId.SISC_TABLE_SRPRESETS, 1, "Fruit SR"));
@@ -237,7 +225,7 @@ namespace Slp.Tests
 					{
 						Private<ComboBox>(key, "comboTypeUpper").SelectedItem = "PLU";
 						Private<NumericUpDown>(key, "numericDataUpper").Value = 101 + n;
-						ClickButton(key, ButtonEx.ButtonTypes.OK);
+						Press(key, ButtonEx.ButtonTypes.OK);
 					});
 					Click(editor, "buttonEdit");
 					Pump(200);
@@ -281,7 +269,7 @@ namespace Slp.Tests
 					Private<TextBox>(key, "textKeyText").Text = n == 0 ? "Apple" : "Pear";
 					Click(key, "buttonOK");
 				});
-				ClickButton(editor, ButtonEx.ButtonTypes.OK);
+				Press(editor, ButtonEx.ButtonTypes.OK);
 			}, (driver, control) =>
 			{
 				control.SelectItem(0);

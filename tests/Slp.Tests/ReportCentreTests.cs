@@ -126,13 +126,6 @@ namespace Slp.Tests
 			return aRows;
 		}
 
-		/// <summary>Clicks the button of a type of a report window.</summary>
-		private static void Press(Form form, ButtonEx.ButtonTypes type)
-		{
-			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
-			Pump(200);
-		}
-
 		/// <summary>
 		/// Has the next file dialog choose a file. Mono's file dialogs hang without the Desktop
 		/// folder of the home folder, which is made for the test if missing.

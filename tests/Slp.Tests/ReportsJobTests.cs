@@ -78,12 +78,6 @@ namespace Slp.Tests
 			return condition();
 		}
 
-		/// <summary>Clicks a button of a report form (ReportFormBase) by its kind.</summary>
-		private static void Press(Form report, ButtonEx.ButtonTypes nType)
-		{
-			report.Controls.OfType<ButtonEx>().First(b => b.ButtonType == nType).PerformClick();
-		}
-
 		/// <summary>The PDFs the PDF printer has made (in the PDF folder of the user's home).</summary>
 		private static string[] Pdfs()
 		{

@@ -63,9 +63,7 @@ namespace Slp.Tests
 		/// <summary>The texts of the rows of a list screen's list.</summary>
 		private static List<string> Listed(Form list)
 		{
-			SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
-			return control.listItem.Items.Cast<ListViewItem>()
-				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
+			return TestHelpers.Listed(Private<SelectionListControl>(list, "selectionList").listItem);
 		}
 
 		/// <summary>

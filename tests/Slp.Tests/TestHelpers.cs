@@ -11,6 +11,7 @@ using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
+using Teltavik.Slp.UI.WinControls;
 using Xunit;
 
 namespace Slp.Tests
@@ -243,6 +244,20 @@ namespace Slp.Tests
 					yield return inner;
 				}
 			}
+		}
+
+		/// <summary>Clicks the button of a type (ButtonEx) of a screen, and lets the windows run.</summary>
+		public static void Press(Control form, ButtonEx.ButtonTypes type)
+		{
+			All(form).OfType<ButtonEx>().First(b => b.ButtonType == type).PerformClick();
+			Pump(200);
+		}
+
+		/// <summary>The texts of the rows of a list.</summary>
+		public static List<string> Listed(ListView list)
+		{
+			return list.Items.Cast<ListViewItem>()
+				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
 		}
 
 		/// <summary>The texts a message box of the toolkit keeps in fields of its own.</summary>
