@@ -184,6 +184,7 @@ namespace Slp.Tests
 			add("Scales/WM-Micro Trays", "SelectWMMICROTrays", none, (int)SlpScaleModel.SLP_SM_WMMICRO);
 			add("Scales/WM-Nano Tray", "SelectWMMICROTrays", none, (int)SlpScaleModel.WM_NANO_BATCH);
 			add("Scales/WM-AI Tray", "EditWMAITray", none, (int)SlpScaleModel.WMAI);
+			add("Scales/WM Tray", "EditWMTray", none, (int)SlpScaleModel.WM_NA);
 
 			add("Reports/Report Centre", "ReportSelect", none, -1);
 

@@ -40,7 +40,7 @@ namespace Slp.Tests
 					for (int i = 0; i < aAddresses.Length; i++)
 					{
 						Private<NumTextBox>(scales, "numTextId").NumValue = i + 1;
-						Private<TextBox>(scales, "textName").Text = (i == 0) ? "Deli Counter" : "Bakery";
+						Private<TextBox>(scales, "textName").Text = new[] { "Deli Counter", "Bakery", "Butcher" }[i];
 						ComboBox model = Private<ComboBox>(scales, "comboModel");
 						model.SelectedIndex = model.Items.IndexOf(SlpUtils.GetScaleModelName(aModels[i]));
 						Private<TextBox>(scales, "textHostName").Text = aAddresses[i];
@@ -238,7 +238,7 @@ namespace Slp.Tests
 		/// <summary>
 		/// Scales > WM-Nano Tray opens the tray list of the WM-Nano scale (empty: the click added
 		/// nothing), a tray added there is stored and sent to that scale; a tray added in WM-AI
-		/// Tray is stored and sent to the WM-AI scale.
+		/// Tray is stored and sent to the WM-AI scale, one added in WM Tray to the WM scale.
 		/// </summary>
 		[Fact]
 		public void WmTraysSavedAreSentToTheirScale()
@@ -250,7 +250,7 @@ namespace Slp.Tests
 				int nListedFirst = -1;
 				using (Driver driver = new Driver(main))
 				{
-					AddScales(main, driver, new[] { SlpScaleModel.WM_NANO_BATCH, SlpScaleModel.WMAI }, "", "");
+					AddScales(main, driver, new[] { SlpScaleModel.WM_NANO_BATCH, SlpScaleModel.WMAI, SlpScaleModel.WM_NA }, "", "", "");
 					Action<Form> saveTray = editor =>
 					{
 						Private<TextBox>(editor, "textName").Text = "Tray A";
@@ -268,6 +268,8 @@ namespace Slp.Tests
 					ScreenJobsTests.Choose(main, "Scales/WM-Nano Tray");
 					driver.On("EditWMAITray", saveTray);
 					ScreenJobsTests.Choose(main, "Scales/WM-AI Tray");
+					driver.On("EditWMTray", saveTray);
+					ScreenJobsTests.Choose(main, "Scales/WM Tray");
 					Pump(300);
 				}
 				main.Close();
@@ -278,6 +280,8 @@ namespace Slp.Tests
 				Assert.Contains(client.m_DbServer.ReadScaleLog(1), l => l.Contains("SEND\ttable 446 records 1-1") && l.Contains("1 record(s)"));
 				Assert.Single(Rows(client, SlpDataTableId.WM_AI_TRAY_TABLEID).Rows);
 				Assert.Contains(client.m_DbServer.ReadScaleLog(2), l => l.Contains("SEND\ttable 448 records 1-1") && l.Contains("1 record(s)"));
+				Assert.Equal("Tray A", Rows(client, SlpDataTableId.ST6K_CONFIG_WMN_TRAY_TABLE).Rows.Cast<DataRow>().Single()[4]);
+				Assert.Contains(client.m_DbServer.ReadScaleLog(3), l => l.Contains("SEND\ttable 442 records 1-1") && l.Contains("1 record(s)"));
 			});
 		}
 

@@ -290,7 +290,8 @@ namespace Teltavik.Slp.SlpClientTools
 				Separator(),
 				Item("WM-&Micro Trays", new EventHandler(menuWmMicroTrays_Click)),
 				Item("WM-&Nano Tray", new EventHandler(menuWmNanoTray_Click)),
-				Item("WM-A&I Tray", new EventHandler(menuWmaiTray_Click))));
+				Item("WM-A&I Tray", new EventHandler(menuWmaiTray_Click)),
+				Item("WM &Tray", new EventHandler(menuWmTray_Click))));
 
 			MenuItemEx menuReports = Item("&Report Centre", new EventHandler(menuReports_Click));
 			menuReports.Enabled = ClientUtils.IsAvailableOperation(SlpOperationId.REPORTS);
@@ -1429,19 +1430,21 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// Adds a tray of a WM-AI scale through its editor (EditWMAITray): a new record with its
-		/// defaults, the scale's trays to check the number against, and the record added, written
-		/// back and sent to the scale when the editor is left with OK (as the tray list sends).
+		/// Adds a tray of a scale of a model through its editor (EditWMAITray, EditWMTray): a new
+		/// record with its defaults, the scale's trays to check the number against, and the record
+		/// added, written back and sent to the scale when the editor is left with OK (as the tray
+		/// list sends). makeEditor makes the editor from the scale, the table, the new row, the
+		/// scale's trays and the new tray's number.
 		/// </summary>
-		private void menuWmaiTray_Click(object sender, EventArgs e)
+		private void AddTray(SlpScaleModel nModel, SlpDataTableId nTableId, Func<int, SlpDbTable, DataRow, ArrayList, int, Form> makeEditor)
 		{
-			int nScaleId = ChooseScale(SlpScaleModel.WMAI);
+			int nScaleId = ChooseScale(nModel);
 			if (nScaleId < 0)
 			{
 				return;
 			}
 			DataTable dataTable;
-			SlpDbTable table = GetTableData(SlpDataTableId.WM_AI_TRAY_TABLEID, out dataTable);
+			SlpDbTable table = GetTableData(nTableId, out dataTable);
 			if (table == null)
 			{
 				return;
@@ -1461,18 +1464,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			DataRow row = dataTable.NewRow();
 			table.SetDefaults(row, nTrayNo);
-			DialogResult result = ShowDialogOf(new EditWMAITray(), dlg =>
-			{
-				dlg.m_SlpClient = m_SlpClient;
-				dlg.m_tableTray = table;
-				dlg.m_dataRow = row;
-				dlg.m_bIsAddNew = true;
-				dlg.m_allList = aRows;
-				dlg.m_nScaleId = nScaleId;
-				dlg.m_nCurrentTrayNo = (int)nTrayNo;
-				dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
-			});
-			if (result != DialogResult.OK)
+			if (ShowDialogOf(makeEditor(nScaleId, table, row, aRows, (int)nTrayNo), dlg => { }) != DialogResult.OK)
 			{
 				return;
 			}
@@ -1483,7 +1475,42 @@ namespace Teltavik.Slp.SlpClientTools
 			ArrayList aScales = new ArrayList();
 			aScales.Add(nScaleId);
 			int nRequestId;
-			m_SlpClient.SendToScale(aScales, SlpDataTableId.WM_AI_TRAY_TABLEID, nTrayNo, nTrayNo, nScaleId, out nRequestId);
+			m_SlpClient.SendToScale(aScales, nTableId, nTrayNo, nTrayNo, nScaleId, out nRequestId);
+		}
+
+		private void menuWmaiTray_Click(object sender, EventArgs e)
+		{
+			AddTray(SlpScaleModel.WMAI, SlpDataTableId.WM_AI_TRAY_TABLEID, (nScaleId, table, row, aRows, nTrayNo) =>
+			{
+				EditWMAITray dlg = new EditWMAITray();
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_tableTray = table;
+				dlg.m_dataRow = row;
+				dlg.m_bIsAddNew = true;
+				dlg.m_allList = aRows;
+				dlg.m_nScaleId = nScaleId;
+				dlg.m_nCurrentTrayNo = nTrayNo;
+				dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
+				return dlg;
+			});
+		}
+
+		/// <summary>A tray of a WM scale, through its editor (EditWMTray).</summary>
+		private void menuWmTray_Click(object sender, EventArgs e)
+		{
+			AddTray(SlpScaleModel.WM_NA, SlpDataTableId.ST6K_CONFIG_WMN_TRAY_TABLE, (nScaleId, table, row, aRows, nTrayNo) =>
+			{
+				EditWMTray dlg = new EditWMTray();
+				dlg.m_SlpClient = m_SlpClient;
+				dlg.m_tableTray = table;
+				dlg.m_dataRow = row;
+				dlg.m_bIsAddNew = true;
+				dlg.m_allList = aRows;
+				dlg.m_nScaleId = nScaleId;
+				dlg.m_nCurrentTrayNo = nTrayNo;
+				dlg.m_sScaleMsg = m_SlpClient.GetScaleName(nScaleId);
+				return dlg;
+			});
 		}
 		#endregion
 
