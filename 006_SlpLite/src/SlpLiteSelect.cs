@@ -198,7 +198,14 @@ namespace SlpLite
 				return;
 			}
 
-			ChangeFolderPopedom();
+			try
+			{
+				ChangeFolderPopedom();
+			}
+			catch(PlatformNotSupportedException ex)
+			{
+				LogEvent("ChangeFolderPopedom error:" + ex.Message);
+			}
 			
 			SetConfigFlag("TRUE");
 			
@@ -243,7 +250,7 @@ namespace SlpLite
 			StreamWriter objSw = null;
 			bool retval = true;
 			string sDisableFile = "";
-			string sNewFile = "C:\\ScaleUser.slp";
+			string sNewFile = Path.Combine(Path.GetTempPath(), "ScaleUser.slp");
 			string sLiteFlag = "";
 			try
 			{

@@ -1,12 +1,20 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration.Install;
 using System.IO;
-using System.Reflection;
+using System.Windows.Forms;
 using SlpLite;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
-	public class SlpLiteTests
+	/// <summary>
+	/// The Lite installer step as its host runs it, the test's folder as the install folder: the
+	/// licence file is picked through "..." and OK pressed, as a user does.
+	/// </summary>
+	public class SlpLiteTests : DataFolderTests
 	{
 		// Writes a ScaleUserLite.slp as the agent's tool would: user, then encoded expiry date, Lite flag,
 		// function flags, "1", weight decimals, model index, a spare line and the language.
@@ -27,24 +35,63 @@ namespace Slp.Tests
 			return file;
 		}
 
-		[Theory]
-		[InlineData(-10, true)]
-		[InlineData(100, false)]
-		public void LicenceFileIsCheckedForExpiry(int days, bool expired)
+		/// <summary>
+		/// Installs with a licence expiring in some days: picked through "...", OK pressed, and Cancel
+		/// when the step is still open. Whether the install went on; the messages shown.
+		/// </summary>
+		private bool Install(int nDays, out List<string> aBoxTexts)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "slplite_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			// The code writes its work copy to C:\ScaleUser.slp, which MONO_IOMAP maps into the current folder (Mono's
-			// File.Exists doesn't map the drive letter, so the copy into the install folder is not checked here);
-			// the first-run date goes to a registry of this test's own.
-			Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "C:"));
-			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-			SlpLiteSelect form = new SlpLiteSelect();
-			form.installpath = dir;
-			MethodInfo process = typeof(SlpLiteSelect).GetMethod("ProcessLicenseFile", BindingFlags.NonPublic | BindingFlags.Instance);
-			bool ok = (bool)process.Invoke(form, new object[] { WriteLicence(dir, DateTime.Now.AddDays(days)) });
-			Assert.True(ok, "licence file refused");
-			Assert.Equal(expired, (bool)typeof(SlpLiteSelect).GetField("bExpireDate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+			string sLicence = WriteLicence(m_sFolder, DateTime.Now.AddDays(nDays));
+			// the first-run date goes to a registry of the test's own
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(m_sFolder, "registry"));
+			bool bInstalled = false;
+			List<string> aTexts = null;
+			OnWindowThread(() =>
+			{
+				LiteInstaller installer = new LiteInstaller();
+				installer.Context = new InstallContext();
+				installer.Context.Parameters["installpath"] = m_sFolder;
+				using (Driver driver = new Driver(null))
+				{
+					driver.On("SlpLiteSelect", form =>
+					{
+						DataScreensTests.ChooseFile(driver, sLicence);
+						Click(form, "button3");
+						Click(form, "button1");
+						if (form.DialogResult != DialogResult.OK)
+							Click(form, "button2");
+					});
+					try
+					{
+						installer.Install(new Hashtable());
+						bInstalled = true;
+					}
+					catch (InstallException)
+					{
+					}
+					aTexts = driver.m_aBoxTexts;
+				}
+			});
+			aBoxTexts = aTexts;
+			return bInstalled;
+		}
+
+		[Fact]
+		public void OkInstallsAValidLicence()
+		{
+			List<string> aBoxTexts;
+			Assert.True(Install(90, out aBoxTexts), string.Join("\n", aBoxTexts));
+			Assert.Equal("TRUE", File.ReadAllText(Path.Combine(m_sFolder, "sconfig")).Trim());
+			Assert.Equal("Test user", File.ReadAllLines(Path.Combine(m_sFolder, "ScaleUser.slp"))[0]);
+		}
+
+		[Fact]
+		public void OkRefusesAnExpiredLicence()
+		{
+			List<string> aBoxTexts;
+			Assert.False(Install(-10, out aBoxTexts));
+			Assert.Contains("MsgLicenseExpireDate", string.Join("\n", aBoxTexts));
+			Assert.False(File.Exists(Path.Combine(m_sFolder, "sconfig")));
 		}
 	}
 }
