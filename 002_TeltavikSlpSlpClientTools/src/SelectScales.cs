@@ -213,10 +213,6 @@ namespace Teltavik.Slp.SlpClientTools
 			m_AllScales.Clear();
 			foreach (SlpScaleSts sts in m_ScaleStsList)
 			{
-				// Models outside AllowScaleModel are never listed, whatever the other filters say.
-				if( !AllowScaleModel(sts.m_nModel) )	// skip unsupported models
-					continue;
-
 				// With m_nModel set, only that model is shown; for V8 with a display model set,
 				// the UNI-3 flag must also match m_bIsUserForUni3.
 				if (m_nModel != SlpScaleModel.INVALID && 

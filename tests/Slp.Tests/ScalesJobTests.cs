@@ -172,8 +172,9 @@ namespace Slp.Tests
 		/// <summary>
 		/// FTP Send to UNI-7 sends the files of the folder chosen to the FTP server at the address
 		/// and port the UNI-7 scale was given in the scale setup (the FTP stand-in), into its uni7
-		/// folder; FTP Send to SR-2000, whose scale's FTP server is not running, tells the error,
-		/// and the Error Log lists it among that scale's communication errors.
+		/// folder; FTP Send to SR-2000, whose scale's FTP server is not running, tells the error
+		/// once, and the Error Log, naming each scale with its address, lists it among that
+		/// scale's communication errors.
 		/// </summary>
 		[Fact]
 		public void FtpSendReachesTheScalesFtpServerAndAFailureIsInTheErrorLog()
@@ -191,6 +192,7 @@ namespace Slp.Tests
 					List<string> aStatus = new List<string>();
 					List<string> aErrors = new List<string>();
 					List<string> aBoxes;
+					string[] aNames = null;
 					using (Driver driver = new Driver(main))
 					{
 						AddScales(main, driver, new[] { SlpScaleModel.UNI7, SlpScaleModel.SLP_MODEL_SR2000 }, "127.0.0.1:2721", "127.0.0.1:2729");
@@ -209,6 +211,7 @@ namespace Slp.Tests
 						driver.On("ScaleErrorLog", log =>
 						{
 							TreeView tree = Private<TreeView>(log, "treeViewScales");
+							aNames = tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
 							tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => ((SlpScaleSts)n.Tag).m_nId == 2);
 							aErrors.AddRange(Private<ListView>(log, "listCommsErrors").Items.Cast<ListViewItem>()
 								.Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(t => t.Text))));
@@ -223,7 +226,8 @@ namespace Slp.Tests
 
 					Assert.Equal(new[] { ResourceManage.GetString("Transfer Complete"), ResourceManage.GetString("Error") }, aStatus);
 					Assert.Equal("UNI-7 firmware", File.ReadAllText(Path.Combine(sRoot, "uni7", "firmware.bin")));
-					Assert.Contains(aBoxes, t => t.Contains("Bakery") && t.Contains(SlpUtils.GetErrorMessage(SlpErrCode.ERR_SCALE_FTPTRANS_IIS_OFFLINE)));
+					Assert.Contains("Bakery", Assert.Single(aBoxes, t => t.Contains(SlpUtils.GetErrorMessage(SlpErrCode.ERR_SCALE_FTPTRANS_IIS_OFFLINE))));
+					Assert.Equal(new[] { "Deli Counter (127.0.0.1:2721)", "Bakery (127.0.0.1:2729)" }, aNames);
 					Assert.Single(aErrors);
 					Assert.StartsWith("57,", aErrors[0]);
 					Assert.Contains(",1," + ResourceManage.GetString("FileTransfer") + ",", aErrors[0]);
@@ -232,6 +236,61 @@ namespace Slp.Tests
 			finally
 			{
 				ftp.Kill();
+			}
+		}
+
+		/// <summary>
+		/// On a site of two UNI-7 scales and an SR-2000 (models the chooser once left out), Send and
+		/// Receive sends PLUs 101 and 102 to both UNI-7 scales, which hold them; FTP Send to UNI-7
+		/// offers both and sends the folder's files to each one's FTP stand-in; Compare lists both.
+		/// </summary>
+		[Fact]
+		public void TwoUni7ScalesAreSentPlusAndFtpFilesAndCompared()
+		{
+			File.WriteAllText(Path.Combine(m_sFolder, "firmware.bin"), "UNI-7 firmware");
+			string[] aRoots = { Path.Combine(m_sFolder, "Uni7A"), Path.Combine(m_sFolder, "Uni7B") };
+			Process[] aFtp = aRoots.Select((r, i) => AldeLorTests.StartStandIn(Directory.CreateDirectory(r).FullName, 2731 + i, "--scale")).ToArray();
+			try
+			{
+				OnWindowThread(() =>
+				{
+					SlpClient client;
+					SlpMainForm main = LogOnBehindTheCheck(out client);
+					Store(client, SlpDataTableId.PLU, 0, 101, 102);
+					string[] aCompared = null;
+					using (Driver driver = new Driver(main))
+					{
+						AddScales(main, driver, new[] { SlpScaleModel.UNI7, SlpScaleModel.UNI7, SlpScaleModel.SLP_MODEL_SR2000 }, "127.0.0.1:2731", "127.0.0.1:2732", "");
+						SendOrReceivePlus(main, driver, "btnSend", 0, 1);
+						ChooseScales(driver, 0, 1);
+						driver.On("DialogForm", folder => folder.DialogResult = DialogResult.OK);
+						driver.On("FtpCommsProgress", progress =>
+						{
+							Pump(2500);
+							progress.Close();
+						});
+						ScreenJobsTests.Choose(main, "Scales/FTP Send to UNI-7");
+						Pump(4000);
+						ChooseScales(driver, 0, 1);
+						driver.On("ScaleCompareSummary", compare =>
+						{
+							aCompared = Private<ListView>(compare, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+							compare.Close();
+						});
+						ScreenJobsTests.Choose(main, "Scales/Compare Scales");
+						Pump(800);
+					}
+					main.Close();
+					client.Shutdown();
+
+					Assert.All(new[] { 1, 2 }, n => Assert.Equal(new long[] { 101, 102 }, Held(n).Select(r => Convert.ToInt64(r[0]))));
+					Assert.All(aRoots, r => Assert.Equal("UNI-7 firmware", File.ReadAllText(Path.Combine(r, "uni7", "firmware.bin"))));
+					Assert.Equal(new[] { "Deli Counter", "Bakery" }, aCompared);
+				});
+			}
+			finally
+			{
+				Array.ForEach(aFtp, p => p.Kill());
 			}
 		}
 

@@ -2248,6 +2248,10 @@ namespace Teltavik.Slp.AppLogic
 				SlpScaleSts sts = new SlpScaleSts();
 				sts.m_nId = scaleDef.m_nId;
 				sts.m_sName = scaleDef.m_sName;
+				if (scaleDef is SlpStreamScaleDef)
+				{
+					sts.m_sAddress = ((SlpStreamScaleDef)scaleDef).m_sHostName;
+				}
 				sts.m_nModel = scaleDef.m_nModel;
 				sts.m_bUNI_3 = scaleDef.m_bUNI_3;
 				sts.m_bIsEnabled = true;

@@ -1321,7 +1321,6 @@ namespace Teltavik.Slp.SlpClientTools
 				dlg.m_bIsSr2000 = bIsSr2000;
 				dlg.m_bIsUni7 = bIsUni7;
 				dlg.ShowDialog(this);
-				ShowResult(dlg.m_nResult);
 			}
 		}
 
