@@ -1321,6 +1321,11 @@ namespace Teltavik.Slp.SlpClientTools
 				dlg.m_bIsSr2000 = bIsSr2000;
 				dlg.m_bIsUni7 = bIsUni7;
 				dlg.ShowDialog(this);
+				// the window tells of a failed send itself; a program error it only logs
+				if (dlg.m_nResult == (SlpErrCode)SlpErrorCode.SCS_ERR_PROGRAM)
+				{
+					ShowResult(dlg.m_nResult);
+				}
 			}
 		}
 
