@@ -242,7 +242,7 @@ namespace Teltavik.Slp.SlpClientTools
 			else
 			{
 				m_tableLookupData.CopyRowValues(rowTemp, row );
-                nOldRecNo = m_tableLookupData.GetRecordNo(row);
+                nOldRecNo = Convert.ToInt32(row[(int)LookupDataHolder.COL_LDH_ENUM_REC_NO]);
 			}
 			dlg.m_dataRow = rowTemp;
 			dlg.m_tableLookupData = m_tableLookupData;

@@ -116,6 +116,151 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Setup Utility > Scale Configuration > Cassette Comms Data: two cassette fields of
+		/// meanings the field editor gives (Baudrate, MAC address) put in the used list reopen
+		/// as themselves, not as fillers.
+		/// </summary>
+		[Fact]
+		public void CassetteCommsFieldsReopenAsThemselves()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpSetupScaleConfigList>(client, SlpSetupType.ScaleConfig, configs =>
+				{
+					SlpSetupScaleConfig config = new SlpSetupScaleConfig();
+					config.m_aCassetteFields.m_aFields.Add(Field((int)CONFIG_FIELDS.Baudrate, "Tare Code", true));
+					config.m_aCassetteFields.m_aFields.Add(Field((int)CONFIG_FIELDS.MacAddress, "Lot", true));
+					configs.m_aScaleConfigSetups.Add(config);
+				});
+				List<string> aUsed = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("CassetteCommsDataSetup", comms =>
+					{
+						for (int i = 0; i < 2; i++)
+						{
+							// a click on the field enables Add
+							Private<ListView>(comms, "listViewAvailable").Items[0].Selected = true;
+							comms.GetType().GetMethod("listViewAvailable_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+								.Invoke(comms, new object[] { null, EventArgs.Empty });
+							Click(comms, "buttonAdd");
+						}
+						Click(comms, "buttonOk");
+					});
+					driver.On("CassetteCommsDataSetup", comms =>
+					{
+						aUsed = Private<ListView>(comms, "listViewUsed").Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+						comms.Close();
+					});
+					EditSetupRow(main, driver, SetupUtilMenu.ScaleConfig, "SelectScaleConfigSetup", 8, 2);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "Tare Code", "Lot" }, aUsed);
+			});
+		}
+
+		/// <summary>
+		/// Data > Tables > Lookup Data: two values of lookup table 1 and two of lookup table 2 are
+		/// stored apart, and deleting a value of table 2 leaves table 1's.
+		/// </summary>
+		[Fact]
+		public void LookupTablesKeepTheirOwnValues()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aListed = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectLookup", list =>
+					{
+						for (int nTable = 1; nTable <= 2; nTable++)
+						{
+							int n = nTable;
+							driver.On("SelectLookupData", values =>
+							{
+								SelectionListControl control = Private<SelectionListControl>(values, "selectionList");
+								for (int i = 1; i <= 2; i++)
+								{
+									string sText = n + "." + i;
+									driver.On("EditLookupData", entry =>
+									{
+										Private<TextBox>(entry, "textBoxText").Text = sText;
+										Press(entry, ButtonEx.ButtonTypes.OK);
+									});
+									control.buttonAdd.PerformClick();
+									Pump(300);
+								}
+								if (n == 2)
+								{
+									control.SelectItem(0);
+									control.buttonDelete.PerformClick();
+									Pump(300);
+								}
+								values.Close();
+							});
+							Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+							Pump(300);
+						}
+						aListed = TestHelpers.Listed(Private<SelectionListControl>(list, "selectionList").listItem);
+						list.Close();
+					});
+					Choose(main, "Data/Tables/Lookup Data");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				string[] aKept = { "1|1|1.1", "1|2|1.2", "2|2|2.2" };
+				Assert.Equal(aKept, aListed);
+				Assert.Equal(aKept, Rows(client, SlpDataTableId.SLP_DATA_LOOKUP).Rows.Cast<DataRow>()
+					.Select(r => r[0] + "|" + r[1] + "|" + r[2]).OrderBy(t => t));
+			});
+		}
+
+		/// <summary>
+		/// Data > Promotion Message: the message number given is stored and shown when the
+		/// promotion message is opened again.
+		/// </summary>
+		[Fact]
+		public void ThePromotionMessageIsKeptAndShownAgain()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				int nShown = 0;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("EditPromoMsg", promo =>
+					{
+						NumTextBox number = Private<NumTextBox>(Private<NumTextBoxCtrl>(promo, "numTextMsgNo"), "textBox");
+						number.Text = "5";
+						number.DoOnValidating(true);
+						Click(promo, "buttonOK");
+					});
+					Choose(main, "Data/Promotion Message");
+					driver.On("EditPromoMsg", promo =>
+					{
+						nShown = Private<NumTextBoxCtrl>(promo, "numTextMsgNo").NumValue;
+						Click(promo, "buttonCancel");
+					});
+					Choose(main, "Data/Promotion Message");
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(5, nShown);
+				Assert.Equal(5, Setup<SlpGeneralSetup>(NewClient(), SlpSetupType.GeneralSetup).m_PromoMsg.m_nMsgNo);
+			});
+		}
+
+		/// <summary>
 		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
 		/// the editor closes.
 		/// </summary>

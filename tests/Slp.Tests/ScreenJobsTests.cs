@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
@@ -58,6 +59,32 @@ namespace Slp.Tests
 			setup.GetType().GetMethod("MainListView_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(setup, new object[] { list, EventArgs.Empty });
 			Pump(200);
+		}
+
+		/// <summary>
+		/// Opens a row of a setup utility's list screen (Edit on it, nTimes over), its editors
+		/// handled by the driver.
+		/// </summary>
+		internal static void EditSetupRow(SlpMainForm main, Driver driver, SetupUtilMenu nItem, string sList, int nRow, int nTimes)
+		{
+			driver.On("SetupUtility", setup =>
+			{
+				driver.On(sList, list =>
+				{
+					SelectionListControl rows = ((SelectionListFormBase)list).selectionList;
+					for (int i = 0; i < nTimes; i++)
+					{
+						rows.SelectItem(nRow);
+						rows.buttonEdit.PerformClick();
+						Pump(300);
+					}
+					list.Close();
+				});
+				OpenSetupItem(setup, nItem);
+				setup.Close();
+			});
+			Choose(main, "File/Setup Utility");
+			Pump(300);
 		}
 
 		/// <summary>The texts of the rows of a list screen's list.</summary>
@@ -170,8 +197,8 @@ namespace Slp.Tests
 		/// The setup utility's screens change the setup and it is saved: the general settings
 		/// (the menu file beside the program is read, the licensed list load is off on a fresh
 		/// installation so OK is taken), a user profile with a user (the users put before the
-		/// log-on hold no lock), a scale menu protection (its editor's resources exist) and the
-		/// report fields.
+		/// log-on hold no lock), a scale menu protection (its editor's resources exist, its field
+		/// order buttons show their captions) and the report fields.
 		/// </summary>
 		[Fact]
 		public void SetupUtilityChangesAreSaved()
@@ -182,6 +209,7 @@ namespace Slp.Tests
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
 				int nKeepDays = new SlpGeneralSetup().m_nEventLogKeepDays;
+				List<string> aOrderButtons = null;
 				using (Driver driver = new Driver(main))
 				{
 					driver.On("SetupUtility", setup =>
@@ -221,6 +249,7 @@ namespace Slp.Tests
 
 						driver.On("ScaleMenuProtectSetup", protect =>
 						{
+							aOrderButtons = All(protect).OfType<SetFieldSeqCtrl>().SelectMany(c => All(c).OfType<ButtonEx>()).Select(b => b.Text).ToList();
 							driver.On("EditMenuProtect", edit => Click(edit, "buttonOK"));
 							Click(protect, "buttonAddMenu");
 							Pump(200);
@@ -242,6 +271,7 @@ namespace Slp.Tests
 				SlpUser clerks = Setup<SlpUsers>(reader, SlpSetupType.Users).m_aUserDefs.Cast<SlpUser>().Single(u => u.m_sName == "Clerks");
 				Assert.Equal("clerk1", ((SlpUserName)clerks.m_aUsers[0]).m_sUserName);
 				Assert.Single(Setup<SlpSetupMenuProtects>(reader, SlpSetupType.ScaleMenuProtect).m_aMenuProtects);
+				Assert.Equal(new[] { "Spin up", "Spin down" }, aOrderButtons.OrderByDescending(t => t));
 			});
 		}
 
@@ -263,6 +293,85 @@ namespace Slp.Tests
 				setup.Close();
 			});
 			Choose(main, "File/Setup Utility");
+		}
+
+		/// <summary>
+		/// Setup Utility > Label Formats > a UNI-7's unit properties, unit types and print IDs:
+		/// two of each (the properties X and Y, the unit types using both) are stored and
+		/// listed, Print ID Add opening on the unit types, with no message.
+		/// </summary>
+		[Fact]
+		public void UnitsOfTheirOwnAreStoredAndListed()
+		{
+			BesideTheProgram("SLP-V.ico");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string>[] aListed = new List<string>[3];
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					AddScale(main, driver, 1, SlpScaleModel.UNI7);
+					Action<Form, int, string, string, Action<Form, int>> addTwo = (format, nPart, sButton, sEditor, edit) =>
+					{
+						driver.On("UnitsSetting", units =>
+						{
+							for (int i = 0; i < 2; i++)
+							{
+								int n = i;
+								driver.On(sEditor, editor => edit(editor, n));
+								Click(units, "buttonAdd");
+								Pump(300);
+							}
+							aListed[nPart] = TestHelpers.Listed(Private<ListView>(units, "listViewItems"));
+							units.Close();
+						});
+						Click(format, sButton);
+						Pump(300);
+					};
+					driver.On("EditLabelFormatSetup", format =>
+					{
+						addTwo(format, 0, "buttonUnitPropertiesSetup", "EditUnitPropertyDef", (def, n) =>
+						{
+							Private<TextBox>(def, "txtName").Text = n == 0 ? "Left" : "Top";
+							Private<ComboBox>(def, "comboBoxUnitPropertyType").SelectedIndex = (int)SlpLabelProp.X + n;
+							Click(def, "buttonOK");
+						});
+						addTwo(format, 1, "buttonUnitTypeSetup", "EditUnitTypeDef", (def, n) =>
+						{
+							Private<TextBox>(def, "txtName").Text = "Type " + n;
+							Private<TextBox>(def, "txtChildName").Text = "Child " + n;
+							Private<NumTextBoxCtrl>(def, "txtDefaultCode").NumValue = n + 1;
+							foreach (ListViewItem item in Private<ListView>(def, "listViewAvailable").Items)
+							{
+								item.Selected = true;
+							}
+							Click(def, "buttonAddProperty");
+							Click(def, "buttonOk");
+						});
+						addTwo(format, 2, "buttonPrintIDSetup", "PrintIdsEdit", (def, n) =>
+						{
+							Private<TextBox>(def, "txbName").Text = "Print " + n;
+							Private<ComboBox>(def, "cbxUnitType").SelectedIndex = n;
+							Click(def, "btnOK");
+						});
+						format.Close();
+					});
+					EditSetupRow(main, driver, SetupUtilMenu.LabelFormat, "SelectLabelFormatSetup", 0, 1);
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aBoxTexts);
+				Assert.Equal(new[] { "Left|X|0", "Top|Y|0" }, aListed[0]);
+				Assert.Equal(new[] { "Type 0|Text|1", "Type 1|Text|2" }, aListed[1]);
+				Assert.Equal(new[] { "Print 0||0", "Print 1||0" }, aListed[2]);
+				SlpSetupLabel stored = Setup<SlpSetupLabelList>(NewClient(), SlpSetupType.LabelFormat).GetSetupForScale(SlpScaleModel.UNI7);
+				Assert.Equal(new[] { 2, 2, 2 }, new[] { stored.m_aUnitProperties.Count, stored.m_aUnitTypes.Count, stored.m_aPrintIDs.Count });
+				Assert.Equal(2, ((SlpPrintID)stored.m_aPrintIDs[1]).m_nDefaultItemType);
+			});
 		}
 
 		/// <summary>
@@ -400,7 +509,8 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Screens that threw on a stored record open on it: the mince traceability list shows
-		/// the lot number with its date and time (the columns its editor and report read), the
+		/// the lot number with its date and time (the columns its editor and report read) and
+		/// offers no Add, the
 		/// allergen settings keep their status record apart from the allergen messages and save
 		/// it, the image lists draw their pictures, and the indicator lists keep their names.
 		/// </summary>
@@ -416,11 +526,13 @@ namespace Slp.Tests
 				Store(client, SlpDataTableId.AllergenItems, 0, 7);
 				Store(client, SlpDataTableId.SQL_TABLE_174, 0, 7);
 				List<string> aMince = null;
+				bool bMinceAdds = true;
 				List<string> aIzOperators = null;
 				using (Driver driver = new Driver(main))
 				{
 					driver.On("SelectMinceTraceabilityData", list =>
 					{
+						bMinceAdds = Private<SelectionListControl>(list, "selectionList").buttonAdd.Visible;
 						aMince = Listed(list);
 						list.Close();
 					});
@@ -463,6 +575,7 @@ namespace Slp.Tests
 				client.Shutdown();
 
 				Assert.Single(aMince);
+				Assert.False(bMinceAdds);
 				string[] aMinceColumns = aMince[0].Split('|');
 				Assert.Equal("7", aMinceColumns[0]);
 				Assert.Contains(DateTime.Today.Year.ToString(), aMinceColumns[1]);

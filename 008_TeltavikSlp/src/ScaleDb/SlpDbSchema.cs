@@ -1205,12 +1205,12 @@ table SISC_TABLE_SRPRESETS list
 	0	F0	int	key
 	1	F1	string
 	2	F2	int
+# The lookup data: a record is a lookup table (its attribute), its rows are the entries, told apart
+# by LookupData, the entry's number (SelectLookupData updates and deletes by it).
 table SLP_DATA_LOOKUP SQL_TABLE_132
+	LookupDataHolder.COL_LDH_ATTRIBUTE_ID	COL_LDH_ATTRIBUTE_ID	int	key
 	LookupDataHolder.COL_LDH_ENUM_REC_NO	LookupData	int	key
-	0	F0	int	key
-	LookupDataHolder.COL_LDH_ATTRIBUTE_ID	COL_LDH_ATTRIBUTE_ID	int
 	LookupDataHolder.COL_LDH_LOOKUPTXT	COL_LDH_LOOKUPTXT	string
-	+	LookupData	int
 table SLP_TABLE_RANKMASTER
 	0	F0	int	key
 	1	F1	string

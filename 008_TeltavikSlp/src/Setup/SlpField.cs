@@ -202,8 +202,8 @@ namespace Teltavik.Slp.Setup
 		/// <summary>
 		/// Makes an empty field with a number of flags, all 0 (a preset key type has one, its
 		/// meaning; a scale setting two, its page and its table), edited one character wide (the
-		/// least the field editors it is made for, EditPresetKeyType and EditCassetteFieldDef,
-		/// take).
+		/// least the field editors it is made for, EditPresetKeyType, EditCassetteFieldDef and
+		/// EditUnitPropertyDef, take).
 		/// </summary>
 		/// <param name="nNumFlags">Number of flags</param>
 		public SlpField(int nNumFlags)

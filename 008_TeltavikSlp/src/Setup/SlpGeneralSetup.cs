@@ -147,6 +147,8 @@ namespace Teltavik.Slp.Setup
 		public int m_nNumExMsg3 = 0;
 		/// <summary>Coupon mapping (0 none, 1 to 9)</summary>
 		public int m_nNumCoupon = 0;
+		/// <summary>The promotion message (Data > Promotion Message)</summary>
+		public SlpApp.SlpPromoMsg m_PromoMsg = new SlpApp.SlpPromoMsg();
 		#endregion
 
 		#region Price zones and import

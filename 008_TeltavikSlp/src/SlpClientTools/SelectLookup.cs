@@ -9,7 +9,8 @@ namespace Teltavik.Slp.SlpClientTools
 {
 	/// <summary>
 	/// The lookup data: lists the lookup entries (each of a lookup table, its attribute, with a
-	/// number and a text) by number and returns the number of the one chosen (GetSelectedRecNo).
+	/// number and a text) by number and returns the lookup table of the one chosen, its record
+	/// number (GetSelectedRecNo).
 	/// Add opens SelectLookupData on a new lookup table, Edit on the lookup table of the entry
 	/// selected, where its entries are added, edited and deleted; Delete removes the entry. The
 	/// caller sets m_SlpClient, m_table, m_dataTable (the table's rows) and m_nSelectMode before
@@ -59,7 +60,7 @@ namespace Teltavik.Slp.SlpClientTools
 			for (int i = 0; i < m_aRows.Count; i++)
 			{
 				DataRow row = (DataRow)m_aRows[i];
-				if (GetAttributeId(row) == nAttributeId && m_table.GetRecordNo(row) == nRecNo)
+				if (GetAttributeId(row) == nAttributeId && GetEntryNo(row) == nRecNo)
 				{
 					return i;
 				}
@@ -67,10 +68,16 @@ namespace Teltavik.Slp.SlpClientTools
 			return -1;
 		}
 
-		/// <summary>The lookup table (attribute) of an entry</summary>
+		/// <summary>The lookup table (attribute) of an entry: its record number</summary>
 		private int GetAttributeId(DataRow row)
 		{
 			return m_table.GetNumericValue(row, (int)LookupDataHolder.COL_LDH_ATTRIBUTE_ID);
+		}
+
+		/// <summary>The number of an entry within its lookup table</summary>
+		private int GetEntryNo(DataRow row)
+		{
+			return m_table.GetNumericValue(row, (int)LookupDataHolder.COL_LDH_ENUM_REC_NO);
 		}
 
 		/// <summary>Orders the entries by lookup table, then number</summary>
@@ -91,7 +98,8 @@ namespace Teltavik.Slp.SlpClientTools
 					.CompareTo(m_Table.GetNumericValue(rowY, (int)LookupDataHolder.COL_LDH_ATTRIBUTE_ID));
 				if (nResult == 0)
 				{
-					nResult = m_Table.GetRecordNo(rowX).CompareTo(m_Table.GetRecordNo(rowY));
+					nResult = m_Table.GetNumericValue(rowX, (int)LookupDataHolder.COL_LDH_ENUM_REC_NO)
+						.CompareTo(m_Table.GetNumericValue(rowY, (int)LookupDataHolder.COL_LDH_ENUM_REC_NO));
 				}
 				return nResult;
 			}
@@ -102,7 +110,7 @@ namespace Teltavik.Slp.SlpClientTools
 		protected override void GetItemStrings(DataRow row, string[] aStrings)
 		{
 			aStrings[0] = GetAttributeId(row).ToString();
-			aStrings[1] = m_table.GetRecordNo(row).ToString();
+			aStrings[1] = GetEntryNo(row).ToString();
 			aStrings[2] = m_table.GetStringValue(row, (int)LookupDataHolder.COL_LDH_LOOKUPTXT);
 		}
 
@@ -156,7 +164,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			DataRow row = (DataRow)m_aRows[nIdx];
 			int nAttributeId = GetAttributeId(row);
-			long nRecNo = m_table.GetRecordNo(row);
+			long nRecNo = GetEntryNo(row);
 			ShowLookupTable(row);
 			bIsNew = false;
 			nIdx = Math.Max(0, GetCurrentIndex(nAttributeId, nRecNo));
@@ -167,12 +175,12 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			DataRow row = (DataRow)m_aRows[nIdx];
 			int nAttributeId = GetAttributeId(row);
-			long nRecNo = m_table.GetRecordNo(row);
+			long nRecNo = GetEntryNo(row);
 			m_aRows.RemoveAt(nIdx);
 			row.Delete();
-			m_SlpClient.LogDeletion(m_table, nRecNo, nRecNo);
+			m_SlpClient.LogDeletion(m_table, nAttributeId, nAttributeId);
 			m_table.Update(m_dataTable);
-			m_SlpClient.DeleteOnScale((SlpDataTableId)m_table.m_nTableIdx, nRecNo, nAttributeId);
+			m_SlpClient.DeleteOnScale((SlpDataTableId)m_table.m_nTableIdx, nAttributeId, nRecNo);
 		}
 		#endregion
 	}

@@ -713,16 +713,18 @@ namespace Teltavik.Slp.SlpClientTools
 		/// The list mode of a table opened from the menu to keep its records: nothing is chosen
 		/// for a caller, so there is no Select; the user's rights (GetSelectionListMode: full
 		/// rights, no delete, no update) give add, edit and delete, add and edit, or edit (the
-		/// editor, which refuses to save without the right to update).
+		/// editor, which refuses to save without the right to update). The mince traceability
+		/// list adds nothing: it keeps its own edit and delete (edit without the right to delete).
 		/// </summary>
 		private static SelectionListMode MaintenanceMode(SlpDataTableId nTableId)
 		{
+			bool bAdds = nTableId != SlpDataTableId.SQL_TABLE_136;
 			switch ((SelectionListMode)ClientUtils.GetSelectionListMode(nTableId))
 			{
 				case SelectionListMode.Select:
-					return SelectionListMode.AddEditDelete;
+					return bAdds ? SelectionListMode.AddEditDelete : SelectionListMode.EditDelete;
 				case SelectionListMode.ChangeResult:
-					return SelectionListMode.AddEdit;
+					return bAdds ? SelectionListMode.AddEdit : SelectionListMode.Edit;
 				default:
 					return SelectionListMode.Edit;
 			}
@@ -918,14 +920,26 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 		}
 
+		/// <summary>The site's promotion message (kept in the general setup), stored again on OK.</summary>
 		private void menuPromoMsg_Click(object sender, EventArgs e)
 		{
-			ShowDialogOf(new EditPromoMsg(), dlg =>
+			object obj;
+			SlpErrCode nErr = m_SlpClient.GetSetupObject(SlpSetupType.GeneralSetup, true, out obj);
+			if (nErr != SlpErrCode.ERR_NONE)
+			{
+				ShowResult(nErr);
+				return;
+			}
+			if (ShowDialogOf(new EditPromoMsg(), dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
-				dlg.m_PromoMsgDef = new SlpPromoMsg();
+				dlg.m_PromoMsgDef = ((SlpGeneralSetup)obj).m_PromoMsg;
 				dlg.m_dtStartTime = DateTime.Now;
-			});
+			}) == DialogResult.OK)
+			{
+				ShowResult(m_SlpClient.PutSetupObject(SlpSetupType.GeneralSetup, obj));
+			}
+			m_SlpClient.LockSetupObject(SlpSetupType.GeneralSetup, false);
 		}
 
 		/// <summary>Exports the table chosen in SetupTextExport to a text file.</summary>

@@ -294,7 +294,11 @@ namespace Teltavik.Slp.SlpClientTools
 			switch (m_nSetupType)
 			{
 				case LabelSetupType.LST_PROPERTY:
-					return new SlpField();
+					// Edited one character wide (the least EditUnitPropertyDef takes); flag 1, the
+					// number the unit types use for it, is the position it is added at.
+					SlpField property = new SlpField(0);
+					property.SetFlag(1, Entries.Count);
+					return property;
 				case LabelSetupType.LST_TYPE:
 					return new SlpUnitType();
 				default:

@@ -12,7 +12,7 @@ namespace Teltavik.Slp.UI.WinControls
 	/// The product's push button. Its ButtonType picks the look: the style flags of the type decide
 	/// the face colour, the frame, where the picture sits and how large it is drawn; the kind part of
 	/// the type says what the button is for and gives its tool tip (GetToolTip) and the caption
-	/// shown in place of a designer's placeholder text (GetCaption). The button paints itself, so
+	/// shown in place of an empty or placeholder text (GetCaption). The button paints itself, so
 	/// it looks the same on every platform.
 	/// </summary>
 	public class ButtonEx : Button
@@ -483,15 +483,15 @@ namespace Teltavik.Slp.UI.WinControls
 
 		//==========================================
 		/// <summary>
-		/// The button's text; a placeholder the designer left (s_aPlaceholders) shows the caption
-		/// of the button's type instead (GetCaption), when the type has one.
+		/// The button's text; an empty text or a placeholder the designer left (s_aPlaceholders)
+		/// shows the caption of the button's type instead (GetCaption), when the type has one.
 		/// </summary>
 		public override string Text
 		{
 			get
 			{
 				string sText = base.Text;
-				string sCaption = Array.IndexOf(s_aPlaceholders, sText) >= 0 ? GetCaption(m_eButtonType) : string.Empty;
+				string sCaption = string.IsNullOrEmpty(sText) || Array.IndexOf(s_aPlaceholders, sText) >= 0 ? GetCaption(m_eButtonType) : string.Empty;
 				return sCaption.Length > 0 ? sCaption : sText;
 			}
 			set { base.Text = value; }
