@@ -41,7 +41,7 @@ namespace GrapeCity.ActiveReports
 				document.Printer.DefaultPageSettings.ApplyTo(printDocument.DefaultPageSettings);
 				printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
 				{
-					RectangleF area = Teltavik.Slp.SlpClientTools.DataGridViewPrinter.DrawInPoints(e.Graphics, e.MarginBounds);
+					RectangleF area = Teltavik.Slp.SlpClientTools.DataGridViewPrinter.DrawInPoints(e.Graphics, e.MarginBounds, printDocument);
 					float fY = area.Top;
 					foreach (string sLine in document.Pages[nPage].Lines)
 					{

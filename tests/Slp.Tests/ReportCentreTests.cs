@@ -370,6 +370,90 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A report's preview (Daily Totals) draws its figures in their cells: on the page the
+		/// preview drew, the first row below the grey heading has ink off the cells' lines.
+		/// </summary>
+		[Fact]
+		public void PreviewShowsTheFiguresInTheirCells()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreDailyProduction(client);
+				System.Drawing.Bitmap page = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DailyTotalForm", daily =>
+					{
+						driver.On("PrintPreviewDialog", preview =>
+						{
+							PrintPreviewControl control = ((PrintPreviewDialog)preview).PrintPreviewControl;
+							page = new System.Drawing.Bitmap(Private<PreviewPageInfo[]>(control, "page_infos")[0].Image);
+							preview.Close();
+						});
+						Press(daily, ButtonEx.ButtonTypes.Preview);
+						daily.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReportDaily_LinkClicked", "linkDailyTotals");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				// The heading's grey (runs of it, unlike the grey edges of letters), and the columns
+				// with grey in it: inside the cells, off their lines.
+				int nGrey = System.Drawing.Color.Gainsboro.ToArgb();
+				List<System.Drawing.Point> aGrey = (from y in Enumerable.Range(0, page.Height) from x in Enumerable.Range(0, page.Width - 4)
+					where Enumerable.Range(x, 5).All(i => page.GetPixel(i, y).ToArgb() == nGrey) select new System.Drawing.Point(x, y)).ToList();
+				int nTop = aGrey.Min(p => p.Y), nBottom = aGrey.Max(p => p.Y);
+				IEnumerable<int> aInside = aGrey.Select(p => p.X).Distinct();
+				// The first row's band, off its lines: its figures are there.
+				Assert.Contains(aInside, x => Enumerable.Range(nBottom + 4, nBottom - nTop - 6).Any(y => page.GetPixel(x, y).GetBrightness() < 0.5f));
+			});
+		}
+
+		/// <summary>
+		/// A report printed after its preview (the Message List's Preview, then Print) prints its
+		/// rows.
+		/// </summary>
+		[Fact]
+		public void ReportsPrintAfterTheirPreview()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.SQL_TABLE_002, 4, 3030);
+				Dictionary<string, string> before = PrintedPdfs();
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("MsgListForm", list =>
+					{
+						driver.On("PrintPreviewDialog", preview => preview.Close());
+						Press(list, ButtonEx.ButtonTypes.Preview);
+						Press(list, ButtonEx.ButtonTypes.Print);
+						list.Close();
+					});
+					RunFromReportCentre(main, driver, "linkMessageList_LinkClicked", "linkMessageList");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.True(Printed(before, t => t.Contains("Message List") && t.Contains("Record 3030")));
+			});
+		}
+
+		/// <summary>
 		/// Scale Totals, individual: the day's tenders (1 type, 6 code, 11 scale, 14 total, 31
 		/// discount, 46 tax, 52 cash, 189 change) and paid in and out (2 scale, 7, 11) of a scale
 		/// are totalled and previewed, and printed when a printer is installed.

@@ -83,6 +83,10 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			m_grid = grid;
 			m_printDocument = printDocument;
+			// Mono's preview leaves its own print controller on the document, which then prints
+			// nothing and gives the next preview no pages: the document gets the one it had back.
+			if (printDocument.PrintController.IsPreview)
+				printDocument.PrintController = new StandardPrintController();
 			m_bCenterOnPage = bCenterOnPage;
 			m_bWithTitle = bWithTitle;
 			m_sTitleText = sTitleText ?? string.Empty;
@@ -105,7 +109,7 @@ namespace Teltavik.Slp.SlpClientTools
 			Margins m = settings.Margins;
 			int nPaperWidth = settings.Landscape ? settings.PaperSize.Height : settings.PaperSize.Width;
 			int nPaperHeight = settings.Landscape ? settings.PaperSize.Width : settings.PaperSize.Height;
-			RectangleF area = DrawInPoints(g, new RectangleF(m.Left, m.Top, nPaperWidth - m.Left - m.Right, nPaperHeight - m.Top - m.Bottom));
+			RectangleF area = DrawInPoints(g, new RectangleF(m.Left, m.Top, nPaperWidth - m.Left - m.Right, nPaperHeight - m.Top - m.Bottom), m_printDocument);
 
 			if (m_nPageNo == 0)
 				InitLayout(g, area.Width);
@@ -185,11 +189,14 @@ namespace Teltavik.Slp.SlpClientTools
 		/// Has a page draw in points and gives an area of hundredths of an inch in points. Mono's
 		/// printer graphics place text as if the page unit were points, whatever it is, while
 		/// lines and pictures follow the page unit: on a page drawn in hundredths of an inch the
-		/// text lands away from its cells (clipped off, or off the paper). In points the two meet,
-		/// on any printer and in the preview.
+		/// text lands away from its cells (clipped off, or off the paper). In points the two meet
+		/// on any printer. A preview page (the document's print controller a preview) places both
+		/// in hundredths of an inch: it is left in its unit, and the area as it is.
 		/// </summary>
-		public static RectangleF DrawInPoints(Graphics g, RectangleF area)
+		public static RectangleF DrawInPoints(Graphics g, RectangleF area, PrintDocument document)
 		{
+			if (document.PrintController.IsPreview)
+				return area;
 			g.PageUnit = GraphicsUnit.Point;
 			return new RectangleF(area.X * 0.72f, area.Y * 0.72f, area.Width * 0.72f, area.Height * 0.72f);
 		}

@@ -173,7 +173,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void Document_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			RectangleF area = DataGridViewPrinter.DrawInPoints(g, e.MarginBounds);
+			RectangleF area = DataGridViewPrinter.DrawInPoints(g, e.MarginBounds, (PrintDocument)sender);
 			m_nPage++;
 
 			Font font = GetRowFont();
