@@ -602,6 +602,7 @@ namespace Teltavik.Slp.SlpClientTools
             // GenerateReportXml replaces _total later.
             previewControl1.m_bPageSetting = _total.GetPageSettingLandscapeValue();
             previewControl1.PageSettingSetup();
+            SetupThePrinting();
         }
 
         private void MyPrintDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)

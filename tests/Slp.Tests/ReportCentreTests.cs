@@ -625,7 +625,8 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// The image list lists an image stored without its picture beside one with a picture.
+		/// The image list lists an image stored without its picture beside one with a picture,
+		/// and prints them under its title when a printer is installed.
 		/// </summary>
 		[Fact]
 		public void ImageListListsImagesWithoutPictures()
@@ -641,6 +642,7 @@ namespace Slp.Tests
 					StoreRecords(client.GetTable(SlpDataTableId.ID_IMAGE_LIST), new object[] { 1, "Apples.bmp", null, null, stream.ToArray() }, new object[] { 2, "Pears.bmp" });
 				}
 				List<string> aTold = new List<string>();
+				Dictionary<string, string> before = PrintedPdfs();
 				List<string> aImages = PrintedRows(main, "linkImage_LinkClicked", "linkImage", "ImageForm", aTold);
 				main.Close();
 				client.Shutdown();
@@ -649,6 +651,7 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+				Assert.True(!PrinterInstalled || Printed(before, t => t.Contains("Image List") && t.Contains("Pears.bmp")));
 			});
 		}
 
