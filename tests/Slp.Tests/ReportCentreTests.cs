@@ -656,6 +656,60 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Batch Weekly on a fresh site's fields: the week's batch records (1 time, 2 scale, 3
+		/// item, 4 quantity, 5 weight, 6 price) of two scales in one row dated by the week.
+		/// </summary>
+		[Fact]
+		public void BatchWeeklyRowsAreDatedByTheirWeek()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DataTable batch = new DataTable("Prod");
+				for (int i = 0; i <= 6; i++)
+				{
+					batch.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
+				}
+				batch.Rows.Add(1, DateTime.Today.AddHours(9), 1, 18, 2, 500, 100);
+				batch.Rows.Add(2, DateTime.Today.AddHours(10), 2, 18, 1, 250, 40);
+				client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.BATCH_PROD_DB).m_nTableIdx, batch);
+				List<string> aTold = new List<string>();
+				List<string> aRows = PrintedRows(main, "linkReportDaily_LinkClicked", "linkBatchWeekly", "DailyTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				string sWeek = ReportUtil.GetStartDayOfWeek(DateTime.Today).ToShortDateString() + " - " + ReportUtil.GetEndDayOfWeek(DateTime.Today).ToShortDateString();
+				Assert.Equal(new[] { sWeek + "|3|0.750|1.40", "Total|3|0.750|1.40" }, aRows);
+			});
+		}
+
+		/// <summary>
+		/// VAT Totals on a fresh site's fields: the day's VAT records (1 time, 2 scale, 3 PLU, 4
+		/// the VAT rate, 5-7 the amounts) of two scales summed by PLU, and in the total.
+		/// </summary>
+		[Fact]
+		public void VatTotalsSumTheAmounts()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtNine = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.VAT_TOTAL_TABLE_ID), new object[] { 1, dtNine, 1, 101, 1700, 351, 51, 300 },
+					new object[] { 2, dtNine, 2, 101, 1700, 117, 17, 100 });
+				List<string> aTold = new List<string>();
+				List<string> aRows = PrintedRows(main, "linkVatTotal_LinkClicked", "linkVatTotal", "VatTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "101|17.00%|4.68|0.68|4.00", "Total||4.68|0.68|4.00" }, aRows);
+			});
+		}
+
+		/// <summary>
 		/// Export writes a report's rows and total to the file chosen, on a fresh site's report
 		/// fields: the markdown PLUs totalled by PLU, the drawer openings counted.
 		/// </summary>

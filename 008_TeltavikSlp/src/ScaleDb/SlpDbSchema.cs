@@ -1440,13 +1440,17 @@ table 100012 records 0-99999999 columns 7
 	MarkdownTotalConst.MarkdownPluFieldId.FID_DATETIME	DateTime	date
 	MarkdownTotalConst.MarkdownPluFieldId.FID_SCALE_NO	ScaleNo	int
 	MarkdownTotalConst.MarkdownPluFieldId.FID_PLU	PluNo	int
-# The VAT totals (VAT_TOTAL_TABLE_ID, VatTotal): 1 date, 2 scale, 3 PLU, 4 the VAT rate.
+# The VAT totals (VAT_TOTAL_TABLE_ID, VatTotal): 1 date, 2 scale, 3 PLU, 4 the VAT rate, 5-7 the
+# amounts.
 table 100011 records 0-99999999 columns 8
 	0	RecNo	int	key
 	1	DateTime	date
 	2	ScaleNo	int
 	3	PluNo	int
 	4	VatRate	int
+	5	Amount	int
+	6	VatAmount	int
+	7	NetAmount	int
 # The cash drawer openings (DRAWER_OPEN, DrawerReportForm): DrawerReportField and 4 the scale.
 table 100015 records 0-99999999 list
 	DrawerReportField.Operator	OperatorNo	int
