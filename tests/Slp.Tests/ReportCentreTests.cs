@@ -370,6 +370,90 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A report's preview (Daily Totals) draws its figures in their cells: on the page the
+		/// preview drew, the first row below the grey heading has ink off the cells' lines.
+		/// </summary>
+		[Fact]
+		public void PreviewShowsTheFiguresInTheirCells()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreDailyProduction(client);
+				System.Drawing.Bitmap page = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DailyTotalForm", daily =>
+					{
+						driver.On("PrintPreviewDialog", preview =>
+						{
+							PrintPreviewControl control = ((PrintPreviewDialog)preview).PrintPreviewControl;
+							page = new System.Drawing.Bitmap(Private<PreviewPageInfo[]>(control, "page_infos")[0].Image);
+							preview.Close();
+						});
+						Press(daily, ButtonEx.ButtonTypes.Preview);
+						daily.Close();
+					});
+					RunFromReportCentre(main, driver, "linkReportDaily_LinkClicked", "linkDailyTotals");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				// The heading's grey (runs of it, unlike the grey edges of letters), and the columns
+				// with grey in it: inside the cells, off their lines.
+				int nGrey = System.Drawing.Color.Gainsboro.ToArgb();
+				List<System.Drawing.Point> aGrey = (from y in Enumerable.Range(0, page.Height) from x in Enumerable.Range(0, page.Width - 4)
+					where Enumerable.Range(x, 5).All(i => page.GetPixel(i, y).ToArgb() == nGrey) select new System.Drawing.Point(x, y)).ToList();
+				int nTop = aGrey.Min(p => p.Y), nBottom = aGrey.Max(p => p.Y);
+				IEnumerable<int> aInside = aGrey.Select(p => p.X).Distinct();
+				// The first row's band, off its lines: its figures are there.
+				Assert.Contains(aInside, x => Enumerable.Range(nBottom + 4, nBottom - nTop - 6).Any(y => page.GetPixel(x, y).GetBrightness() < 0.5f));
+			});
+		}
+
+		/// <summary>
+		/// A report printed after its preview (the Message List's Preview, then Print) prints its
+		/// rows.
+		/// </summary>
+		[Fact]
+		public void ReportsPrintAfterTheirPreview()
+		{
+			if (!PrinterInstalled)
+			{
+				return;
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.SQL_TABLE_002, 4, 3030);
+				Dictionary<string, string> before = PrintedPdfs();
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("MsgListForm", list =>
+					{
+						driver.On("PrintPreviewDialog", preview => preview.Close());
+						Press(list, ButtonEx.ButtonTypes.Preview);
+						Press(list, ButtonEx.ButtonTypes.Print);
+						list.Close();
+					});
+					RunFromReportCentre(main, driver, "linkMessageList_LinkClicked", "linkMessageList");
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.True(Printed(before, t => t.Contains("Message List") && t.Contains("Record 3030")));
+			});
+		}
+
+		/// <summary>
 		/// Scale Totals, individual: the day's tenders (1 type, 6 code, 11 scale, 14 total, 31
 		/// discount, 46 tax, 52 cash, 189 change) and paid in and out (2 scale, 7, 11) of a scale
 		/// are totalled and previewed, and printed when a printer is installed.
@@ -541,7 +625,8 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// The image list lists an image stored without its picture beside one with a picture.
+		/// The image list lists an image stored without its picture beside one with a picture,
+		/// and prints them under its title when a printer is installed.
 		/// </summary>
 		[Fact]
 		public void ImageListListsImagesWithoutPictures()
@@ -557,6 +642,7 @@ namespace Slp.Tests
 					StoreRecords(client.GetTable(SlpDataTableId.ID_IMAGE_LIST), new object[] { 1, "Apples.bmp", null, null, stream.ToArray() }, new object[] { 2, "Pears.bmp" });
 				}
 				List<string> aTold = new List<string>();
+				Dictionary<string, string> before = PrintedPdfs();
 				List<string> aImages = PrintedRows(main, "linkImage_LinkClicked", "linkImage", "ImageForm", aTold);
 				main.Close();
 				client.Shutdown();
@@ -565,6 +651,61 @@ namespace Slp.Tests
 				Assert.Equal(2, aImages.Count);
 				Assert.Contains("8(W)*8(H) dots", aImages[0]);
 				Assert.Contains("Pears.bmp", aImages[1]);
+				Assert.True(!PrinterInstalled || Printed(before, t => t.Contains("Image List") && t.Contains("Pears.bmp")));
+			});
+		}
+
+		/// <summary>
+		/// Batch Weekly on a fresh site's fields: the week's batch records (1 time, 2 scale, 3
+		/// item, 4 quantity, 5 weight, 6 price) of two scales in one row dated by the week.
+		/// </summary>
+		[Fact]
+		public void BatchWeeklyRowsAreDatedByTheirWeek()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DataTable batch = new DataTable("Prod");
+				for (int i = 0; i <= 6; i++)
+				{
+					batch.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
+				}
+				batch.Rows.Add(1, DateTime.Today.AddHours(9), 1, 18, 2, 500, 100);
+				batch.Rows.Add(2, DateTime.Today.AddHours(10), 2, 18, 1, 250, 40);
+				client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.BATCH_PROD_DB).m_nTableIdx, batch);
+				List<string> aTold = new List<string>();
+				List<string> aRows = PrintedRows(main, "linkReportDaily_LinkClicked", "linkBatchWeekly", "DailyTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				string sWeek = ReportUtil.GetStartDayOfWeek(DateTime.Today).ToShortDateString() + " - " + ReportUtil.GetEndDayOfWeek(DateTime.Today).ToShortDateString();
+				Assert.Equal(new[] { sWeek + "|3|0.750|1.40", "Total|3|0.750|1.40" }, aRows);
+			});
+		}
+
+		/// <summary>
+		/// VAT Totals on a fresh site's fields: the day's VAT records (1 time, 2 scale, 3 PLU, 4
+		/// the VAT rate, 5-7 the amounts) of two scales summed by PLU, and in the total.
+		/// </summary>
+		[Fact]
+		public void VatTotalsSumTheAmounts()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtNine = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.VAT_TOTAL_TABLE_ID), new object[] { 1, dtNine, 1, 101, 1700, 351, 51, 300 },
+					new object[] { 2, dtNine, 2, 101, 1700, 117, 17, 100 });
+				List<string> aTold = new List<string>();
+				List<string> aRows = PrintedRows(main, "linkVatTotal_LinkClicked", "linkVatTotal", "VatTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "101|17.00%|4.68|0.68|4.00", "Total||4.68|0.68|4.00" }, aRows);
 			});
 		}
 
