@@ -704,7 +704,8 @@ namespace Teltavik.Slp.SlpDbServer
 		}
 
 		/// <summary>
-		/// Puts back the tables and setup objects of a backup folder made by Backup.
+		/// Puts back the tables and setup objects of a backup folder made by Backup, as they were:
+		/// those stored since are removed.
 		/// </summary>
 		/// <param name="sBackupFolder">Backup folder</param>
 		/// <returns>False when the folder holds no backup</returns>
@@ -720,11 +721,11 @@ namespace Teltavik.Slp.SlpDbServer
 			{
 				if (Directory.Exists(sTables))
 				{
-					CopyFolder(sTables, TableFolder);
+					ReplaceFolder(sTables, TableFolder);
 				}
 				if (Directory.Exists(sSetup))
 				{
-					CopyFolder(sSetup, SetupFolder);
+					ReplaceFolder(sSetup, SetupFolder);
 				}
 			}
 			return true;
@@ -738,6 +739,16 @@ namespace Teltavik.Slp.SlpDbServer
 				File.Delete(sFile);
 			}
 			File.Move(sTemp, sFile);
+		}
+
+		/// <summary>Replaces the files of a folder by those of another.</summary>
+		private static void ReplaceFolder(string sFrom, string sTo)
+		{
+			foreach (string sFile in Directory.GetFiles(sTo))
+			{
+				File.Delete(sFile);
+			}
+			CopyFolder(sFrom, sTo);
 		}
 
 		/// <summary>Copies the files of a folder into another.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -9,6 +10,7 @@ using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
+using Teltavik.Slp.Utils;
 using Xunit;
 using static Slp.Tests.TestHelpers;
 
@@ -18,7 +20,9 @@ namespace Slp.Tests
 	/// The main window's data jobs (behind the licence check): a PLU text file is imported and
 	/// exported from the Data menu, File > Currency Conversion divides the PLU prices by the
 	/// rate, and File > Select Database switches between department databases with PLUs of
-	/// their own; and the text import's faults: add-only, the table's defaults, the bad lines.
+	/// their own; and the text import's faults: add-only, the table's defaults, the bad lines;
+	/// the refused line, the host import's bad lines, the XML import, the fresh site's table and
+	/// the PLU layouts' list, the restore and the rounding methods of the conversion.
 	/// </summary>
 	public class ImportJobTests : DataFolderTests
 	{
@@ -134,6 +138,20 @@ namespace Slp.Tests
 			Assert.Equal("101=350 102=275", Prices(client));
 		}
 
+		/// <summary>File > Currency Conversion, after the backup it asks for.</summary>
+		private static void ConvertPrices(SlpMainForm main, Driver driver)
+		{
+			driver.On("CurrencyConvertPriceSetting", dlg =>
+			{
+				driver.On("DbUtilities", db => Click(db, "buttonBackupDB"));
+				Click(dlg, "BtnOK");
+				Click(dlg, "BtnNext");
+				dlg.Close();
+			});
+			ScreenJobsTests.Choose(main, "File/Currency Conversion");
+			Pump(1500);
+		}
+
 		[Fact]
 		public void CurrencyConversionDividesThePricesByTheRate()
 		{
@@ -158,15 +176,7 @@ namespace Slp.Tests
 				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
 				using (Driver driver = new Driver(main))
 				{
-					driver.On("CurrencyConvertPriceSetting", dlg =>
-					{
-						driver.On("DbUtilities", db => Click(db, "buttonBackupDB"));
-						Click(dlg, "BtnOK");
-						Click(dlg, "BtnNext");
-						dlg.Close();
-					});
-					ScreenJobsTests.Choose(main, "File/Currency Conversion");
-					Pump(1500);
+					ConvertPrices(main, driver);
 					Assert.Equal(2, driver.m_aBoxTexts.Count);
 				}
 				main.Close();
@@ -217,6 +227,225 @@ namespace Slp.Tests
 				main.Close();
 				client.Shutdown();
 			});
+		}
+
+		/// <summary>
+		/// Imports a PLU text file from Data > Text Import (Format: its index), adding and updating
+		/// records; the texts of the message boxes.
+		/// </summary>
+		private List<string> ImportFromTheMenu(SlpMainForm main, SlpClient client, string sText, int nFormat)
+		{
+			File.WriteAllText(InFolder("in.txt"), sText);
+			ChangeSetup<SlpSetupImport>(client, SlpSetupType.Import, s => s.m_sFilePath = InFolder("in.txt"));
+			using (Driver driver = new Driver(main))
+			{
+				driver.On("DialogForm", AcceptFile);
+				driver.On("SetupTextImport", dlg =>
+				{
+					Assert.Equal(SlpUtils.GetSlpDataTableName(SlpDataTableId.PLU), Private<ComboBoxEx>(dlg, "comboData").Text);
+					Private<ComboBoxEx>(dlg, "comboFormat").SelectedIndex = nFormat;
+					Private<RadioButtonEx>(dlg, "radioUpdate").Checked = true;
+					dlg.AcceptButton.PerformClick();
+				});
+				driver.On("ScaleCommsProgress", progress => progress.Close());
+				ScreenJobsTests.Choose(main, "Data/Text Import");
+				Pump(1500);
+				return driver.m_aBoxTexts;
+			}
+		}
+
+		/// <summary>A line refused at its price leaves the stored PLU's description as it was.</summary>
+		[Fact]
+		public void ARefusedLineLeavesTheStoredRecord()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				TextImport import;
+				Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import);
+				Assert.Contains(ImportFromTheMenu(main, client, "Plu_No\tDESC_LINE1\tUnitPrice\r\n102\tRye Changed\t9x9\r\n", 0), t => t.Contains("102"));
+				main.Close();
+				client.Shutdown();
+				Assert.Equal("Rye Bread", Rows(client, SlpDataTableId.PLU).Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Plu_No"]) == 102)["DESC_LINE1"]);
+			});
+		}
+
+		/// <summary>Host Import > Carrefour Asia Gold stores the good lines and tells the bad ones.</summary>
+		[Fact]
+		public void HostImportTellsTheBadLines()
+		{
+			File.WriteAllText(InFolder("host.txt"), PLU_FILE);
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpSetupImport>(client, SlpSetupType.Import, s => s.m_sFilePath = InFolder("host.txt"));
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DialogForm", AcceptFile);
+					driver.On("ScaleCommsProgress", progress => progress.Close());
+					ScreenJobsTests.Choose(main, "Data/Host Import/Carrefour Asia Gold");
+					Pump(1500);
+					Assert.Contains(driver.m_aBoxTexts, t => t.Contains("1O3") && t.Contains("104"));
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Equal("101=350 102=275", Prices(client));
+			});
+		}
+
+		/// <summary>The XML Text Export writes is imported back with Format XML.</summary>
+		[Fact]
+		public void TextImportReadsTheXmlTextExportWrites()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				TextImport import;
+				Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import);
+				ChangeSetup<SlpSetupExport>(client, SlpSetupType.Export, s =>
+				{
+					s.m_sFilePath = InFolder("out.xml");
+					s.m_nExportData = (int)SlpDataTableId.PLU;
+					s.m_TextFormat = TextFormat.XML;
+				});
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DialogForm", AcceptFile);
+					driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
+					ScreenJobsTests.Choose(main, "Data/Text Export");
+					Pump(1500);
+				}
+				Import(client, InFolder("b.txt"), "Plu_No\tUnitPrice\r\n101\t999\r\n", DataOpType.DataOpType_update, out import);
+				Assert.Empty(ImportFromTheMenu(main, client, File.ReadAllText(InFolder("out.xml")), 1));
+				main.Close();
+				client.Shutdown();
+				Assert.Equal("101=350 102=275", Prices(client));
+			});
+		}
+
+		/// <summary>Opens an item of File > Setup Utility and has its screen handled.</summary>
+		private static void InSetupUtility(SlpMainForm main, Driver driver, SetupUtilMenu nItem, string sScreen, Action<Form> handle)
+		{
+			driver.On("SetupUtility", setup =>
+			{
+				driver.On(sScreen, handle);
+				ScreenJobsTests.OpenSetupItem(setup, nItem);
+				setup.Close();
+			});
+			ScreenJobsTests.Choose(main, "File/Setup Utility");
+			Pump(600);
+		}
+
+		/// <summary>
+		/// On a fresh site Text Import offers the PLUs (not a blank table) and imports them; the
+		/// PLU import layouts list a Tab layout of the editor's "Unfixed Location" by its delimiter.
+		/// </summary>
+		[Fact]
+		public void FreshSiteImportsPlusAndTheLayoutListShowsItsSetting()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Assert.Contains(ImportFromTheMenu(main, client, PLU_FILE, 0), t => t.Contains("1O3"));
+				Assert.Equal("101=350 102=275", Prices(client));
+				ChangeSetup<SlpSetupPluImportList>(client, SlpSetupType.PluImportSetup,
+					l => l.m_aPluImports.Add(new SlpSetupPluImport { m_sName = "Tabs", m_sDataSplit = "\t", m_bFixLocation = true }));
+				List<string> aRows = null;
+				using (Driver driver = new Driver(main))
+				{
+					InSetupUtility(main, driver, SetupUtilMenu.PluImportSetup, "SelectPluImportSetup", list =>
+					{
+						aRows = Listed(Private<SelectionListControl>(list, "selectionList").listItem);
+						list.Close();
+					});
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Equal(new[] { "1|Tabs|Tab" }, aRows);
+			});
+		}
+
+		/// <summary>
+		/// A department record stored after File > Database Utilities' backup is gone after its
+		/// restore.
+		/// </summary>
+		[Fact]
+		public void RestoreGivesBackTheDatabaseAsBackedUp()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLU, 0, 101);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("DbUtilities", db =>
+					{
+						Click(db, "buttonBackup");
+						Store(client, SlpDataTableId.SQL_TABLE_012, 0, 5);
+						string sBackup = Directory.GetDirectories(Path.Combine(DataFolder, "Backup")).Single();
+						DataScreensTests.ChooseFile(driver, Path.Combine(sBackup, "Tables", "T1.xml"));
+						Click(db, "buttonRestore");
+						db.Close();
+					});
+					ScreenJobsTests.Choose(main, "File/Database Utilities");
+					Pump(1500);
+					Assert.Equal(3, driver.m_aBoxTexts.Count);
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Empty(Rows(client, SlpDataTableId.SQL_TABLE_012).Rows);
+				Assert.Equal("101=0", Prices(client));
+			});
+		}
+
+		/// <summary>
+		/// General Settings offer the four rounding methods; each chosen is kept, and File > Currency
+		/// Conversion rounds 10.90 and 10.83 at 2.5 its way.
+		/// </summary>
+		[Fact]
+		public void EachRoundingMethodIsKeptAndConvertsItsWay()
+		{
+			string sCopied = CopyBesideTheProgram("Menu.xml");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, g =>
+				{
+					g.m_sChangeLater = "2.5";
+					g.m_nDigitNumber = 2;
+				});
+				string[] aExpected = { "101=440 102=430", "101=430 102=430", "101=440 102=440", "101=435 102=435" };
+				for (int nMode = 0; nMode < aExpected.Length; nMode++)
+				{
+					TextImport import;
+					Import(client, InFolder("p.txt"), "Plu_No\tUnitPrice\r\n101\t1090\r\n102\t1083\r\n", DataOpType.DataOpType_update, out import);
+					using (Driver driver = new Driver(main))
+					{
+						InSetupUtility(main, driver, SetupUtilMenu.General, "EditGeneralSetup", dlg =>
+						{
+							ComboBox methods = Private<ComboBox>(dlg, "comboBoxBackup");
+							Assert.Equal(4, methods.Items.Count);
+							methods.SelectedIndex = nMode;
+							Click(dlg, "buttonOK");
+						});
+						Assert.Equal(nMode, Setup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup).m_nBackup);
+						ConvertPrices(main, driver);
+					}
+					Assert.Equal(aExpected[nMode], Prices(client));
+				}
+				main.Close();
+				client.Shutdown();
+			});
+			if (sCopied != null)
+			{
+				File.Delete(sCopied);
+			}
 		}
 	}
 }

@@ -3,7 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Xml;
 using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpClientTools;
@@ -11,13 +13,16 @@ using Teltavik.Slp.SlpClientTools;
 namespace Teltavik.Slp.AppLogic
 {
 	/// <summary>
-	/// What the text and host importers share: reading a delimited text file into a data table.
-	/// The file's first line holds the column titles and the lines after it one record each; the
-	/// delimiter is the one the title line uses (tab, semicolon or comma). A title names a column
-	/// of the table (case does not matter); titles that name none are skipped. The table's key
-	/// column must be among them. A record whose key is already stored is updated (unless only
-	/// additions are asked for), a new one is added with the table's defaults in the columns the
-	/// file leaves out. Afterwards the records can be sent to the scales of the database open.
+	/// What the text and host importers share: reading a delimited text file into a data table. The
+	/// file's first line holds the column titles and the lines after it one record each; the
+	/// delimiter is the one the title line uses (tab, semicolon or comma). When the settings'
+	/// format is XML, the file is the XML a text export writes instead (its columns the titles, its
+	/// rows the records). A title names a column of the table (case does not matter); titles that
+	/// name none are skipped. The table's key column must be among them. A record whose key is
+	/// already stored is updated (unless only additions are asked for), a new one is added with the
+	/// table's defaults in the columns the file leaves out; a line with a key or field that can't
+	/// be read changes nothing, and the import ends with ERR_CHECK_FILE_CONTENT naming those lines'
+	/// keys in m_sErrorMsg. Afterwards the records can be sent to the scales of the database open.
 	/// </summary>
 	public abstract class DelimitedTextImport
 	{
@@ -148,12 +153,46 @@ namespace Teltavik.Slp.AppLogic
 			aScaleList = new ArrayList();
 			aCmdList = new ArrayList();
 			m_sErrorMsg = string.Empty;
+			m_aBadKeys.Clear();
 
-			char cDelim = FindDelimiter(sTitleLine);
-			if (cDelim == '\0')
+			List<string> aTitles;
+			List<List<string>> aLines = new List<List<string>>();
+			if (m_ImportSettings != null && m_ImportSettings.m_TextFormat == TextFormat.XML)
 			{
-				m_sErrorMsg = "Column titles delimiter not recognized";
-				return SlpErrCode.ERR_CHECK_FILE_CONTENT;
+				// The XML a text export writes: the table with its schema, a row a record
+				DataSet set = new DataSet();
+				try
+				{
+					set.ReadXml(new StringReader(sTitleLine + "\n" + sBody));
+				}
+				catch (XmlException e)
+				{
+					m_sErrorMsg = e.Message;
+					return SlpErrCode.ERR_CHECK_FILE_CONTENT;
+				}
+				DataTable xml = set.Tables[0];
+				aTitles = xml.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
+				foreach (DataRow row in xml.Rows)
+				{
+					aLines.Add(row.ItemArray.Select(v => Convert.ToString(v)).ToList());
+				}
+			}
+			else
+			{
+				char cDelim = FindDelimiter(sTitleLine);
+				if (cDelim == '\0')
+				{
+					m_sErrorMsg = "Column titles delimiter not recognized";
+					return SlpErrCode.ERR_CHECK_FILE_CONTENT;
+				}
+				aTitles = SplitLine(sTitleLine, cDelim);
+				foreach (string sRawLine in sBody.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None))
+				{
+					if (sRawLine.Trim().Length > 0)
+					{
+						aLines.Add(SplitLine(sRawLine, cDelim));
+					}
+				}
 			}
 
 			// The table with its schema and stored rows
@@ -168,7 +207,6 @@ namespace Teltavik.Slp.AppLogic
 			DataColumn key = SlpDbServer.SlpDbServer.KeyColumn(table);
 
 			// Columns of the titles
-			List<string> aTitles = SplitLine(sTitleLine, cDelim);
 			DataColumn[] aColumns = new DataColumn[aTitles.Count];
 			int nKeyIdx = -1;
 			for (int i = 0; i < aTitles.Count; i++)
@@ -196,13 +234,8 @@ namespace Teltavik.Slp.AppLogic
 			long nMinKey = long.MaxValue;
 			long nMaxKey = long.MinValue;
 			int nImported = 0;
-			foreach (string sRawLine in sBody.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None))
+			foreach (List<string> aFields in aLines)
 			{
-				if (sRawLine.Trim().Length == 0)
-				{
-					continue;
-				}
-				List<string> aFields = SplitLine(sRawLine, cDelim);
 				string sKey = (nKeyIdx < aFields.Count) ? aFields[nKeyIdx].Trim() : string.Empty;
 				long nKey;
 				if (!long.TryParse(sKey, out nKey))
@@ -224,6 +257,8 @@ namespace Teltavik.Slp.AppLogic
 				}
 				try
 				{
+					// A line refused at a field leaves the stored record as it was
+					row.BeginEdit();
 					for (int i = 0; i < aColumns.Length && i < aFields.Count; i++)
 					{
 						if (aColumns[i] != null)
@@ -233,6 +268,7 @@ namespace Teltavik.Slp.AppLogic
 								? (object)DBNull.Value : Convert.ChangeType(sValue, aColumns[i].DataType);
 						}
 					}
+					row.EndEdit();
 					if (bNew)
 					{
 						table.Rows.Add(row);
@@ -247,6 +283,7 @@ namespace Teltavik.Slp.AppLogic
 				{
 					if (e is FormatException || e is InvalidCastException || e is OverflowException || e is ArgumentException)
 					{
+						row.CancelEdit();
 						m_aBadKeys.Add(sKey);
 						continue;
 					}
@@ -260,13 +297,19 @@ namespace Teltavik.Slp.AppLogic
 			m_SlpClient.m_DbServer.WriteTable((int)nTableId, table);
 			m_SlpClient.PluSummary = null;
 
+			SlpErrCode nErr = SlpErrCode.ERR_NONE;
 			if (bSend && nImported > 0)
 			{
 				ArrayList aCmds = new ArrayList();
 				aCmds.Add(new SlpScaleCmd(SlpScaleOp.SERVERTOSCALE, (int)nTableId, nMinKey, nMaxKey));
-				return m_SlpClient.RequestScaleOp(null, aCmds, out nRequestId);
+				nErr = m_SlpClient.RequestScaleOp(null, aCmds, out nRequestId);
 			}
-			return SlpErrCode.ERR_NONE;
+			if (nErr == SlpErrCode.ERR_NONE && m_aBadKeys.Count > 0)
+			{
+				m_sErrorMsg = "Records not imported (bad lines): " + string.Join(", ", (string[])m_aBadKeys.ToArray(typeof(string)));
+				nErr = SlpErrCode.ERR_CHECK_FILE_CONTENT;
+			}
+			return nErr;
 		}
 	}
 }

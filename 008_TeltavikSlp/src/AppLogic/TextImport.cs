@@ -7,7 +7,8 @@ namespace Teltavik.Slp.AppLogic
 {
 	/// <summary>
 	/// Imports a text file into the table the import settings name (m_nImportData), the way
-	/// DelimitedTextImport reads it: a title line of column names, then one record a line.
+	/// DelimitedTextImport reads it: a title line of column names, then one record a line, or
+	/// the XML a text export writes when the settings' format is XML.
 	/// </summary>
 	public class TextImport : DelimitedTextImport
 	{
@@ -24,9 +25,9 @@ namespace Teltavik.Slp.AppLogic
 
 		/// <summary>
 		/// Imports the file, adding new records only when the settings ask for that. When sending,
-		/// the records go to the scales in one request, and keys that could not be imported make
-		/// the import end with ERR_CHECK_FILE_CONTENT and are named in m_sErrorMsg; without
-		/// sending, the first list tells them.
+		/// the records go to the scales in one request. Keys that could not be imported make the
+		/// import end with ERR_CHECK_FILE_CONTENT and are named in m_sErrorMsg; without sending,
+		/// the first list tells them too.
 		/// </summary>
 		/// <param name="nRequestId">Request that sends them, -1 when none</param>
 		/// <param name="progress">Progress display (not used: the import is quick)</param>
@@ -35,18 +36,12 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="aList2">Sending: commands left to send (none); otherwise empty</param>
 		public SlpErrCode DoImport(out int nRequestId, ImportProgressShow progress, bool bSend, out ArrayList aList1, out ArrayList aList2)
 		{
-			m_aBadKeys.Clear();
 			SlpErrCode nErr = ImportFile((SlpDataTableId)m_ImportSettings.m_nImportData,
 				m_ImportSettings.m_TextImportOpType == DataOpType.DataOpType_add, bSend,
 				out nRequestId, out aList1, out aList2);
 			if (!bSend)
 			{
 				aList1 = new ArrayList(m_aBadKeys);
-			}
-			else if (nErr == SlpErrCode.ERR_NONE && m_aBadKeys.Count > 0)
-			{
-				m_sErrorMsg = "Records not imported (bad lines): " + string.Join(", ", (string[])m_aBadKeys.ToArray(typeof(string)));
-				nErr = SlpErrCode.ERR_CHECK_FILE_CONTENT;
 			}
 			return nErr;
 		}

@@ -31,7 +31,10 @@ namespace Teltavik.Slp.Setup
 		public bool m_bIncludeDecimal = false;
 		/// <summary>True when only the selected description fields are updated</summary>
 		public bool m_bDescUpdateFields = false;
-		/// <summary>True for a fixed layout (positions), false for separated data</summary>
+		/// <summary>
+		/// True when the fields are found by sequence number in separated data (the layout
+		/// editor's "Unfixed Location"), false when by position (its "Fixed Location")
+		/// </summary>
 		public bool m_bFixLocation = false;
 		/// <summary>Values of the sales mode, as converted (comma separated)</summary>
 		public string m_sSalesModeValue = string.Empty;

@@ -64,7 +64,9 @@ namespace Teltavik.Slp.SlpClientTools
 			SlpSetupPluImport layout = (SlpSetupPluImport)Layouts[nIdx];
 			aStrings[0] = layout.m_nNo.ToString();
 			aStrings[1] = layout.m_sName;
-			aStrings[2] = layout.m_bFixLocation ? ResourceManage.GetString("Fixed Position") : layout.m_sDataSplit;
+			// As the layout editor shows it: m_bFixLocation is its "Unfixed Location" (separated data)
+			aStrings[2] = !layout.m_bFixLocation ? ResourceManage.GetString("Fixed Location")
+				: (layout.m_sDataSplit == "\t") ? ResourceManage.GetString("Tab") : layout.m_sDataSplit;
 			listViewItemTag = layout;
 			return true;
 		}

@@ -72,7 +72,8 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Offers the tables the user may export or import, and the table asked for, in the data
-		/// combo and chooses the table asked for; a single keyboard's table is fixed.
+		/// combo and chooses the table asked for (the first offered when none is asked for, as on
+		/// a fresh site); a single keyboard's table is fixed.
 		/// </summary>
 		protected void ShowTables(int nTableAskedFor, bool bIsSingleKeyboard)
 		{
@@ -87,6 +88,10 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					m_aTables.Add((int)nTable);
 				}
+			}
+			if (nTableAskedFor == (int)SlpDataTableId.InvalidId && m_aTables.Count > 0)
+			{
+				nTableAskedFor = (int)m_aTables[0];
 			}
 			if (!m_aTables.Contains(nTableAskedFor))
 			{
