@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -8,6 +9,7 @@ using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
+using Teltavik.Slp.Utils;
 using Xunit;
 using static Slp.Tests.TestHelpers;
 
@@ -23,18 +25,19 @@ namespace Slp.Tests
 	public class PresetsJobTests : DataFolderTests
 	{
 		/// <summary>
-		/// Logs on behind the licence check with the two PLUs stored, chooses a Presets entry and
-		/// has its screen (sList) handled; the client is shut down and returned to read the tables.
+		/// Logs on behind the licence check with the two PLUs stored (or the site set up by
+		/// onSite), chooses a Presets entry and has its screen (sList) handled; the client is shut
+		/// down and returned to read the tables.
 		/// </summary>
-		private SlpClient OnPresetScreen(string sEntry, string sList, Action<Driver, Form> onList)
+		private SlpClient OnPresetScreen(string sEntry, string sList, Action<Driver, Form> onList, Action<SlpMainForm, Driver> onSite = null)
 		{
 			SlpClient client = null;
 			OnWindowThread(() =>
 			{
 				SlpMainForm main = LogOnBehindTheCheck(out client);
-				Store(client, SlpDataTableId.PLUS, 0, 101, 102);
 				using (Driver driver = new Driver(main))
 				{
+					(onSite ?? ((m, d) => Store(m.m_SlpClient, SlpDataTableId.PLUS, 0, 101, 102)))(main, driver);
 					driver.On(sList, list => onList(driver, list));
 					FindEntry(main.Menu, "Presets/" + sEntry).PerformClick();
 					Pump(1000);
@@ -47,7 +50,7 @@ namespace Slp.Tests
 		}
 
 		private SlpClient OnPresetScreen(string sEntry, string sList, string sEditor, Action<Driver, Form> onEditor,
-			Action<Driver, SelectionListControl> afterAdd)
+			Action<Driver, SelectionListControl> afterAdd, Action<SlpMainForm, Driver> onSite = null)
 		{
 			return OnPresetScreen(sEntry, sList, (driver, list) =>
 			{
@@ -59,7 +62,7 @@ namespace Slp.Tests
 				Pump(300);
 				afterAdd(driver, control);
 				list.Close();
-			});
+			}, onSite);
 		}
 
 		private static void CallHandler(object form, string sHandler, params object[] args)
@@ -81,6 +84,59 @@ namespace Slp.Tests
 			}
 		}
 
+		/// <summary>Draws a key of 40 x 30 from a point of the NET keyboard editor's main area and selects it.</summary>
+		private static Net4PresetKeyPanel DrawKey(Form editor, int nX, int nY)
+		{
+			Panel panel = Private<Panel>(editor, "panelMain");
+			CallHandler(editor, "panelMain_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, nX, nY, 0));
+			CallHandler(editor, "panelMain_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, nX + 40, nY + 30, 0));
+			CallHandler(editor, "panelMain_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, nX + 40, nY + 30, 0));
+			Net4PresetKeyPanel key = panel.Controls.OfType<Net4PresetKeyPanel>().Single(c => c.Bounds.Contains(nX + 20, nY + 15));
+			CallHandler(editor, "pnl_Click", key, EventArgs.Empty);
+			return key;
+		}
+
+		/// <summary>
+		/// Logs on again and opens the first stored NET keyboard from the entry's list, handled by
+		/// onEditor; the client is shut down and returned to read the tables.
+		/// </summary>
+		private SlpClient OnStoredNetKeyboard(Action<Driver, Form> onEditor)
+		{
+			SlpClient client = null;
+			OnWindowThread(() =>
+			{
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectNet4KeyboardType", type => Click(type, "button1"));
+					driver.On("SelectNet4TableKbd", list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						control.SelectItem(0);
+						control.buttonEdit.PerformClick();
+					});
+					driver.On("EditNet4Preset", editor => onEditor(driver, editor));
+					FindEntry(main.Menu, "Presets/NET Preset Keyboard").PerformClick();
+					Pump(1000);
+				}
+				main.Close();
+				client.Shutdown();
+			});
+			return client;
+		}
+
+		/// <summary>Defines scales of a model in the setup (a UT-V4500 used as UNI-3).</summary>
+		private static void AddScales(SlpClient client, SlpScaleModel nModel, params int[] aIds)
+		{
+			ChangeSetup<SlpScaleSettings>(client, SlpSetupType.ScaleSettings, settings =>
+			{
+				foreach (int n in aIds)
+				{
+					settings.m_aScaleDefs.Add(new SlpScaleDef { m_nId = n, m_sName = "Scale " + n, m_nModel = nModel, m_bUNI_3 = nModel == SlpScaleModel.UT_V4500 });
+				}
+			});
+		}
+
 		/// <summary>The stored rows of a table of a record whose column holds a value.</summary>
 		private static DataRow[] Stored(SlpClient client, SlpDataTableId nTableId, int nColumn, object value)
 		{
@@ -90,8 +146,9 @@ namespace Slp.Tests
 		/// <summary>
 		/// The Presets job on Index Presets: "Fruit Index" with PLU 101 on key 1 and 102 on key 2 is
 		/// stored in the index preset table and its keys in the index key table (the key rows
-		/// were handed out as new rows, and OK stopped on "Collection was modified"), the list
-		/// shows it, it opens again with its keys, and a changed name left with Cancel keeps it.
+		/// were handed out as new rows, and OK stopped on "Collection was modified") and sent to
+		/// the scale with its keys (only its name row was sent), the list shows it, it opens again
+		/// with its keys, and a changed name left with Cancel keeps it.
 		/// </summary>
 		[Fact]
 		public void IndexPresetIsStoredWithItsKeysAndOpensAgain()
@@ -120,9 +177,15 @@ namespace Slp.Tests
 				});
 				control.buttonEdit.PerformClick();
 				Pump(300);
+			}, (main, driver) =>
+			{
+				Store(main.m_SlpClient, SlpDataTableId.PLUS, 0, 101, 102);
+				AddScales(main.m_SlpClient, SlpScaleModel.K10, 1);
 			});
 
 			Assert.Equal(new[] { "Fruit Index|Not assigned" }, aListed);
+			Assert.Equal(Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 0, 1).Length,
+				client.m_DbServer.ScaleStandIn(1).ReadTable((int)SlpDataTableId.SLP_TBL_ID_KEY_INDEX1).Rows.Count);
 			Assert.Equal(new[] { "1|101|", "2|102|" }, aKeysShown);
 			Assert.Equal("Fruit Index", Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX_PRESET, 0, 1).Single()[1]);
 			Assert.Single(Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 2, 101));
@@ -251,9 +314,10 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// A UNI-7 preset stores two touch keys in their slots and opens again with them: the key
-		/// dialog stopped loading on a fresh site (no key colours), took every text as too many
-		/// lines, and its key type overwrote the key's slot.
+		/// A UNI-7 preset stores two touch keys in their slots and opens again with them, their
+		/// texts listed as text: the key dialog stopped loading on a fresh site (no key colours),
+		/// took every text as too many lines, and its key type overwrote the key's slot; the list
+		/// showed the texts with their font codes.
 		/// </summary>
 		[Fact]
 		public void Uni7PresetStoresTwoKeysAndOpensAgain()
@@ -283,7 +347,7 @@ namespace Slp.Tests
 			});
 
 			Assert.Single(Stored(client, SlpDataTableId.TBL_UNI7_PRESETS, 1, "Fruit U7"));
-			Assert.Equal(2, aReopened.Count(s => s.EndsWith("Apple") || s.EndsWith("Pear")));
+			Assert.Equal(new[] { "1|Apple", "2|Pear" }, aReopened);
 			Assert.Equal(new[] { "0", "1" }, new[] { 101, 102 }.Select(n => Convert.ToString(Stored(client, SlpDataTableId.UNI7_PRESET_KEY_TABLE, 4, n).Single()[3])));
 		}
 
@@ -304,13 +368,9 @@ namespace Slp.Tests
 				driver.On("EditNet4Preset", editor =>
 				{
 					Private<TextBox>(editor, "textBoxName").Text = "Fruit NET";
-					Panel panel = Private<Panel>(editor, "panelMain");
 					foreach (int n in new[] { 0, 1 })
 					{
-						CallHandler(editor, "panelMain_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, 6 + 50 * n, 6, 0));
-						CallHandler(editor, "panelMain_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, 46 + 50 * n, 36, 0));
-						CallHandler(editor, "panelMain_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, 46 + 50 * n, 36, 0));
-						CallHandler(editor, "pnl_Click", panel.Controls.OfType<Net4PresetKeyPanel>().OrderBy(c => c.Left).Last(), EventArgs.Empty);
+						DrawKey(editor, 6 + 50 * n, 6);
 						driver.On("EditNet4PresetKey", key =>
 						{
 							Private<ComboBox>(key, "comboBoxKeyType").SelectedItem = "PLU";
@@ -329,33 +389,149 @@ namespace Slp.Tests
 			Assert.Single(Stored(client, SlpDataTableId.NetTk4KbdTable, 1, "Fruit NET"));
 			Assert.Equal(9, Stored(client, SlpDataTableId.AUTO_PRESET_KEY_DATA, 0, 1).Length);
 
-			OnWindowThread(() =>
+			client = OnStoredNetKeyboard((driver, editor) =>
 			{
-				SlpMainForm main = LogOnBehindTheCheck(out client);
-				using (Driver driver = new Driver(main))
-				{
-					driver.On("SelectNet4KeyboardType", type => Click(type, "button1"));
-					driver.On("SelectNet4TableKbd", list =>
-					{
-						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
-						control.SelectItem(0);
-						control.buttonEdit.PerformClick();
-					});
-					driver.On("EditNet4Preset", editor =>
-					{
-						nShown = Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().Count();
-						Private<TextBox>(editor, "textBoxName").Text = "Changed";
-						driver.m_aAnswers.Enqueue(DialogResult.No);
-						editor.Close();
-					});
-					FindEntry(main.Menu, "Presets/NET Preset Keyboard").PerformClick();
-					Pump(1000);
-				}
-				main.Close();
-				client.Shutdown();
+				nShown = Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().Count();
+				Private<TextBox>(editor, "textBoxName").Text = "Changed";
+				driver.m_aAnswers.Enqueue(DialogResult.No);
+				editor.Close();
 			});
 			Assert.Equal(2, nShown);
 			Assert.Single(Stored(client, SlpDataTableId.NetTk4KbdTable, 1, "Fruit NET"));
+		}
+
+		/// <summary>
+		/// Three keys drawn on a NET keyboard, the third moved and each given a text, reopen
+		/// where and as they were stored in their group and page, and a key's dialog shows its
+		/// text and closes without asking: the dialog, the key and the group list read other
+		/// columns than the editor writes, a move wrote the key's cell into the keyboard number,
+		/// and a third key broke the key table's key.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardKeysReopenWhereAndAsStored()
+		{
+			List<string> aDrawn = null, aReopened = null;
+			string sKeyText = null;
+			// The keys shown (where, with their texts), then the groups and pages listed
+			Func<Form, List<string>> keys = editor => Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>()
+				.Select(k => k.Bounds + Private<string>(k, "_Desc").Replace("\r\n", string.Empty)).OrderBy(s => s)
+				.Concat(Listed(Private<ListView>(editor, "listViewGroup"))).Concat(Private<ListBox>(editor, "listBoxPage").Items.Cast<string>()).ToList();
+			OnPresetScreen("NET Preset Keyboard", "SelectNet4KeyboardType", (driver, type) =>
+			{
+				driver.On("EditNet4Preset", editor =>
+				{
+					Private<TextBox>(editor, "textBoxName").Text = "Fruit NET";
+					foreach (int n in new[] { 0, 1, 2 })
+					{
+						Net4PresetKeyPanel key = DrawKey(editor, 6 + 50 * (n % 2), 6 + 40 * (n / 2));
+						if (n == 2)
+						{
+							// The third key is dragged 50 to the right.
+							CallHandler(key, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+							CallHandler(key, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 55, 5, 0));
+							CallHandler(key, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 55, 5, 0));
+						}
+						driver.On("EditNet4PresetKey", dialog =>
+						{
+							Private<TextBox>(dialog, "textKeyText").Text = "Key" + n;
+							Click(dialog, "buttonOK");
+						});
+						Click(editor, "buttonEdit");
+						Pump(200);
+					}
+					aDrawn = keys(editor);
+					Click(editor, "buttonSave");
+					Click(editor, "buttonBack");
+				});
+				driver.On("SelectNet4TableKbd", list => Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick());
+				Click(type, "button1");
+			});
+
+			OnStoredNetKeyboard((driver, editor) =>
+			{
+				aReopened = keys(editor);
+				CallHandler(editor, "pnl_Click", Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().OrderBy(k => k.Left).First(), EventArgs.Empty);
+				driver.On("EditNet4PresetKey", dialog =>
+				{
+					sKeyText = Private<TextBox>(dialog, "textKeyText").Text;
+					Click(dialog, "buttonCancel");
+				});
+				Click(editor, "buttonEdit");
+				Pump(200);
+				Assert.Empty(driver.m_aBoxTexts);
+				editor.Close();
+			});
+			Assert.Equal(new[] { "Key0", "Key1", "Key2" }, aDrawn.Where(k => k.Contains("}")).Select(k => k.Split('}')[1]).OrderBy(k => k));
+			Assert.Equal(aDrawn, aReopened);
+			Assert.Equal("Key0", sKeyText.Replace("\r\n", string.Empty));
+		}
+
+		/// <summary>
+		/// A preset chosen for two scales in its Assign list is shown chosen for both when the list
+		/// is opened again: the SR, memo, UNI-3 and UNI-7 assignments were stored in other fields
+		/// of the scale than their lists read.
+		/// </summary>
+		[Theory]
+		[InlineData("SR Presets", "AssignSrPresets", SlpScaleModel.SS_MODEL_X2TOUCH_AIO_WEIGHER, (int)SlpDataTableId.SISC_TABLE_SRPRESETS)]
+		[InlineData("Memo Presets", "AssignMemoPresets", SlpScaleModel.MSCU12G, (int)SlpDataTableId.PRESET_MEMO)]
+		[InlineData("WM-AI Memo Presets", "AssignWMAIMemoPresets", SlpScaleModel.SCALE_UNIFIED, (int)SlpDataTableId.TBL_WMAIMEMOPRESETS)]
+		[InlineData("UNI-3 Presets", "AssignUni3Presets", SlpScaleModel.UT_V4500, (int)SlpDataTableId.DT_EXT_UNI3_PRESET_LIST)]
+		[InlineData("UNI-7 Presets", "AssignUni7Presets", SlpScaleModel.UNI_7, (int)SlpDataTableId.TBL_UNI7_PRESETS)]
+		public void AssignListKeepsThePresetOfTwoScales(string sEntry, string sList, SlpScaleModel nModel, int nTableId)
+		{
+			List<int> aShown = null;
+			OnPresetScreen(sEntry, sList, (driver, list) =>
+			{
+				foreach (ComboBox combo in Private<ArrayList>(list, "m_aScaleKbdCtrls"))
+				{
+					combo.SelectedIndex = 1;
+				}
+				list.Close();
+			}, (main, driver) =>
+			{
+				Store(main.m_SlpClient, (SlpDataTableId)nTableId, 1, 1);
+				AddScales(main.m_SlpClient, nModel, 1, 2);
+			});
+			OnPresetScreen(sEntry, sList, (driver, list) =>
+			{
+				aShown = Private<ArrayList>(list, "m_aScaleKbdCtrls").Cast<ComboBox>().Select(c => c.SelectedIndex).ToList();
+				list.Close();
+			}, (main, driver) => { });
+			Assert.Equal(new[] { 1, 1 }, aShown);
+		}
+
+		/// <summary>
+		/// A UT-V4500 scale ticked "Used as UNI-3" in the setup utility's Scale Setup is offered by
+		/// the UNI-3 list: Scale Setup kept the tick only for UNI-7 scales.
+		/// </summary>
+		[Fact]
+		public void Uni3ListOffersAScaleTickedInScaleSetup()
+		{
+			int nOffered = 0;
+			OnPresetScreen("UNI-3 Presets", "AssignUni3Presets", (driver, list) =>
+			{
+				nOffered = Private<ArrayList>(list, "m_aScaleKbdCtrls").Count;
+				list.Close();
+			}, (main, driver) =>
+			{
+				driver.On("SetupUtility", setup =>
+				{
+					driver.On("SelectScaleSetup", scales =>
+					{
+						Private<NumTextBox>(scales, "numTextId").NumValue = 1;
+						Private<TextBox>(scales, "textName").Text = "Deli";
+						ComboBox model = Private<ComboBox>(scales, "comboModel");
+						model.SelectedIndex = model.Items.IndexOf(SlpUtils.GetScaleModelName(SlpScaleModel.UT_V4500));
+						Private<CheckBox>(scales, "checkUni3").Checked = true;
+						Click(scales, "buttonAdd");
+						scales.Close();
+					});
+					ScreenJobsTests.OpenSetupItem(setup, SetupUtilMenu.Scales);
+					setup.Close();
+				});
+				ScreenJobsTests.Choose(main, "File/Setup Utility");
+			});
+			Assert.Equal(1, nOffered);
 		}
 	}
 }

@@ -1904,13 +1904,35 @@ namespace Teltavik.Slp.AppLogic
 		}
 
 		/// <summary>
-		/// Sends a record of a table to the scales of the database open.
+		/// The key tables of the presets whose keys are kept apart, by preset table: a preset is
+		/// sent with its keys (its list stores the keys before the send, for the scale to receive
+		/// the record with its keys).
+		/// </summary>
+		private static readonly Dictionary<SlpDataTableId, SlpDataTableId> s_aPresetKeyTables = new Dictionary<SlpDataTableId, SlpDataTableId>
+		{
+			{ SlpDataTableId.SLP_TBL_ID_KEY_INDEX_PRESET, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1 },
+			{ SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY_PRESET, SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1 },
+			{ SlpDataTableId.SISC_TABLE_SRPRESETS, SlpDataTableId.PresetKeys },
+			{ SlpDataTableId.DT_EXT_UNI3_PRESET_LIST, SlpDataTableId.UNI3_PRESET_KEY_TABLE },
+			{ SlpDataTableId.TBL_UNI7_PRESETS, SlpDataTableId.UNI7_PRESET_KEY_TABLE }
+		};
+
+		/// <summary>
+		/// Sends a record of a table to the scales of the database open (a preset with its keys,
+		/// s_aPresetKeyTables).
 		/// </summary>
 		/// <param name="nTableId">Table id</param>
 		/// <param name="nRecNo">Record (key)</param>
 		public SlpErrCode SendToScale(SlpDataTableId nTableId, long nRecNo)
 		{
-			DoOnScales(null, TableCmd(nTableId, nRecNo, nRecNo, false, null));
+			ArrayList aCmds = new ArrayList { TableCmd(nTableId, nRecNo, nRecNo, false, null) };
+			SlpDataTableId nKeysId;
+			if (s_aPresetKeyTables.TryGetValue(nTableId, out nKeysId))
+			{
+				aCmds.Add(TableCmd(nKeysId, nRecNo, nRecNo, false, null));
+			}
+			int nRequestId;
+			RequestScaleOp(null, aCmds, out nRequestId);
 			return SlpErrCode.ERR_NONE;
 		}
 
@@ -2453,7 +2475,7 @@ namespace Teltavik.Slp.AppLogic
 		/// </summary>
 		public SlpErrCode AssignSrPresetToScale(int nScaleId, int nIndexId, out int nOldId)
 		{
-			nOldId = AssignedId(nScaleId, def => def.m_nIndexPresetId, (def, id) => def.m_nIndexPresetId = id, nIndexId);
+			nOldId = AssignedId(nScaleId, def => def.m_nKeyboardId, (def, id) => def.m_nKeyboardId = id, nIndexId);
 			return AssignToScale(nScaleId, "self-service preset", nIndexId);
 		}
 
@@ -2468,7 +2490,7 @@ namespace Teltavik.Slp.AppLogic
 		public SlpErrCode AssignKeyboardToScale(int nScaleId, int nMachineId, int nKeyboardId, bool bSend, out int nLockedId)
 		{
 			nLockedId = 0;
-			AssignedId(nScaleId, def => def.m_nKeyboardId, (def, id) => def.m_nKeyboardId = id, nKeyboardId);
+			AssignedId(nScaleId, def => def.m_nMemoPresetId, (def, id) => def.m_nMemoPresetId = id, nKeyboardId);
 			return AssignToScale(nScaleId, "keyboard (machine " + nMachineId.ToString() + ")", nKeyboardId);
 		}
 
@@ -2478,7 +2500,7 @@ namespace Teltavik.Slp.AppLogic
 		public SlpErrCode AssignUni3PresetToScale(int nScaleId, int nIndexId, long nRecNo, bool bSend, out int nWarningStatus)
 		{
 			nWarningStatus = 0;
-			AssignedId(nScaleId, def => def.m_nMemoPresetId, (def, id) => def.m_nMemoPresetId = id, nIndexId);
+			AssignedId(nScaleId, def => def.m_nKeyboardId, (def, id) => def.m_nKeyboardId = id, nIndexId);
 			return AssignToScale(nScaleId, "Uni-3 preset " + nIndexId.ToString() + " record", nRecNo);
 		}
 
@@ -2488,7 +2510,7 @@ namespace Teltavik.Slp.AppLogic
 		public SlpErrCode AssignUni7PresetToScale(int nScaleId, int nIndexId, long nRecNo, out int nCount)
 		{
 			nCount = 1;
-			AssignedId(nScaleId, def => def.m_nMemoPresetId, (def, id) => def.m_nMemoPresetId = id, nIndexId);
+			AssignedId(nScaleId, def => def.m_nKeyboardId, (def, id) => def.m_nKeyboardId = id, nIndexId);
 			return AssignToScale(nScaleId, "Uni-7 preset " + nIndexId.ToString() + " record", nRecNo);
 		}
 

@@ -5,16 +5,16 @@ namespace Teltavik.Slp.ScaleDb
 	/// </summary>
 	public enum DB_NET2_PRESET
 	{
-		DataId = 0,
-		BackgroundColor = 1,
-		TextColor = 2,
-		SubBackgroundColor = 3,
-		SubTextColor = 4,
-		KeyMode = 5,
-		Shape = 6,
-		TitleIndex = 7,
-		DescText = 8,
-		IconId = 9,
-		FontSize = 10
+		DataId = 14,
+		BackgroundColor = 6,
+		TextColor = 7,
+		SubBackgroundColor = 8,
+		SubTextColor = 9,
+		KeyMode = 13,
+		Shape = 12,
+		TitleIndex = 18,
+		DescText = 16,
+		IconId = 17,
+		FontSize = 20
 	}
 }

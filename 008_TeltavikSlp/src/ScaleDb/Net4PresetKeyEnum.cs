@@ -5,9 +5,9 @@ namespace Teltavik.Slp.ScaleDb
 	/// </summary>
 	public enum Net4PresetKeyEnum
 	{
-		No = 0,
-		TitleIndex = 1,
-		Width = 2,
-		Height = 3
+		No = 5,
+		TitleIndex = 18,
+		Width = 10,
+		Height = 11
 	}
 }

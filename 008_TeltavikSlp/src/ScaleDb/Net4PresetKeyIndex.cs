@@ -7,9 +7,9 @@ namespace Teltavik.Slp.ScaleDb
 	{
 		RecNo = 0,
 		KeyId = 1,
-		GroupKeyName = 2,
-		GroupPageName = 3,
-		PanelNo = 4,
+		PanelNo = 2,
+		GroupKeyName = 3,
+		GroupPageName = 4,
 		KeyNo = 5,
 		BColor = 6,
 		TColor = 7,
@@ -28,13 +28,13 @@ namespace Teltavik.Slp.ScaleDb
 		Font = 20,
 		BtnWidth = 21,
 		BtnHeight = 22,
-		ButtonHeightKey = 23,
-		SubFont = 24,
-		SubMainBColor = 25,
-		SubMainTColor = 26,
-		SubSubBColor = 27,
-		SubSubTColor = 28,
-		PresetKeyGroupName = 29,
-		PresetKeyPageName = 30
+		SubFont = 23,
+		SubMainBColor = 24,
+		SubMainTColor = 25,
+		SubSubBColor = 26,
+		SubSubTColor = 27,
+		PresetKeyGroupName = 28,
+		PresetKeyPageName = 29,
+		ButtonHeightKey = 30
 	}
 }

@@ -5,6 +5,6 @@ namespace Teltavik.Slp.ScaleDb
 	/// </summary>
 	public enum PresetkeyTableItemConstants
 	{
-		KeyId = 0
+		KeyId = 1
 	}
 }

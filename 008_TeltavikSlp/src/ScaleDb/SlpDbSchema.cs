@@ -502,11 +502,13 @@ table AUTO_PRESET_KEY_DATA
 	+	KeyLocation	int
 	+	IsAutoLayout	int
 table BasePreset dn_scpreset_key KEY_FILE_DATA
-	TablePresetKey.KEY_LOCATION	KeyLocation	int
-	TablePresetKey.KEY_GROUP	GroupNo	int
-	PRESET_KEYBOARD_COL.PAGE_NO	PageNo	int
-	TablePresetKey.KEY_ID	KeyId	int	key
-	PRESET_KEYBOARD_COL.KEY_NO	KeyNo	int
+# A key as the NET keyboard editor (EditNet4Preset) writes and reads it: keyboard, key, area, group, page, cell.
+	Net4PresetKeyIndex.RecNo	KeyboardNo	int	key
+	Net4PresetKeyIndex.KeyId	KeyId	int	key
+	Net4PresetKeyIndex.PanelNo	KeyLocation	int
+	Net4PresetKeyIndex.GroupKeyName	GroupNo	int
+	Net4PresetKeyIndex.GroupPageName	PageNo	int
+	Net4PresetKeyIndex.KeyNo	KeyNo	int
 	PresetKeyField.LAYOUT_KEY_ID	LayoutKeyId	int
 	0	F0	int	key
 	1	F1	int	key

@@ -1,24 +1,25 @@
 namespace Teltavik.Slp.SlpApp
 {
 	/// <summary>
-	/// Columns of a preset key record (Net4 key editor).
+	/// Columns of a Net4 preset key record as the key editor reads them (its SaveData writes
+	/// them by number).
 	/// </summary>
 	public enum PresetKeysField
 	{
-		nKeyType = 0,
-		nImgId = 1,
-		Color1 = 2,
-		Color2 = 3,
-		Color3 = 4,
-		Color4 = 5,
-		nPresetType = 6,
-		nData = 7,
-		nData2 = 8,
-		FontSize = 9,
-		nLocation = 10,
-		nWidth = 11,
-		nHeight = 12,
-		nTitleHeight = 13,
-		sDesc = 14
+		nKeyType = 13,
+		nImgId = 17,
+		Color1 = 6,
+		Color2 = 7,
+		Color3 = 8,
+		Color4 = 9,
+		nPresetType = 12,
+		nData = 14,
+		nData2 = 15,
+		FontSize = 20,
+		nLocation = 5,
+		nWidth = 10,
+		nHeight = 11,
+		nTitleHeight = 18,
+		sDesc = 16
 	}
 }

@@ -9,6 +9,7 @@ using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.UI.WinControls;
+using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
 {
@@ -237,18 +238,20 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 		}
 
-		/// <summary>Shows a slot's key text in its list item.</summary>
+		/// <summary>Shows a slot's key text in its list item (a touch key's without its font codes).</summary>
 		private void RefreshItem(ListViewItem item)
 		{
 			int nFirst, nEnd;
 			ArrayList aSlots = GetSlots(out nFirst, out nEnd);
 			DataRow row = (DataRow)aSlots[(int)item.Tag];
 			string sText = string.Empty;
-			if (row != null)
+			if (row != null && SelectedKeySet == KeySet.Touch)
 			{
-				sText = (SelectedKeySet == KeySet.Touch)
-					? m_tableUni7PresetKeys.GetStringValue(row, (int)UNI7_PRESETS_KEY_FIELDS.KEY_DESCRIPTION)
-					: KeyTable.GetStringValue(row, COL_HARD_KEY_TEXT);
+				SlpDescTextUtils.GetUni7FontAsText(m_tableUni7PresetKeys.GetStringValue(row, (int)UNI7_PRESETS_KEY_FIELDS.KEY_DESCRIPTION), out sText);
+			}
+			else if (row != null)
+			{
+				sText = KeyTable.GetStringValue(row, COL_HARD_KEY_TEXT);
 			}
 			item.SubItems[1].Text = sText.Replace("\r", string.Empty).Replace('\n', ' ');
 		}

@@ -225,7 +225,7 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			SlpScaleModel nModel = SelectedModel;
 			bool bIz = nModel == SlpScaleModel.Iz7000;
-			this.checkUni3.Enabled = nModel == SlpScaleModel.UNI7;
+			this.checkUni3.Enabled = nModel == SlpScaleModel.UNI7 || nModel == SlpScaleModel.UT_V4500;
 			this.numTextDept.Enabled = SlpUtils.IsNet4Scale(nModel);
 			this.textHostName.Enabled = !SlpUtils.IsNet4Scale(nModel);
 			this.numTextMachineNo.Enabled = bIz;
@@ -349,7 +349,7 @@ namespace Teltavik.Slp.SlpClientTools
 			scale.m_nModel = nModel;
 			int nGroupIdx = this.comboGroup.SelectedIndex - 1;
 			scale.m_nScaleGroupNo = (nGroupIdx >= 0) ? ((SlpScaleGroupDef)m_Scales.m_aScaleGroupDefs[nGroupIdx]).m_nId : 0;
-			scale.m_bUNI_3 = (nModel == SlpScaleModel.UNI7) && this.checkUni3.Checked;
+			scale.m_bUNI_3 = (nModel == SlpScaleModel.UNI7 || nModel == SlpScaleModel.UT_V4500) && this.checkUni3.Checked;
 			scale.m_bSelfService = this.checkSelfService.Checked;
 			return scale;
 		}
