@@ -314,6 +314,44 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A new UNI-3 bench preset is stored with its self-service keys, opens again with them, and
+		/// the scale holds them: they were sent under another table id than stored, so none went.
+		/// </summary>
+		[Fact]
+		public void Uni3BenchPresetSendsItsSelfServiceKeys()
+		{
+			int nReopened = 0;
+			SlpClient client = OnPresetScreen("UNI-3 Presets", "AssignUni3Presets", "EditUni3Preset", (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textName").Text = "Bench U3";
+				Click(editor, "buttonOK");
+			}, (driver, control) =>
+			{
+				control.SelectItem(0);
+				driver.On("EditUni3Preset", editor =>
+				{
+					nReopened = ((EditUni3Preset)editor).m_aSelfPresetKeyRows.Cast<DataRow>().Count(r => r != null);
+					editor.Close();
+				});
+				control.buttonEdit.PerformClick();
+				Pump(300);
+			}, (main, driver) =>
+			{
+				AddScales(main.m_SlpClient, SlpScaleModel.UT_V4500, 1);
+				driver.On("BenSelUni3KeyboardType", type =>
+				{
+					All(type).OfType<RadioButton>().Last().Checked = true;
+					type.AcceptButton.PerformClick();
+				});
+			});
+
+			int nStored = Stored(client, SlpDataTableId.UNI3_SELF_PRESET_KEY_TABLE, 0, 1).Length;
+			Assert.NotEqual(0, nStored);
+			Assert.Equal(nStored, nReopened);
+			Assert.Equal(nStored, client.m_DbServer.ScaleStandIn(1).ReadTable((int)SlpDataTableId.UNI3_SELF_PRESET_KEY_TABLE).Rows.Count);
+		}
+
+		/// <summary>
 		/// A UNI-7 preset stores two touch keys in their slots and opens again with them, their
 		/// texts listed as text: the key dialog stopped loading on a fresh site (no key colours),
 		/// took every text as too many lines, and its key type overwrote the key's slot; the list
