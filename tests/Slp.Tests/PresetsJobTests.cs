@@ -125,6 +125,43 @@ namespace Slp.Tests
 			return client;
 		}
 
+		/// <summary>Makes a new NET keyboard "Fruit NET" from the Presets menu: onEditor works its editor, then Save.</summary>
+		private void OnNewNetKeyboard(Action<Driver, Form> onEditor)
+		{
+			OnPresetScreen("NET Preset Keyboard", "SelectNet4KeyboardType", (driver, type) =>
+			{
+				driver.On("EditNet4Preset", editor =>
+				{
+					Private<TextBox>(editor, "textBoxName").Text = "Fruit NET";
+					onEditor(driver, editor);
+					Click(editor, "buttonSave");
+					Click(editor, "buttonBack");
+				});
+				driver.On("SelectNet4TableKbd", list => Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick());
+				Click(type, "button1");
+			});
+		}
+
+		/// <summary>Gives the selected key of a NET keyboard a text through its key dialog.</summary>
+		private static void SetKeyText(Driver driver, Form editor, string sText)
+		{
+			driver.On("EditNet4PresetKey", dialog =>
+			{
+				Private<TextBox>(dialog, "textKeyText").Text = sText;
+				Click(dialog, "buttonOK");
+			});
+			Click(editor, "buttonEdit");
+			Pump(200);
+		}
+
+		/// <summary>The keys a NET keyboard editor shows (where, with their texts), then the groups and pages listed.</summary>
+		private static List<string> NetKeys(Form editor)
+		{
+			return Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>()
+				.Select(k => k.Bounds + Private<string>(k, "_Desc").Replace("\r\n", string.Empty)).OrderBy(s => s)
+				.Concat(Listed(Private<ListView>(editor, "listViewGroup"))).Concat(Private<ListBox>(editor, "listBoxPage").Items.Cast<string>()).ToList();
+		}
+
 		/// <summary>Defines scales of a model in the setup (a UT-V4500 used as UNI-3).</summary>
 		private static void AddScales(SlpClient client, SlpScaleModel nModel, params int[] aIds)
 		{
@@ -412,10 +449,7 @@ namespace Slp.Tests
 		{
 			List<string> aDrawn = null, aReopened = null;
 			string sKeyText = null;
-			// The keys shown (where, with their texts), then the groups and pages listed
-			Func<Form, List<string>> keys = editor => Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>()
-				.Select(k => k.Bounds + Private<string>(k, "_Desc").Replace("\r\n", string.Empty)).OrderBy(s => s)
-				.Concat(Listed(Private<ListView>(editor, "listViewGroup"))).Concat(Private<ListBox>(editor, "listBoxPage").Items.Cast<string>()).ToList();
+			Func<Form, List<string>> keys = NetKeys;
 			OnPresetScreen("NET Preset Keyboard", "SelectNet4KeyboardType", (driver, type) =>
 			{
 				driver.On("EditNet4Preset", editor =>
@@ -464,6 +498,92 @@ namespace Slp.Tests
 			Assert.Equal(new[] { "Key0", "Key1", "Key2" }, aDrawn.Where(k => k.Contains("}")).Select(k => k.Split('}')[1]).OrderBy(k => k));
 			Assert.Equal(aDrawn, aReopened);
 			Assert.Equal("Key0", sKeyText.Replace("\r\n", string.Empty));
+		}
+
+		/// <summary>
+		/// A NET key copied and pasted at another point of its area reopens as pasted, with the
+		/// copied key's size and text: paste wrote the new key into other columns than the editor's.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardKeyCopiedAndPastedReopens()
+		{
+			List<string> aPasted = null, aReopened = null;
+			OnNewNetKeyboard((driver, editor) =>
+			{
+				DrawKey(editor, 6, 6);
+				SetKeyText(driver, editor, "Apple");
+				CallHandler(editor, "menu_Copy_Click", null, EventArgs.Empty);
+				// A click 50 to the right, then Paste from the area's menu
+				CallHandler(editor, "panelMain_MouseDown", Private<Panel>(editor, "panelMain"), new MouseEventArgs(MouseButtons.Left, 1, 56, 6, 0));
+				CallHandler(editor, "menu_Paste_Click", null, EventArgs.Empty);
+				Pump(200);
+				aPasted = NetKeys(editor);
+			});
+			OnStoredNetKeyboard((driver, editor) =>
+			{
+				aReopened = NetKeys(editor);
+				editor.Close();
+			});
+			Assert.Equal(2, aPasted.Count(k => k.EndsWith("}Apple")));
+			Assert.Equal(aPasted, aReopened);
+		}
+
+		/// <summary>
+		/// A NET keyboard's group named again, a page given another page's keys and a group given
+		/// another group's keys (with its pages) reopen so: the group and page dialogs read and
+		/// wrote other columns than the editor's.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardGroupsAndPagesRenamedAndCopiedReopen()
+		{
+			List<string> aCopied = null, aReopened = null;
+			// Shows the last page of group 2
+			Action<Form> toCopy = editor =>
+			{
+				ListView groups = Private<ListView>(editor, "listViewGroup");
+				groups.Items[1].Focused = true;
+				groups.Items[1].Selected = true;
+				ListBox pages = Private<ListBox>(editor, "listBoxPage");
+				pages.SelectedIndex = pages.Items.Count - 1;
+				Pump(200);
+			};
+			OnNewNetKeyboard((driver, editor) =>
+			{
+				DrawKey(editor, 6, 6);
+				SetKeyText(driver, editor, "Apple");
+				// Group 1 named "Fruit" again (its number), a page 2 and a group 2 added, through the name dialog
+				foreach (string sName in new[] { "Fruit", "Page 2", "Veg" })
+				{
+					driver.On("EditNet4GroupPageName", dialog =>
+					{
+						if (sName == "Fruit")
+						{
+							Private<NumericUpDown>(dialog, "numericGroupNo").Value = 1;
+						}
+						Private<TextBox>(dialog, "textBoxName").Text = sName;
+						dialog.AcceptButton.PerformClick();
+					});
+					Click(editor, sName == "Page 2" ? "buttonPageAdd" : "buttonGroupAdd");
+				}
+				// Page 2 takes page 1's keys, then group 2 group 1's (the first offered each time)
+				Private<ListBox>(editor, "listBoxPage").SelectedIndex = 1;
+				driver.On("SelectNet4PresetGroupPage", select => Click(select, "buttonSelect"));
+				Click(editor, "buttonPageCopy");
+				toCopy(editor);
+				driver.On("SelectNet4PresetGroupPage", select => Click(select, "buttonSelect"));
+				Click(editor, "buttonGroupCopy");
+				toCopy(editor);
+				aCopied = NetKeys(editor);
+			});
+			OnStoredNetKeyboard((driver, editor) =>
+			{
+				toCopy(editor);
+				aReopened = NetKeys(editor);
+				editor.Close();
+			});
+			Assert.Equal(new[] { "1|Fruit", "2|Veg", "Preset Key Page 1", "Page 2" }, aCopied.Where(k => !k.Contains("}")));
+			Assert.Single(aCopied, k => k.EndsWith("}Apple"));
+			Assert.Equal(aCopied, aReopened);
 		}
 
 		/// <summary>
