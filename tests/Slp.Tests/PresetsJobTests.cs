@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.Setup;
+using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.UI.WinControls;
 using Teltavik.Slp.Utils;
@@ -584,6 +585,78 @@ namespace Slp.Tests
 			Assert.Equal(new[] { "1|Fruit", "2|Veg", "Preset Key Page 1", "Page 2" }, aCopied.Where(k => !k.Contains("}")));
 			Assert.Single(aCopied, k => k.EndsWith("}Apple"));
 			Assert.Equal(aCopied, aReopened);
+		}
+
+		/// <summary>
+		/// With automated preset keys ticked in General Settings (listed without a name), a PLU saved
+		/// in Data > PLU with preset group 1 gets a key of a NET keyboard's main area set to automated
+		/// keys (a default layout key for group 1's PLUs, "Automated key layout" ticked): the key,
+		/// layout, area and assignment tables lacked the names the automated keys are found by, the
+		/// layout had no group, the PLU list worked on other keys than the editor's and the PLU kept
+		/// its group where it wasn't read.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardAutomatedPresetPlacesAPluWhenItIsSaved()
+		{
+			OnNewNetKeyboard((driver, editor) =>
+			{
+				driver.On("EditNet4PresetLayout", layout =>
+				{
+					driver.On("EditNet4PresetLayoutKey", key =>
+					{
+						Private<CheckBox>(key, "checkBoxAvailAutoKey").Checked = true;
+						Click(key, "buttonOK");
+					});
+					Press(layout, ButtonEx.ButtonTypes.Add);
+					Press(layout, ButtonEx.ButtonTypes.OK);
+				});
+				Click(editor, "buttonDefKeyLayout");
+				// Ticked, the area asks to take the default layout
+				Private<CheckBox>(editor, "checkBoxAutoLayout").Checked = true;
+				Assert.Single(driver.m_aBoxTexts);
+				driver.m_aBoxTexts.Clear();
+			});
+			SlpClient client = null;
+			OnWindowThread(() =>
+			{
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						driver.On("EditGeneralSetup", general =>
+						{
+							CheckedListBox settings = Private<CheckedListBox>(general, "checkedListBoxGeneral");
+							settings.SetItemChecked(settings.Items.IndexOf("Automated preset keys (NET keyboards)"), true);
+							Click(general, "buttonOK");
+						});
+						ScreenJobsTests.OpenSetupItem(setup, SetupUtilMenu.General);
+						setup.Close();
+					});
+					ScreenJobsTests.Choose(main, "File/Setup Utility");
+					Pump(600);
+					driver.On("PluListForm", list =>
+					{
+						driver.On("EditPlu", editor =>
+						{
+							All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<ComboBox>().Single(c => ((SlpField)c.Tag).m_nId == PluField.PRESET_KEY_GROUP).SelectedIndex = 1;
+							Click(editor, "buttonSave");
+							Click(editor, "buttonClose");
+						});
+						Click(list, "buttonAdd");
+						Pump(600);
+						list.Close();
+					});
+					ScreenJobsTests.Choose(main, "Data/PLU");
+					Pump(600);
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+				main.Close();
+				client.Shutdown();
+			});
+			// The new PLU 103's key: area 1, group 1, page 1, on layout key 1
+			DataRow key = Stored(client, SlpDataTableId.dn_scpreset_key, 14, 103).Single();
+			Assert.Equal(new object[] { 1, 1, 1, 1 }, new object[] { key[2], key[3], key[4], key[31] });
 		}
 
 		/// <summary>

@@ -1,11 +1,12 @@
 namespace Teltavik.Slp.ScaleDb
 {
 	/// <summary>
-	/// Columns of the Net4 default layout assignment table (column 0 is the layout number).
+	/// Columns of the Net4 default layout assignment table as AssignPlusDragDrop writes them
+	/// (keyboard, area, layout key, PLU).
 	/// </summary>
 	public static class DefLayoutAssign_Table
 	{
-		public const int LAYOUTKEYID = 1;
-		public const int PLUNO = 2;
+		public const int LAYOUTKEYID = 2;
+		public const int PLUNO = 3;
 	}
 }

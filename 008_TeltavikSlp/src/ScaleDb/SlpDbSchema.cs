@@ -475,10 +475,11 @@ table IzOperators IZ_PLU_DATA_FIXED_LIST_NO IZ_PLU_DATA_CLASSIFICATION IZ_PLU_DA
 	0	F0	int	key
 	1	F1	string
 table AUTO_PRESET_KEY_DATA
+# An area's flag of automated preset keys is column 1, where the NET keyboard editor keeps it.
 	AutoPresetKeyData.KEYBOARD_NO	KeyboardNo	int	key
 	AutoPresetKeyData.KEY_AREA_TYPE	KeyAreaType	int	key
-	AutoPresetKeyData.KEY_LOCATION	KeyLocation	int
 	Config_Table.ISAUTOLAYOUT	IsAutoLayout	int
+	AutoPresetKeyData.KEY_LOCATION	KeyLocation	int
 	0	F0	int
 	2	F2	int
 	3	F3	int
@@ -501,14 +502,18 @@ table AUTO_PRESET_KEY_DATA
 	+	KeyAreaType	int
 	+	KeyLocation	int
 	+	IsAutoLayout	int
-table BasePreset dn_scpreset_key KEY_FILE_DATA
-# A key as the NET keyboard editor (EditNet4Preset) writes and reads it: keyboard, key, area, group, page, cell.
+table BasePreset dn_scpreset_key KEY_FILE_DATA KEYBOARD_LAYOUT_DATA
+# A key as the NET keyboard editor (EditNet4Preset) writes and reads it: keyboard, key, area, group, page, cell,
+# type and data, and the default layout key it was placed by (the automated preset keys' filters). A default
+# layout key (EditNet4PresetLayoutKey) has the same columns.
 	Net4PresetKeyIndex.RecNo	KeyboardNo	int	key
 	Net4PresetKeyIndex.KeyId	KeyId	int	key
-	Net4PresetKeyIndex.PanelNo	KeyLocation	int
-	Net4PresetKeyIndex.GroupKeyName	GroupNo	int
-	Net4PresetKeyIndex.GroupPageName	PageNo	int
+	Net4PresetKeyIndex.PanelNo	KeyLocation	int	key
+	Net4PresetKeyIndex.GroupKeyName	GroupNo	int	key
+	Net4PresetKeyIndex.GroupPageName	PageNo	int	key
 	Net4PresetKeyIndex.KeyNo	KeyNo	int
+	13	KeyType	int
+	14	KeyData	int
 	PresetKeyField.LAYOUT_KEY_ID	LayoutKeyId	int
 	0	F0	int	key
 	1	F1	int	key
@@ -864,14 +869,11 @@ table ITEM_TBL_ID records 1-999999
 	1	ItemCode	string	50
 	30	Description	string	64
 table KEY_GROUP_KEY_DATA
+# A PLU given a default layout key by hand (AssignPlusDragDrop): keyboard, area, layout key, PLU.
+	0	KeyboardNo	int	key
+	1	KeyLocation	int	key
 	DefLayoutAssign_Table.LAYOUTKEYID	LayoutKeyId	int	key
-	DefLayoutAssign_Table.PLUNO	PluNo	int	key
-	0	F0	int	key
-	1	F1	int
-	2	F2	int
-	3	F3	string
-	+	LayoutKeyId	int
-	+	PluNo	int
+	DefLayoutAssign_Table.PLUNO	PluNo	int
 table Keyboard SQL_TABLE_104
 	0	F0	int	key
 	KeyboardKeyTable.Field.BkgColorUpper	BkgColorUpper	int
@@ -918,44 +920,6 @@ table KEYBOARD_EXTENSION_DATA
 	KeyboardKeyTable.Field.BkgColorUpper	BkgColorUpper	int
 	KeyboardKeyTable.Field.KeyDouble	KeyDouble	int
 	KeyboardKeyTable.Field.KeyDuplicate	KeyDuplicate	int
-table KEYBOARD_LAYOUT_DATA
-	KeyboardLayoutData.LAYOUT_KEY_ID	LayoutKeyId	int	key
-	PresetDefLayout_Table.KEYLOCATION	KeyLocation	int
-	PresetDefLayout_Table.GROUPNO	GroupNo	int
-	0	F0	int	key
-	2	F2	int
-	3	F3	int
-	5	F5	int
-	6	F6	string
-	7	F7	string
-	8	F8	string
-	9	F9	string
-	10	F10	int
-	11	F11	int
-	12	F12	int
-	13	F13	int
-	14	F14	int
-	15	F15	int
-	16	F16	string
-	17	F17	int
-	18	F18	int
-	19	F19	string
-	20	F20	int
-	31	F31	int
-	32	F32	int
-	33	F33	int
-	DefLayoutFields.iFieldDefault_TextSize	iFieldDefault_TextSize	int
-	PresetDefLayoutField.LAYOUT_KEY_ID	LAYOUT_KEY_ID	int
-	PresetDefLayoutField.LAYOUT_NO	LAYOUT_NO	int
-	PresetDefLayout_Table.LAYOUTKEYID	LAYOUTKEYID	int
-	PresetDefLayout_Table.PLUFLAG	PLUFLAG	int
-	SlpPresetDefLayoutFields.iField_KeyID	iField_KeyID	int
-	SlpPresetDefLayoutFields.iField_MaxDotWidth	iField_MaxDotWidth	int
-	SlpPresetDefLayoutFields.iField_MaxLines	iField_MaxLines	int
-	SlpPresetDefLayoutFields.iField_PresetGroup	iField_PresetGroup	int
-	+	LayoutKeyId	int
-	+	KeyLocation	int
-	+	GroupNo	int
 table LABEL_FORMAT_ASSIGN LABELFORM
 	0	F0	int	key
 	2	F2	int

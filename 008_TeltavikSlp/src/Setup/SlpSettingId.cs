@@ -53,6 +53,7 @@ namespace Teltavik.Slp.Setup
 		m_bShowDecMarkOfPrice = 44,
 		UseDefaultLabelField = 45,	// setting 45 (EditPlu.7)
 		SLP_BUSINESS_DAY_SEL = 46,
+		PRESET_KEY_AUTO_ASSIGN = 47,	// setting 47 (SlpSetupData): named here for its title in General Settings
 		COMMS_ENABLE_USA_8_PLU_RECORDS = 48,
 		COMMS_ENABLE_KOREA_8_PLU_RECORDS = 49,
 		NutrJuniorValuesUSA = 52,

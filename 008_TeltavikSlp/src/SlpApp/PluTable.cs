@@ -24,7 +24,7 @@ namespace Teltavik.Slp.SlpApp
 		/// <summary>Sales mode (by weight, by count, ...)</summary>
 		public const int COL_SALES_MODE = 2;
 		/// <summary>Preset key group (automated preset keys)</summary>
-		public const int COL_PRESET_GROUP = 4;
+		public const int COL_PRESET_GROUP = 172;
 		/// <summary>Unit price</summary>
 		public const int COL_PRICE = 62;
 		/// <summary>Special (second) price</summary>

@@ -11,14 +11,16 @@ namespace Teltavik.Slp.SlpClientTools
 {
 	/// <summary>
 	/// Edits the default key layout of one location of a Net4 preset (m_nSelectLocation): the
-	/// layout keys of m_datatablePresetDefLayout at that location (column KeyLocation) are
-	/// listed and added, edited and deleted through EditNet4PresetLayoutKey. The editing is done
-	/// on a copy; OK hands the edited table back in m_datatablePresetDefLayout and the caller
-	/// stores it. New keys take the preset's default size, font and colours (m_nDefault...).
+	/// layout keys of m_datatablePresetDefLayout at that location (column KeyLocation) and of the
+	/// preset group chosen (column GroupNo) are listed and added, edited and deleted through
+	/// EditNet4PresetLayoutKey. The editing is done on a copy; OK hands the edited table back in
+	/// m_datatablePresetDefLayout and the caller stores it. New keys take the preset's default
+	/// size, font and colours (m_nDefault...).
 	/// </summary>
 	public class EditNet4PresetLayout : FormEx
 	{
 		// Columns of a layout key
+		private const int COL_GROUP = 3;
 		private const int COL_POSITION = 5;
 		private const int COL_BACK_COLOR = 6;
 		private const int COL_TEXT_COLOR = 7;
@@ -85,6 +87,8 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>The layout edited (a copy of m_datatablePresetDefLayout)</summary>
 		private DataTable m_dataLayout;
 		private ListViewEx listViewKeys;
+		/// <summary>The preset group whose layout keys are listed</summary>
+		private NumericUpDown numericGroup;
 
 		public EditNet4PresetLayout()
 		{
@@ -94,6 +98,8 @@ namespace Teltavik.Slp.SlpClientTools
 		private void InitializeComponent()
 		{
 			this.listViewKeys = new ListViewEx();
+			this.numericGroup = new NumericUpDown();
+			LabelTitleEx labelGroup = new LabelTitleEx();
 			ButtonEx buttonAdd = new ButtonEx();
 			ButtonEx buttonEdit = new ButtonEx();
 			ButtonEx buttonDelete = new ButtonEx();
@@ -125,12 +131,22 @@ namespace Teltavik.Slp.SlpClientTools
 			buttonDelete.Text = ResourceManage.GetString("Delete");
 			buttonDelete.Location = new Point(444, 84);
 			buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
+			labelGroup.Text = ResourceManage.GetString("Group");
+			labelGroup.Location = new Point(444, 130);
+			labelGroup.Size = new Size(84, 20);
+			this.numericGroup.Location = new Point(444, 152);
+			this.numericGroup.Size = new Size(84, 21);
+			this.numericGroup.Minimum = 1;
+			this.numericGroup.Maximum = 99;
+			this.numericGroup.ValueChanged += delegate { RefreshList(null); };
 			DialogLayout.InitOkCancel(buttonOK, buttonCancel, new Point(444, 306), new Point(444, 342), new EventHandler(this.buttonOK_Click));
 
 			this.Controls.Add(this.listViewKeys);
 			this.Controls.Add(buttonAdd);
 			this.Controls.Add(buttonEdit);
 			this.Controls.Add(buttonDelete);
+			this.Controls.Add(labelGroup);
+			this.Controls.Add(this.numericGroup);
 			this.Controls.Add(buttonOK);
 			this.Controls.Add(buttonCancel);
 			this.CancelButton = buttonCancel;
@@ -150,7 +166,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private void RefreshList(DataRow rowSelected)
 		{
 			this.listViewKeys.Items.Clear();
-			foreach (DataRow row in m_dataLayout.Select(KEY_LOCATION + " = " + ((int)m_nSelectLocation).ToString(), "LayoutKeyId"))
+			foreach (DataRow row in m_dataLayout.Select(KEY_LOCATION + " = " + ((int)m_nSelectLocation).ToString() + " and GroupNo = " + this.numericGroup.Value.ToString(), "LayoutKeyId"))
 			{
 				int nPos = m_tablePresetDefLayout.GetNumericValue(row, COL_POSITION);
 				ListViewItem item = new ListViewItem(m_tablePresetDefLayout.GetNumericValue(row, PresetDefLayout_Table.LAYOUTKEYID).ToString());
@@ -176,6 +192,7 @@ namespace Teltavik.Slp.SlpClientTools
 				dlg.m_datatablePresetDefLayout = m_dataLayout;
 				dlg.m_tablePresetDefLayout = m_tablePresetDefLayout;
 				dlg.m_nSelectLocation = m_nSelectLocation;
+				dlg.m_nSelectGroup = (int)this.numericGroup.Value;
 				return dlg.ShowDialog(this) == DialogResult.OK;
 			}
 		}
@@ -197,6 +214,7 @@ namespace Teltavik.Slp.SlpClientTools
 			m_tablePresetDefLayout.SetValue(row, PresetDefLayout_Table.LAYOUTKEYID, nKeyId);
 			m_tablePresetDefLayout.SetValue(row, COL_LAYOUT_KEY_ID, nKeyId);
 			m_tablePresetDefLayout.SetValue(row, m_dataLayout.Columns.IndexOf(KEY_LOCATION), (int)m_nSelectLocation);
+			m_tablePresetDefLayout.SetValue(row, COL_GROUP, (int)this.numericGroup.Value);
 			m_tablePresetDefLayout.SetValue(row, COL_KEY_TYPE, PLU_KEY_TYPE);
 			m_tablePresetDefLayout.SetValue(row, COL_SHAPE, 1);
 			m_tablePresetDefLayout.SetValue(row, COL_BACK_COLOR, m_nDefaultBackColor.ToString("X"));

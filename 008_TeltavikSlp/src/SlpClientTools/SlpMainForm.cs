@@ -703,7 +703,7 @@ namespace Teltavik.Slp.SlpClientTools
 			form.m_SlpClient = m_SlpClient;
 			form.m_tablePlus = m_SlpClient.GetTable(SlpDataTableId.PLUS);
 			form.m_tablePresetConfig = m_SlpClient.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
-			form.m_tablePresetKey = m_SlpClient.GetTable(SlpDataTableId.KEY_FILE_DATA);
+			form.m_tablePresetKey = m_SlpClient.GetTable(SlpDataTableId.dn_scpreset_key);
 			form.m_tablePresetDefLayout = m_SlpClient.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
 			form.m_tableDefLayoutAssign = m_SlpClient.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
 			OpenScreen(form);
