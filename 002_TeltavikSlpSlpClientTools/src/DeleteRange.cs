@@ -1437,6 +1437,7 @@ namespace Teltavik.Slp.SlpClientTools
                             m_SlpClient.SendToScale(scaleids, SlpDataTableId.KEYBOARD_EXTENSION_DATA, (long)nKeyboard, (long)nKeyboard, (long)nBack, out requestResultId);
                         }
                     }
+                    dialog.Close();
                 }
             }
             catch (System.Exception ex)

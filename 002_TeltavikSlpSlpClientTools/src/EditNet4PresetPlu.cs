@@ -236,8 +236,9 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 
 			// The line of the last character plus one gives the number of lines, counting
-			// word-wrapped lines as well as typed breaks.
-			int nLines = textKeyText.GetLineFromCharIndex(textKeyText.TextLength) + 1;
+			// word-wrapped lines as well as typed breaks. Lines count from the first character's
+			// (Mono's text box numbers them from 1).
+			int nLines = textKeyText.GetLineFromCharIndex(textKeyText.TextLength) - textKeyText.GetLineFromCharIndex(0) + 1;
 			int nMaxLines = int.Parse(labelMaxLines.Text);
 			if (nLines > nMaxLines)
 			{
@@ -291,7 +292,7 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					// A character that starts a new visual line, and is not just after a typed
 					// break, gets a break inserted before it.
-					if ((textKeyText.GetLineFromCharIndex(i) + 1 != nLine) && (textKeyText.Text.Substring(i - 2, 2) != "\r\n"))
+					if ((textKeyText.GetLineFromCharIndex(i) - textKeyText.GetLineFromCharIndex(0) + 1 != nLine) && (textKeyText.Text.Substring(i - 2, 2) != "\r\n"))
 					{
 						sDesc += "\r\n";
 						nLine++;

@@ -118,7 +118,7 @@ namespace Slp.Tests
 					list.m_tablePlus = client.GetTable(SlpDataTableId.PLUS);
 					list.m_tablePresetConfig = client.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
 					list.m_tablePresetKey = client.GetTable(SlpDataTableId.dn_scpreset_key);
-					list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
+					list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
 					list.m_tableDefLayoutAssign = client.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
 					list.Show();
 					Application.DoEvents();

@@ -213,7 +213,7 @@ namespace Slp.Tests
 
 			// The default key layout of a Net4 preset's location (EditNet4Preset)
 			EditNet4PresetLayout layout = new EditNet4PresetLayout();
-			SlpDbTable layoutTable = client.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
+			SlpDbTable layoutTable = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
 			DataTable layoutRows;
 			layoutTable.GetChildRows(1, out layoutRows);
 			layout.m_nKeyboardType = 2;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
+using Teltavik.Slp.ScaleDb;
 using Teltavik.Slp.Setup;
 using Teltavik.Slp.SlpApp;
 using Teltavik.Slp.SlpClientTools;
@@ -626,33 +627,38 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// With automated preset keys ticked in General Settings (listed without a name), a PLU saved
-		/// in Data > PLU with preset group 1 gets a key of a NET keyboard's main area set to automated
-		/// keys (a default layout key for group 1's PLUs, "Automated key layout" ticked): the key,
-		/// layout, area and assignment tables lacked the names the automated keys are found by, the
-		/// layout had no group, the PLU list worked on other keys than the editor's and the PLU kept
-		/// its group where it wasn't read.
+		/// Gives the NET keyboard editor's area a default layout key for group 1's PLUs and ticks
+		/// "Automated key layout" (which asks to take the default layout).
 		/// </summary>
-		[Fact]
-		public void NetKeyboardAutomatedPresetPlacesAPluWhenItIsSaved()
+		private static void AutomateArea(Driver driver, Form editor)
+		{
+			driver.On("EditNet4PresetLayout", layout =>
+			{
+				driver.On("EditNet4PresetLayoutKey", key =>
+				{
+					Private<CheckBox>(key, "checkBoxAvailAutoKey").Checked = true;
+					Click(key, "buttonOK");
+				});
+				Press(layout, ButtonEx.ButtonTypes.Add);
+				Press(layout, ButtonEx.ButtonTypes.OK);
+			});
+			Click(editor, "buttonDefKeyLayout");
+			Private<CheckBox>(editor, "checkBoxAutoLayout").Checked = true;
+			Assert.Single(driver.m_aBoxTexts);
+			driver.m_aBoxTexts.Clear();
+		}
+
+		/// <summary>
+		/// Makes a NET keyboard whose area (its button's) places automated keys, ticks automated preset
+		/// keys in General Settings and saves a new PLU (103) of preset group 1 in Data > PLU; then
+		/// has the main window handled by then. The client is shut down and returned to read the tables.
+		/// </summary>
+		private SlpClient OnAutomatedPluSaved(string sArea, Action<SlpMainForm, Driver> then)
 		{
 			OnNewNetKeyboard((driver, editor) =>
 			{
-				driver.On("EditNet4PresetLayout", layout =>
-				{
-					driver.On("EditNet4PresetLayoutKey", key =>
-					{
-						Private<CheckBox>(key, "checkBoxAvailAutoKey").Checked = true;
-						Click(key, "buttonOK");
-					});
-					Press(layout, ButtonEx.ButtonTypes.Add);
-					Press(layout, ButtonEx.ButtonTypes.OK);
-				});
-				Click(editor, "buttonDefKeyLayout");
-				// Ticked, the area asks to take the default layout
-				Private<CheckBox>(editor, "checkBoxAutoLayout").Checked = true;
-				Assert.Single(driver.m_aBoxTexts);
-				driver.m_aBoxTexts.Clear();
+				Click(editor, sArea);
+				AutomateArea(driver, editor);
 			});
 			SlpClient client = null;
 			OnWindowThread(() =>
@@ -688,13 +694,128 @@ namespace Slp.Tests
 					ScreenJobsTests.Choose(main, "Data/PLU");
 					Pump(600);
 					Assert.Empty(driver.m_aBoxTexts);
+					then(main, driver);
 				}
 				main.Close();
 				client.Shutdown();
 			});
+			return client;
+		}
+
+		/// <summary>
+		/// With automated preset keys ticked in General Settings (listed without a name), a PLU saved
+		/// in Data > PLU with preset group 1 gets a key of a NET keyboard's main area set to automated
+		/// keys (a default layout key for group 1's PLUs, "Automated key layout" ticked): the key,
+		/// layout, area and assignment tables lacked the names the automated keys are found by, the
+		/// layout had no group, the PLU list worked on other keys than the editor's and the PLU kept
+		/// its group where it wasn't read; the key's text was its layout key's number (the area's key
+		/// text type was read from the area's number).
+		/// </summary>
+		[Fact]
+		public void NetKeyboardAutomatedPresetPlacesAPluWhenItIsSaved()
+		{
+			SlpClient client = OnAutomatedPluSaved("buttonMain", (main, driver) => { });
 			// The new PLU 103's key: area 1, group 1, page 1, on layout key 1
 			DataRow key = Stored(client, SlpDataTableId.dn_scpreset_key, 14, 103).Single();
 			Assert.Equal(new object[] { 1, 1, 1, 1 }, new object[] { key[2], key[3], key[4], key[31] });
+			// Its text is the PLU's first description line, not the layout key's number
+			Assert.Equal(Stored(client, SlpDataTableId.PLU, 0, 103).Single()[PluField.DESC_LINE_1], key[16]);
+		}
+
+		/// <summary>
+		/// Has the progress dialogs that open meanwhile (ProgressDialog, on a thread of their own)
+		/// activated as a window manager does: their Show waits for it, and Xvfb has none. A tick
+		/// that meets the window list changing tries again on the next.
+		/// </summary>
+		private static IDisposable ActivateProgressDialogs()
+		{
+			return new System.Threading.Timer(state =>
+			{
+				try
+				{
+					foreach (Form form in Application.OpenForms.OfType<ProgressForm>().Where(f => f.IsHandleCreated).ToArray())
+					{
+						form.BeginInvoke((MethodInvoker)delegate { CallHandler(form, "OnActivated", EventArgs.Empty); });
+					}
+				}
+				catch (InvalidOperationException)
+				{
+				}
+			}, null, 300, 300);
+		}
+
+		/// <summary>
+		/// With automated preset keys on, Scales > Delete Range over a PLU placed on a NET keyboard's
+		/// lower area removes the PLU's key and leaves the main window usable: Delete Range took the
+		/// area's automated flag for its area, looked for the key among the default layout keys and
+		/// left its progress window open (the main window disabled).
+		/// </summary>
+		[Fact]
+		public void DeleteRangeRemovesTheAutomatedNetKeyOfAPlu()
+		{
+			SlpClient client = OnAutomatedPluSaved("buttonLower", (main, driver) =>
+			{
+				Assert.Single(Stored(main.m_SlpClient, SlpDataTableId.dn_scpreset_key, 14, 103));
+				using (ActivateProgressDialogs())
+				{
+					ScreenJobsTests.DeleteRange(main, driver, SlpDataTableId.PLU, 103, 103);
+				}
+				// The progress window closed, and the main window is usable again
+				Assert.True(main.Enabled);
+			});
+			Assert.Empty(Stored(client, SlpDataTableId.dn_scpreset_key, 14, 103));
+		}
+
+		/// <summary>
+		/// A PLU of group 1 given to an automated area's layout key through the NET keyboard editor's
+		/// Assign PLUs (New, the PLU and a key text, OK, then Save) is listed on that key when the
+		/// keyboard is opened again: the PLU key dialog read and wrote other columns than the editor's
+		/// (its most lines were the area, its text box as wide as the group), counted Mono's text lines
+		/// from 1, and a key made from the layout had no default colours to open with.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardPluAssignedToALayoutKeyReopens()
+		{
+			List<string> aListed = null;
+			OnNewNetKeyboard((driver, editor) =>
+			{
+				AutomateArea(driver, editor);
+				SlpDbTable plus;
+				DataTable rows = Rows(Private<SlpClient>(editor, "m_SlpClient"), SlpDataTableId.PLUS, out plus);
+				plus.SetValue(rows.Rows.Find(101), PluField.PRESET_KEY_GROUP, 1);
+				Assert.Equal(SlpErrCode.ERR_NONE, plus.Update(rows));
+			});
+			foreach (bool bAssign in new[] { true, false })
+			{
+				OnStoredNetKeyboard((driver, editor) =>
+				{
+					Private<ListView>(editor, "listViewGroup").Items[0].Focused = true;
+					driver.On("AssignPlus", assign =>
+					{
+						if (bAssign)
+						{
+							driver.On("EditNet4PresetPlu", dialog =>
+							{
+								Private<NumTextBoxCtrl>(dialog, "numTextPluNo").NumValue = 101;
+								Private<TextBox>(dialog, "textKeyText").Text = "Apple";
+								Click(dialog, "buttonOK");
+							});
+							Click(assign, "buttonNew");
+						}
+						aListed = Listed(All(assign).OfType<ListView>().Single());
+						Click(assign, "buttonBack");
+					});
+					Click(editor, "buttonAssignPlus");
+					Pump(300);
+					if (bAssign)
+					{
+						Click(editor, "buttonSave");
+					}
+					Click(editor, "buttonBack");
+					Assert.Empty(driver.m_aBoxTexts);
+				});
+			}
+			Assert.Equal(new[] { "1|1|1|101|Apple" }, aListed);
 		}
 
 		/// <summary>

@@ -477,7 +477,7 @@ table IzOperators IZ_PLU_DATA_FIXED_LIST_NO IZ_PLU_DATA_CLASSIFICATION IZ_PLU_DA
 table AUTO_PRESET_KEY_DATA
 # An area's flag of automated preset keys is column 1, where the NET keyboard editor keeps it.
 	AutoPresetKeyData.KEYBOARD_NO	KeyboardNo	int	key
-	AutoPresetKeyData.KEY_AREA_TYPE	KeyAreaType	int	key
+	PresetConfigField.KEY_AREA_TYPE	KeyAreaType	int	key
 	Config_Table.ISAUTOLAYOUT	IsAutoLayout	int
 	AutoPresetKeyData.KEY_LOCATION	KeyLocation	int
 	0	F0	int

@@ -310,7 +310,7 @@ namespace Teltavik.Slp.Setup
 		LGO_FLAG_DATA = 243,
 		PLU_NET4_IMAGE_FLAG_DATA = 244,
 		INGREDIENT_LIST_DATA = 245,
-		KEY_FILE_DATA = 246,
+		KEY_FILE_DATA = 246,	// Net4 default key layouts (kept in the database only)
 		KEY_GROUP_KEY_DATA = 247,
 		STRAN_QUEUE_DATA = 248,
 		ST_TRANS = 249,
@@ -325,7 +325,7 @@ namespace Teltavik.Slp.Setup
 		LABEL_INGREDIENT_LINK_DATA = 258,
 		AUTH_DATA = 259,
 		AUTO_PRESET_KEY_DATA = 260,
-		KEYBOARD_LAYOUT_DATA = 261,
+		KEYBOARD_LAYOUT_DATA = BasePreset,	// Net4 preset keys, as Delete Range removes an item's automated ones
 		KEYBOARD_LAYOUT = 262,
 		ID_IMAGE_NET5_LIST = 263,
 		SLP_TI_BC4_IMAGE = 264,

@@ -225,6 +225,15 @@ namespace Teltavik.Slp.SlpClientTools
 			m_tablePresetDefLayout.SetValue(row, COL_HEIGHT, m_nDefaultKeyHeiht);
 			m_tablePresetDefLayout.SetValue(row, COL_TITLE_HEIGHT, m_nDefaultTitleHeiht);
 			m_tablePresetDefLayout.SetValue(row, COL_FONT, m_nDefaultFont);
+			// The keyboard's defaults, as the editor keeps them in each key
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.BtnWidth, m_nDefaultKeyWidth);
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.BtnHeight, m_nDefaultKeyHeiht);
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.SubFont, m_nDefaultFont);
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.SubMainBColor, m_nDefaultBackColor.ToString("X"));
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.SubMainTColor, m_nDefaultTextColor.ToString("X"));
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.SubSubBColor, m_nDefaultSubBackColor.ToString("X"));
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.SubSubTColor, m_nDefaultSubTextColor.ToString("X"));
+			m_tablePresetDefLayout.SetValue(row, (int)Net4PresetKeyIndex.ButtonHeightKey, m_nDefaultTitleHeiht);
 			if (EditKey(row))
 			{
 				m_dataLayout.Rows.Add(row);

@@ -704,7 +704,7 @@ namespace Teltavik.Slp.SlpClientTools
 			form.m_tablePlus = m_SlpClient.GetTable(SlpDataTableId.PLUS);
 			form.m_tablePresetConfig = m_SlpClient.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
 			form.m_tablePresetKey = m_SlpClient.GetTable(SlpDataTableId.dn_scpreset_key);
-			form.m_tablePresetDefLayout = m_SlpClient.GetTable(SlpDataTableId.KEYBOARD_LAYOUT_DATA);
+			form.m_tablePresetDefLayout = m_SlpClient.GetTable(SlpDataTableId.KEY_FILE_DATA);
 			form.m_tableDefLayoutAssign = m_SlpClient.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
 			OpenScreen(form);
 		}
@@ -1100,7 +1100,7 @@ namespace Teltavik.Slp.SlpClientTools
 			SlpDbTable tablePreset = GetTableData(SlpDataTableId.NetTk4KbdTable, out dataPreset);
 			SlpDbTable tablePresetKey = m_SlpClient.GetTable(SlpDataTableId.dn_scpreset_key);
 			SlpDbTable tableConfig = m_SlpClient.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
-			SlpDbTable tableDefLayout = GetTableData(SlpDataTableId.KEYBOARD_LAYOUT_DATA, out dataDefLayout);
+			SlpDbTable tableDefLayout = GetTableData(SlpDataTableId.KEY_FILE_DATA, out dataDefLayout);
 			SlpDbTable tablePlu = GetTableData(SlpDataTableId.PLUS, out dataPlu);
 			SlpDbTable tableDefLayoutAssign = GetTableData(SlpDataTableId.KEY_GROUP_KEY_DATA, out dataDefLayoutAssign);
 			if (tablePreset == null || tableDefLayout == null || tablePlu == null || tableDefLayoutAssign == null)
