@@ -808,8 +808,9 @@ namespace Teltavik.Slp.SlpClientTools
                     continue;
                 }
                 // A change in the text box's line number without a typed break means a soft wrap
-                // occurred here, so an explicit break is inserted.
-                if (this.textKeyText.GetLineFromCharIndex(i) + 1 != lines)
+                // occurred here, so an explicit break is inserted. Lines count from the first
+                // character's (Mono's text box numbers them from 1).
+                if (this.textKeyText.GetLineFromCharIndex(i) - this.textKeyText.GetLineFromCharIndex(0) + 1 != lines)
                 {
                     if (i - 2 >= 0 && this.textKeyText.Text.Substring(i - 2, 2) != "\r\n")
                     {

@@ -922,8 +922,9 @@ namespace Teltavik.Slp.SlpClientTools
                 else
                 {
                     // When the text box wraps a line on its own, a CRLF is inserted, so the stored
-                    // text breaks where the preview showed it.
-                    if ((textKeyText.GetLineFromCharIndex(i) + 1 != iLn) && (i - 2 >= 0) && (textKeyText.Text.Substring(i - 2, 2) != "\r\n"))
+                    // text breaks where the preview showed it. Lines count from the first
+                    // character's (Mono's text box numbers them from 1).
+                    if ((textKeyText.GetLineFromCharIndex(i) - textKeyText.GetLineFromCharIndex(0) + 1 != iLn) && (i - 2 >= 0) && (textKeyText.Text.Substring(i - 2, 2) != "\r\n"))
                     {
                         buf += "\r\n";
                         iLn++;

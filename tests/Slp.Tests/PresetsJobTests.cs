@@ -537,7 +537,7 @@ namespace Slp.Tests
 			});
 			Assert.Equal(new[] { "Key0", "Key1", "Key2" }, aDrawn.Where(k => k.Contains("}")).Select(k => k.Split('}')[1]).OrderBy(k => k));
 			Assert.Equal(aDrawn, aReopened);
-			Assert.Equal("Key0", sKeyText.Replace("\r\n", string.Empty));
+			Assert.Equal("Key0", sKeyText);
 		}
 
 		/// <summary>
