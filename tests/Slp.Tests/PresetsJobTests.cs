@@ -650,11 +650,13 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Makes a NET keyboard whose area (its button's) places automated keys, ticks automated preset
-		/// keys in General Settings and saves a new PLU (103) of preset group 1 in Data > PLU; then
-		/// has the main window handled by then. The client is shut down and returned to read the tables.
+		/// keys in General Settings (which reads Menu.xml beside the program) and saves a new PLU (103)
+		/// of preset group 1 in Data > PLU; then has the main window handled by then. The client is
+		/// shut down and returned to read the tables.
 		/// </summary>
 		private SlpClient OnAutomatedPluSaved(string sArea, Action<SlpMainForm, Driver> then)
 		{
+			string sCopied = CopyBesideTheProgram("Menu.xml");
 			OnNewNetKeyboard((driver, editor) =>
 			{
 				Click(editor, sArea);
@@ -699,6 +701,10 @@ namespace Slp.Tests
 				main.Close();
 				client.Shutdown();
 			});
+			if (sCopied != null)
+			{
+				System.IO.File.Delete(sCopied);
+			}
 			return client;
 		}
 

@@ -134,7 +134,10 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Runs an action on a window (STA) thread of its own, so that a window left waiting cannot
-		/// stop the test run. False when it did not finish in the time; error is what it threw.
+		/// stop the test run: when it does not finish in the time, the windows of its thread are
+		/// closed (a modal one cancelled) until it ends, so that none stays beside the next case
+		/// (two window threads at once break Mono's X11 driver). False when it did not finish in
+		/// the time; error is what it threw.
 		/// </summary>
 		public static bool OnStaThread(Action action, int nTimeoutMs, out Exception error)
 		{
@@ -154,6 +157,28 @@ namespace Slp.Tests
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
 			bool bFinished = thread.Join(nTimeoutMs);
+			for (int i = 0; i < 60 && !thread.Join(500); i++)
+			{
+				try
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						form.BeginInvoke((MethodInvoker)delegate
+						{
+							if (Thread.CurrentThread != thread)
+								return;
+							if (form.Modal)
+								form.DialogResult = DialogResult.Cancel;
+							else
+								form.Close();
+						});
+					}
+				}
+				catch (InvalidOperationException)
+				{
+					// The list changed or a window went meanwhile: tried again next time
+				}
+			}
 			error = thrown;
 			return bFinished;
 		}
@@ -383,7 +408,8 @@ namespace Slp.Tests
 
 	/// <summary>
 	/// Drives the windows a case opens: a window of a type with a handler waiting gets it
-	/// (once, on the timer tick after it appeared); a message box is answered from the queue
+	/// (once, on the timer tick after it appeared, when it takes input: one that a message box
+	/// holds waits for the box's answer, as a user would); a message box is answered from the queue
 	/// (OK when it is empty) and its text kept. When a handler fails, the windows still open
 	/// are closed (so the case ends) and the failure is told as the window's.
 	/// </summary>
@@ -421,7 +447,8 @@ namespace Slp.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			{
-				if (form == m_Main || form.IsDisposed || !form.Visible || (m_aHandled.Contains(form) && !m_bAbort))
+				if (form == m_Main || form.IsDisposed || !form.Visible || (m_aHandled.Contains(form) && !m_bAbort)
+					|| (!form.Enabled && !m_bAbort))
 				{
 					continue;
 				}
