@@ -295,6 +295,34 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// FTP Send to UNI-7 on two UNI-7 scales ends quietly when its chooser is cancelled; FTP
+		/// Send to SR-2000, of which there is none, tells that no scale of the model is assigned.
+		/// </summary>
+		[Fact]
+		public void CancellingTheFtpChooserEndsQuietly()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aBoxes;
+				using (Driver driver = new Driver(main))
+				{
+					AddScales(main, driver, new[] { SlpScaleModel.UNI7, SlpScaleModel.UNI7 }, "127.0.0.1", "127.0.0.2");
+					driver.On("SelectScales", choose => Click(choose, "buttonCancel"));
+					ScreenJobsTests.Choose(main, "Scales/FTP Send to UNI-7");
+					ScreenJobsTests.Choose(main, "Scales/FTP Send to SR-2000");
+					Pump(300);
+					aBoxes = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Contains(ResourceManage.GetString("No scale of this model is assigned to the database."), Assert.Single(aBoxes));
+			});
+		}
+
+		/// <summary>
 		/// Scales > WM-Nano Tray opens the tray list of the WM-Nano scale (empty: the click added
 		/// nothing), a tray added there is stored and sent to that scale; a tray added in WM-AI
 		/// Tray is stored and sent to the WM-AI scale, one added in WM Tray to the WM scale.

@@ -598,11 +598,32 @@ namespace Teltavik.Slp.SlpClientTools
 			ArrayList aScales = ClientUtils.SelectScales(m_SlpClient, nModel, false);
 			if (aScales == null || aScales.Count == 0)
 			{
-				MessageBox.Show(ResourceManage.GetString("No scale of this model is assigned to the database."),
-					theApp.sSoftName);
+				ShowIfNoScaleOf(nModel);
 				return -1;
 			}
 			return Convert.ToInt32(aScales[0]);
+		}
+
+		/// <summary>
+		/// Tells that no scale of a model is assigned to the database when there is none enabled
+		/// (as ClientUtils.SelectScales counts them); its null also stands for a cancelled choice,
+		/// which ends quietly.
+		/// </summary>
+		private void ShowIfNoScaleOf(SlpScaleModel nModel)
+		{
+			SlpArrayList aStatus;
+			if (m_SlpClient.GetScaleStatusList(out aStatus) == SlpErrCode.ERR_NONE)
+			{
+				foreach (SlpScaleSts sts in aStatus)
+				{
+					if (sts.m_nModel == nModel && sts.m_bIsEnabled)
+					{
+						return;
+					}
+				}
+			}
+			MessageBox.Show(ResourceManage.GetString("No scale of this model is assigned to the database."),
+				theApp.sSoftName);
 		}
 
 		/// <summary>
@@ -1313,8 +1334,7 @@ namespace Teltavik.Slp.SlpClientTools
 			ArrayList aScales = ClientUtils.SelectScales(m_SlpClient, nModel, false);
 			if (aScales == null || aScales.Count == 0)
 			{
-				MessageBox.Show(ResourceManage.GetString("No scale of this model is assigned to the database."),
-					theApp.sSoftName);
+				ShowIfNoScaleOf(nModel);
 				return;
 			}
 			string sFolder;
