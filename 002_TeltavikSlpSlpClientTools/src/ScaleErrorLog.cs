@@ -609,9 +609,9 @@ namespace Teltavik.Slp.SlpClientTools
 			{
                 string sScaleText;
 
-                // The address is appended only when it differs from the name, so the label is
-                // never shown as "X (X)".
-                if (scaleSts.m_sName != scaleSts.m_sAddress)
+                // The address is appended only when there is one and it differs from the name, so
+                // the label is never shown as "X (X)" or "X ()".
+                if (scaleSts.m_sName != scaleSts.m_sAddress && scaleSts.m_sAddress != string.Empty)
                 {
                     sScaleText = string.Format("{0} ({1})", scaleSts.m_sName, scaleSts.m_sAddress);
                 }

@@ -323,6 +323,36 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// The Error Log names a scale with an address by its name and address, and a WM-AI scale,
+		/// which has none, by its name alone.
+		/// </summary>
+		[Fact]
+		public void ErrorLogNamesAScaleWithoutAnAddressByItsNameAlone()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				string[] aNames = null;
+				using (Driver driver = new Driver(main))
+				{
+					AddScales(main, driver, new[] { SlpScaleModel.UNI7, SlpScaleModel.WMAI }, "127.0.0.1", "");
+					driver.On("ScaleErrorLog", log =>
+					{
+						aNames = Private<TreeView>(log, "treeViewScales").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+						log.Close();
+					});
+					ScreenJobsTests.Choose(main, "Scales/Error Log");
+					Pump(800);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "Deli Counter (127.0.0.1)", "Bakery" }, aNames);
+			});
+		}
+
+		/// <summary>
 		/// Scales > WM-Nano Tray opens the tray list of the WM-Nano scale (empty: the click added
 		/// nothing), a tray added there is stored and sent to that scale; a tray added in WM-AI
 		/// Tray is stored and sent to the WM-AI scale, one added in WM Tray to the WM scale.
