@@ -650,7 +650,7 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Makes a NET keyboard whose area (its button's) places automated keys, ticks automated preset
-		/// keys in General Settings and saves a new PLU (103) of preset group 1 in Data > PLU; then
+		/// keys in General Settings and saves a new PLU (103, "Grape") of preset group 1 in Data > PLU; then
 		/// has the main window handled by then. The client is shut down and returned to read the tables.
 		/// </summary>
 		private SlpClient OnAutomatedPluSaved(string sArea, Action<SlpMainForm, Driver> then)
@@ -684,6 +684,10 @@ namespace Slp.Tests
 						driver.On("EditPlu", editor =>
 						{
 							All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<ComboBox>().Single(c => ((SlpField)c.Tag).m_nId == PluField.PRESET_KEY_GROUP).SelectedIndex = 1;
+							foreach (char ch in "Grape")
+							{
+								Private<DescTextBox>(editor, "descTextBox1").m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
+							}
 							Click(editor, "buttonSave");
 							Click(editor, "buttonClose");
 						});
@@ -709,7 +713,7 @@ namespace Slp.Tests
 		/// layout, area and assignment tables lacked the names the automated keys are found by, the
 		/// layout had no group, the PLU list worked on other keys than the editor's and the PLU kept
 		/// its group where it wasn't read; the key's text was its layout key's number (the area's key
-		/// text type was read from the area's number).
+		/// text type was read from the area's number), then the description with its control codes.
 		/// </summary>
 		[Fact]
 		public void NetKeyboardAutomatedPresetPlacesAPluWhenItIsSaved()
@@ -718,8 +722,8 @@ namespace Slp.Tests
 			// The new PLU 103's key: area 1, group 1, page 1, on layout key 1
 			DataRow key = Stored(client, SlpDataTableId.dn_scpreset_key, 14, 103).Single();
 			Assert.Equal(new object[] { 1, 1, 1, 1 }, new object[] { key[2], key[3], key[4], key[31] });
-			// Its text is the PLU's first description line, not the layout key's number
-			Assert.Equal(Stored(client, SlpDataTableId.PLU, 0, 103).Single()[PluField.DESC_LINE_1], key[16]);
+			// Its text is the PLU's first description line as text, not the layout key's number
+			Assert.Equal("Grape", key[16]);
 		}
 
 		/// <summary>

@@ -49,18 +49,19 @@ namespace Teltavik.Slp.Utils
 
 		/// <summary>
 		/// The description an automated key shows, by the area's description type: the layout
-		/// key id (type 1), the id and the item name (type 2), else the item name.
+		/// key id (type 1), the id and the item name (type 2), else the item name. The name is the
+		/// first line of the item's description, as text (without its control codes).
 		/// </summary>
 		/// <param name="configTable">The preset area configuration table</param>
 		/// <param name="layoutTable">The default layout table</param>
 		/// <param name="layoutRow">The layout row the key is placed by</param>
 		/// <param name="configRow">The area's configuration row</param>
-		/// <param name="sItemName">The item's name</param>
+		/// <param name="sItemName">The item's description</param>
 		public static string GetDesc(SlpDbTable configTable, SlpDbTable layoutTable, DataRow layoutRow, DataRow configRow, string sItemName)
 		{
 			int nDescType = configTable.GetNumericValue(configRow, (int)Config_Table.KEYDESC_TYPE);
 			string sLayoutKeyId = layoutTable.GetNumericValue(layoutRow, (int)PresetDefLayoutField.LAYOUT_KEY_ID).ToString(CultureInfo.InvariantCulture);
-			string sName = (sItemName == null) ? string.Empty : sItemName;
+			string sName = SlpDescTextUtils.GetFirstLine(sItemName);
 			if (nDescType == DESC_TYPE_LAYOUT_KEY_ID)
 			{
 				return sLayoutKeyId;
