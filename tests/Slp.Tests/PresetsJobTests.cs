@@ -857,6 +857,30 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A WM-AI memo preset chosen for a Daiichi and a Unified scale in its Assign list is held by
+		/// both scales: the list deletes it on the scales before it assigns it, and the assignment
+		/// sent it to none.
+		/// </summary>
+		[Fact]
+		public void WmaiMemoPresetAssignedToTwoScalesIsHeldByBoth()
+		{
+			SlpClient client = OnPresetScreen("WM-AI Memo Presets", "AssignWMAIMemoPresets", (driver, list) =>
+			{
+				foreach (ComboBox combo in Private<ArrayList>(list, "m_aScaleKbdCtrls"))
+				{
+					combo.SelectedIndex = 1;
+				}
+				list.Close();
+			}, (main, driver) =>
+			{
+				Store(main.m_SlpClient, SlpDataTableId.TBL_WMAIMEMOPRESETS, 1, 1);
+				AddScales(main.m_SlpClient, SlpScaleModel.SCALE_DAIICHI_MS, 1);
+				AddScales(main.m_SlpClient, SlpScaleModel.SCALE_UNIFIED, 2);
+			});
+			Assert.All(new[] { 1, 2 }, n => Assert.Single(client.m_DbServer.ScaleStandIn(n).ReadTable((int)SlpDataTableId.TBL_WMAIMEMOPRESETS).Rows));
+		}
+
+		/// <summary>
 		/// A UT-V4500 scale ticked "Used as UNI-3" in the setup utility's Scale Setup is offered by
 		/// the UNI-3 list: Scale Setup kept the tick only for UNI-7 scales.
 		/// </summary>

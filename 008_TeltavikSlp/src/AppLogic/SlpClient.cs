@@ -2489,12 +2489,23 @@ namespace Teltavik.Slp.AppLogic
 		/// <param name="nScaleId">Scale id</param>
 		/// <param name="nMachineId">Machine id</param>
 		/// <param name="nKeyboardId">Keyboard id</param>
-		/// <param name="bSend">Send the keyboard to the scale too</param>
+		/// <param name="bSend">Send the keyboard to the scales it is assigned to too (a list deletes
+		/// it on the scales before it assigns it): the WM-AI memo presets to the Daiichi and Unified
+		/// scales, the memo presets to the others</param>
 		/// <param name="nLockedId">The scale that holds the keyboard locked, 0 when none</param>
 		public SlpErrCode AssignKeyboardToScale(int nScaleId, int nMachineId, int nKeyboardId, bool bSend, out int nLockedId)
 		{
 			nLockedId = 0;
 			AssignedId(nScaleId, def => def.m_nMemoPresetId, (def, id) => def.m_nMemoPresetId = id, nKeyboardId);
+			foreach (SlpScaleDef scaleDef in ScalesOf(null))
+			{
+				if (bSend && nKeyboardId != 0 && scaleDef.m_nMemoPresetId == nKeyboardId)
+				{
+					bool bWmai = scaleDef.m_nModel == SlpScaleModel.SCALE_DAIICHI_MS || scaleDef.m_nModel == SlpScaleModel.SCALE_UNIFIED;
+					int nRequestId;
+					SendToScale(new ArrayList { scaleDef.m_nId }, bWmai ? SlpDataTableId.TBL_WMAIMEMOPRESETS : SlpDataTableId.PRESET_MEMO, nKeyboardId, nKeyboardId, out nRequestId);
+				}
+			}
 			return AssignToScale(nScaleId, "keyboard (machine " + nMachineId.ToString() + ")", nKeyboardId);
 		}
 
