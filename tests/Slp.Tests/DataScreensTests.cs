@@ -261,6 +261,42 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Promotion Message: the start time given is shown when the promotion message is
+		/// opened again (not the time it is opened).
+		/// </summary>
+		[Fact]
+		public void ThePromotionMessagesStartTimeIsKept()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtStart = new DateTime(2027, 1, 10, 8, 0, 0), dtShown = DateTime.MinValue;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("EditPromoMsg", promo =>
+					{
+						Private<DateTimePicker>(promo, "dateTimeStartDate").Value = dtStart;
+						Private<DateTimePicker>(promo, "dateTimeStartTime").Value = dtStart;
+						Click(promo, "buttonOK");
+					});
+					Choose(main, "Data/Promotion Message");
+					driver.On("EditPromoMsg", promo =>
+					{
+						dtShown = Private<DateTimePicker>(promo, "dateTimeStartDate").Value.Date
+							+ Private<DateTimePicker>(promo, "dateTimeStartTime").Value.TimeOfDay;
+						Click(promo, "buttonCancel");
+					});
+					Choose(main, "Data/Promotion Message");
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(dtStart, dtShown);
+			});
+		}
+
+		/// <summary>
 		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
 		/// the editor closes.
 		/// </summary>

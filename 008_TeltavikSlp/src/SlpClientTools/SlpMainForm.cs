@@ -930,13 +930,16 @@ namespace Teltavik.Slp.SlpClientTools
 				ShowResult(nErr);
 				return;
 			}
-			if (ShowDialogOf(new EditPromoMsg(), dlg =>
+			SlpPromoMsg promo = ((SlpGeneralSetup)obj).m_PromoMsg;
+			EditPromoMsg dlgPromo = new EditPromoMsg();
+			if (ShowDialogOf(dlgPromo, dlg =>
 			{
 				dlg.m_SlpClient = m_SlpClient;
-				dlg.m_PromoMsgDef = ((SlpGeneralSetup)obj).m_PromoMsg;
-				dlg.m_dtStartTime = DateTime.Now;
+				dlg.m_PromoMsgDef = promo;
+				dlg.m_dtStartTime = promo.m_dtStartTime;
 			}) == DialogResult.OK)
 			{
+				promo.m_dtStartTime = dlgPromo.m_dtStartTime;
 				ShowResult(m_SlpClient.PutSetupObject(SlpSetupType.GeneralSetup, obj));
 			}
 			m_SlpClient.LockSetupObject(SlpSetupType.GeneralSetup, false);
