@@ -297,6 +297,52 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Promotion Message: a free message stored through Data > Messages is listed by
+		/// Browse and, chosen there, its title is shown.
+		/// </summary>
+		[Fact]
+		public void ThePromotionMessageIsChosenFromTheFreeMessages()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aListed = null;
+				string sTitle = null;
+				using (Driver driver = new Driver(main))
+				{
+					AddThroughList(main, driver, "Data/Messages/Free Message", "SelectTableMsg", "EditMsg", editor =>
+					{
+						foreach (char ch in "Summer Sale")
+						{
+							Private<DescTextBox>(editor, "descTextBox1").m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
+						}
+						SaveAndClose(editor, "buttonSave");
+					});
+					driver.On("EditPromoMsg", promo =>
+					{
+						driver.On("SelectTableMsg", list =>
+						{
+							SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+							aListed = Listed(control.listItem);
+							control.SelectItem(0);
+							control.buttonSelect.PerformClick();
+						});
+						Click(promo, "buttonBrowse");
+						sTitle = Private<Control>(promo, "labelPromoMsgTitle").Text;
+						Click(promo, "buttonCancel");
+					});
+					Choose(main, "Data/Promotion Message");
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "1|Summer Sale" }, aListed);
+				Assert.Equal("Summer Sale", sTitle);
+			});
+		}
+
+		/// <summary>
 		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
 		/// the editor closes.
 		/// </summary>

@@ -38,6 +38,8 @@ namespace Teltavik.Slp.Setup
 		DTI_CS2MSGTABLE = SQL_TABLE_002,
 		MSGS = SQL_TABLE_002,
 		Messages = SQL_TABLE_002,
+		MsgDef = SQL_TABLE_002,	// the promotion message's (EditPromoMsg)
+		LabelMsgDef = SQL_TABLE_002,
 		SQL_TABLE_003 = 3,	// ingredients, shown as additives in NZ/Australia (SetupAllergenSetting: bIsAdd3)
 		INGREDIENTS = SQL_TABLE_003,
 		Ingredients = SQL_TABLE_003,
@@ -498,8 +500,6 @@ namespace Teltavik.Slp.Setup
 		LabelFormat = LABELFORM,
 		LabelFormats = LABELFORM,
 		LABEL_FORMAT_ASSIGN = 426,
-		LabelMsgDef = 427,
-		MsgDef = 428,
 		LexTitle = 429,
 		LookUpCassetteFieldCoinVal = 430,
 		MASTER_CAMPAIGN_FLAG = 431,
