@@ -1348,7 +1348,10 @@ namespace Teltavik.Slp.SlpClientTools
 				return true;
 
 			SlpField field = (SlpField) ((NumTextBox) sender).Tag;
-			return OnNumericValueChanged(this, field, ref nValue);
+			foreach (OnNumericValueChangedDelegate handler in OnNumericValueChanged.GetInvocationList())
+				if (!handler(this, field, ref nValue))
+					return false;
+			return true;
 		}
 
 		public void SetNumTextFocus(SlpField field)

@@ -465,6 +465,56 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > PLU: an odd tare is refused when its box is left (the box keeps the focus, so
+		/// it is not saved), an even one is saved.
+		/// </summary>
+		[Fact]
+		public void AnOddTareIsRefusedAndAnEvenOneStored()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 1);
+				List<string> aSaved = new List<string>();
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("PluListForm", list =>
+					{
+						All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 1;
+						driver.On("EditPlu", editor =>
+						{
+							NumTextBox tare = All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<NumTextBox>()
+								.Single(c => c.Tag is SlpField && ((SlpField)c.Tag).m_nId == (int)SlpPluFieldId.eTare);
+							foreach (string sTare in new[] { "0.007", "0.006" })
+							{
+								tare.Text = sTare;
+								if (tare.DoOnValidating(true))
+								{
+									Click(editor, "buttonSave");
+									aSaved.Add(sTare);
+								}
+							}
+							Click(editor, "buttonClose");
+						});
+						Click(list, "buttonEdit");
+						Pump(600);
+						list.Close();
+					});
+					Choose(main, "Data/PLU");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "0.006" }, aSaved);
+				SlpDbTable table;
+				DataRow row = Rows(client, SlpDataTableId.PLUS, out table).Rows.Cast<DataRow>().Single();
+				Assert.Equal(6, table.GetNumericValue(row, (int)SlpPluFieldId.eTare));
+			});
+		}
+
+		/// <summary>
 		/// Data > Tables > Currency: a currency and the exchange rate are stored apart, each shown
 		/// back as typed.
 		/// </summary>
