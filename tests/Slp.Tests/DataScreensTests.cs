@@ -261,6 +261,88 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Promotion Message: the start time given is shown when the promotion message is
+		/// opened again (not the time it is opened).
+		/// </summary>
+		[Fact]
+		public void ThePromotionMessagesStartTimeIsKept()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtStart = new DateTime(2027, 1, 10, 8, 0, 0), dtShown = DateTime.MinValue;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("EditPromoMsg", promo =>
+					{
+						Private<DateTimePicker>(promo, "dateTimeStartDate").Value = dtStart;
+						Private<DateTimePicker>(promo, "dateTimeStartTime").Value = dtStart;
+						Click(promo, "buttonOK");
+					});
+					Choose(main, "Data/Promotion Message");
+					driver.On("EditPromoMsg", promo =>
+					{
+						dtShown = Private<DateTimePicker>(promo, "dateTimeStartDate").Value.Date
+							+ Private<DateTimePicker>(promo, "dateTimeStartTime").Value.TimeOfDay;
+						Click(promo, "buttonCancel");
+					});
+					Choose(main, "Data/Promotion Message");
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(dtStart, dtShown);
+			});
+		}
+
+		/// <summary>
+		/// Data > Promotion Message: a free message stored through Data > Messages is listed by
+		/// Browse and, chosen there, its title is shown.
+		/// </summary>
+		[Fact]
+		public void ThePromotionMessageIsChosenFromTheFreeMessages()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aListed = null;
+				string sTitle = null;
+				using (Driver driver = new Driver(main))
+				{
+					AddThroughList(main, driver, "Data/Messages/Free Message", "SelectTableMsg", "EditMsg", editor =>
+					{
+						foreach (char ch in "Summer Sale")
+						{
+							Private<DescTextBox>(editor, "descTextBox1").m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
+						}
+						SaveAndClose(editor, "buttonSave");
+					});
+					driver.On("EditPromoMsg", promo =>
+					{
+						driver.On("SelectTableMsg", list =>
+						{
+							SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+							aListed = Listed(control.listItem);
+							control.SelectItem(0);
+							control.buttonSelect.PerformClick();
+						});
+						Click(promo, "buttonBrowse");
+						sTitle = Private<Control>(promo, "labelPromoMsgTitle").Text;
+						Click(promo, "buttonCancel");
+					});
+					Choose(main, "Data/Promotion Message");
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "1|Summer Sale" }, aListed);
+				Assert.Equal("Summer Sale", sTitle);
+			});
+		}
+
+		/// <summary>
 		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
 		/// the editor closes.
 		/// </summary>
@@ -379,6 +461,56 @@ namespace Slp.Tests
 				Assert.Equal("327", nutrients.GetPerServeValue(row, NutritionItems.CALORIES));
 				Assert.Equal("218", nutrients.GetPer100Value(row, NutritionItems.CALORIES));
 				Assert.Equal("15.6", nutrients.GetPerServeValue(row, NutritionItems.SUGARS));
+			});
+		}
+
+		/// <summary>
+		/// Data > PLU: an odd tare is refused when its box is left (the box keeps the focus, so
+		/// it is not saved), an even one is saved.
+		/// </summary>
+		[Fact]
+		public void AnOddTareIsRefusedAndAnEvenOneStored()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 1);
+				List<string> aSaved = new List<string>();
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("PluListForm", list =>
+					{
+						All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 1;
+						driver.On("EditPlu", editor =>
+						{
+							NumTextBox tare = All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<NumTextBox>()
+								.Single(c => c.Tag is SlpField && ((SlpField)c.Tag).m_nId == (int)SlpPluFieldId.eTare);
+							foreach (string sTare in new[] { "0.007", "0.006" })
+							{
+								tare.Text = sTare;
+								if (tare.DoOnValidating(true))
+								{
+									Click(editor, "buttonSave");
+									aSaved.Add(sTare);
+								}
+							}
+							Click(editor, "buttonClose");
+						});
+						Click(list, "buttonEdit");
+						Pump(600);
+						list.Close();
+					});
+					Choose(main, "Data/PLU");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "0.006" }, aSaved);
+				SlpDbTable table;
+				DataRow row = Rows(client, SlpDataTableId.PLUS, out table).Rows.Cast<DataRow>().Single();
+				Assert.Equal(6, table.GetNumericValue(row, (int)SlpPluFieldId.eTare));
 			});
 		}
 
