@@ -76,10 +76,12 @@ namespace Teltavik.Slp.SlpClientTools
 
 			ArrayList total_list = new ArrayList();
 
+			// The records come in stored order, as Batch Daily needs them; sorted by item id, the
+			// records of an item are neighbours and combine into one row.
+			array_list.Sort(new ArrayComparerByNumeric(3));
+
 			foreach (ArrayList theRecord in array_list)
 			{
-				// Only neighbouring records with the same item id combine; a repeated id that is
-				// not next to its match starts a new row.
 				if (Convert.ToInt32(theRecord[3]) != pluId)
 				{
 					pluId = Convert.ToInt32(theRecord[3]);

@@ -655,6 +655,46 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>Stores batch records (1 time, 2 scale, 3 item, 4 quantity, 5 weight, 6 price).</summary>
+		private static void StoreBatch(SlpClient client, params object[][] aRecords)
+		{
+			DataTable batch = new DataTable("Prod");
+			for (int i = 0; i <= 6; i++)
+			{
+				batch.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
+			}
+			foreach (object[] aValues in aRecords)
+			{
+				batch.Rows.Add(aValues);
+			}
+			client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.BATCH_PROD_DB).m_nTableIdx, batch);
+		}
+
+		/// <summary>
+		/// Batch Totals gives an item one row though another item's record lies between its
+		/// records; Batch Daily still gives the day one row.
+		/// </summary>
+		[Fact]
+		public void BatchTotalsGiveAnItemOneRow()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreBatch(client, new object[] { 1, DateTime.Today.AddHours(7), 1, 301, 5, 2340, 1170 },
+					new object[] { 2, DateTime.Today.AddHours(10), 2, 302, 1, 455, 318 }, new object[] { 3, DateTime.Today.AddHours(16), 2, 301, 2, 980, 590 });
+				List<string> aTold = new List<string>();
+				List<string> aTotals = PrintedRows(main, "linkReportHourly_LinkClicked", "linkBatchTotal", "HourlyTotalForm", aTold);
+				List<string> aDaily = PrintedRows(main, "linkReportDaily_LinkClicked", "linkBatchDaily", "DailyTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "301|7|3.320|17.60", "302|1|0.455|3.18", "Total|8|3.775|20.78" }, aTotals);
+				Assert.Equal(new[] { DateTime.Today.ToShortDateString() + "|8|3.775|20.78", "Total|8|3.775|20.78" }, aDaily);
+			});
+		}
+
 		/// <summary>
 		/// Batch Weekly on a fresh site's fields: the week's batch records (1 time, 2 scale, 3
 		/// item, 4 quantity, 5 weight, 6 price) of two scales in one row dated by the week.
@@ -666,14 +706,7 @@ namespace Slp.Tests
 			{
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
-				DataTable batch = new DataTable("Prod");
-				for (int i = 0; i <= 6; i++)
-				{
-					batch.Columns.Add("C" + i, i == 1 ? typeof(DateTime) : typeof(int));
-				}
-				batch.Rows.Add(1, DateTime.Today.AddHours(9), 1, 18, 2, 500, 100);
-				batch.Rows.Add(2, DateTime.Today.AddHours(10), 2, 18, 1, 250, 40);
-				client.m_DbServer.WriteTable(client.GetProdTable(SlpProdTableId.BATCH_PROD_DB).m_nTableIdx, batch);
+				StoreBatch(client, new object[] { 1, DateTime.Today.AddHours(9), 1, 18, 2, 500, 100 }, new object[] { 2, DateTime.Today.AddHours(10), 2, 18, 1, 250, 40 });
 				List<string> aTold = new List<string>();
 				List<string> aRows = PrintedRows(main, "linkReportDaily_LinkClicked", "linkBatchWeekly", "DailyTotalForm", aTold);
 				main.Close();
