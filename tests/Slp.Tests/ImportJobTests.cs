@@ -295,6 +295,27 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>Stores the PLUs of a text and exports them from Data > Text Export as XML; the XML.</summary>
+		private string ExportedXml(SlpMainForm main, SlpClient client, string sText)
+		{
+			TextImport import;
+			Import(client, InFolder("a.txt"), sText, DataOpType.DataOpType_update, out import);
+			ChangeSetup<SlpSetupExport>(client, SlpSetupType.Export, s =>
+			{
+				s.m_sFilePath = InFolder("out.xml");
+				s.m_nExportData = (int)SlpDataTableId.PLU;
+				s.m_TextFormat = TextFormat.XML;
+			});
+			using (Driver driver = new Driver(main))
+			{
+				driver.On("DialogForm", AcceptFile);
+				driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
+				ScreenJobsTests.Choose(main, "Data/Text Export");
+				Pump(1500);
+			}
+			return File.ReadAllText(InFolder("out.xml"));
+		}
+
 		/// <summary>The XML Text Export writes is imported back with Format XML.</summary>
 		[Fact]
 		public void TextImportReadsTheXmlTextExportWrites()
@@ -303,26 +324,33 @@ namespace Slp.Tests
 			{
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
+				string sXml = ExportedXml(main, client, PLU_FILE);
 				TextImport import;
-				Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import);
-				ChangeSetup<SlpSetupExport>(client, SlpSetupType.Export, s =>
-				{
-					s.m_sFilePath = InFolder("out.xml");
-					s.m_nExportData = (int)SlpDataTableId.PLU;
-					s.m_TextFormat = TextFormat.XML;
-				});
-				using (Driver driver = new Driver(main))
-				{
-					driver.On("DialogForm", AcceptFile);
-					driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
-					ScreenJobsTests.Choose(main, "Data/Text Export");
-					Pump(1500);
-				}
 				Import(client, InFolder("b.txt"), "Plu_No\tUnitPrice\r\n101\t999\r\n", DataOpType.DataOpType_update, out import);
-				Assert.Empty(ImportFromTheMenu(main, client, File.ReadAllText(InFolder("out.xml")), 1));
+				Assert.Empty(ImportFromTheMenu(main, client, sXml, 1));
 				main.Close();
 				client.Shutdown();
 				Assert.Equal("101=350 102=275", Prices(client));
+			});
+		}
+
+		/// <summary>
+		/// An XML import whose price for 601 is no number stores 602's new price and tells 601 as
+		/// a bad line.
+		/// </summary>
+		[Fact]
+		public void XmlImportStoresTheGoodRecordsAndTellsTheBadOne()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				string sXml = ExportedXml(main, client, "Plu_No\tUnitPrice\r\n601\t100\r\n602\t200\r\n");
+				sXml = sXml.Replace("<UnitPrice>100<", "<UnitPrice>abc<").Replace("<UnitPrice>200<", "<UnitPrice>777<");
+				Assert.Contains(ImportFromTheMenu(main, client, sXml, 1), t => t.Contains("601"));
+				main.Close();
+				client.Shutdown();
+				Assert.Equal("601=100 602=777", Prices(client));
 			});
 		}
 

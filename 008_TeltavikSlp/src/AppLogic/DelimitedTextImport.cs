@@ -159,11 +159,12 @@ namespace Teltavik.Slp.AppLogic
 			List<List<string>> aLines = new List<List<string>>();
 			if (m_ImportSettings != null && m_ImportSettings.m_TextFormat == TextFormat.XML)
 			{
-				// The XML a text export writes: the table with its schema, a row a record
+				// The XML a text export writes: the table (its schema passed over, so a value the
+				// schema's type refuses is read as text and its line told as a bad one), a row a record
 				DataSet set = new DataSet();
 				try
 				{
-					set.ReadXml(new StringReader(sTitleLine + "\n" + sBody));
+					set.ReadXml(new StringReader(sTitleLine + "\n" + sBody), XmlReadMode.InferSchema);
 				}
 				catch (XmlException e)
 				{
