@@ -425,7 +425,7 @@ namespace Teltavik.Slp.SlpClientTools
                        {
                            a = a + 1;
                        }
-                       sTemp = sUp4.Insert(sUp4.Length, a.ToString());
+                       sTemp = AppendDigit(sUp4, a);
                    }
                    else if (m_nBackup == 2)
                    {
@@ -433,7 +433,7 @@ namespace Teltavik.Slp.SlpClientTools
                       
                        // Mode 2 always raises a by one, even when b is 0.
                        a = a + 1; 
-                       sTemp = sUp4.Insert(sUp4.Length, a.ToString());
+                       sTemp = AppendDigit(sUp4, a);
                    }
                    else if (m_nBackup == 3)
                    {
@@ -453,7 +453,7 @@ namespace Teltavik.Slp.SlpClientTools
                            b = 0;
                        }
                        
-                       sTemp = sUp4.Insert(sUp4.Length, a.ToString());
+                       sTemp = AppendDigit(sUp4, a);
                        sTemp = sTemp.Insert(sTemp.Length, b.ToString());
                    }
                    else if (m_nBackup == 1)
@@ -484,6 +484,25 @@ namespace Teltavik.Slp.SlpClientTools
            // multiply, such as 4939.99999 for 4940.
            ConvertVal = Convert.ToInt32(dbRate);
            return ConvertVal;
+        }
+
+        /// <summary>
+        /// Appends the kept digit a to the digits before it; an a of 10 appends 0 and carries one
+        /// into them, past the point: "1." and 10 give "2.0", "9." and 10 give "10.0".
+        /// </summary>
+        private static string AppendDigit(string sUp4, int a)
+        {
+            if (a < 10)
+            {
+                return sUp4 + a.ToString();
+            }
+            string sHead = sUp4.TrimEnd('.');
+            string sPoint = sUp4.Substring(sHead.Length);
+            if (sHead.Length == 0 || sHead.EndsWith("-"))
+            {
+                return sHead + "1" + sPoint + "0";
+            }
+            return AppendDigit(sHead.Substring(0, sHead.Length - 1), sHead[sHead.Length - 1] - '0' + 1) + sPoint + "0";
         }
 
         private void CurrencyConvertPriceSetting_Shown(object sender, EventArgs e)

@@ -185,6 +185,39 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// File > Currency Conversion carries a rounded-up 9 into the digits before it: 7.90 and
+		/// 7.99 at 4.0 become 2.00 (not 1.10), 7.99 at 0.8 becomes 10.00 (not 9.10).
+		/// </summary>
+		[Fact]
+		public void ConversionCarriesARoundedUpNine()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aPrices = new List<string>();
+				foreach (string sRate in new[] { "4.0", "0.8" })
+				{
+					ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, g =>
+					{
+						g.m_sChangeLater = sRate;
+						g.m_nDigitNumber = 2;
+					});
+					TextImport import;
+					Import(client, InFolder("p.txt"), "Plu_No\tUnitPrice\r\n101\t790\r\n102\t799\r\n", DataOpType.DataOpType_update, out import);
+					using (Driver driver = new Driver(main))
+					{
+						ConvertPrices(main, driver);
+					}
+					aPrices.Add(Prices(client));
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Equal(new[] { "101=200 102=200", "101=990 102=1000" }, aPrices);
+			});
+		}
+
 		/// <summary>Chooses a department database in File > Select Database.</summary>
 		private static void SelectDb(SlpMainForm main, Driver driver, int nIdx)
 		{
