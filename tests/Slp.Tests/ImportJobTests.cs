@@ -185,6 +185,39 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// File > Currency Conversion carries a rounded-up 9 into the digits before it: 7.90 and
+		/// 7.99 at 4.0 become 2.00 (not 1.10), 7.99 at 0.8 becomes 10.00 (not 9.10).
+		/// </summary>
+		[Fact]
+		public void ConversionCarriesARoundedUpNine()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aPrices = new List<string>();
+				foreach (string sRate in new[] { "4.0", "0.8" })
+				{
+					ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, g =>
+					{
+						g.m_sChangeLater = sRate;
+						g.m_nDigitNumber = 2;
+					});
+					TextImport import;
+					Import(client, InFolder("p.txt"), "Plu_No\tUnitPrice\r\n101\t790\r\n102\t799\r\n", DataOpType.DataOpType_update, out import);
+					using (Driver driver = new Driver(main))
+					{
+						ConvertPrices(main, driver);
+					}
+					aPrices.Add(Prices(client));
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Equal(new[] { "101=200 102=200", "101=990 102=1000" }, aPrices);
+			});
+		}
+
 		/// <summary>Chooses a department database in File > Select Database.</summary>
 		private static void SelectDb(SlpMainForm main, Driver driver, int nIdx)
 		{
@@ -295,6 +328,27 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>Stores the PLUs of a text and exports them from Data > Text Export as XML; the XML.</summary>
+		private string ExportedXml(SlpMainForm main, SlpClient client, string sText)
+		{
+			TextImport import;
+			Import(client, InFolder("a.txt"), sText, DataOpType.DataOpType_update, out import);
+			ChangeSetup<SlpSetupExport>(client, SlpSetupType.Export, s =>
+			{
+				s.m_sFilePath = InFolder("out.xml");
+				s.m_nExportData = (int)SlpDataTableId.PLU;
+				s.m_TextFormat = TextFormat.XML;
+			});
+			using (Driver driver = new Driver(main))
+			{
+				driver.On("DialogForm", AcceptFile);
+				driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
+				ScreenJobsTests.Choose(main, "Data/Text Export");
+				Pump(1500);
+			}
+			return File.ReadAllText(InFolder("out.xml"));
+		}
+
 		/// <summary>The XML Text Export writes is imported back with Format XML.</summary>
 		[Fact]
 		public void TextImportReadsTheXmlTextExportWrites()
@@ -303,26 +357,33 @@ namespace Slp.Tests
 			{
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
+				string sXml = ExportedXml(main, client, PLU_FILE);
 				TextImport import;
-				Import(client, InFolder("a.txt"), PLU_FILE, DataOpType.DataOpType_update, out import);
-				ChangeSetup<SlpSetupExport>(client, SlpSetupType.Export, s =>
-				{
-					s.m_sFilePath = InFolder("out.xml");
-					s.m_nExportData = (int)SlpDataTableId.PLU;
-					s.m_TextFormat = TextFormat.XML;
-				});
-				using (Driver driver = new Driver(main))
-				{
-					driver.On("DialogForm", AcceptFile);
-					driver.On("SetupTextExport", dlg => dlg.AcceptButton.PerformClick());
-					ScreenJobsTests.Choose(main, "Data/Text Export");
-					Pump(1500);
-				}
 				Import(client, InFolder("b.txt"), "Plu_No\tUnitPrice\r\n101\t999\r\n", DataOpType.DataOpType_update, out import);
-				Assert.Empty(ImportFromTheMenu(main, client, File.ReadAllText(InFolder("out.xml")), 1));
+				Assert.Empty(ImportFromTheMenu(main, client, sXml, 1));
 				main.Close();
 				client.Shutdown();
 				Assert.Equal("101=350 102=275", Prices(client));
+			});
+		}
+
+		/// <summary>
+		/// An XML import whose price for 601 is no number stores 602's new price and tells 601 as
+		/// a bad line.
+		/// </summary>
+		[Fact]
+		public void XmlImportStoresTheGoodRecordsAndTellsTheBadOne()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				string sXml = ExportedXml(main, client, "Plu_No\tUnitPrice\r\n601\t100\r\n602\t200\r\n");
+				sXml = sXml.Replace("<UnitPrice>100<", "<UnitPrice>abc<").Replace("<UnitPrice>200<", "<UnitPrice>777<");
+				Assert.Contains(ImportFromTheMenu(main, client, sXml, 1), t => t.Contains("601"));
+				main.Close();
+				client.Shutdown();
+				Assert.Equal("601=100 602=777", Prices(client));
 			});
 		}
 
