@@ -214,6 +214,33 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// With a screen open inside the main window (maximized, the window shows a copy of its menu),
+		/// Data > Messages > Free Message opens its list: the copies were plain menu items, which the
+		/// entry's handler could not read its table from.
+		/// </summary>
+		[Fact]
+		public void AMenuEntryWorksWhileAScreenIsOpenInside()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (Driver driver = new Driver(main))
+				{
+					ScreenJobsTests.Choose(main, "Data/PLU");
+					Menu shown = (Menu)typeof(Form).GetProperty("ActiveMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+					Assert.NotSame(main.Menu, shown);
+					driver.On("SelectTableMsg", list => list.Close());
+					FindEntry(shown, "Data/Messages/Free Message").PerformClick();
+					Pump(600);
+					Assert.Contains("SelectTableMsg", driver.m_aShown);
+				}
+				main.Close();
+				client.Shutdown();
+			});
+		}
+
 		/// <summary>What a screen showed: its class and the rows of its table, if it keeps one.</summary>
 		private class Seen
 		{

@@ -99,6 +99,25 @@ namespace Teltavik.Slp.UI.Menus
 
 		//==========================================
 		/// <summary>
+		/// A copy of the item, with its picture, operation and handlers (the menu a window shows
+		/// while a screen is maximized inside it is such a copy).
+		/// </summary>
+		public override MenuItem CloneMenu()
+		{
+			MenuItemEx item = new MenuItemEx();
+			item.CloneMenu(this);
+			item.m_ClickHandler = m_ClickHandler;
+			item.m_Operation = m_Operation;
+			item.m_Icon = m_Icon;
+			item.m_IconTransparentColor = m_IconTransparentColor;
+			item.m_ImageList = m_ImageList;
+			item.m_nImageIndex = m_nImageIndex;
+			item.m_sShortcutText = m_sShortcutText;
+			return item;
+		}
+
+		//==========================================
+		/// <summary>
 		/// Raises Click, then calls ClickHandler.
 		/// </summary>
 		protected override void OnClick(EventArgs e)
