@@ -134,9 +134,10 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Runs an action on a window (STA) thread of its own, so that a window left waiting cannot
-		/// stop the test run: when it does not finish in the time, the windows of its thread are
-		/// closed (a modal one cancelled) until it ends, so that none stays beside the next case
-		/// (two window threads at once break Mono's X11 driver). False when it did not finish in
+		/// stop the test run; the windows it leaves open are disposed on that thread as it ends, so
+		/// that no other thread meets them. When it does not finish in the time, the windows of its
+		/// thread are closed (a modal one cancelled) until it ends, so that none stays beside the next
+		/// case (two window threads at once break Mono's X11 driver). False when it did not finish in
 		/// the time; error is what it threw.
 		/// </summary>
 		public static bool OnStaThread(Action action, int nTimeoutMs, out Exception error)
@@ -151,6 +152,21 @@ namespace Slp.Tests
 				catch (Exception ex)
 				{
 					thrown = ex;
+				}
+				finally
+				{
+					// The windows the case left open go with it, on their own thread
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
+					{
+						try
+						{
+							form.Dispose();
+						}
+						catch (Exception)
+						{
+							// Disposing is not what is tested.
+						}
+					}
 				}
 			});
 			thread.IsBackground = true;
