@@ -112,12 +112,15 @@ namespace Slp.Tests
 		{
 			string folder = Folder();
 			File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
+			// The log is appended to; an earlier run's is left out
+			string sLog = Path.Combine(folder, "IndRefused(" + IPAddress.Loopback + ")FtpLog.txt");
+			File.Delete(sLog);
 
 			FtpOperateThreadRes res = new FtpOperateThread().DoAction(Indicator("IndRefused", FreePort()), Para(TeltavikDriver.Process.upload, "items.csv"));
 
 			Assert.Equal(9, res.sts);
 			Assert.False(res.isScaleSuccess);
-			string log = File.ReadAllText(Path.Combine(folder, "IndRefused(" + IPAddress.Loopback + ")FtpLog.txt"));
+			string log = File.ReadAllText(sLog);
 			Assert.Equal(3, log.Split('\n').Count(line => line.Contains("FTP UPLOAD")));
 		}
 	}

@@ -7,8 +7,8 @@ namespace Slp.Tests
 	static class EntryAssembly
 	{
 		/// <summary>
-		/// The folder the code under test keeps its files in: its entry assembly's. Mono's test host
-		/// has none, so the first call runs a program's Main without arguments (DalleZo's returns
+		/// The folder the code under test keeps its files in: its entry assembly's (the test host's).
+		/// Where the domain has none, the first call runs a program's Main without arguments (DalleZo's returns
 		/// at once outside mono-service, the AldeLor example's prints its usage), which makes that
 		/// program the entry assembly.
 		/// </summary>

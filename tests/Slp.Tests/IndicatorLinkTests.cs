@@ -72,7 +72,7 @@ namespace Slp.Tests
 		/// </summary>
 		private void WhileLinkedServiceRuns(int nPort, Action run)
 		{
-			string sBin = AppDomain.CurrentDomain.BaseDirectory;
+			string sBin = Path.GetDirectoryName(new Uri(typeof(IndicatorLinkTests).Assembly.CodeBase).LocalPath);
 			string sDalleZo = Path.Combine(m_sFolder, "DalleZo");
 			Directory.CreateDirectory(sDalleZo);
 			Directory.CreateDirectory(Path.Combine(m_sFolder, "Logs"));
