@@ -2497,13 +2497,16 @@ namespace Teltavik.Slp.AppLogic
 		{
 			nLockedId = 0;
 			AssignedId(nScaleId, def => def.m_nMemoPresetId, (def, id) => def.m_nMemoPresetId = id, nKeyboardId);
-			foreach (SlpScaleDef scaleDef in ScalesOf(null))
+			if (bSend && nKeyboardId != 0)
 			{
-				if (bSend && nKeyboardId != 0 && scaleDef.m_nMemoPresetId == nKeyboardId)
+				foreach (SlpScaleDef scaleDef in ScalesOf(null))
 				{
-					bool bWmai = scaleDef.m_nModel == SlpScaleModel.SCALE_DAIICHI_MS || scaleDef.m_nModel == SlpScaleModel.SCALE_UNIFIED;
-					int nRequestId;
-					SendToScale(new ArrayList { scaleDef.m_nId }, bWmai ? SlpDataTableId.TBL_WMAIMEMOPRESETS : SlpDataTableId.PRESET_MEMO, nKeyboardId, nKeyboardId, out nRequestId);
+					if (scaleDef.m_nMemoPresetId == nKeyboardId)
+					{
+						bool bWmai = scaleDef.m_nModel == SlpScaleModel.SCALE_DAIICHI_MS || scaleDef.m_nModel == SlpScaleModel.SCALE_UNIFIED;
+						int nRequestId;
+						SendToScale(new ArrayList { scaleDef.m_nId }, bWmai ? SlpDataTableId.TBL_WMAIMEMOPRESETS : SlpDataTableId.PRESET_MEMO, nKeyboardId, nKeyboardId, out nRequestId);
+					}
 				}
 			}
 			return AssignToScale(nScaleId, "keyboard (machine " + nMachineId.ToString() + ")", nKeyboardId);
