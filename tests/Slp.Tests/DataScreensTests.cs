@@ -313,10 +313,7 @@ namespace Slp.Tests
 				{
 					AddThroughList(main, driver, "Data/Messages/Free Message", "SelectTableMsg", "EditMsg", editor =>
 					{
-						foreach (char ch in "Summer Sale")
-						{
-							Private<DescTextBox>(editor, "descTextBox1").m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
-						}
+						TypeText(Private<DescTextBox>(editor, "descTextBox1"), "Summer Sale");
 						SaveAndClose(editor, "buttonSave");
 					});
 					driver.On("EditPromoMsg", promo =>

@@ -138,11 +138,7 @@ namespace Slp.Tests
 						Assert.True(aShown.Count > 20, "fields shown: " + aShown.Count);
 
 						// The description is typed into its box.
-						DescTextBox desc = Private<DescTextBox>(editor, "descTextBox1");
-						foreach (char ch in "Apples")
-						{
-							desc.m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
-						}
+						TypeText(Private<DescTextBox>(editor, "descTextBox1"), "Apples");
 						FieldControl<NumTextBox>(panel, 62).Text = "12.34";
 						FieldControl<NumTextBox>(panel, 71).Text = "3";
 						FieldControl<TextBox>(panel, 92).Text = "4001234";

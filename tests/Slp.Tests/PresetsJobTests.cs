@@ -686,10 +686,7 @@ namespace Slp.Tests
 						driver.On("EditPlu", editor =>
 						{
 							All(Private<FieldEditPanel>(editor, "panelPlu")).OfType<ComboBox>().Single(c => ((SlpField)c.Tag).m_nId == PluField.PRESET_KEY_GROUP).SelectedIndex = 1;
-							foreach (char ch in "Grape")
-							{
-								Private<DescTextBox>(editor, "descTextBox1").m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
-							}
+							TypeText(Private<DescTextBox>(editor, "descTextBox1"), "Grape");
 							Click(editor, "buttonSave");
 							Click(editor, "buttonClose");
 						});

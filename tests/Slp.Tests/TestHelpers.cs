@@ -287,6 +287,15 @@ namespace Slp.Tests
 			}
 		}
 
+		/// <summary>Types a text into a description box, key by key.</summary>
+		public static void TypeText(DescTextBox box, string sText)
+		{
+			foreach (char ch in sText)
+			{
+				box.m_DescText.OnKeyPress(new KeyPressEventArgs(ch));
+			}
+		}
+
 		/// <summary>Clicks the button of a type (ButtonEx) of a screen, and lets the windows run.</summary>
 		public static void Press(Control form, ButtonEx.ButtonTypes type)
 		{
@@ -463,8 +472,7 @@ namespace Slp.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			{
-				if (form == m_Main || form.IsDisposed || !form.Visible || (m_aHandled.Contains(form) && !m_bAbort)
-					|| (!form.Enabled && !m_bAbort))
+				if (form == m_Main || form.IsDisposed || !form.Visible || (!m_bAbort && (m_aHandled.Contains(form) || !form.Enabled)))
 				{
 					continue;
 				}
