@@ -219,11 +219,12 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 int nPluNo = 0;
                 nPluNo = m_tablePlus.GetNumericValue(m_dataRow, PluFields.PLU_NO);
+                long nControlFlag = m_tablePlus.GetLongValue(m_dataRow, PluTable.COL_CONTROL_FLAG);
 
                 // With both rights, save is allowed for any item that is not a host item.
                 if (m_dataRow != null && m_SlpClient.IsDataUpdateSupported(SlpDataTableId.PLU) && m_SlpClient.IsDataAddSupported(SlpDataTableId.PLU))
                 {
-                    menuSave.Enabled = !SlpUtils.IsHostPlu(nPluNo);
+                    menuSave.Enabled = !SlpUtils.IsHostPlu(nControlFlag);
                     buttonSave.Enabled = menuSave.Enabled;
 
                     buttonNew.Enabled = true;
@@ -236,7 +237,7 @@ namespace Teltavik.Slp.SlpClientTools
 
                     if (m_bIsNewPlu)
                     {
-                        menuSave.Enabled = !SlpUtils.IsHostPlu(nPluNo);
+                        menuSave.Enabled = !SlpUtils.IsHostPlu(nControlFlag);
                         buttonSave.Enabled = menuSave.Enabled;
                     }
                     else
@@ -250,7 +251,7 @@ namespace Teltavik.Slp.SlpClientTools
                     buttonNew.Enabled = false;
                     menuNew.Enabled = false;
 
-                    menuSave.Enabled = !SlpUtils.IsHostPlu(nPluNo);
+                    menuSave.Enabled = !SlpUtils.IsHostPlu(nControlFlag);
                     buttonSave.Enabled = menuSave.Enabled;
                 }
                 else if (m_dataRow != null && !m_SlpClient.IsDataUpdateSupported(SlpDataTableId.PLU) && !m_SlpClient.IsDataAddSupported(SlpDataTableId.PLU))

@@ -192,6 +192,61 @@ namespace Slp.Tests
 			Assert.Contains("4001234", reported.Cast<object>().Select(o => Convert.ToString(o)));
 		}
 
+		/// <summary>
+		/// Data > PLU: Save follows the host bit of a PLU's control flag, not bit 7 of its number.
+		/// A new PLU 5301 (bit 7 set in the number) can be saved; a stored PLU 5401 whose control
+		/// flag has the host bit can't.
+		/// </summary>
+		[Fact]
+		public void SaveIsRefusedForAHostPluOnlyNotForAPluNumberWithBit7()
+		{
+			long nNewPluNo = 0;
+			bool bNewSave = false, bHostSave = true;
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				SlpDbTable table;
+				DataTable rows = Rows(client, SlpDataTableId.PLUS, out table);
+				DataRow host = rows.NewRow();
+				table.SetDefaults(host, 5401);
+				table.SetValue(host, PluTable.COL_CONTROL_FLAG, 1 << 7);
+				rows.Rows.Add(host);
+				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("PluListForm", list =>
+					{
+						driver.On("EditPlu", editor =>
+						{
+							nNewPluNo = ((EditPlu)editor).m_nCurrentPluNo;
+							bNewSave = Private<Button>(editor, "buttonSave").Enabled;
+							Click(editor, "buttonClose");
+						});
+						Private<NumTextBoxCtrl>(list, "numTextPluNo").NumValue = 5301;
+						Click(list, "buttonAdd");
+						Pump(600);
+						All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 5401;
+						driver.On("EditPlu", editor =>
+						{
+							bHostSave = Private<Button>(editor, "buttonSave").Enabled;
+							Click(editor, "buttonClose");
+						});
+						Click(list, "buttonEdit");
+						Pump(600);
+						list.Close();
+					});
+					ScreenJobsTests.Choose(main, "Data/PLU");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+			});
+			Assert.Equal(5301, nNewPluNo);
+			Assert.True(bNewSave, "Save disabled for the new PLU 5301");
+			Assert.False(bHostSave, "Save enabled for the host PLU 5401");
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
