@@ -68,9 +68,7 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <returns></returns>
 		protected override ArrayList GetTotalRecords(ArrayList array_list)
 		{
-			// An item id of 0 at the start would join the first record into a group that does not
-			// exist yet, and that fails on the empty list.
-			int pluId = 0;
+			int pluId = -1;
 			int i = 0;
 			int nValue = 0;
 

@@ -672,7 +672,8 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Batch Totals gives an item one row though another item's record lies between its
-		/// records; Batch Daily still gives the day one row.
+		/// records, and item 0 a row of its own; Batch Daily still gives the day one row (its batch
+		/// range, from 1, leaves item 0 out).
 		/// </summary>
 		[Fact]
 		public void BatchTotalsGiveAnItemOneRow()
@@ -682,7 +683,8 @@ namespace Slp.Tests
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
 				StoreBatch(client, new object[] { 1, DateTime.Today.AddHours(7), 1, 301, 5, 2340, 1170 },
-					new object[] { 2, DateTime.Today.AddHours(10), 2, 302, 1, 455, 318 }, new object[] { 3, DateTime.Today.AddHours(16), 2, 301, 2, 980, 590 });
+					new object[] { 2, DateTime.Today.AddHours(10), 2, 302, 1, 455, 318 }, new object[] { 3, DateTime.Today.AddHours(16), 2, 301, 2, 980, 590 },
+					new object[] { 4, DateTime.Today.AddHours(12), 1, 0, 3, 600, 240 });
 				List<string> aTold = new List<string>();
 				List<string> aTotals = PrintedRows(main, "linkReportHourly_LinkClicked", "linkBatchTotal", "HourlyTotalForm", aTold);
 				List<string> aDaily = PrintedRows(main, "linkReportDaily_LinkClicked", "linkBatchDaily", "DailyTotalForm", aTold);
@@ -690,7 +692,7 @@ namespace Slp.Tests
 				client.Shutdown();
 
 				Assert.Empty(aTold);
-				Assert.Equal(new[] { "301|7|3.320|17.60", "302|1|0.455|3.18", "Total|8|3.775|20.78" }, aTotals);
+				Assert.Equal(new[] { "0|3|0.600|2.40", "301|7|3.320|17.60", "302|1|0.455|3.18", "Total|11|4.375|23.18" }, aTotals);
 				Assert.Equal(new[] { DateTime.Today.ToShortDateString() + "|8|3.775|20.78", "Total|8|3.775|20.78" }, aDaily);
 			});
 		}
