@@ -165,101 +165,107 @@ namespace Slp.Tests
 		[Fact]
 		public void SelectionListListsTheRecordsOfATable()
 		{
-			SlpDataTableId nTableId = SlpDataTableId.SlpNutriPointUnit;
-			Teltavik.Slp.SlpDbServer.SlpDbServer server = new Teltavik.Slp.SlpDbServer.SlpDbServer(DataFolder);
-
-			// Three records stored in the table.
-			SlpDbTable table = new SlpDbTable(server, nTableId);
-			DataTable dataTable;
-			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out dataTable));
-			foreach (long nRecNo in new long[] { 3, 1, 2 })
+			OnWindowThread(() =>
 			{
-				DataRow row = dataTable.NewRow();
-				table.SetDefaults(row, nRecNo);
-				dataTable.Rows.Add(row);
-			}
-			table.Update(dataTable);
+				SlpDataTableId nTableId = SlpDataTableId.SlpNutriPointUnit;
+				Teltavik.Slp.SlpDbServer.SlpDbServer server = new Teltavik.Slp.SlpDbServer.SlpDbServer(DataFolder);
 
-			// A dialog's rows as read back from the server, in record order.
-			SlpDbTable readTable = new SlpDbTable(server, nTableId);
-			DataTable readRows;
-			readTable.Get(out readRows);
-			List<DataRow> aRows = readRows.Rows.Cast<DataRow>().OrderBy(r => readTable.GetRecordNo(r)).ToList();
-
-			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
-			{
-				SelectionListControl list = new SelectionListControl();
-				list.Dock = System.Windows.Forms.DockStyle.Fill;
-				form.Controls.Add(list);
-				form.Show();
-				List<int> aSelected = new List<int>();
-				list.DataTableId = nTableId;
-				list.m_nSelectMode = SelectionListMode.Select;
-				list.m_aColumns.Add(new SelectionListCtrlColumn(100, "No."));
-				list.GetItemData = delegate(int nIdx, ref string[] aStrings, ref object tag)
+				// Three records stored in the table.
+				SlpDbTable table = new SlpDbTable(server, nTableId);
+				DataTable dataTable;
+				Assert.Equal(SlpErrCode.ERR_NONE, table.Get(out dataTable));
+				foreach (long nRecNo in new long[] { 3, 1, 2 })
 				{
-					if (nIdx >= aRows.Count)
-						return false;
-					aStrings[0] = readTable.GetRecordNo(aRows[nIdx]).ToString();
-					tag = aRows[nIdx];
-					return true;
-				};
-				list.DoSelectedIndexChanged = delegate(int nIdx) { aSelected.Add(nIdx); };
-				bool bChosen = false;
-				list.DoSelect = delegate { bChosen = true; };
+					DataRow row = dataTable.NewRow();
+					table.SetDefaults(row, nRecNo);
+					dataTable.Rows.Add(row);
+				}
+				table.Update(dataTable);
 
-				list.RefreshItems();
+				// A dialog's rows as read back from the server, in record order.
+				SlpDbTable readTable = new SlpDbTable(server, nTableId);
+				DataTable readRows;
+				readTable.Get(out readRows);
+				List<DataRow> aRows = readRows.Rows.Cast<DataRow>().OrderBy(r => readTable.GetRecordNo(r)).ToList();
 
-				Assert.Equal(new[] { "1", "2", "3" }, list.listItem.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray());
-				Assert.Equal(0, list.GetSelectedItem());
-				Assert.True(list.buttonSelect.Visible);
-				Assert.False(list.buttonAdd.Visible);
+				using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+				{
+					SelectionListControl list = new SelectionListControl();
+					list.Dock = System.Windows.Forms.DockStyle.Fill;
+					form.Controls.Add(list);
+					form.Show();
+					List<int> aSelected = new List<int>();
+					list.DataTableId = nTableId;
+					list.m_nSelectMode = SelectionListMode.Select;
+					list.m_aColumns.Add(new SelectionListCtrlColumn(100, "No."));
+					list.GetItemData = delegate(int nIdx, ref string[] aStrings, ref object tag)
+					{
+						if (nIdx >= aRows.Count)
+							return false;
+						aStrings[0] = readTable.GetRecordNo(aRows[nIdx]).ToString();
+						tag = aRows[nIdx];
+						return true;
+					};
+					list.DoSelectedIndexChanged = delegate(int nIdx) { aSelected.Add(nIdx); };
+					bool bChosen = false;
+					list.DoSelect = delegate { bChosen = true; };
 
-				list.SelectItem(2);
-				Assert.Contains(2, aSelected);
-				list.buttonSelect.PerformClick();
-				Assert.True(bChosen);
-				Assert.Equal(2, list.m_nSelectionIdx);
+					list.RefreshItems();
 
-				// A record deleted by the dialog leaves the list on the next refresh.
-				aRows.RemoveAt(0);
-				list.RefreshItems();
-				Assert.Equal(new[] { "2", "3" }, list.listItem.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray());
-			}
+					Assert.Equal(new[] { "1", "2", "3" }, list.listItem.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray());
+					Assert.Equal(0, list.GetSelectedItem());
+					Assert.True(list.buttonSelect.Visible);
+					Assert.False(list.buttonAdd.Visible);
+
+					list.SelectItem(2);
+					Assert.Contains(2, aSelected);
+					list.buttonSelect.PerformClick();
+					Assert.True(bChosen);
+					Assert.Equal(2, list.m_nSelectionIdx);
+
+					// A record deleted by the dialog leaves the list on the next refresh.
+					aRows.RemoveAt(0);
+					list.RefreshItems();
+					Assert.Equal(new[] { "2", "3" }, list.listItem.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray());
+				}
+			});
 		}
 
 		[Fact]
 		public void SelectionListAddsWhatTheDialogAdded()
 		{
-			List<string> aNames = new List<string> { "A", "C" };
-			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+			OnWindowThread(() =>
 			{
-				SelectionListControl list = new SelectionListControl();
-				list.Dock = System.Windows.Forms.DockStyle.Fill;
-				form.Controls.Add(list);
-				form.Show();
-				list.m_nSelectMode = SelectionListMode.AddEditDelete;
-				list.m_aColumns.Add(new SelectionListCtrlColumn(100, "Name"));
-				list.GetItemData = delegate(int nIdx, ref string[] aStrings, ref object tag)
+				List<string> aNames = new List<string> { "A", "C" };
+				using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
 				{
-					if (nIdx >= aNames.Count)
-						return false;
-					aStrings[0] = aNames[nIdx];
-					return true;
-				};
-				list.DoAdd = delegate(ref int nIdx, ref bool bIsNew)
-				{
-					aNames.Insert(1, "B");
-					nIdx = 1;
-					bIsNew = true;
-					return true;
-				};
-				list.RefreshItems();
-				list.buttonAdd.PerformClick();
+					SelectionListControl list = new SelectionListControl();
+					list.Dock = System.Windows.Forms.DockStyle.Fill;
+					form.Controls.Add(list);
+					form.Show();
+					list.m_nSelectMode = SelectionListMode.AddEditDelete;
+					list.m_aColumns.Add(new SelectionListCtrlColumn(100, "Name"));
+					list.GetItemData = delegate(int nIdx, ref string[] aStrings, ref object tag)
+					{
+						if (nIdx >= aNames.Count)
+							return false;
+						aStrings[0] = aNames[nIdx];
+						return true;
+					};
+					list.DoAdd = delegate(ref int nIdx, ref bool bIsNew)
+					{
+						aNames.Insert(1, "B");
+						nIdx = 1;
+						bIsNew = true;
+						return true;
+					};
+					list.RefreshItems();
+					list.buttonAdd.PerformClick();
 
-				Assert.Equal(new[] { "A", "B", "C" }, list.listItem.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray());
-				Assert.Equal(1, list.GetSelectedItem());
-			}
+					Assert.Equal(new[] { "A", "B", "C" }, list.listItem.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray());
+					Assert.Equal(1, list.GetSelectedItem());
+				}
+			});
 		}
 
 		private class Line
@@ -279,46 +285,52 @@ namespace Slp.Tests
 		[Fact]
 		public void ReportRendererStandInWritesTheReportItRan()
 		{
-			using (LineReport report = new LineReport())
+			OnWindowThread(() =>
 			{
-				report.DataSource = new List<Line> { new Line { No = 1, Name = "Apples" }, new Line { No = 2, Name = "Pears" } };
-				report.Run();
+				using (LineReport report = new LineReport())
+				{
+					report.DataSource = new List<Line> { new Line { No = 1, Name = "Apples" }, new Line { No = 2, Name = "Pears" } };
+					report.Run();
 
-				Assert.Single(report.Document.Pages);
-				string sFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GrapeCity.ActiveReports.SectionReport.OUTPUT_FOLDER, report.ReportName + ".txt");
-				string[] lines = File.ReadAllLines(sFile);
-				File.Delete(sFile);
-				Assert.Contains("No\tName", lines);
-				Assert.Contains("1\tApples", lines);
-				Assert.Contains("2\tPears", lines);
-			}
+					Assert.Single(report.Document.Pages);
+					string sFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GrapeCity.ActiveReports.SectionReport.OUTPUT_FOLDER, report.ReportName + ".txt");
+					string[] lines = File.ReadAllLines(sFile);
+					File.Delete(sFile);
+					Assert.Contains("No\tName", lines);
+					Assert.Contains("1\tApples", lines);
+					Assert.Contains("2\tPears", lines);
+				}
+			});
 		}
 
 		[Fact]
 		public void MediaPlayerStandInReadsTheLengthOfAnMp4()
 		{
-			// ftyp box, then moov with a version 0 mvhd: time scale 1000, duration 7500.
-			List<byte> file = new List<byte>();
-			file.AddRange(Box("ftyp", new byte[] { (byte)'i', (byte)'s', (byte)'o', (byte)'m', 0, 0, 2, 0 }));
-			List<byte> mvhd = new List<byte> { 0, 0, 0, 0 };
-			mvhd.AddRange(new byte[8]);
-			mvhd.AddRange(BigEndian(1000));
-			mvhd.AddRange(BigEndian(7500));
-			mvhd.AddRange(new byte[80]);
-			file.AddRange(Box("moov", Box("mvhd", mvhd.ToArray())));
-			string sFile = Path.Combine(m_sFolder, "clip.mp4");
-			File.WriteAllBytes(sFile, file.ToArray());
-
-			using (AxWMPLib.AxWindowsMediaPlayer player = new AxWMPLib.AxWindowsMediaPlayer())
+			OnWindowThread(() =>
 			{
-				List<int> aStates = new List<int>();
-				player.PlayStateChange += delegate(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e) { aStates.Add(e.newState); };
-				player.URL = sFile;
-				Assert.Equal(7.5, player.currentMedia.duration, 3);
-				player.Ctlcontrols.stop();
-				player.Ctlcontrols.play();
-				Assert.Equal((int)WMPLib.WMPPlayState.wmppsPlaying, aStates[aStates.Count - 1]);
-			}
+				// ftyp box, then moov with a version 0 mvhd: time scale 1000, duration 7500.
+				List<byte> file = new List<byte>();
+				file.AddRange(Box("ftyp", new byte[] { (byte)'i', (byte)'s', (byte)'o', (byte)'m', 0, 0, 2, 0 }));
+				List<byte> mvhd = new List<byte> { 0, 0, 0, 0 };
+				mvhd.AddRange(new byte[8]);
+				mvhd.AddRange(BigEndian(1000));
+				mvhd.AddRange(BigEndian(7500));
+				mvhd.AddRange(new byte[80]);
+				file.AddRange(Box("moov", Box("mvhd", mvhd.ToArray())));
+				string sFile = Path.Combine(m_sFolder, "clip.mp4");
+				File.WriteAllBytes(sFile, file.ToArray());
+
+				using (AxWMPLib.AxWindowsMediaPlayer player = new AxWMPLib.AxWindowsMediaPlayer())
+				{
+					List<int> aStates = new List<int>();
+					player.PlayStateChange += delegate(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e) { aStates.Add(e.newState); };
+					player.URL = sFile;
+					Assert.Equal(7.5, player.currentMedia.duration, 3);
+					player.Ctlcontrols.stop();
+					player.Ctlcontrols.play();
+					Assert.Equal((int)WMPLib.WMPPlayState.wmppsPlaying, aStates[aStates.Count - 1]);
+				}
+			});
 		}
 
 		private static byte[] Box(string sType, byte[] abBody)

@@ -65,36 +65,39 @@ namespace Slp.Tests
 		[Fact]
 		public void EveryEntryReadsBackAsTheTypeItsFormUses()
 		{
-			Assembly asm = ClientAssembly;
-			List<string> aFailures = new List<string>();
-			int nEntries = 0;
-
-			foreach (string sBaseName in FormResourceBaseNames())
+			OnWindowThread(() =>
 			{
-				ResourceManager rm = new ResourceManager(sBaseName, asm);
-				ResourceSet set = rm.GetResourceSet(CultureInfo.InvariantCulture, true, false);
-				foreach (DictionaryEntry entry in set)
+				Assembly asm = ClientAssembly;
+				List<string> aFailures = new List<string>();
+				int nEntries = 0;
+
+				foreach (string sBaseName in FormResourceBaseNames())
 				{
-					string sKey = (string)entry.Key;
-					nEntries++;
-					try
+					ResourceManager rm = new ResourceManager(sBaseName, asm);
+					ResourceSet set = rm.GetResourceSet(CultureInfo.InvariantCulture, true, false);
+					foreach (DictionaryEntry entry in set)
 					{
-						string sProblem = CheckEntry(sKey, rm.GetObject(sKey, CultureInfo.InvariantCulture));
-						if (sProblem != null)
+						string sKey = (string)entry.Key;
+						nEntries++;
+						try
 						{
-							aFailures.Add(sBaseName + " " + sKey + ": " + sProblem);
+							string sProblem = CheckEntry(sKey, rm.GetObject(sKey, CultureInfo.InvariantCulture));
+							if (sProblem != null)
+							{
+								aFailures.Add(sBaseName + " " + sKey + ": " + sProblem);
+							}
+						}
+						catch (Exception ex)
+						{
+							aFailures.Add(sBaseName + " " + sKey + ": " + ex.GetType().Name + " " + ex.Message);
 						}
 					}
-					catch (Exception ex)
-					{
-						aFailures.Add(sBaseName + " " + sKey + ": " + ex.GetType().Name + " " + ex.Message);
-					}
 				}
-			}
 
-			m_Output.WriteLine("{0} entries checked", nEntries);
-			Assert.True(nEntries > 0);
-			Assert.Empty(aFailures);
+				m_Output.WriteLine("{0} entries checked", nEntries);
+				Assert.True(nEntries > 0);
+				Assert.Empty(aFailures);
+			});
 		}
 
 		/// <summary>
@@ -206,7 +209,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// Creates (and disposes) one form on a thread of its own, so that a form waiting on
+		/// Creates (and disposes) one form on the run's window thread, so that a form waiting on
 		/// something cannot stop the test run. Returns the exception its constructor threw, if any.
 		/// </summary>
 		private static Exception Open(ConstructorInfo ctor, out bool bFinished)

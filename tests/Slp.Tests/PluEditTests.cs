@@ -24,7 +24,7 @@ namespace Slp.Tests
 	public class PluEditTests : DataFolderTests
 	{
 		/// <summary>
-		/// Runs a case on a window thread of its own; fails when it hangs or throws, or when a
+		/// Runs a case on the run's window thread; fails when it hangs or throws, or when a
 		/// window other than the PLU list and editor (a message box) shows up: it is closed and
 		/// its text reported.
 		/// </summary>
@@ -250,26 +250,29 @@ namespace Slp.Tests
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
-			SlpClient client = Connect();
-			SlpDbTable table;
-			DataRow row = Rows(client, SlpDataTableId.SQL_TABLE_170, out table).NewRow();
-			table.SetDefaults(row, 1);
-
-			// Opened as SelectTableCustomer opens it for a new account.
-			using (EditCustomer editor = new EditCustomer())
+			OnWindowThread(() =>
 			{
-				editor.m_SlpClient = client;
-				editor.m_table = table;
-				editor.m_tableItems = client.GetTable(SlpDataTableId.TRANSACTIONS);
-				editor.m_dataRow = row;
-				editor.m_aDataRowItems = new ArrayList();
-				editor.m_bIsAddNew = true;
-				editor.Show();
-				Application.DoEvents();
-				Assert.True(editor.Visible);
-				Assert.Equal(2, Private<NumTextBoxCtrl>(editor, "numTextCreditLimit").DecPtDigits);
-				editor.Close();
-			}
+				SlpClient client = Connect();
+				SlpDbTable table;
+				DataRow row = Rows(client, SlpDataTableId.SQL_TABLE_170, out table).NewRow();
+				table.SetDefaults(row, 1);
+
+				// Opened as SelectTableCustomer opens it for a new account.
+				using (EditCustomer editor = new EditCustomer())
+				{
+					editor.m_SlpClient = client;
+					editor.m_table = table;
+					editor.m_tableItems = client.GetTable(SlpDataTableId.TRANSACTIONS);
+					editor.m_dataRow = row;
+					editor.m_aDataRowItems = new ArrayList();
+					editor.m_bIsAddNew = true;
+					editor.Show();
+					Application.DoEvents();
+					Assert.True(editor.Visible);
+					Assert.Equal(2, Private<NumTextBoxCtrl>(editor, "numTextCreditLimit").DecPtDigits);
+					editor.Close();
+				}
+			});
 		}
 	}
 }

@@ -89,154 +89,157 @@ namespace Slp.Tests
 		[Fact]
 		public void EachScreenOpensWithTheFieldsItsCallerSets()
 		{
-			SlpClient client = Connect();
-
-			ShowAndClose(new SelUni7KeyboardType());
-			ShowAndClose(new BenSelUni3KeyboardType());
-			SelUni3SelfKeyboardType pages = new SelUni3SelfKeyboardType();
-			pages.SeflKeyboardPages = 2;
-			ShowAndClose(pages);
-
-			EditPresetKeyColor colors = new EditPresetKeyColor();
-			SlpPresetKeyColor color = new SlpPresetKeyColor();
-			color.m_nColorNo = 1;
-			color.m_sColorName = "Red";
-			color.m_nColor = System.Drawing.Color.Red.ToArgb();
-			colors.m_aUni7PresetKeyColors = new SlpArrayList();
-			colors.m_aUni7PresetKeyColors.Add(color);
-			ShowAndClose(colors);
-
-			EditPresetKeyPageName pageName = new EditPresetKeyPageName();
-			pageName.textBoxName.Text = "Page 1";
-			pageName.m_bModified = false;
-			pageName.m_nTableId = SlpDataTableId.Uni3SelfPresets;
-			ShowAndClose(pageName);
-
-			EditNet4GroupPageName groupName = new EditNet4GroupPageName();
-			groupName.m_nType = 0;
-			groupName.m_sName = "Group 1";
-			groupName.m_nGroupNo = 1;
-			groupName.m_bIsNewFlag = false;
-			groupName.m_dicGroup = new SortedDictionary<int, string> { { 1, "Group 1" } };
-			ShowAndClose(groupName);
-
-			SlpDbTable memoPresets = client.GetTable(SlpDataTableId.PRESET_MEMO);
-			DataTable memoRows;
-			Assert.Equal(SlpErrCode.ERR_NONE, memoPresets.Get(out memoRows));
-			DataRow memo = memoRows.NewRow();
-			memoPresets.SetDefaults(memo, 1);
-			memoPresets.SetValue(memo, 1, "Memo 1");
-			memoRows.Rows.Add(memo);
-			AssignMscuKeyboard mscu = new AssignMscuKeyboard();
-			mscu.m_ScaleDef = new SlpScaleDef();
-			mscu.m_ScaleDef.m_nId = 1;
-			mscu.m_ScaleDef.m_sName = "MSCU";
-			mscu.m_ScaleDef.m_nModel = SlpScaleModel.MSCU12G;
-			mscu.m_aKbdRows = new ArrayList(memoRows.Rows);
-			mscu.m_table = memoPresets;
-			mscu.m_SlpClient = client;
-			ShowAndClose(mscu);
-
-			// The key dialog of the keyboards (EditKeyboard) and of the UNI-3 presets (EditUni3Preset)
-			foreach (SlpDataTableId nKeysId in new[] { SlpDataTableId.KEYBOARD_EXTENSION_DATA, SlpDataTableId.UNI3_PRESET_KEY_TABLE })
+			OnWindowThread(() =>
 			{
-				SlpDbTable tableKeys = client.GetTable(nKeysId);
-				DataTable keys;
-				Assert.Equal(SlpErrCode.ERR_NONE, tableKeys.GetChildRows(1, out keys));
-				EditKeyboardKey key = new EditKeyboardKey();
-				key.m_rowKeyUpper = keys.NewRow();
-				key.m_rowKeyLower = keys.NewRow();
-				tableKeys.SetDefaults(key.m_rowKeyUpper, 1, 0);
-				tableKeys.SetDefaults(key.m_rowKeyLower, 1, 1);
-				key.m_bIsEdit = true;
-				key.m_fWidth = 15;
-				key.m_fHeight = 15;
-				key.m_fDoubleWidth = 31;
-				key.m_fDoubleHeight = 0;
-				key.m_SlpClient = client;
-				key.m_tableKeyboardKeys = tableKeys;
-				key.m_PresetKeySettings = new SlpPresetKeySetup();
-				key.m_nModel = SlpScaleModel.Ac4000;
-				key.m_bIsPresetKey = true;
-				key.m_aCustomColors = new int[KeyboardKeyTable.MAX_TEXT_COLORS];
-				ShowAndClose(key);
-			}
+				SlpClient client = Connect();
 
-			DataTable indexKeys;
-			EditIndexPreset index = NewPresetEditor(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 36, 1, out indexKeys);
-			((IndexKeyTable)index.m_tableKeyboardKeys).GetDefaultKeyDataRows(indexKeys, index.m_aKbdKeyRows, 1);
-			ShowAndClose(index);
-			Assert.True(index.IsFormClosed);
+				ShowAndClose(new SelUni7KeyboardType());
+				ShowAndClose(new BenSelUni3KeyboardType());
+				SelUni3SelfKeyboardType pages = new SelUni3SelfKeyboardType();
+				pages.SeflKeyboardPages = 2;
+				ShowAndClose(pages);
 
-			ShowAndClose(NewSrPresetEditor(client, 1));
+				EditPresetKeyColor colors = new EditPresetKeyColor();
+				SlpPresetKeyColor color = new SlpPresetKeyColor();
+				color.m_nColorNo = 1;
+				color.m_sColorName = "Red";
+				color.m_nColor = System.Drawing.Color.Red.ToArgb();
+				colors.m_aUni7PresetKeyColors = new SlpArrayList();
+				colors.m_aUni7PresetKeyColors.Add(color);
+				ShowAndClose(colors);
 
-			// A new UNI-7 preset for the touch keyboard, as AssignUni7Presets makes it
-			EditUni7Preset uni7 = new EditUni7Preset();
-			SlpDbTable uni7Presets = client.GetTable(SlpDataTableId.TBL_UNI7_PRESETS);
-			SlpDbTable uni7Self = client.GetTable(SlpDataTableId.TBL_UNI7_SELF_PRESETS);
-			SlpDbTable uni7Keys = client.GetTable(SlpDataTableId.UNI7_PRESET_KEY_TABLE);
-			DataTable uni7Rows, uni7SelfRows, uni7KeyRows, uni7SelfKeyRows;
-			uni7Presets.Get(out uni7Rows);
-			uni7Self.Get(out uni7SelfRows);
-			uni7Keys.GetChildRows(1, out uni7KeyRows);
-			uni7Self.GetChildRows(1, out uni7SelfKeyRows);
-			for (int i = 0; i < Uni7PresetKeyTable.TOUCH_KEYS_PER_PAGE + Uni7PresetKeyTable.HARD_KEYS; i++)
-			{
-				uni7.m_aPresetKeyRows.Add(null);
-			}
-			DataRow uni7Row = uni7Rows.NewRow();
-			uni7Presets.SetDefaults(uni7Row, 1);
-			DataRow uni7SelfRow = uni7SelfRows.NewRow();
-			uni7Self.SetDefaults(uni7SelfRow, 1);
-			((Uni7PresetKeyTable)uni7Keys).GetDefaultKeyDataRows(uni7KeyRows, uni7.m_aPresetKeyRows, 1, 0, 0, 1);
-			((Uni7PresetKeyTable)uni7Keys).GetDefaultKeyDataRows(uni7KeyRows, uni7.m_aPresetKeyRows, 1, 0, 1, 0, (int)SrPresetKbdType.TOUCH);
-			uni7.m_SlpClient = client;
-			uni7.m_dataRowPresets = uni7Row;
-			uni7.m_dataRowSelfPresets = uni7SelfRow;
-			uni7.m_tableUni7Presets = uni7Presets;
-			uni7.m_tableUni7SelfPresets = uni7Self;
-			uni7.m_tableUni7PresetKeys = uni7Keys;
-			uni7.m_tableUni7SelfPresetKeys = uni7Self;
-			uni7.m_dataTableUni7Presets = uni7Rows;
-			uni7.m_dataTableUni7SelfPresets = uni7SelfRows;
-			uni7.m_dataTableUni7PresetKeys = uni7KeyRows;
-			uni7.m_dataTableUni7SelfPresetKeys = uni7SelfKeyRows;
-			uni7.m_aKbdRows = new ArrayList();
-			uni7.m_aSelfKbdRows = new ArrayList();
-			uni7.m_PresetKeySettings = new SlpPresetKeySetup();
-			uni7.m_oldRowSelf = uni7SelfRow;
-			uni7.m_nRecNo = 1;
-			uni7.m_bIsAddNew = true;
-			uni7.m_nTableId = SlpDataTableId.TBL_UNI7_PRESETS;
-			uni7.m_nLcdKeyboardType = SrPresetKbdType.TOUCH;
-			ShowAndClose(uni7);
+				EditPresetKeyPageName pageName = new EditPresetKeyPageName();
+				pageName.textBoxName.Text = "Page 1";
+				pageName.m_bModified = false;
+				pageName.m_nTableId = SlpDataTableId.Uni3SelfPresets;
+				ShowAndClose(pageName);
 
-			// The default key layout of a Net4 preset's location (EditNet4Preset)
-			EditNet4PresetLayout layout = new EditNet4PresetLayout();
-			SlpDbTable layoutTable = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
-			DataTable layoutRows;
-			layoutTable.GetChildRows(1, out layoutRows);
-			layout.m_nKeyboardType = 2;
-			layout.m_nSelectLocation = Net4PresetLocNo.Main;
-			layout.m_nRecNo = 1;
-			layout.m_SlpClient = client;
-			layout.m_tablePresetDefLayout = layoutTable;
-			layout.m_datatablePresetDefLayout = layoutRows;
-			ShowAndClose(layout);
+				EditNet4GroupPageName groupName = new EditNet4GroupPageName();
+				groupName.m_nType = 0;
+				groupName.m_sName = "Group 1";
+				groupName.m_nGroupNo = 1;
+				groupName.m_bIsNewFlag = false;
+				groupName.m_dicGroup = new SortedDictionary<int, string> { { 1, "Group 1" } };
+				ShowAndClose(groupName);
 
-			// The setting lists of a Net4 and a UNI-7 scale configuration (EditNet4ConfigSetup, EditUni7ConfigSetup)
-			SlpSetupNet4ScaleConfig net4Config = new SlpSetupNet4ScaleConfig();
-			Net4ConfigSettingSelection selection = new Net4ConfigSettingSelection();
-			selection.m_nFieldType = ConfigNet4FieldType.CONFIG_KEY_LOCK_FUNCTION_KEY_FIELD;
-			selection.m_aConfig = net4Config;
-			ShowAndClose(selection);
-			EditUni7MachineFields machines = new EditUni7MachineFields();
-			machines.m_bIsNet4Config = true;
-			machines.m_aNet4Config = net4Config;
-			ShowAndClose(machines);
-			machines = new EditUni7MachineFields();
-			machines.m_aConfig = new SlpSetupUni7ScaleConfig();
-			ShowAndClose(machines);
+				SlpDbTable memoPresets = client.GetTable(SlpDataTableId.PRESET_MEMO);
+				DataTable memoRows;
+				Assert.Equal(SlpErrCode.ERR_NONE, memoPresets.Get(out memoRows));
+				DataRow memo = memoRows.NewRow();
+				memoPresets.SetDefaults(memo, 1);
+				memoPresets.SetValue(memo, 1, "Memo 1");
+				memoRows.Rows.Add(memo);
+				AssignMscuKeyboard mscu = new AssignMscuKeyboard();
+				mscu.m_ScaleDef = new SlpScaleDef();
+				mscu.m_ScaleDef.m_nId = 1;
+				mscu.m_ScaleDef.m_sName = "MSCU";
+				mscu.m_ScaleDef.m_nModel = SlpScaleModel.MSCU12G;
+				mscu.m_aKbdRows = new ArrayList(memoRows.Rows);
+				mscu.m_table = memoPresets;
+				mscu.m_SlpClient = client;
+				ShowAndClose(mscu);
+
+				// The key dialog of the keyboards (EditKeyboard) and of the UNI-3 presets (EditUni3Preset)
+				foreach (SlpDataTableId nKeysId in new[] { SlpDataTableId.KEYBOARD_EXTENSION_DATA, SlpDataTableId.UNI3_PRESET_KEY_TABLE })
+				{
+					SlpDbTable tableKeys = client.GetTable(nKeysId);
+					DataTable keys;
+					Assert.Equal(SlpErrCode.ERR_NONE, tableKeys.GetChildRows(1, out keys));
+					EditKeyboardKey key = new EditKeyboardKey();
+					key.m_rowKeyUpper = keys.NewRow();
+					key.m_rowKeyLower = keys.NewRow();
+					tableKeys.SetDefaults(key.m_rowKeyUpper, 1, 0);
+					tableKeys.SetDefaults(key.m_rowKeyLower, 1, 1);
+					key.m_bIsEdit = true;
+					key.m_fWidth = 15;
+					key.m_fHeight = 15;
+					key.m_fDoubleWidth = 31;
+					key.m_fDoubleHeight = 0;
+					key.m_SlpClient = client;
+					key.m_tableKeyboardKeys = tableKeys;
+					key.m_PresetKeySettings = new SlpPresetKeySetup();
+					key.m_nModel = SlpScaleModel.Ac4000;
+					key.m_bIsPresetKey = true;
+					key.m_aCustomColors = new int[KeyboardKeyTable.MAX_TEXT_COLORS];
+					ShowAndClose(key);
+				}
+
+				DataTable indexKeys;
+				EditIndexPreset index = NewPresetEditor(client, SlpDataTableId.SLP_TBL_ID_KEY_INDEX1, 36, 1, out indexKeys);
+				((IndexKeyTable)index.m_tableKeyboardKeys).GetDefaultKeyDataRows(indexKeys, index.m_aKbdKeyRows, 1);
+				ShowAndClose(index);
+				Assert.True(index.IsFormClosed);
+
+				ShowAndClose(NewSrPresetEditor(client, 1));
+
+				// A new UNI-7 preset for the touch keyboard, as AssignUni7Presets makes it
+				EditUni7Preset uni7 = new EditUni7Preset();
+				SlpDbTable uni7Presets = client.GetTable(SlpDataTableId.TBL_UNI7_PRESETS);
+				SlpDbTable uni7Self = client.GetTable(SlpDataTableId.TBL_UNI7_SELF_PRESETS);
+				SlpDbTable uni7Keys = client.GetTable(SlpDataTableId.UNI7_PRESET_KEY_TABLE);
+				DataTable uni7Rows, uni7SelfRows, uni7KeyRows, uni7SelfKeyRows;
+				uni7Presets.Get(out uni7Rows);
+				uni7Self.Get(out uni7SelfRows);
+				uni7Keys.GetChildRows(1, out uni7KeyRows);
+				uni7Self.GetChildRows(1, out uni7SelfKeyRows);
+				for (int i = 0; i < Uni7PresetKeyTable.TOUCH_KEYS_PER_PAGE + Uni7PresetKeyTable.HARD_KEYS; i++)
+				{
+					uni7.m_aPresetKeyRows.Add(null);
+				}
+				DataRow uni7Row = uni7Rows.NewRow();
+				uni7Presets.SetDefaults(uni7Row, 1);
+				DataRow uni7SelfRow = uni7SelfRows.NewRow();
+				uni7Self.SetDefaults(uni7SelfRow, 1);
+				((Uni7PresetKeyTable)uni7Keys).GetDefaultKeyDataRows(uni7KeyRows, uni7.m_aPresetKeyRows, 1, 0, 0, 1);
+				((Uni7PresetKeyTable)uni7Keys).GetDefaultKeyDataRows(uni7KeyRows, uni7.m_aPresetKeyRows, 1, 0, 1, 0, (int)SrPresetKbdType.TOUCH);
+				uni7.m_SlpClient = client;
+				uni7.m_dataRowPresets = uni7Row;
+				uni7.m_dataRowSelfPresets = uni7SelfRow;
+				uni7.m_tableUni7Presets = uni7Presets;
+				uni7.m_tableUni7SelfPresets = uni7Self;
+				uni7.m_tableUni7PresetKeys = uni7Keys;
+				uni7.m_tableUni7SelfPresetKeys = uni7Self;
+				uni7.m_dataTableUni7Presets = uni7Rows;
+				uni7.m_dataTableUni7SelfPresets = uni7SelfRows;
+				uni7.m_dataTableUni7PresetKeys = uni7KeyRows;
+				uni7.m_dataTableUni7SelfPresetKeys = uni7SelfKeyRows;
+				uni7.m_aKbdRows = new ArrayList();
+				uni7.m_aSelfKbdRows = new ArrayList();
+				uni7.m_PresetKeySettings = new SlpPresetKeySetup();
+				uni7.m_oldRowSelf = uni7SelfRow;
+				uni7.m_nRecNo = 1;
+				uni7.m_bIsAddNew = true;
+				uni7.m_nTableId = SlpDataTableId.TBL_UNI7_PRESETS;
+				uni7.m_nLcdKeyboardType = SrPresetKbdType.TOUCH;
+				ShowAndClose(uni7);
+
+				// The default key layout of a Net4 preset's location (EditNet4Preset)
+				EditNet4PresetLayout layout = new EditNet4PresetLayout();
+				SlpDbTable layoutTable = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
+				DataTable layoutRows;
+				layoutTable.GetChildRows(1, out layoutRows);
+				layout.m_nKeyboardType = 2;
+				layout.m_nSelectLocation = Net4PresetLocNo.Main;
+				layout.m_nRecNo = 1;
+				layout.m_SlpClient = client;
+				layout.m_tablePresetDefLayout = layoutTable;
+				layout.m_datatablePresetDefLayout = layoutRows;
+				ShowAndClose(layout);
+
+				// The setting lists of a Net4 and a UNI-7 scale configuration (EditNet4ConfigSetup, EditUni7ConfigSetup)
+				SlpSetupNet4ScaleConfig net4Config = new SlpSetupNet4ScaleConfig();
+				Net4ConfigSettingSelection selection = new Net4ConfigSettingSelection();
+				selection.m_nFieldType = ConfigNet4FieldType.CONFIG_KEY_LOCK_FUNCTION_KEY_FIELD;
+				selection.m_aConfig = net4Config;
+				ShowAndClose(selection);
+				EditUni7MachineFields machines = new EditUni7MachineFields();
+				machines.m_bIsNet4Config = true;
+				machines.m_aNet4Config = net4Config;
+				ShowAndClose(machines);
+				machines = new EditUni7MachineFields();
+				machines.m_aConfig = new SlpSetupUni7ScaleConfig();
+				ShowAndClose(machines);
+			});
 		}
 
 		/// <summary>
@@ -246,21 +249,24 @@ namespace Slp.Tests
 		[Fact]
 		public void ANewPresetKeyTypeOpensInItsEditor()
 		{
-			EditPresetKeyType form = new EditPresetKeyType();
-			form.m_FieldDef = new SlpField(1);
-			form.VisibleType = true;
-			Exception error = null;
-			System.Threading.ThreadExceptionEventHandler onError = (s, e) => error = e.Exception;
-			Application.ThreadException += onError;
-			try
+			OnWindowThread(() =>
 			{
-				ShowAndClose(form);
-			}
-			finally
-			{
-				Application.ThreadException -= onError;
-			}
-			Assert.Null(error);
+				EditPresetKeyType form = new EditPresetKeyType();
+				form.m_FieldDef = new SlpField(1);
+				form.VisibleType = true;
+				Exception error = null;
+				System.Threading.ThreadExceptionEventHandler onError = (s, e) => error = e.Exception;
+				Application.ThreadException += onError;
+				try
+				{
+					ShowAndClose(form);
+				}
+				finally
+				{
+					Application.ThreadException -= onError;
+				}
+				Assert.Null(error);
+			});
 		}
 
 		/// <summary>
@@ -270,41 +276,44 @@ namespace Slp.Tests
 		[Fact]
 		public void APresetKeyEditedIsStoredAndReadBack()
 		{
-			SlpClient client = Connect();
-			using (EditSrPreset form = NewSrPresetEditor(client, 5))
+			OnWindowThread(() =>
 			{
-				form.Show();
-				Application.DoEvents();
-				All(form).OfType<TextBox>().Single().Text = "Fruit";
-				ListViewEx list = All(form).OfType<ListViewEx>().Single();
-				list.Items[2].Selected = true;
-				using (Driver driver = new Driver(form))
+				SlpClient client = Connect();
+				using (EditSrPreset form = NewSrPresetEditor(client, 5))
 				{
-					// The key editor opens modally: its text is typed and its OK clicked.
-					driver.On("EditUni7HardPresetKey", key =>
+					form.Show();
+					Application.DoEvents();
+					All(form).OfType<TextBox>().Single().Text = "Fruit";
+					ListViewEx list = All(form).OfType<ListViewEx>().Single();
+					list.Items[2].Selected = true;
+					using (Driver driver = new Driver(form))
 					{
-						Private<TextBox>(key, "textKeyText").Text = "Pears";
-						Click(key, "buttonOK");
-					});
-					All(form).OfType<ButtonEx>().Single(b => b.ButtonType == ButtonEx.ButtonTypes.Edit).PerformClick();
+						// The key editor opens modally: its text is typed and its OK clicked.
+						driver.On("EditUni7HardPresetKey", key =>
+						{
+							Private<TextBox>(key, "textKeyText").Text = "Pears";
+							Click(key, "buttonOK");
+						});
+						All(form).OfType<ButtonEx>().Single(b => b.ButtonType == ButtonEx.ButtonTypes.Edit).PerformClick();
+					}
+					Assert.Equal("Pears", list.Items[2].SubItems[3].Text);
+					All(form).OfType<ButtonEx>().Single(b => b.ButtonType == ButtonEx.ButtonTypes.OK).PerformClick();
+					Application.DoEvents();
+					Assert.True(form.IsFormClosed);
+					Assert.Equal(DialogResult.OK, form.DialogResult);
 				}
-				Assert.Equal("Pears", list.Items[2].SubItems[3].Text);
-				All(form).OfType<ButtonEx>().Single(b => b.ButtonType == ButtonEx.ButtonTypes.OK).PerformClick();
-				Application.DoEvents();
-				Assert.True(form.IsFormClosed);
-				Assert.Equal(DialogResult.OK, form.DialogResult);
-			}
 
-			SlpClient reader = Connect();
-			SlpDbTable presets = reader.GetTable(SlpDataTableId.SISC_TABLE_SRPRESETS);
-			DataTable presetRows;
-			Assert.Equal(SlpErrCode.ERR_NONE, presets.Get(5, out presetRows));
-			Assert.Equal("Fruit", presets.GetStringValue(presetRows.Rows.Cast<DataRow>().Single(), 1));
-			SlpDbTable keys = reader.GetTable(SlpDataTableId.PresetKeys);
-			DataTable keyRows;
-			Assert.Equal(SlpErrCode.ERR_NONE, keys.GetChildRows(5, out keyRows));
-			DataRow key2 = keyRows.Rows.Cast<DataRow>().Single(r => keys.GetNumericValue(r, SrPresetKeyTable.COL_KEY_INDEX) == 2);
-			Assert.Equal("Pears", keys.GetStringValue(key2, 9));
+				SlpClient reader = Connect();
+				SlpDbTable presets = reader.GetTable(SlpDataTableId.SISC_TABLE_SRPRESETS);
+				DataTable presetRows;
+				Assert.Equal(SlpErrCode.ERR_NONE, presets.Get(5, out presetRows));
+				Assert.Equal("Fruit", presets.GetStringValue(presetRows.Rows.Cast<DataRow>().Single(), 1));
+				SlpDbTable keys = reader.GetTable(SlpDataTableId.PresetKeys);
+				DataTable keyRows;
+				Assert.Equal(SlpErrCode.ERR_NONE, keys.GetChildRows(5, out keyRows));
+				DataRow key2 = keyRows.Rows.Cast<DataRow>().Single(r => keys.GetNumericValue(r, SrPresetKeyTable.COL_KEY_INDEX) == 2);
+				Assert.Equal("Pears", keys.GetStringValue(key2, 9));
+			});
 		}
 	}
 }

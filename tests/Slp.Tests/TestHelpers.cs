@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -124,7 +125,7 @@ namespace Slp.Tests
 	}
 
 	/// <summary>
-	/// What the tests of the screens share: a window thread of their own, the screens' controls
+	/// What the tests of the screens share: the run's one window thread, the screens' controls
 	/// and private fields, and the records and setup objects they work on.
 	/// </summary>
 	internal static class TestHelpers
@@ -132,75 +133,108 @@ namespace Slp.Tests
 		/// <summary>Longest a case may take before it counts as hung (a message box left open, say)</summary>
 		public const int CASE_TIMEOUT_MS = 120000;
 
+		/// <summary>The cases waiting for the run's window thread; null until the first case, or after a case hung it</summary>
+		private static BlockingCollection<Action> s_aWindowCases;
+		/// <summary>Held while a case runs, so that the cases of test classes run in parallel take turns</summary>
+		private static readonly object s_CaseLock = new object();
+
 		/// <summary>
-		/// Runs an action on a window (STA) thread of its own, so that a window left waiting cannot
-		/// stop the test run; the windows it leaves open are disposed on that thread as it ends, so
-		/// that no other thread meets them. When it does not finish in the time, the windows of its
-		/// thread are closed (a modal one cancelled) until it ends, so that none stays beside the next
-		/// case (two window threads at once break Mono's X11 driver). False when it did not finish in
-		/// the time; error is what it threw.
+		/// Runs an action on the run's one window (STA) thread, as the program has one window thread
+		/// for its life: one case at a time, whichever test class asks, so that a window left waiting
+		/// cannot stop the test run. The windows a case leaves open are disposed on that thread as it
+		/// ends, and what it leaves to the finalizer (fonts, graphics) is finalized then, while no window
+		/// draws (GDI+ text layout beside the finalizer's freeing of fonts corrupts memory). When it does
+		/// not finish in the time, its windows are closed (a modal one cancelled) until it ends; should it
+		/// still not end, the next case gets a new window thread. False when it did not finish in the
+		/// time; error is what it threw.
 		/// </summary>
 		public static bool OnStaThread(Action action, int nTimeoutMs, out Exception error)
 		{
-			Exception thrown = null;
-			Thread thread = new Thread(() =>
+			lock (s_CaseLock)
 			{
-				try
+				if (s_aWindowCases == null)
 				{
-					action();
-				}
-				catch (Exception ex)
-				{
-					thrown = ex;
-				}
-				finally
-				{
-					// The windows the case left open go with it, on their own thread
-					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
+					BlockingCollection<Action> aCases = new BlockingCollection<Action>();
+					Thread windowThread = new Thread(() =>
 					{
-						try
+						foreach (Action next in aCases.GetConsumingEnumerable())
 						{
-							form.Dispose();
+							next();
 						}
-						catch (Exception)
+					});
+					windowThread.IsBackground = true;
+					windowThread.SetApartmentState(ApartmentState.STA);
+					windowThread.Start();
+					s_aWindowCases = aCases;
+				}
+				Exception thrown = null;
+				Thread thread = null;
+				ManualResetEvent ended = new ManualResetEvent(false);
+				s_aWindowCases.Add(() =>
+				{
+					thread = Thread.CurrentThread;
+					try
+					{
+						action();
+					}
+					catch (Exception ex)
+					{
+						thrown = ex;
+					}
+					finally
+					{
+						// The windows the case left open go with it, on their own thread
+						foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
 						{
-							// Disposing is not what is tested.
+							try
+							{
+								form.Dispose();
+							}
+							catch (Exception)
+							{
+								// Disposing is not what is tested.
+							}
+						}
+						GC.Collect();
+						GC.WaitForPendingFinalizers();
+						ended.Set();
+					}
+				});
+				bool bFinished = ended.WaitOne(nTimeoutMs);
+				for (int i = 0; i < 60 && !ended.WaitOne(500); i++)
+				{
+					try
+					{
+						foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+						{
+							form.BeginInvoke((MethodInvoker)delegate
+							{
+								if (Thread.CurrentThread != thread)
+									return;
+								if (form.Modal)
+									form.DialogResult = DialogResult.Cancel;
+								else
+									form.Close();
+							});
 						}
 					}
-				}
-			});
-			thread.IsBackground = true;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			bool bFinished = thread.Join(nTimeoutMs);
-			for (int i = 0; i < 60 && !thread.Join(500); i++)
-			{
-				try
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+					catch (InvalidOperationException)
 					{
-						form.BeginInvoke((MethodInvoker)delegate
-						{
-							if (Thread.CurrentThread != thread)
-								return;
-							if (form.Modal)
-								form.DialogResult = DialogResult.Cancel;
-							else
-								form.Close();
-						});
+						// The list changed or a window went meanwhile: tried again next time
 					}
 				}
-				catch (InvalidOperationException)
+				if (!ended.WaitOne(0))
 				{
-					// The list changed or a window went meanwhile: tried again next time
+					s_aWindowCases.CompleteAdding();
+					s_aWindowCases = null;
 				}
+				error = thrown;
+				return bFinished;
 			}
-			error = thrown;
-			return bFinished;
 		}
 
 		/// <summary>
-		/// Runs a case on a window thread of its own, failing when it hangs or throws. Exceptions
+		/// Runs a case on the run's window thread, failing when it hangs or throws. Exceptions
 		/// thrown inside the windows' own event handlers are kept and returned (the program would
 		/// show them).
 		/// </summary>
@@ -230,7 +264,7 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// Runs a case on a window thread of its own; the case fails when it hangs, throws, or a
+		/// Runs a case on the run's window thread; the case fails when it hangs, throws, or a
 		/// window's event handler throws.
 		/// </summary>
 		public static void OnWindowThread(Action action)

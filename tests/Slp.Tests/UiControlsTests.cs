@@ -1,6 +1,7 @@
 using System.Drawing;
 using Teltavik.Slp.UI.WinControls;
 using Xunit;
+using static Slp.Tests.TestHelpers;
 
 namespace Slp.Tests
 {
@@ -14,34 +15,37 @@ namespace Slp.Tests
 		[Fact]
 		public void ButtonTypeCombinationPicksTheLook()
 		{
-			using (ButtonEx buttonBulkLoad = new ButtonEx())
-			using (ButtonEx buttonCancel = new ButtonEx())
+			OnWindowThread(() =>
 			{
-				buttonBulkLoad.BackImage = null;
-				buttonBulkLoad.ButtonType = ((ButtonEx.ButtonTypes)((ButtonEx.ButtonTypes.GREEN | ButtonEx.ButtonTypes.NODEFAULT)));
-				buttonBulkLoad.BackColor = Color.WhiteSmoke;
-				buttonBulkLoad.Font = new Font("Tahoma", 9F);
-				buttonBulkLoad.ImageSize = new Size(62, 30);
-				buttonBulkLoad.Size = new Size(62, 30);
-				buttonBulkLoad.Text = "Bulk Load";
-				buttonBulkLoad.UseVisualStyleBackColor = false;
+				using (ButtonEx buttonBulkLoad = new ButtonEx())
+				using (ButtonEx buttonCancel = new ButtonEx())
+				{
+					buttonBulkLoad.BackImage = null;
+					buttonBulkLoad.ButtonType = ((ButtonEx.ButtonTypes)((ButtonEx.ButtonTypes.GREEN | ButtonEx.ButtonTypes.NODEFAULT)));
+					buttonBulkLoad.BackColor = Color.WhiteSmoke;
+					buttonBulkLoad.Font = new Font("Tahoma", 9F);
+					buttonBulkLoad.ImageSize = new Size(62, 30);
+					buttonBulkLoad.Size = new Size(62, 30);
+					buttonBulkLoad.Text = "Bulk Load";
+					buttonBulkLoad.UseVisualStyleBackColor = false;
 
-				buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
-				buttonCancel.BackColor = Color.WhiteSmoke;
-				buttonCancel.Size = new Size(62, 30);
-				buttonCancel.Text = "Cancel";
+					buttonCancel.ButtonType = ButtonEx.ButtonTypes.Cancel;
+					buttonCancel.BackColor = Color.WhiteSmoke;
+					buttonCancel.Size = new Size(62, 30);
+					buttonCancel.Text = "Cancel";
 
-				Assert.Equal(ButtonEx.ButtonTypes.NODEFAULT, buttonBulkLoad.ButtonType & ButtonEx.ButtonTypes.NODEFAULT);
-				Assert.Equal(ButtonEx.ButtonTypes.GREEN, buttonBulkLoad.ButtonType & ButtonEx.ButtonTypes.GREEN);
+					Assert.Equal(ButtonEx.ButtonTypes.NODEFAULT, buttonBulkLoad.ButtonType & ButtonEx.ButtonTypes.NODEFAULT);
+					Assert.Equal(ButtonEx.ButtonTypes.GREEN, buttonBulkLoad.ButtonType & ButtonEx.ButtonTypes.GREEN);
 
-				Color colorGreen = FacePixel(buttonBulkLoad);
-				Assert.True(colorGreen.G > colorGreen.R + 40 && colorGreen.G > colorGreen.B + 40, "face " + colorGreen);
+					Color colorGreen = FacePixel(buttonBulkLoad);
+					Assert.True(colorGreen.G > colorGreen.R + 40 && colorGreen.G > colorGreen.B + 40, "face " + colorGreen);
 
-				Color colorPlain = FacePixel(buttonCancel);
-				Assert.True(colorPlain.R > 200 && colorPlain.G > 200 && colorPlain.B > 200, "face " + colorPlain);
+					Color colorPlain = FacePixel(buttonCancel);
+					Assert.True(colorPlain.R > 200 && colorPlain.G > 200 && colorPlain.B > 200, "face " + colorPlain);
 
-				Assert.Equal("Cancel", ButtonEx.GetToolTip(buttonCancel.ButtonType));
-			}
+					Assert.Equal("Cancel", ButtonEx.GetToolTip(buttonCancel.ButtonType));
+				}
+			});
 		}
 
 		/// <summary>A pixel of the face, clear of the frame and the text.</summary>

@@ -364,20 +364,23 @@ namespace Slp.Tests
 		[Fact]
 		public void FormTextsAreTranslated()
 		{
-			using (System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel())
-			using (System.Windows.Forms.Label label = new System.Windows.Forms.Label())
-			using (System.Windows.Forms.Label inner = new System.Windows.Forms.Label())
+			TestHelpers.OnWindowThread(() =>
 			{
-				label.Text = "TitleName";
-				inner.Text = "Keep me";
-				panel.Controls.Add(inner);
-				System.Windows.Forms.Control.ControlCollection controls = new System.Windows.Forms.Control.ControlCollection(new System.Windows.Forms.Control());
-				controls.Add(label);
-				controls.Add(panel);
-				ResourceManage.ChangeControlText(controls);
-				Assert.Equal("Name", label.Text);
-				Assert.Equal("Keep me", inner.Text);
-			}
+				using (System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel())
+				using (System.Windows.Forms.Label label = new System.Windows.Forms.Label())
+				using (System.Windows.Forms.Label inner = new System.Windows.Forms.Label())
+				{
+					label.Text = "TitleName";
+					inner.Text = "Keep me";
+					panel.Controls.Add(inner);
+					System.Windows.Forms.Control.ControlCollection controls = new System.Windows.Forms.Control.ControlCollection(new System.Windows.Forms.Control());
+					controls.Add(label);
+					controls.Add(panel);
+					ResourceManage.ChangeControlText(controls);
+					Assert.Equal("Name", label.Text);
+					Assert.Equal("Keep me", inner.Text);
+				}
+			});
 		}
 
 		/// <summary>
