@@ -135,7 +135,7 @@ namespace Slp.Tests
 
 		/// <summary>The cases waiting for the run's window thread; null until the first case, or after a case hung it</summary>
 		private static BlockingCollection<Action> s_aWindowCases;
-		/// <summary>Held while a case runs, so that the cases of test classes run in parallel take turns</summary>
+		/// <summary>Held while a case runs, so that cases take turns on the window thread, whichever test class asks</summary>
 		private static readonly object s_CaseLock = new object();
 
 		/// <summary>
