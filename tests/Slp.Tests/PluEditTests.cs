@@ -250,7 +250,7 @@ namespace Slp.Tests
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
-			OnWindowThread(() =>
+			TestHelpers.OnWindowThread(() =>
 			{
 				SlpClient client = Connect();
 				SlpDbTable table;
