@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
@@ -156,10 +157,24 @@ namespace Slp.Tests
 			Pump(200);
 		}
 
-		/// <summary>The keys a NET keyboard editor shows (where, with their texts), then the groups and pages listed.</summary>
+		/// <summary>
+		/// The keys a NET keyboard editor shows (where, with their texts), then the groups and
+		/// pages listed. A key reads its row (its text too) only when it paints, so each key is
+		/// painted first.
+		/// </summary>
 		private static List<string> NetKeys(Form editor)
 		{
-			return Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>()
+			List<Net4PresetKeyPanel> aKeys = Private<Panel>(editor, "panelMain").Controls.OfType<Net4PresetKeyPanel>().ToList();
+			List<Control> aUnpainted = new List<Control>(aKeys);
+			PaintEventHandler painted = (sender, e) => aUnpainted.Remove((Control)sender);
+			aKeys.ForEach(k => { k.Paint += painted; k.Invalidate(); });
+			for (DateTime end = DateTime.Now.AddSeconds(30); aUnpainted.Count > 0 && DateTime.Now < end; Thread.Sleep(20))
+			{
+				Application.DoEvents();
+			}
+			aKeys.ForEach(k => k.Paint -= painted);
+			Assert.Empty(aUnpainted);
+			return aKeys
 				.Select(k => k.Bounds + Private<string>(k, "_Desc").Replace("\r\n", string.Empty)).OrderBy(s => s)
 				.Concat(Listed(Private<ListView>(editor, "listViewGroup"))).Concat(Private<ListBox>(editor, "listBoxPage").Items.Cast<string>()).ToList();
 		}
