@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
@@ -168,10 +167,7 @@ namespace Slp.Tests
 			List<Control> aUnpainted = new List<Control>(aKeys);
 			PaintEventHandler painted = (sender, e) => aUnpainted.Remove((Control)sender);
 			aKeys.ForEach(k => { k.Paint += painted; k.Invalidate(); });
-			for (DateTime end = DateTime.Now.AddSeconds(30); aUnpainted.Count > 0 && DateTime.Now < end; Thread.Sleep(20))
-			{
-				Application.DoEvents();
-			}
+			WaitFor(() => aUnpainted.Count == 0, 30);
 			aKeys.ForEach(k => k.Paint -= painted);
 			Assert.Empty(aUnpainted);
 			return aKeys

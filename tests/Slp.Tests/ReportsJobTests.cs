@@ -68,16 +68,6 @@ namespace Slp.Tests
 			WaitFor(() => bDone, 10);
 		}
 
-		/// <summary>Lets the windows run until a condition holds (at most some seconds).</summary>
-		private static bool WaitFor(Func<bool> condition, int nSeconds)
-		{
-			for (int i = 0; i < nSeconds * 10 && !condition(); i++)
-			{
-				Pump(100);
-			}
-			return condition();
-		}
-
 		/// <summary>The PDFs the PDF printer has made (in the PDF folder of the user's home).</summary>
 		private static string[] Pdfs()
 		{

@@ -284,6 +284,16 @@ namespace Slp.Tests
 			}
 		}
 
+		/// <summary>Lets the windows run until a condition holds (at most some seconds).</summary>
+		public static bool WaitFor(Func<bool> condition, int nSeconds)
+		{
+			for (int i = 0; i < nSeconds * 10 && !condition(); i++)
+			{
+				Pump(100);
+			}
+			return condition();
+		}
+
 		/// <summary>Shows a screen without waiting for it, checks it opened, and closes it.</summary>
 		public static void ShowAndClose(Form form)
 		{
