@@ -208,7 +208,7 @@ namespace Teltavik.Slp.SlpClientTools
             this.dateTimePicker1.Name = "dateTimePicker1";
             this.dateTimePicker1.Size = new System.Drawing.Size(127, 21);
             this.dateTimePicker1.TabIndex = 5;
-            this.dateTimePicker1.Value = new System.DateTime(2008, 5, 29, 0, 0, 0, 0);
+            this.dateTimePicker1.Value = System.DateTime.Today;
             // 
             // label8
             // 
@@ -1056,6 +1056,10 @@ namespace Teltavik.Slp.SlpClientTools
             foreach (DecTextBoxCtrl dtbctl in alControls)
             {
                 dtbctl.NumValue = 0 ;
+            }
+            if (lblPLuNo.Text.Length < 1)
+            {
+                return;
             }
             if (theApp.theSetup.m_GeneralSettings.m_nCountryVersion == Setup.SlpCountryVersion.China && theApp.theSetup.m_GeneralSettings.m_sCustomerCode.ToUpper() == "PNSPC")
             {
