@@ -59,6 +59,7 @@ namespace Teltavik.Slp.SlpClientTools
 		private LabelTitleEx labelKeyboard;
 		private System.ComponentModel.Container components = null;
 		private bool bSortFlg;
+		private bool m_bIsScaleSorted;
 
 		public AssignUni7Presets()
 		{
@@ -946,6 +947,10 @@ namespace Teltavik.Slp.SlpClientTools
                     // reloaded and the status column is redrawn.
                     scaleDef.m_nKeyboardId = nIndexId;
                     RefreshScaleSetup();
+                    if (m_bIsScaleSorted)
+                    {
+                        m_aScales.Sort(new ScaleNameComparer(bSortFlg));
+                    }
                     selectionListKeyboards.RefreshItems();
                     break;
 
@@ -1206,6 +1211,7 @@ namespace Teltavik.Slp.SlpClientTools
             int y = labelScale.Location.Y + nLabelHeigh;
 
             bSortFlg = !bSortFlg;
+            m_bIsScaleSorted = true;
 
             IComparer myComparer = new ScaleNameComparer(bSortFlg);
             
