@@ -116,11 +116,13 @@ namespace Teltavik.Slp.SlpClientTools
 						{
 							//init field array
 							ArrayList cur_record = GetDisplayList();
-							// Every setup field goes into its compact slot, and field 1 is
+							// Every mapped setup field goes into its compact slot, and field 1 is
 							// replaced by the week's date range text.
 							foreach (SlpField theField in ((ArrayList)SlpApp.theApp.theSetup.m_SlpSetupProdReport.m_aBatchProdFields.m_aFields))
 							{
 								nID = GetConvertRecordFieldId(theField);
+								if (nID == 0 && theField.m_nId != 1)
+									continue;
 								if (theField.m_nId == 1)
 								{
 									cur_record[nID] = dateRange;
@@ -162,7 +164,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Maps field ids to slots in the weekly record: 1 goes to 0, 4 to 1, 5 to 2, 6 to 3, and 3
-		/// to 4. Any other id lands in slot 0 and overwrites the date range.
+		/// to 4. Any other id maps to slot 0.
 		/// </summary>
 		private int GetConvertRecordFieldId(SlpField slpFiled)
 		{
