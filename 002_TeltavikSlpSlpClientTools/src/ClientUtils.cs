@@ -308,8 +308,8 @@ namespace Teltavik.Slp.SlpClientTools
                     }
 
                     // Only the first line is read. An empty file makes ReadLine return null, and
-                    // calling ToUpper on null throws.
-                    sFlag = file.ReadLine();
+                    // the flag then keeps its TRUE default.
+                    sFlag = file.ReadLine() ?? sFlag;
                 }
             }
             catch (Exception e)
