@@ -337,7 +337,7 @@ namespace Teltavik.Slp.SlpClientTools
             int index = (int)(m_tableUnit.GetNumericValue(m_dataRow, 5));
             // Only positions above 0 are applied. A match at position 0, or no match (-1), keeps
             // the selection set by InitializeCombox.
-            if (GetStringTpSelIndex(index) > 0)
+            if (m_aStringNos != null && GetStringTpSelIndex(index) > 0)
             {
                 combxStrNo.SelectedIndex = GetStringTpSelIndex(index);
             }
@@ -396,6 +396,13 @@ namespace Teltavik.Slp.SlpClientTools
                     // Changes are written back only when the selection dialog reports that
                     // something was modified.
                     err = m_SlpClient.PutSetupObject(SlpSetupType.STRING_NOS, setupObj);
+                    if (err != SlpErrCode.ERR_NONE)
+                    {
+                        m_SlpClient.LockSetupObject(SlpSetupType.STRING_NOS, false);
+                        Cursor.Current = Cursors.Default;
+                        ClientUtils.ShowErrorMessage(err);
+                        return;
+                    }
                 }
                 err = m_SlpClient.LockSetupObject(SlpSetupType.STRING_NOS, false);
                 Cursor.Current = Cursors.Default;
@@ -455,9 +462,13 @@ namespace Teltavik.Slp.SlpClientTools
         {
             // The incoming index is kept when no name matches; if several names match, the last
             // one wins.
+            if (m_aStringNos == null)
+            {
+                return;
+            }
             foreach (SlpSetupStringNo stringNo in m_aStringNos.m_aStringNo)
             {
-                if (stringNo.m_sName.Equals(selectText))
+                if (stringNo.m_sName.Equals(selectText) || selectText.Equals(ResourceManage.GetString(stringNo.m_sName)))
                 {
                     index = stringNo.m_nId;
                 }
