@@ -41,7 +41,9 @@ namespace Teltavik.Slp.SlpClientTools
                 IEnumerator enumerator = aReportFileds.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    if (((SlpField)enumerator.Current).m_bIsPrint)
+                    if (((SlpField)enumerator.Current).m_bIsPrint
+                        && ((SlpField)enumerator.Current).m_nId != 1
+                        && ((SlpField)enumerator.Current).m_nId != 3)
                         m_aFields.Add((SlpField)enumerator.Current);
                 }
 
@@ -63,8 +65,8 @@ namespace Teltavik.Slp.SlpClientTools
                 while (enumerator.MoveNext())
                 {
 
-                    // Field id 2 gets an extra left-aligned column inserted before its own column,
-                    // so two entries are added for that field.
+                    // Field id 2 shows the scale name in its place, so it gets one wide
+                    // left-aligned column instead of its own.
                     if (((SlpField)enumerator.Current).m_nId == 2)
                     {
                         if (!m_bLandscapeFlag)
@@ -79,9 +81,11 @@ namespace Teltavik.Slp.SlpClientTools
                         }
                         colAlignList.Add(StringAlignment.Near);
                     }
-
-                    colWidthList.Add(((SlpField)enumerator.Current).m_nEditWidth);
-                    colAlignList.Add(StringAlignment.Far);
+                    else
+                    {
+                        colWidthList.Add(((SlpField)enumerator.Current).m_nEditWidth);
+                        colAlignList.Add(StringAlignment.Far);
+                    }
                 }
             }
             catch
