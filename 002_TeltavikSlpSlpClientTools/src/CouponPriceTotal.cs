@@ -194,8 +194,8 @@ namespace Teltavik.Slp.SlpClientTools
 
 				display_list.Add(aRecord);
 			}
-			// Runs after the blank insert, so it reads slot 0; with a blank first column that slot
-			// holds " ", not a scale id.
+			// Runs after the blank insert, so with a blank first column GetScaleName reads the
+			// scale field's slot instead of slot 0.
 			display_list = GetScaleName(display_list);
 
 			return display_list;
@@ -208,15 +208,33 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <returns></returns>
 		private ArrayList GetScaleName(ArrayList data_list)
 		{
+			// With a blank first column, the scale id sits in the slot of field 2, if shown.
+			int nSlot = 0;
+			if (bFirstColumnIsCalColumn)
+			{
+				nSlot = -1;
+				for (int n = 0; n < m_aFields.Count; n++)
+				{
+					if (((SlpField)m_aFields[n]).m_nId == 2)
+					{
+						nSlot = n + 1;
+						break;
+					}
+				}
+				if (nSlot < 0)
+				{
+					return data_list;
+				}
+			}
+
 			foreach (ArrayList theRecord in data_list)
 			{
 				foreach (SlpScaleSts theScale in this.scaleList)
 				{
-					// Convert.ToInt32 throws on a slot 0 that cannot be read as a number, such as
-					// the blank " ".
-					if (theScale.m_nId == Convert.ToInt32(theRecord[0]))
+					// Convert.ToInt32 throws on a slot that cannot be read as a number.
+					if (theScale.m_nId == Convert.ToInt32(theRecord[nSlot]))
 					{
-						theRecord[0] = theScale.m_sName;
+						theRecord[nSlot] = theScale.m_sName;
 						break;
 					}
 				}
@@ -270,7 +288,7 @@ namespace Teltavik.Slp.SlpClientTools
 				nCol = 0;
 
 				// nCol follows the field index while i follows the record slot; they move apart
-				// when a blank first column is present or when i skips ahead.
+				// when a blank first column is present.
 				for (int i = 1; i < aRecord.Count; i++)
 				{
 					// The first record decides the layout: edit columns start their sums and every
@@ -289,9 +307,6 @@ namespace Teltavik.Slp.SlpClientTools
 								if (((SlpField)m_aFields[nCol]).m_nId == 2)
 								{
 									size_total.Add("");
-									// After the scale column one extra record slot is skipped, so
-									// size_total ends up shorter than the record.
-									i++;
 								}
 								else
 								{
@@ -312,7 +327,6 @@ namespace Teltavik.Slp.SlpClientTools
 									((SlpField)m_aFields[nCol + 1]).m_nId == 2)
 								{
 									size_total.Add("");
-									i++;
 								}
 								else
 								{
