@@ -659,6 +659,8 @@ namespace Teltavik.Slp.SlpClientTools
 		private void buttonPreview_Click(object sender, System.EventArgs e)
 		{
             GenerateReportXml();
+            if (aTotalRecords == null)
+                return;
 
             // These static Table flags stay on only for this preview and are cleared again before
             // returning.
@@ -695,6 +697,8 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonPrint_Click(object sender, System.EventArgs e)
 		{
 			GenerateReportXml();
+			if (aTotalRecords == null)
+				return;
 
 			// An empty result is logged as a failed run and nothing is printed.
 			if (aTotalRecords.Count<=0)
@@ -720,6 +724,7 @@ namespace Teltavik.Slp.SlpClientTools
             // btnControl toggles the wait button, and the second call at the end puts it back. The
             // catch below means the second toggle also runs when generation throws.
             btnControl();
+            aTotalRecords = null;
 
 			try
 			{
