@@ -57,7 +57,8 @@ namespace Teltavik.Slp.SlpClientTools
 			return nValue;
 		}
 		/// <summary>
-		/// Sizes MaxLength to the digits of m_nMaxValue, e.g. 255 gives 2 in hex and 3 in decimal,
+		/// Sizes MaxLength to the digits of m_nMaxValue, or in decimal of a wider negative m_nMinValue
+		/// plus its sign, e.g. 255 gives 2 in hex and 3 in decimal,
 		/// plus one for the decimal point.
 		/// </summary>
 		private void SetMaxLength()
@@ -66,11 +67,12 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				if (m_bIsHex)
 				{
-					int nLen, n;
+					int nLen;
+					long n;
 					n = 16;
 					nLen = 1;
-					// Loops on a multiply, so a max near int.MaxValue can overflow n before the
-					// loop ends.
+					// Loops on a multiply, held in a long so a max near int.MaxValue still ends
+					// the loop.
 					while(n <= m_nMaxValue)
 					{
 						n *= 16;
@@ -81,12 +83,18 @@ namespace Teltavik.Slp.SlpClientTools
 				}
 				else
 				{
-					int nLen, n;
+					int nLen;
+					long n;
 					n = 10;
 					nLen = 1;
-					while(n <= m_nMaxValue)
+					while(n <= m_nMaxValue || -n >= m_nMinValue)
 					{
 						n *= 10;
+						nLen++;
+					}
+
+					if (m_nMinValue < 0)
+					{
 						nLen++;
 					}
 
@@ -338,6 +346,7 @@ namespace Teltavik.Slp.SlpClientTools
 				return;
 			}
 			bool valid = true;
+			int nPrev = m_nValue;
 
 			try
 			{
@@ -362,11 +371,16 @@ namespace Teltavik.Slp.SlpClientTools
 
 			if (valid)
 			{
+				if (m_nValue != nPrev)
+				{
+					m_bIsModified = true;
+				}
 				m_sCurrentText = Text;
 			}
 			else
 			{
 				// Invalid text, such as a paste, reverts to the last text that parsed.
+				m_nValue = nPrev;
 				Text = m_sCurrentText;
 			}
 		}
