@@ -547,6 +547,8 @@ namespace Teltavik.Slp.SlpClientTools
 
                     // Delete records
                     err = dbTable.Delete(nStartRec, nEndRec);
+                    if (err != SlpErrCode.ERR_NOERROR)
+                        break;
 
                     // Delete utility PLUs, if applicable
                     err = DeletePriceMaster(nStartRec, nEndRec);
