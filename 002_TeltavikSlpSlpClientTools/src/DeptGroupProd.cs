@@ -277,15 +277,14 @@ namespace Teltavik.Slp.SlpClientTools
 			// department.
 			array_list.Sort(myComparer);
 
-			// Starts at 0, so a first record in department 0 is merged into a row that doesn't
-			// exist yet, and rec_list[-1] throws.
+			// Starts at 0; the first record always opens a new row whatever its department.
 			int nDept = 0;
 			int nTemp = 0;
 
 			array_list = GetProdOrSalesData(array_list);
 			foreach (ArrayList data_rec in array_list)
 			{
-				if ((int)data_rec[COL_PLUPROD_DEPT] != nDept)
+				if (rec_list.Count == 0 || (int)data_rec[COL_PLUPROD_DEPT] != nDept)
 				{
 					nDept = (int)data_rec[COL_PLUPROD_DEPT];
 					
@@ -326,7 +325,7 @@ namespace Teltavik.Slp.SlpClientTools
 			array_list = GetProdOrSalesData(array_list);
 			foreach (ArrayList data_rec in array_list)
 			{
-				if ((int)data_rec[COL_PLUPROD_DEPT] != nDept || (int)data_rec[COL_PLUPROD_GROUP] != nGroup)
+				if (rec_list.Count == 0 || (int)data_rec[COL_PLUPROD_DEPT] != nDept || (int)data_rec[COL_PLUPROD_GROUP] != nGroup)
 				{
 					nDept = (int)data_rec[COL_PLUPROD_DEPT];
 					nGroup = (int)data_rec[COL_PLUPROD_GROUP];
