@@ -933,12 +933,14 @@ namespace Teltavik.Slp.SlpClientTools
         }
 
         /// <summary>
-        /// Control-key combinations are intercepted here before the hidden text box handles them,
+        /// Once Initialize has run, control-key combinations are intercepted here before the hidden text box handles them,
         /// so its built-in clipboard and undo commands never run. Each match returns true to mark
         /// the key as consumed. These paths do not raise UpdateDescText.
         /// </summary>
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
+            if (m_DescText == null && (keyData & Keys.KeyCode) != Keys.M)
+                return base.ProcessCmdKey (ref msg, keyData);
             if ((keyData & Keys.Control) == Keys.Control && (keyData & Keys.KeyCode) == Keys.Z)
             {
                 m_DescText.OnUndo();
