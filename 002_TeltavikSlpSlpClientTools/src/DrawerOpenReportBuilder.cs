@@ -46,7 +46,7 @@ namespace Teltavik.Slp.SlpClientTools
 						}
 						else
 						{
-							m_aFields.Insert(1,sf);
+							m_aFields.Insert(Math.Min(1, m_aFields.Count),sf);
 						}
 					}
 				}
