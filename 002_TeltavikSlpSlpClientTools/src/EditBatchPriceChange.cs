@@ -968,8 +968,8 @@ namespace Teltavik.Slp.SlpClientTools
 					MessageBoxButtons.YesNo);
 				if (nResult == DialogResult.Cancel)
 					return false;
-				else if (nResult == DialogResult.Yes)
-					SaveChanges();
+				else if (nResult == DialogResult.Yes && !SaveChanges())
+					return false;
 			}
 				else if (m_bIsSent && m_bIsNew
 					&& nScheduleType == ScheduleRepeatType.None)
@@ -987,9 +987,10 @@ namespace Teltavik.Slp.SlpClientTools
 			return true;
 		}
 
-		private void SaveChanges()
+		private bool SaveChanges()
 		{
-			GetEnteredValues();
+			if (!GetEnteredValues())
+				return false;
 			// The record number is taken from the row before it is written, and it is used to link
 			// the PLU rows.
 			long nRecordNo = m_tablePriceChanges.GetRecordNo(m_dataRow);
@@ -1009,6 +1010,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 			// Other views are told that the schedules changed after both tables are written.
 			m_SlpClient.OnModifiedSchedules();
+			return true;
 		}
 
 		void RefreshPriceZoneData()
@@ -1189,7 +1191,11 @@ namespace Teltavik.Slp.SlpClientTools
 				Cursor.Current = Cursors.WaitCursor;
 
 				// The change is saved first so that the scales load what is on screen.
-				SaveChanges();
+				if (!SaveChanges())
+				{
+					Cursor.Current = Cursors.Default;
+					return;
+				}
 				int nRequestIdStop, nRequestIdStart;
 				long nDataRecord = m_tablePriceChanges.GetRecordNo(m_dataRow);
 				nErr = m_SlpClient.LoadBatchPriceChange(nDataRecord, out nRequestIdStop, out nRequestIdStart);
@@ -1197,8 +1203,8 @@ namespace Teltavik.Slp.SlpClientTools
 				m_SlpClient.PluSummary = null;
 
 				DataTable dataTable;
-				nErr = m_tablePriceChanges.Get(nDataRecord, out dataTable);
-				if (nErr == SlpErrCode.ERR_NONE && dataTable.Rows.Count > 0)
+				SlpErrCode nErrGet = m_tablePriceChanges.Get(nDataRecord, out dataTable);
+				if (nErrGet == SlpErrCode.ERR_NONE && dataTable.Rows.Count > 0)
 				{
 					m_dataTablePriceChanges = dataTable;
 					m_dataRow = dataTable.Rows[0];
@@ -1656,7 +1662,7 @@ namespace Teltavik.Slp.SlpClientTools
 					&& nPriceZone == nPriceZone2)
 					return null;
 				if (nPluNo == pluSummary.m_nPluNo
-					&& nPriceZone == 0)
+					&& nPriceZone2 == 0)
 				{
 					nOldPrice = m_tablePriceChangePlus.GetNumericValue(rowTmp, 
 						(int)PriceChangePluTable.SlpFieldId.OLD_PRICE);
