@@ -739,8 +739,8 @@ namespace Teltavik.Slp.SlpClientTools
 					newPlu = m_SlpClient.GetPluSummary(nPluNo);
 					if (newPlu != null)
 					{
-						// When loading, the stored PNUMBER value is shown as the second price.
-						newPlu.m_nSecondPrice = m_tableCampaignPlus.GetNumericValue(dataRow, SlpDef.SLPPLUCPN_PNUMBER);
+						// When loading, the stored SPRICE value is shown as the second price.
+						newPlu.m_nSecondPrice = m_tableCampaignPlus.GetNumericValue(dataRow, SlpDef.SLPPLUCPN_SPRICE);
 						m_aPluSummary.Add(newPlu);
 					}
 				}
@@ -1581,17 +1581,20 @@ namespace Teltavik.Slp.SlpClientTools
 					//Save Action
 					SetArrayList(newData);
 
-					// If validation fails, the result is still set to OK and the dialog closes
-					// anyway.
+					// If validation fails, the dialog stays open.
 					if (checkSave())
 					{	
 						m_bIsSave = true;
 						m_bIsModified = false;
 						SetArrayList(OldData);
+						DialogResult = DialogResult.OK;
+						this.Close();
+					}
+					else
+					{
+						DialogResult = DialogResult.None;
 					}
 
-					DialogResult = DialogResult.OK;
-					this.Close();
 					return;
 				}
 			}
@@ -1721,8 +1724,8 @@ namespace Teltavik.Slp.SlpClientTools
 				}
 				else
 				{
-					nDayOfWeek = dayOfWeekCtrl1.DayOfWeek + 1;
 					nDayOfWeek = -1;
+					nDayOfWeek = dayOfWeekCtrl1.DayOfWeek + 1;
 				}
 
 				m_tableCampaign.SetValue(m_dataRow, SlpDef.SLPCPN_DOFW1Plus6, nDayOfWeek);
@@ -1748,6 +1751,10 @@ namespace Teltavik.Slp.SlpClientTools
 				m_bIsModified = false;
 				SetArrayList(OldData);
             }
+			else
+			{
+				DialogResult = DialogResult.None;
+			}
 
 		}
 
