@@ -713,6 +713,10 @@ namespace Teltavik.Slp.SlpClientTools
                 return false;
             }
 
+            if (dlg.m_nValue != divMap.m_nValue)
+            {
+                m_FieldDef.m_aValues.RemoveAt(nIdx);
+            }
             divMap = new SlpFieldValue(dlg.m_nValue, dlg.m_sTitle);
 
             int count = m_FieldDef.m_aValues.Count;
@@ -795,7 +799,8 @@ namespace Teltavik.Slp.SlpClientTools
 
         /// <summary>
         /// Maps the chosen meaning text back to a CONFIG_FIELDS id. "VAT %" is the display text for
-        /// VAT1, so it is matched specially. Any other text, such as LABEL_NEW_FIELDS, gets a new
+        /// VAT1, so it is matched specially. Any other text, such as LABEL_NEW_FIELDS, keeps the
+        /// field's own id when it is already at or above LABEL_NEW_FIELDS, and otherwise gets a new
         /// id one past the largest id in m_aFields, and never below LABEL_NEW_FIELDS + 1. Example:
         /// if LABEL_NEW_FIELDS is 40 and the largest existing id is 43, the result is 44.
         /// </summary>
@@ -814,13 +819,20 @@ namespace Teltavik.Slp.SlpClientTools
                 }
             }
             // it's narrow field
-            i = (int)ScaleDb.CONFIG_FIELDS.LABEL_NEW_FIELDS + 1;
-            // m_aFields must not be null here, unlike in ExistField.
-            foreach (SlpField fld in m_aFields)
+            if (m_FieldDef.m_nId >= (int)ScaleDb.CONFIG_FIELDS.LABEL_NEW_FIELDS)
             {
-                if (fld.m_nId >= i)
+                return m_FieldDef.m_nId;
+            }
+            i = (int)ScaleDb.CONFIG_FIELDS.LABEL_NEW_FIELDS + 1;
+            // m_aFields may be null here, as in ExistField.
+            if (m_aFields != null)
+            {
+                foreach (SlpField fld in m_aFields)
                 {
-                    i = fld.m_nId + 1;
+                    if (fld.m_nId >= i)
+                    {
+                        i = fld.m_nId + 1;
+                    }
                 }
             }
             return i;
@@ -850,10 +862,9 @@ namespace Teltavik.Slp.SlpClientTools
                 numTextMin.NumValue = (int)m_FieldDef.m_nMinValue;
                 numTextMax.NumValue = (int)m_FieldDef.m_nMaxValue;
                 numTextDefault.NumValue = (int)m_FieldDef.m_nDefaultValue;
-                numericUpDownEditWidth.Value = m_FieldDef.m_nEditWidth;
-                numericUpDownDecPtDigits.Value = m_FieldDef.m_nDecPtDigits;
+                numericUpDownEditWidth.Value = Math.Max(numericUpDownEditWidth.Minimum, Math.Min(numericUpDownEditWidth.Maximum, (decimal)m_FieldDef.m_nEditWidth));
+                numericUpDownDecPtDigits.Value = Math.Max(numericUpDownDecPtDigits.Minimum, Math.Min(numericUpDownDecPtDigits.Maximum, (decimal)m_FieldDef.m_nDecPtDigits));
                 checkBoxIsEdit.Checked = m_FieldDef.m_bIsEdit;
-                numericUpDownSeqNo.Value = m_FieldDef.m_nSeqNo;
                 // NumericUpDown.Value must lie within Minimum and Maximum.
                 if (m_FieldDef.m_nSeqNo > m_nNumFields)
                 {
@@ -863,6 +874,7 @@ namespace Teltavik.Slp.SlpClientTools
                 {
                     numericUpDownSeqNo.Maximum = m_nNumFields; 
                 }
+                numericUpDownSeqNo.Value = m_FieldDef.m_nSeqNo;
                 
                 // only integer can show width
                 labelEditWidth.Visible = (m_FieldDef.m_nType == dbType.INT
@@ -898,7 +910,10 @@ namespace Teltavik.Slp.SlpClientTools
                 // The page combo always ends on Others and is disabled, whatever flag 0 holds. Its
                 // text is what is written back to flag 0 on OK.
                 comboBoxPage.SelectedIndex = 0;
-                comboBoxPage.SelectedIndex = m_FieldDef.GetFlag(0);
+                if (m_FieldDef.GetFlag(0) >= 0 && m_FieldDef.GetFlag(0) < comboBoxPage.Items.Count)
+                {
+                    comboBoxPage.SelectedIndex = m_FieldDef.GetFlag(0);
+                }
                 if (comboBoxPage.SelectedIndex != (int)ConfigUiPage.Others)
                 {
                     comboBoxPage.SelectedIndex = (int)ConfigUiPage.Others;
@@ -967,8 +982,8 @@ namespace Teltavik.Slp.SlpClientTools
         }
 
         /// <summary>
-        /// Runs before the dialog closes with OK and writes every control back into m_FieldDef. Any
-        /// exception is swallowed, and the dialog still closes with OK.
+        /// Runs before the dialog closes with OK and writes every control back into m_FieldDef. On
+        /// an exception its message is shown and the dialog stays open.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -995,8 +1010,10 @@ namespace Teltavik.Slp.SlpClientTools
                 // Called last, after type, size and edit width are all assigned.
                 m_FieldDef.ResetEditWidth();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, SlpApp.theApp.sSoftName);
+                this.DialogResult = DialogResult.None;
             }
         }
 

@@ -233,7 +233,7 @@ namespace Teltavik.Slp.SlpClientTools
 				numTextMin.NumValue = (int)m_FieldDef.m_nMinValue;
 				numTextMax.NumValue = (int)m_FieldDef.m_nMaxValue;
 				numTextDefault.NumValue = (int)m_FieldDef.m_nDefaultValue;
-				numericUpDownDecPtDigits.Value = m_FieldDef.m_nDecPtDigits;
+				numericUpDownDecPtDigits.Value = Math.Max(numericUpDownDecPtDigits.Minimum, Math.Min(numericUpDownDecPtDigits.Maximum, (decimal)m_FieldDef.m_nDecPtDigits));
 
 				checkBoxIsEdit.Checked          = m_FieldDef.m_bIsEdit;
 				numTextBoxId.NumValue           = m_FieldDef.m_nConfigFieldId;
@@ -282,7 +282,7 @@ namespace Teltavik.Slp.SlpClientTools
 					numericUpDownEditWidth.Maximum = numTextDataSize.NumValue;
 				}
 
-				numericUpDownEditWidth.Value = m_FieldDef.m_nEditWidth;
+				numericUpDownEditWidth.Value = Math.Max(numericUpDownEditWidth.Minimum, Math.Min(numericUpDownEditWidth.Maximum, (decimal)m_FieldDef.m_nEditWidth));
 
 				comboBoxPage.Items.Clear();
 				// Setup and machine fields may use every page except UI_SRB. Other fields may only

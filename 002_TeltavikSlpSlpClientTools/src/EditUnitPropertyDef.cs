@@ -532,9 +532,10 @@ namespace Teltavik.Slp.SlpClientTools
             this.numericUpDownDecPtDigits.Visible = this.labelDecPt.Visible;
 
             // Assigning Value throws if it lies outside the control's Minimum..Maximum: 1 to 12
-            // for edit width and 0 to 6 for decimal digits.
-            this.numericUpDownEditWidth.Value = (decimal)m_UnitProperty.m_nEditWidth;
-            this.numericUpDownDecPtDigits.Value = (decimal)m_UnitProperty.m_nDecPtDigits;
+            // for edit width and 0 to 6 for decimal digits, so a stored value outside is shown at
+            // the nearest limit.
+            this.numericUpDownEditWidth.Value = Math.Max(this.numericUpDownEditWidth.Minimum, Math.Min(this.numericUpDownEditWidth.Maximum, (decimal)m_UnitProperty.m_nEditWidth));
+            this.numericUpDownDecPtDigits.Value = Math.Max(this.numericUpDownDecPtDigits.Minimum, Math.Min(this.numericUpDownDecPtDigits.Maximum, (decimal)m_UnitProperty.m_nDecPtDigits));
 
             // The combo box must be filled before SelectedIndex is set, or the assignment goes out
             // of range. Setting the index also fires SelectedIndexChanged; since it equals m_nId,
