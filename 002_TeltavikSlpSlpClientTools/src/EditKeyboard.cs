@@ -2167,13 +2167,18 @@ namespace Teltavik.Slp.SlpClientTools
             DataRow row = null;
             for (int i = 0; i < (int)table.Rows.Count; i++)
             {
+                row = null;
                 DataRow rowSrc = table.Rows[i];
                 int nKeyIdx = m_tableKeyboardKeys.GetNumericValue(rowSrc, (int)KeyboardKeyTable.Field.Index);
                 // The stored key Index picks an existing row to overwrite. The copy is then placed
-                // by loop position i, not by that index.
+                // at that index.
                 if ((nKeyIdx >= 0) && (nKeyIdx < KeyboardKeyTable.MAX_TOTAL_KEYS + KeyboardKeyTable.MAX_ASTRA_DEFAULT_KEYS))
                 {
                     row = (DataRow)m_aKbdKeyRows[nKeyIdx];
+                }
+                else
+                {
+                    continue;
                 }
                 if (row == null)
                 {
@@ -2181,7 +2186,7 @@ namespace Teltavik.Slp.SlpClientTools
                 }
                 m_tableKeyboardKeys.CopyRowValues(row, rowSrc);
                 m_tableKeyboardKeys.SetValue(row, (int)KeyboardKeyTable.Field.RemarksNo, nRemarks);
-                m_aKbdKeyRows[i] = row;
+                m_aKbdKeyRows[nKeyIdx] = row;
             }            
             return true;
         }
@@ -2951,6 +2956,7 @@ namespace Teltavik.Slp.SlpClientTools
 
             e.Graphics.DrawImageUnscaled(bitmap, 0, 0);
             graphicsBitmap.Dispose();
+            bitmap.Dispose();
         }
 
 
@@ -3141,13 +3147,13 @@ namespace Teltavik.Slp.SlpClientTools
             this.Cursor = Cursors.Arrow;
             m_bCaptureMouse = false;
  
-            if (m_cursorKeyDrag != null)
+            if (m_cursorKeyDrag != null && m_cursorKeyDrag != Cursors.Arrow)
             {
                 m_cursorKeyDrag.Dispose();
             }
             m_cursorKeyDrag = null;
  
-            if (m_cursorKeyDragPlus != null)
+            if (m_cursorKeyDragPlus != null && m_cursorKeyDragPlus != Cursors.Arrow)
             {
                 m_cursorKeyDragPlus.Dispose();
             }
@@ -3443,6 +3449,7 @@ namespace Teltavik.Slp.SlpClientTools
                 case System.Windows.Forms.Keys.Delete:
                     SaveUndoData();
                     DoDeleteKey();
+                    m_bIsModified = true;
                     return;
 
                 case System.Windows.Forms.Keys.Select:
@@ -3588,8 +3595,8 @@ namespace Teltavik.Slp.SlpClientTools
             m_SlpClient.SaveFormSizeForUser(this);
             m_SlpClient.SetUserProperty(GetType().ToString() + "_Zoom", m_fScaling.ToString());
  
-            // Keyboards that cannot be updated skip the save prompt. The prompt offers only Yes
-            // and No, so the Cancel branch never runs.
+            // Keyboards that cannot be updated skip the save prompt. Cancel on the prompt keeps
+            // the form open.
             if (!m_bIsAddNew && !m_SlpClient.IsDataUpdateSupported(SlpDataTableId.Keyboard))
             {
                 return;
@@ -3606,7 +3613,7 @@ namespace Teltavik.Slp.SlpClientTools
             }
 
             System.Windows.Forms.DialogResult eResult = System.Windows.Forms.MessageBox.Show(
-				ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+				ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
             if (eResult == System.Windows.Forms.DialogResult.Yes)
             {
                 // Only the name is written here. Key changes are already in the rows.
@@ -3628,6 +3635,7 @@ namespace Teltavik.Slp.SlpClientTools
         {
             SaveUndoData();
             DoDeleteKey();
+            m_bIsModified = true;
         }
 
         private void contextMenu1_Popup(object sender, System.EventArgs e)
@@ -3779,6 +3787,9 @@ namespace Teltavik.Slp.SlpClientTools
                 import.m_ImportSettings.m_TextFormat = TextFormat.Standard;
                 if (import.ShowDialog() != DialogResult.OK || import.m_ImportSettings == null)
                 {
+                    ((SlpSetupImport)objSetup).m_nKeyboardNo = 0;
+                    ((SlpSetupImport)objSetup).m_nKeyboardType = 17;
+                    ((SlpSetupImport)objSetup).m_bIsSingleKeyboard = false;
                     return SlpErrCode.ERR_ABORTED_BY_USER;
                 }
 
