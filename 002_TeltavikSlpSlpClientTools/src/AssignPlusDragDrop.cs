@@ -515,14 +515,14 @@ namespace Teltavik.Slp.SlpClientTools
                     nFoundIndex++;
                 }
                 // When sorted by PLU number, the first item at or above the typed value is
-                // selected. This assumes ascending order; in descending order it stops at the
-                // first item. Under any other sort, only an exact text match is selected.
+                // selected in ascending order, and the first item at or below it in descending
+                // order. Under any other sort, only an exact text match is selected.
                 if (m_SortMode == PluListSortMode.PluNo)
                 {
                     for (int index = 0; index < listPlu.Items.Count; index++)
                     {
                         int nPluNo = int.Parse(listPlu.Items[index].SubItems[nFoundIndex].Text);
-                        if (nPluNo >= nValue)
+                        if (m_nSortOrder > 0 ? nPluNo >= nValue : nPluNo <= nValue)
                         {
                             listPlu.Items[index].Selected = true;
                             break;

@@ -285,14 +285,16 @@ namespace Teltavik.Slp.SlpClientTools
                 nPluNo_ColIndex++;
             }
 
-            // In PLU number order this selects the first row whose number is at least the typed
-            // value. For example, typing 15 with rows 10, 12, 20 selects 20. In any other order
-            // only an exact match is selected.
+            // In ascending PLU number order this selects the first row whose number is at least the
+            // typed value. For example, typing 15 with rows 10, 12, 20 selects 20. In descending
+            // order it selects the first row whose number is at most the typed value. In any other
+            // order only an exact match is selected.
             if (m_SortMode == PluListSortMode.PLUNUMBER)
             {
                 for (int i = 0; i < this.listPlu.Items.Count; i++)
                 {
-                    if (int.Parse(this.listPlu.Items[i].SubItems[nPluNo_ColIndex].Text) >= nValue)
+                    int nRowPluNo = int.Parse(this.listPlu.Items[i].SubItems[nPluNo_ColIndex].Text);
+                    if (m_nSortOrder > 0 ? nRowPluNo >= nValue : nRowPluNo <= nValue)
                     {
                         this.listPlu.Items[i].Selected = true;
                         return;
