@@ -218,7 +218,7 @@ namespace Teltavik.Slp.SlpClientTools
             this.buttonSave.BackColor = System.Drawing.Color.LightGray;
             this.buttonSave.BackImage = null;
             this.buttonSave.ButtonType = Teltavik.Slp.UI.WinControls.ButtonEx.ButtonTypes.Save;
-            this.buttonSave.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.buttonSave.DialogResult = System.Windows.Forms.DialogResult.None;
             this.buttonSave.Image = ((System.Drawing.Image)(resources.GetObject("buttonSave.Image")));
             this.buttonSave.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.buttonSave.Location = new System.Drawing.Point(212, 5);
@@ -574,8 +574,11 @@ namespace Teltavik.Slp.SlpClientTools
             PluSummary pluSummary = m_SlpClient.GetPluSummary(selectLabelBatchPlu.PluNo);
             if (null != pluSummary) 
             {
-                // Sub-items 2 and 3 exist only if a summary was found when the row was added;
-                // otherwise these assignments throw.
+                // Sub-items 2 and 3 are added first when no summary was found when the row was added.
+                while (listPlu.SelectedItems[0].SubItems.Count < 4)
+                {
+                    listPlu.SelectedItems[0].SubItems.Add("");
+                }
                 listPlu.SelectedItems[0].SubItems[2].Text = pluSummary.m_sDescLine1;
                 listPlu.SelectedItems[0].SubItems[3].Text = pluSummary.m_nPrice.ToString();
             }
@@ -606,8 +609,13 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonSend_Click(object sender, System.EventArgs e)
         {
             // Saving here runs SaveChanges, which may already have closed the form; the send flag
-            // and the OK result are set whether or not the save succeeded.
+            // and the OK result are set only when the save succeeded.
+            this.DialogResult = DialogResult.None;
             buttonSave_Click(null, null);
+            if (this.DialogResult != DialogResult.OK)
+            {
+                return;
+            }
             // m_bIfSend tells the caller to send the batch to the scale after the dialog returns.
             m_bIfSend = true;
             this.DialogResult = DialogResult.OK;
