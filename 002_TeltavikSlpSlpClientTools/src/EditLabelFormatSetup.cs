@@ -997,6 +997,7 @@ namespace Teltavik.Slp.SlpClientTools
             catch (Exception ex)
             {
                 MessageBox.Show(ResourceManage.GetString("LoadOldSetupFileFailed") + ex.Message.ToString(), SlpApp.theApp.sSoftName);
+                m_SlpClient.LockSetupObject(SlpSetupType.SST_LABELFORMAT, false);
             }
         }
 
@@ -1089,6 +1090,7 @@ namespace Teltavik.Slp.SlpClientTools
             catch (Exception ex)
             {
                 MessageBox.Show(ResourceManage.GetString("SaveSetupFileFailed") + ex.Message.ToString(), SlpApp.theApp.sSoftName);
+                m_SlpClient.LockSetupObject(SlpSetupType.SST_LABELFORMAT, false);
             }
 		}
 
@@ -1176,6 +1178,7 @@ namespace Teltavik.Slp.SlpClientTools
             catch (Exception ex)
             {
                 MessageBox.Show(ResourceManage.GetString("LoadSetupFileFailed") + ex.Message.ToString(), SlpApp.theApp.sSoftName);
+                m_SlpClient.LockSetupObject(SlpSetupType.SST_LABELFORMAT, false);
             }
         }
             
