@@ -721,6 +721,8 @@ namespace Teltavik.Slp.SlpClientTools
 		private void SetArrayValue(int nValue, int nRow, int nCol)
 		{
 			int nLoc = GetArrayLocation(nRow, nCol);
+			if( nLoc >= m_KeyData.Length )
+				Array.Resize(ref m_KeyData, nLoc + 1);
 			// Values are kept as strings so SetDatabaseValue can join them back with '#'
 			// unchanged.
 			m_KeyData[nLoc] = nValue.ToString().Trim();
@@ -852,6 +854,7 @@ namespace Teltavik.Slp.SlpClientTools
 			e.Graphics.DrawImageUnscaled(memBitmap, 0, 0);
 
 			memGraph.Dispose();
+			memBitmap.Dispose();
 		}
 
 		private void panelDrawArea_DoubleClick(object sender, EventArgs e)
@@ -995,7 +998,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 
 			// show some warning to user if any data is modified
-			DialogResult ret = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), theApp.sSoftName, MessageBoxButtons.YesNo);
+			DialogResult ret = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), theApp.sSoftName, MessageBoxButtons.YesNoCancel);
 			if( ret == DialogResult.Yes )
 				DialogResult = DialogResult.OK;
 			if (ret == DialogResult.Cancel)
@@ -1049,10 +1052,10 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			Cursor = Cursors.Arrow;
 			m_bCaptureMouse = false;
-			if( m_cursorKeyDrag != null )
+			if( m_cursorKeyDrag != null && m_cursorKeyDrag != Cursors.Arrow )
 				m_cursorKeyDrag.Dispose();
 			m_cursorKeyDrag = null;
-			if( m_cursorKeyDragPlus != null )
+			if( m_cursorKeyDragPlus != null && m_cursorKeyDragPlus != Cursors.Arrow )
 				m_cursorKeyDragPlus.Dispose();
 			m_cursorKeyDragPlus = null;
 
