@@ -414,6 +414,10 @@ namespace Teltavik.Slp.SlpClientTools
 
         private void buttonOK_Click(object sender, System.EventArgs e)
         {
+            if (m_MenuProtects == null)
+            {
+                return;
+            }
             // this section being the removal of opttion that have been disabled
             foreach (DataRow dataRow in m_dataTable.Rows)
             {
