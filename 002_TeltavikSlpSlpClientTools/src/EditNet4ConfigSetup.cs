@@ -1114,6 +1114,8 @@ namespace Teltavik.Slp.SlpClientTools
 			if (sscTmp != null)
 			{
 				Cursor.Current = Cursors.WaitCursor;
+				try
+				{
 				using (FileStream file = new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read))
 				{
 					using (BinaryReader reader = new BinaryReader(file))
@@ -1147,6 +1149,15 @@ namespace Teltavik.Slp.SlpClientTools
 						Cursor.Current = Cursors.Default;
 						ar.Close();
 					}
+				}
+				}
+				catch (Exception ex)
+				{
+					m_SlpClient.LockSetupObject(nSetupType, false);
+					Cursor.Current = Cursors.Default;
+					SlpClient.m_EventLog.LogException(ex);
+					MessageBox.Show(ResourceManage.GetString("LoadSetupFileFailed"), theApp.sSoftName);
+					return;
 				}
 			    MessageBox.Show(ResourceManage.GetString("LoadSetupFileSuccessed"), theApp.sSoftName);
             }
