@@ -156,6 +156,7 @@ namespace Teltavik.Slp.SlpClientTools
 					return false;
 				}
 
+				if (EditSettings.m_nValue != FieldValueToEdit.m_nValue) m_FieldDef.m_aValues.RemoveAt(nIdx);
 				FieldValueToEdit = new SlpFieldValue(EditSettings.m_nValue, EditSettings.m_sTitle);
 			}
 
@@ -487,6 +488,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			catch (Exception ex)
 			{
+				this.DialogResult = DialogResult.None;
 				SlpApp.theApp.m_EventLog.LogException(ex);
 			}
 		}
@@ -532,6 +534,7 @@ namespace Teltavik.Slp.SlpClientTools
 				else
 				{
 					nReturn = (int)GENERAL_SYSTEM_CONFIG_FIELDS.F_CUSTOM_DATA + 1;
+					if (m_aFields != null)
 					foreach (SlpField fieldInList in m_aFields)
 					{
 						if (fieldInList.m_nId >= nReturn)
@@ -556,6 +559,7 @@ namespace Teltavik.Slp.SlpClientTools
 				else
 				{
 					nReturn = (int)GENERAL_ADJUST_CONFIG_FIELDS.F_CUSTOM_DATA + 1;
+					if (m_aFields != null)
 					foreach (SlpField fieldInList in m_aFields)
 					{
 						if (fieldInList.m_nId >= nReturn)
