@@ -330,6 +330,8 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			// Duration is in seconds. Videos shorter than half a second round to 0 and show no bit
 			// rate.
+			if(axWindowsMediaPlayer1.currentMedia == null)
+				return;
 			int nDuration = Convert.ToInt32(axWindowsMediaPlayer1.currentMedia.duration);
 			if(nDuration > 0)
 			{

@@ -377,6 +377,8 @@ namespace Teltavik.Slp.SlpClientTools
 		private void axWindowsMediaPlayer1_PlayStateChange(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e)
 		{
 			// 再生時間の長さを秒で表します。
+			if (axWindowsMediaPlayer1.currentMedia == null)
+				return;
 			int duration = Convert.ToInt32(axWindowsMediaPlayer1.currentMedia.duration);
 
 			//Only in effective if the duration exceeds 0

@@ -316,6 +316,8 @@ namespace Teltavik.Slp.SlpClientTools
         {
             // Duration is rounded to whole seconds. The guard below skips media of zero length and
             // states where duration is not yet known.
+            if (axWindowsMediaPlayer1.currentMedia == null)
+                return;
             int nDuration = Convert.ToInt32(axWindowsMediaPlayer1.currentMedia.duration);
             if (nDuration > 0)
             {
