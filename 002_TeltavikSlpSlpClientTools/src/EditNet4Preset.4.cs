@@ -479,8 +479,8 @@ namespace Teltavik.Slp.SlpClientTools
             if (ptMouseLast.X != -1 && bStartFlag == true)
             {
                 //ドラッグのサイズ
-                int nW = ptMouseLast.X - ptMouseStart.X;
-                int nH = ptMouseLast.Y - ptMouseStart.Y;
+                int nW = Math.Abs(ptMouseLast.X - ptMouseStart.X);
+                int nH = Math.Abs(ptMouseLast.Y - ptMouseStart.Y);
 
                 // A drag with no width or no height places nothing and clears the drag state.
                 if (nW == 0 || nH == 0)
@@ -493,8 +493,8 @@ namespace Teltavik.Slp.SlpClientTools
                 
                 //配置場所とサイズをグリッドに合わせる((
                 //配置場所
-                int nStartX = ptMouseStart.X;
-                int nStartY = ptMouseStart.Y;
+                int nStartX = Math.Min(ptMouseStart.X, ptMouseLast.X);
+                int nStartY = Math.Min(ptMouseStart.Y, ptMouseLast.Y);
                 // Snaps the start point to the nearest grid line: a remainder below half a cell
                 // rounds down, otherwise up. Example with grid 8: x=11 has remainder 3, below 4,
                 // so it becomes 8; x=13 has remainder 5, so it becomes 16.
