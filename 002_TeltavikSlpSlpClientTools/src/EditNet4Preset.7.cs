@@ -220,7 +220,7 @@ namespace Teltavik.Slp.SlpClientTools
 			int nRecNo = m_tablePreset.GetNumericValue(m_rowPreset, 0);
 
 			//プリセットキー1
-			foreach (DataRow drDelete in m_datatablePresetKey.Rows)
+			foreach (DataRow drDelete in m_datatablePresetKey.Select())
 			{
 				// Rows that are already deleted are skipped, because calling Delete on them again
 				// would throw.
