@@ -356,7 +356,7 @@ namespace Teltavik.Slp.SlpClientTools
             int nIndex = this.comboBoxImageId.SelectedIndex;
             // Index 0 is the "None" entry. Its row slot is null, so it must return here before the
             // row is read.
-            if (nIndex == 0)
+            if (nIndex <= 0)
             {
                 m_nSelectImg = 0;
                 this.pictureBoxImage.Image = null;
