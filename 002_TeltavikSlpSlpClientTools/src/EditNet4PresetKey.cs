@@ -119,7 +119,10 @@ namespace Teltavik.Slp.SlpClientTools
             m_tablePresetKey.SetValue(m_CurrentRow, 5, index);
             // The stored key type is the field id, not the combo index. m_aKeyTypeIndexes runs
             // parallel to the combo items, so the index selects the matching id.
-            m_tablePresetKey.SetValue(m_CurrentRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+            if (comboBoxKeyType.SelectedIndex >= 0)
+            {
+                m_tablePresetKey.SetValue(m_CurrentRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+            }
             m_tablePresetKey.SetValue(m_CurrentRow, 14, numTextKeyData.NumValue);
             m_tablePresetKey.SetValue(m_CurrentRow, 15, numTextBoxSubData.NumValue);
 
@@ -165,7 +168,10 @@ namespace Teltavik.Slp.SlpClientTools
         {
             int index = CreateKeyNo(numTextBoxKeyPositionX.NumValue, numTextBoxKeyPositionY.NumValue);
             m_tablePresetKey.SetValue(m_oldRow, 5, index);
-            m_tablePresetKey.SetValue(m_oldRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+            if (comboBoxKeyType.SelectedIndex >= 0)
+            {
+                m_tablePresetKey.SetValue(m_oldRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+            }
             m_tablePresetKey.SetValue(m_oldRow, 14, numTextKeyData.NumValue);
             m_tablePresetKey.SetValue(m_oldRow, 15, numTextBoxSubData.NumValue);
 

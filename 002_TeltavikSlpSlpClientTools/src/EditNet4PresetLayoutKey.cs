@@ -224,7 +224,10 @@ namespace Teltavik.Slp.SlpClientTools
             }
             else
             {
-                m_tablePresetDefLayout.SetValue(m_CurrentRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+                if (comboBoxKeyType.SelectedIndex >= 0)
+                {
+                    m_tablePresetDefLayout.SetValue(m_CurrentRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+                }
                 m_tablePresetDefLayout.SetValue(m_CurrentRow, 14, numTextKeyData.NumValue);
                 m_tablePresetDefLayout.SetValue(m_CurrentRow, 15, numTextBoxSubData.NumValue);
                 string sKeyText = GetDesc();
@@ -285,7 +288,10 @@ namespace Teltavik.Slp.SlpClientTools
             }
             else
             {
-                m_tablePresetDefLayout.SetValue(m_oldRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+                if (comboBoxKeyType.SelectedIndex >= 0)
+                {
+                    m_tablePresetDefLayout.SetValue(m_oldRow, 13, m_aKeyTypeIndexes[comboBoxKeyType.SelectedIndex]);
+                }
                 m_tablePresetDefLayout.SetValue(m_oldRow, 14, numTextKeyData.NumValue);
                 m_tablePresetDefLayout.SetValue(m_oldRow, 15, numTextBoxSubData.NumValue);
                 string sKeyText = GetDesc();
@@ -381,8 +387,8 @@ namespace Teltavik.Slp.SlpClientTools
         private void comboBoxImageId_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = comboBoxImageId.SelectedIndex;
-            // Index 0 is "None" and stores image 0.
-            if (index == 0)
+            // Index 0 is "None" and stores image 0, as does having nothing selected.
+            if (index <= 0)
             {
                 m_nSelectImg = 0;
                 pictureBoxImage.Image = null;
