@@ -3737,6 +3737,8 @@ namespace Teltavik.Slp.SlpClientTools
                 export.m_ExportSettings.m_TextFormat = TextFormat.Standard;
                 if (export.ShowDialog() != DialogResult.OK || export.m_ExportSettings == null)
                 {
+                    ((SlpSetupExport)objSetup).m_nKeyboardNo = 0;
+                    ((SlpSetupExport)objSetup).m_bIsSingleKeyboard = false;
                     return SlpErrCode.ERR_ABORTED_BY_USER;
                 }
 

@@ -210,9 +210,13 @@ namespace Teltavik.Slp.SlpClientTools
                 return;
             }
 
-            // The group row is taken from FocusedItem. It is used as the index into the page-id
+            // The group row is taken from the selected group item. It is used as the index into the page-id
             // table for the current area.
-            int nGroupSelectID = listViewGroup.FocusedItem.Index;
+            if (listViewGroup.SelectedIndices.Count == 0)
+            {
+                return;
+            }
+            int nGroupSelectID = listViewGroup.SelectedIndices[0];
             // The list position is mapped to a page id through the page-id table. The id, not the
             // position, is what the key-row filter uses.
             int nPageSelectID = listBoxPage.SelectedIndex;
@@ -690,8 +694,8 @@ namespace Teltavik.Slp.SlpClientTools
                     dlg.m_ExportSettings.m_nExportData = 150;
                     dlg.m_ExportSettings.m_TextFormat = TextFormat.XML;
 
-                    // After OK, the keyboard number and single-keyboard flag are set back on the
-                    // fetched setup object, so those two values do not stay on it. A null
+                    // After OK or Cancel, the keyboard number and single-keyboard flag are set back
+                    // on the fetched setup object, so those two values do not stay on it. A null
                     // m_ExportSettings after OK is treated the same as Cancel.
                     if ((dlg.ShowDialog() == DialogResult.OK) && (dlg.m_ExportSettings != null))
                     {
@@ -701,6 +705,8 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     else
                     {
+                        ((SlpSetupExport)result).m_nKeyboardNo = 0;
+                        ((SlpSetupExport)result).m_bIsSingleKeyboard = false;
                         return SlpErrCode.SLPFW_ERR_USER_EXIT;
                     }
                 }
