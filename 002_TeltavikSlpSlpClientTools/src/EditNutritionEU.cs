@@ -1452,6 +1452,7 @@ namespace Teltavik.Slp.SlpClientTools
 				if( m_nCurrentIdx < 0 || m_nCurrentIdx >= m_aPluSummary.Count )
 				{
 					m_nCurrentIdx = 0;
+					m_nCurrentPluNo = ((PluSummary)m_aPluSummary[0]).m_nPluNo;
 				}
 
 				// This is a first setting only. RefreshEnable below narrows both buttons to the

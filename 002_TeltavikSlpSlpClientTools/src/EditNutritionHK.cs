@@ -979,7 +979,10 @@ namespace Teltavik.Slp.SlpClientTools
 			// back to the first entry.
 			m_nCurrentIdx = m_aPluSummary.BinarySearch(m_nCurrentPluNo, bsComparer);
 			if (m_nCurrentIdx < 0 || m_nCurrentIdx >= m_aPluSummary.Count)
+			{
 				m_nCurrentIdx = 0;
+				m_nCurrentPluNo = ((PluSummary)m_aPluSummary[0]).m_nPluNo;
+			}
 
 			// RefreshDataRow has to run before RefreshDisplay, because the display reads
 			// m_dataRow.
@@ -1033,6 +1036,10 @@ namespace Teltavik.Slp.SlpClientTools
 				else
 					buttonSave.Enabled = false;
 			}
+			// A host PLU cannot be saved from here when updates are supported.
+			if (m_SlpClient.IsDataUpdateSupported(SlpDataTableId.NutritionTable) &&
+				SlpUtils.IsHostPlu(((PluSummary)m_aPluSummary[m_nCurrentIdx]).m_nControlFlag))
+				buttonSave.Enabled = false;
 		}
 
 		private void RefreshEnable()

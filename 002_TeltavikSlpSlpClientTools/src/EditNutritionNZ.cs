@@ -1501,16 +1501,18 @@ namespace Teltavik.Slp.SlpClientTools
 			// PLU is not found, the result is negative and the dialog falls back to the first
 			// entry.
 			m_nCurrentIdx = m_aPluSummary.BinarySearch(m_nCurrentPluNo, pluSummaryCompare);
-			if(m_nCurrentIdx < 0 || m_nCurrentIdx >= m_aPluSummary.Count)
+			if(m_nCurrentIdx < 0 || m_nCurrentIdx >= m_aPluSummary.Count) {
 				m_nCurrentIdx = 0;
+				m_nCurrentPluNo = ((PluSummary)m_aPluSummary[0]).m_nPluNo;
+			}
 
 			RefreshEnable();
 
 			RefreshDataRow();
 			RefreshDisplay();
 
-			// Called after RefreshEnable, so this add/update check sets the final state of the
-			// Save button.
+			// Called after RefreshEnable; it sets Save from add/update support and still refuses a
+			// host PLU.
 			RefreshSaveBtEnable();
 			this.Text += " - " + m_SlpClient.GetDBName;
 		}
@@ -1532,6 +1534,11 @@ namespace Teltavik.Slp.SlpClientTools
 				}else {
 					buttonSave.Enabled = false;
 				}
+			}
+			// A host PLU cannot be saved from here when updates are supported.
+			if( m_SlpClient.IsDataUpdateSupported( SlpDataTableId.NUTRITION ) &&
+				SlpUtils.IsHostPlu(((PluSummary)m_aPluSummary[m_nCurrentIdx]).m_nControlFlag) ) {
+				buttonSave.Enabled = false;
 			}
 		}
 

@@ -1979,6 +1979,7 @@ namespace Teltavik.Slp.SlpClientTools
 				if(m_nCurrentIdx < 0 || m_nCurrentIdx >= m_aPluSummary.Count)
 				{
 					m_nCurrentIdx = 0;
+					m_nCurrentPluNo = ((PluSummary)m_aPluSummary[0]).m_nPluNo;
 				}
 
 				// When opening PLU Index from Plu Maintenance, the normal UI mode is as follows.

@@ -2728,7 +2728,10 @@ namespace Teltavik.Slp.SlpClientTools
 				// the dialog then falls back to the first product.
 				m_nCurrentIdx = m_aPluSummary.BinarySearch(m_nCurrentPluNo, pluSummComp);
 				if (m_nCurrentIdx < 0 || m_nCurrentIdx >= m_aPluSummary.Count)
+				{
 					m_nCurrentIdx = 0;
+					m_nCurrentPluNo = ((PluSummary)m_aPluSummary[0]).m_nPluNo;
+				}
 
 				// At load, Prev and Next follow only m_bAllowNew; RefreshEnable is not called
 				// here. Bounds are checked only when a step is taken.
