@@ -1333,7 +1333,7 @@ namespace Teltavik.Slp.SlpClientTools
 			// create empty data row here.
 			if(m_dataRow == null) {
 				m_dataRow = dataTable.NewRow();
-				m_bIsNewNutr = true;
+				m_bIsNewNutr = dataTable.Rows.Count == 0;
 			}
 			else {
 				m_bIsNewNutr = false;
