@@ -1793,8 +1793,8 @@ namespace Teltavik.Slp.SlpClientTools
 					DialogResult dlgResult = MessageBox.Show(
 						ResourceManage.GetString("MsgSaveChanges"),
 						theApp.sSoftName, MessageBoxButtons.YesNoCancel );
-					// Only Cancel stops the pending navigation or close. Both Yes and No let it go
-					// ahead, and No discards the edits.
+					// Cancel, or a Yes whose save does not succeed, stops the pending navigation or
+					// close. No lets it go ahead and discards the edits.
 					if( dlgResult == DialogResult.Cancel )
 					{
 						return false;
@@ -1803,6 +1803,10 @@ namespace Teltavik.Slp.SlpClientTools
 					if( dlgResult == DialogResult.Yes )
 					{
 						SaveChanges();
+						if( m_bIsModified )
+						{
+							return false;
+						}
 					}
 
 					m_bIsModified = false;

@@ -1130,11 +1130,15 @@ namespace Teltavik.Slp.SlpClientTools
 			GetEnteredValues();
 			if (m_bIsModified && buttonSave.Enabled)
 			{
-				// Yes saves and goes on, No drops the edits and goes on, and Cancel returns false
-				// so the caller stays on the current product.
+				// Yes saves and goes on, No drops the edits and goes on, and Cancel or a save that
+				// does not succeed returns false so the caller stays on the current product.
 				DialogResult answer = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
 				if (answer == DialogResult.Yes)
+				{
 					SaveChanges();
+					if (m_bIsModified)
+						return false;
+				}
 				else if (answer == DialogResult.Cancel)
 					return false;
 			}

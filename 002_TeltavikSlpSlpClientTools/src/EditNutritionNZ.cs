@@ -1161,8 +1161,8 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Reads the controls first so that m_bIsModified reflects unsaved edits. Returns false
-		/// only when the user picks Cancel. On No, the edits stay in m_dataRow but are not written,
-		/// and the next RefreshDataRow overwrites them.
+		/// when the user picks Cancel or when a chosen save does not succeed. On No, the edits stay
+		/// in m_dataRow but are not written, and the next RefreshDataRow overwrites them.
 		/// </summary>
 		bool SaveIfModified()
 		{
@@ -1175,6 +1175,8 @@ namespace Teltavik.Slp.SlpClientTools
 					SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel );
 				if(dResult == DialogResult.Yes) {
 					SaveChanges();
+					if(m_bIsModified)
+						return false;
 				}
 				else if(dResult == DialogResult.Cancel) {
 					return false;

@@ -1330,8 +1330,9 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// Returns false only when the user picks Cancel, so the caller must stay on the current
-		/// record. On an exception or a No answer it returns true and the caller goes on.
+		/// Returns false when the user picks Cancel or when a chosen save does not succeed, so the
+		/// caller must stay on the current record. On an exception or a No answer it returns true
+		/// and the caller goes on.
 		/// </summary>
 		private bool SaveIfModified()
 		{
@@ -1348,9 +1349,11 @@ namespace Teltavik.Slp.SlpClientTools
 					if(res == DialogResult.Cancel)
 						return false;
 					if(res == DialogResult.Yes)
+					{
 						SaveChanges();
-					// This is cleared after both Yes and No, so a failed save, which SaveChanges
-					// only reports, is not offered again.
+						if(m_bIsModified)
+							return false;
+					}
 					m_bIsModified = false;
 				}
 			}

@@ -1848,8 +1848,8 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// This returns false only when the user picks Cancel, and the caller must then stay on the
-		/// current product. Yes saves the changes, and No discards them by clearing the modified
+		/// This returns false when the user picks Cancel or when a chosen save does not succeed, and
+		/// the caller must then stay on the current product. Yes saves the changes, and No discards them by clearing the modified
 		/// flag. After an exception it still returns true, so navigation goes on.
 		/// </summary>
 		private bool SaveIfModified()
@@ -1867,7 +1867,11 @@ namespace Teltavik.Slp.SlpClientTools
 					if (result == DialogResult.Cancel)
 						return false;
 					else if (result == DialogResult.Yes)
+					{
 						SaveChanges();
+						if (m_bIsModified)
+							return false;
+					}
 					m_bIsModified = false;
 				}
 			}
