@@ -936,7 +936,7 @@ namespace Teltavik.Slp.SlpClientTools
         {
             if (this.isModified())
             {
-                if (!this.m_bIsSave)
+                if (!this.m_bIsSave || !this.m_bIsAddNew)
                 {
                     DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
 
@@ -1007,7 +1007,7 @@ namespace Teltavik.Slp.SlpClientTools
         {
             if (this.isModified())
             {
-                if (!this.m_bIsSave)
+                if (!this.m_bIsSave || !this.m_bIsAddNew)
                 {
                     DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
 
