@@ -59,8 +59,8 @@ namespace Teltavik.Slp.SlpClientTools
 			        aSummary.m_nControlFlag = PluTable.ChangeControlFlag(aSummary.m_nControlFlag, PluCtrlFlagIdx.PLUF_RECORD_ACTIVE, bIsInactive);
 		        }
 		
-		        // Cleared before the saves below, so SavePanelChanges does not overwrite the match
-		        // and POS codes on this save.
+		        // Cleared before OnSavePlu, which sets it again when the user asks for the POS code
+		        // to follow a changed PLU number; SavePanelChanges below then sets both codes.
 		        m_bNeedInitPosCode = false;
 		        OnSavePlu(nNewPlu, m_nCurrentPluNo);
 		
@@ -79,6 +79,10 @@ namespace Teltavik.Slp.SlpClientTools
 		        // The returned row is kept to build or refresh the summary at the end; it is null
 		        // if the save failed.
 		        DataRow rowPlu = SavePanelChanges(panelPlu, m_tablePlus, m_dataRow);
+		        if (rowPlu == null)
+		        {
+			        return;
+		        }
 
                     if (m_bSinglePriceMaster == false)
                     {
@@ -232,9 +236,9 @@ namespace Teltavik.Slp.SlpClientTools
 		        {
 			        SlpDbTable tableWho = m_SlpClient.GetTable(SlpDataTableId.ID_WHO_PLU);
 			
-			        // This check repeats the outer one, so the else branch below never runs; with
-			        // the lock panel hidden nothing is exported.
-			        if (SlpUtils.IsCPSWHO)
+			        // With the lock panel hidden, the else branch below exports the PLU as
+			        // unlocked.
+			        if (panelLock.Visible)
 			        {
 				        if (panelLock.Visible)
 				        {
@@ -441,13 +445,13 @@ namespace Teltavik.Slp.SlpClientTools
 		        DataRow existRow = null;
 		        DataTable existTable;
 		
-		        // A failed read is only logged; the caller gets null and does not see an error
-		        // message.
+		        // A failed read is logged and shown; the caller gets null.
 		        SlpErrCode nRet = updateTable.Get(m_nCurrentPluNo, out existTable);
 		
 		        if (nRet != SlpErrCode.ERR_NONE)
 		        {
 			        SlpClient.m_EventLog.LogError(nRet);
+			        ClientUtils.ShowErrorMessage(nRet);
 			        return null;
 		        }
 		
