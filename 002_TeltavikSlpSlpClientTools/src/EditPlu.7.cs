@@ -341,6 +341,9 @@ namespace Teltavik.Slp.SlpClientTools
 						break;
 					}
 
+					// A free number refused by the filter does not consume the summary entry.
+					if( ((PluSummary)m_aPluSummary[i]).m_nPluNo != nNextPluNo ) -- i;
+
 					++ nNextPluNo;
 
 					// Passing the end of the current permitted range asks for the next permitted
