@@ -464,7 +464,8 @@ namespace Teltavik.Slp.SlpClientTools
 			int nRecNo;
 
 			if (ClientUtils.SelectRecNoFromTable(m_SlpClient, 
-				Setup.SlpDataTableId.MsgDef, m_PromoMsgDef.m_nMsgNo, out nRecNo) == SlpErrCode.ERR_OK)
+				Utils.SlpUtils.IsNzAust ? Setup.SlpDataTableId.MsgDef : Setup.SlpDataTableId.LabelMsgDef,
+				m_PromoMsgDef.m_nMsgNo, out nRecNo) == SlpErrCode.ERR_OK)
 			{
 				m_PromoMsgDef.m_nMsgNo = nRecNo;
 
