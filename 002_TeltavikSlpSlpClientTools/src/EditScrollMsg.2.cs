@@ -180,7 +180,7 @@ namespace Teltavik.Slp.SlpClientTools
 
     private void SetcomboxImageNoIndexNet4()
     {
-      if (nSelectIndexNet4 != 0)
+      if (nSelectIndexNet4 != 0 && nSelectIndexNet4 < comboBoxImageNoNet4.Items.Count)
       {
         comboBoxImageNoNet4.SelectedIndex = nSelectIndexNet4;
       }
@@ -293,7 +293,7 @@ namespace Teltavik.Slp.SlpClientTools
 
     private void SetcomboxImageNoIndexUni8()
     {
-      if (nSelectIndexUni8 != 0)
+      if (nSelectIndexUni8 != 0 && nSelectIndexUni8 < comboBoxImageNoUni8.Items.Count)
       {
         comboBoxImageNoUni8.SelectedIndex = nSelectIndexUni8;
       }
@@ -406,7 +406,7 @@ namespace Teltavik.Slp.SlpClientTools
 
     private void SetcomboxImageNoIndexUni10()
     {
-      if (nSelectIndexUni10 != 0)
+      if (nSelectIndexUni10 != 0 && nSelectIndexUni10 < comboBoxImageNoUni10.Items.Count)
       {
         comboBoxImageNoUni10.SelectedIndex = nSelectIndexUni10;
       }
@@ -497,7 +497,7 @@ namespace Teltavik.Slp.SlpClientTools
     /// Index 0 is always "None", so the combo is never empty and the count check below always
     /// passes. Image names are added only when the image directory exists; without it, only "None"
     /// is listed while m_aImageListNet4 stays full, and the position found by GetSelectImageNet4
-    /// can then point past the list.
+    /// can then point past the list, which SetcomboxImageNoIndexNet4 skips.
     /// </summary>
     private void RefreshImageNet4Combox()
     {
