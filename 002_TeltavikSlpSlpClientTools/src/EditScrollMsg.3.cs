@@ -546,9 +546,9 @@ namespace Teltavik.Slp.SlpClientTools
 						imagedata = (byte[])ar[4];
 					}
 
-					// The previous image is disposed before it is replaced. m_Image is the only
-					// holder of that bitmap, so the GDI handle is not leaked on each selection.
-					if (m_Image != null)
+					// The previous image is disposed before it is replaced, unless another
+					// generation's preview still shows it, as m_Image is shared by the four tabs.
+					if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageUni8.Image && m_Image != pictureBoxImageUni10.Image)
 					{
 						m_Image.Dispose();
 					}

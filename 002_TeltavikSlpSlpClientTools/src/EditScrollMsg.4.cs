@@ -119,9 +119,9 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					btImage = (byte[])aRow[4];
 				}
-				// The previous bitmap is disposed before it is replaced, so the preview never
-				// holds a disposed image once line 114 or 126 runs.
-				if (m_Image != null) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
+				// The previous bitmap is disposed before it is replaced unless another preview
+				// still shows it, so no preview holds a disposed image.
+				if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni10.Image) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
 				m_Image = SlpUtils.GetImageFromBytes(btImage);
 				// The preview is shown only when the image decodes and its file, named code plus
 				// "." plus row column 3 (e.g. 12.png), exists locally.
@@ -192,9 +192,9 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					btImage = (byte[])aRow[4];
 				}
-				// Uses the same m_Image field as the Uni8 handler, so switching generations
-				// disposes the other tab's bitmap as well.
-				if (m_Image != null) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
+				// Uses the same m_Image field as the other previews, so a bitmap still shown in
+				// one of them is not disposed here.
+				if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni8.Image) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
 				m_Image = SlpUtils.GetImageFromBytes(btImage);
 				if (m_Image != null && ClientUtils.ExistsUni10ImageFile(nCode + "." + aRow[3].ToString()))
 				{
@@ -518,11 +518,10 @@ namespace Teltavik.Slp.SlpClientTools
 			comboBoxImageNoUni8.Enabled = rdoImageSelectImgUni8.Checked;
 			buttonSearchUni8.Enabled = rdoImageSelectImgUni8.Checked;
 
-			if (rdoImageSelectImgUni8.Checked && GetMediaTypeNo(comboBoxSelImageFieldNoUni8.SelectedIndex) != (int)MEDIA_TYPE.IMAGE && GetMediaTypeNo(comboBoxSelImageFieldNoUni8.SelectedIndex) != (int)MEDIA_TYPE.MOVIE)
+			if (rdoImageSelectImgUni8.Checked && GetMediaTypeNoUni8(comboBoxSelImageFieldNoUni8.SelectedIndex) != (int)MEDIA_TYPE.IMAGE && GetMediaTypeNoUni8(comboBoxSelImageFieldNoUni8.SelectedIndex) != (int)MEDIA_TYPE.MOVIE)
 			{
-				// SetMediaInfo and GetMediaTypeNo are called here with a Uni8 field index, unlike
-				// the URL handler, which uses the Uni8 variants.
-				SetMediaInfo(comboBoxSelImageFieldNoUni8.SelectedIndex, MEDIA_TYPE.NONE, 0);
+				// The Uni8 variants are used here with a Uni8 field index, as in the URL handler.
+				SetMediaInfoUni8(comboBoxSelImageFieldNoUni8.SelectedIndex, MEDIA_TYPE.NONE, 0);
 			}
 		}
 		/// <summary>
@@ -542,11 +541,10 @@ namespace Teltavik.Slp.SlpClientTools
 			comboBoxImageNoUni10.Enabled = rdoImageSelectImgUni10.Checked;
 			buttonSearchUni10.Enabled = rdoImageSelectImgUni10.Checked;
 
-			if (rdoImageSelectImgUni10.Checked && GetMediaTypeNo(comboBoxSelImageFieldNoUni10.SelectedIndex) != (int)MEDIA_TYPE.IMAGE && GetMediaTypeNo(comboBoxSelImageFieldNoUni10.SelectedIndex) != (int)MEDIA_TYPE.MOVIE)
+			if (rdoImageSelectImgUni10.Checked && GetMediaTypeNoUni10(comboBoxSelImageFieldNoUni10.SelectedIndex) != (int)MEDIA_TYPE.IMAGE && GetMediaTypeNoUni10(comboBoxSelImageFieldNoUni10.SelectedIndex) != (int)MEDIA_TYPE.MOVIE)
 			{
-				// SetMediaInfo and GetMediaTypeNo are called here with a Uni10 field index, unlike
-				// the URL handler, which uses the Uni10 variants.
-				SetMediaInfo(comboBoxSelImageFieldNoUni10.SelectedIndex, MEDIA_TYPE.NONE, 0);
+				// The Uni10 variants are used here with a Uni10 field index, as in the URL handler.
+				SetMediaInfoUni10(comboBoxSelImageFieldNoUni10.SelectedIndex, MEDIA_TYPE.NONE, 0);
 			}
 		}
 		/// <summary>
