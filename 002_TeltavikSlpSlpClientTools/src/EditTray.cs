@@ -44,6 +44,7 @@ namespace Teltavik.Slp.SlpClientTools {
 		public bool bIsCancel;
 
 		private bool	m_bIsSave;
+		private bool	m_bIsNotSaved;
 		private bool	m_bIsFormClosed = false;
 
 		private System.Collections.ArrayList oldValues = new System.Collections.ArrayList();
@@ -363,6 +364,10 @@ namespace Teltavik.Slp.SlpClientTools {
 		/// </summary>
 		private void buttonSave_Click(object sender, System.EventArgs e) {	// Save...
 			SetValues();
+			if (m_bIsNotSaved) {
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			m_bIsSave = true;
 			// Takes a fresh snapshot after saving, so closing right after a save finds no changes
 			// and does not prompt.
@@ -384,6 +389,8 @@ namespace Teltavik.Slp.SlpClientTools {
 
 				// Get Tray table data
 				if(m_tableTray.Get((long)numTextTrayNo.NumValue, out dataTable) != SlpErrCode.ERR_NONE) {
+					m_bIsNotSaved = true;
+					ClientUtils.ShowErrorMessage(SlpErrCode.ERR_UNKNOWN);
 					return;
 				}
 				if (dataTable.Rows.Count > 0)
@@ -415,6 +422,7 @@ namespace Teltavik.Slp.SlpClientTools {
 
 			}
 			catch(Exception ex) {
+				m_bIsNotSaved = true;
 				SlpClient.m_EventLog.LogException(ex);
 				ClientUtils.ShowErrorMessage(SlpErrCode.ERR_UNKNOWN);
 			}
@@ -424,12 +432,15 @@ namespace Teltavik.Slp.SlpClientTools {
 		/// </summary>
 		private void SetValues() {
 			String sName = textName.Text;
+			m_bIsNotSaved = false;
 			// Over 20 characters only asks for confirmation. Answering Yes keeps the full name.
 			if(sName.Length > 20) {
 				if (MessageBox.Show(ResourceManage.GetString("MsgDescTextTooLong"), "", MessageBoxButtons.YesNo) == DialogResult.No) {
 					// buttonSave carries DialogResult.OK, which would close the dialog. Resetting
-					// it to None keeps the form open and skips writing the row values below.
+					// it to None keeps the form open and skips writing and saving the record.
 					this.DialogResult = DialogResult.None;
+					m_bIsNotSaved = true;
+					return;
 				}
 			}
 
@@ -509,6 +520,11 @@ namespace Teltavik.Slp.SlpClientTools {
 						}
 					}
 					SetValues();
+					if (m_bIsNotSaved) {
+						e.Cancel = true;
+						m_bIsClosing = false;
+						return;
+					}
 					this.DialogResult = DialogResult.OK;
 				}
 				else if (res == DialogResult.Cancel) {
