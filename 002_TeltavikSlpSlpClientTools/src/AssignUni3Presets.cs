@@ -696,9 +696,10 @@ namespace Teltavik.Slp.SlpClientTools
 					nLanes = (int)keysTable.Rows[0][3];
 					nLane = 0;
 
-					// The slot count is the number of key rows; each copied key goes to the slot
-					// named by its lane, and a lane outside 0..count-1 is dropped.
-					nLanes = keysTable.Rows.Count;
+					// The slot count covers every key row and at least the 241 slots of a new preset,
+					// as blank keys may not be stored; each copied key goes to the slot named by its
+					// lane, and a lane outside 0..count-1 is dropped.
+					nLanes = Math.Max( keysTable.Rows.Count, 241 );
 					for ( i = 0; i < nLanes; i++ )
 					{
 						fixedForm.m_aPresetKeyRows.Add( null );

@@ -224,6 +224,7 @@ namespace Teltavik.Slp.SlpClientTools
             m_defaultFont = null;
             e.Graphics.DrawImageUnscaled(b, 0, 0);
             g.Dispose();
+            b.Dispose();
         }
 
         private void EditUni3Preset_Load(object sender, EventArgs e)
@@ -523,9 +524,9 @@ namespace Teltavik.Slp.SlpClientTools
                     sText += alines[nLinesDrawn];
                 }
                 if (SlpApp.theApp.theSetup.m_GeneralSettings.m_aSettings.GetSetting(55) == true &&
-                Uni3PresetsTable.GetKeyTypeDefUni7(tableKeyboardKeys.GetNumericValue(rowUpper, (int)SlpPresetSetup.Uni3PresetKeyFieldId.TYPE)).GetFlag(0) == 1)
+                Uni3PresetsTable.GetKeyTypeDefUni7(tableKeyboardKeys.GetNumericValue(rowLower, (int)SlpPresetSetup.Uni3PresetKeyFieldId.TYPE)).GetFlag(0) == 1)
                 {
-                    sText = sText + "\n" + tableKeyboardKeys.GetNumericValue(rowUpper, (int)SlpPresetSetup.Uni3PresetKeyFieldId.LABEL).ToString();
+                    sText = sText + "\n" + tableKeyboardKeys.GetNumericValue(rowLower, (int)SlpPresetSetup.Uni3PresetKeyFieldId.LABEL).ToString();
                 }
                 graphics.DrawString(sText, font, textBrush, rect2, stringFormat);
                 //Draws a line in the middle of a Key. SlpClient log 07856/13
@@ -1726,9 +1727,9 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 m_aPresetKeyRows.Clear();
             }
-            // The slot count equals the number of stored rows; the default row lookup needs at
-            // least 241.
-            for (i = 0; i < m_dataTableUni3PresetKeys.Rows.Count; i++)
+            // The slot count covers every stored row and at least both pages plus the default
+            // row, which the default row lookup needs.
+            for (i = 0; i < m_dataTableUni3PresetKeys.Rows.Count || i <= m_nKeysNum * 2; i++)
             {
                 m_aPresetKeyRows.Add(null);
             }
@@ -1745,7 +1746,7 @@ namespace Teltavik.Slp.SlpClientTools
                 // Each copy goes back to the slot named by its PARENT_ID; rows pointing outside
                 // the list are dropped.
                 i = m_tableUni3PresetKeys.GetNumericValue(row, (int)SlpPresetSetup.Uni3PresetKeyFieldId.PARENT_ID);
-                if (i >= 0 && i < m_dataTableUni3PresetKeys.Rows.Count)
+                if (i >= 0 && i < m_aPresetKeyRows.Count)
                     m_aPresetKeyRows[i] = row;
             }
             foreach (DataRow tableRow in m_dataTableUni3SelfPresetKeys.Rows)
@@ -1791,6 +1792,8 @@ namespace Teltavik.Slp.SlpClientTools
                 setupExport.m_ExportSettings.m_nExportData = (int)SlpDataTableId.UNI3_PRESET_KEY_TABLE;
                 if (setupExport.ShowDialog() != DialogResult.OK || setupExport.m_ExportSettings == null)
                 {
+                    ((SlpSetupExport)obj).m_nKeyboardNo = 0;
+                    ((SlpSetupExport)obj).m_bIsSingleKeyboard = false;
                     return SlpErrCode.WRN_CANCELLED_BY_USER;
                 }
 
@@ -1845,6 +1848,9 @@ namespace Teltavik.Slp.SlpClientTools
                 setupImport.m_ImportSettings.m_nKeyboardType = (int)Uni3PresetKbdType.CUSTOMER_SERVICE_PATIENT;
                 if (setupImport.ShowDialog() != DialogResult.OK || setupImport.m_ImportSettings == null)
                 {
+                    ((SlpSetupImport)obj).m_nKeyboardNo = 0;
+                    ((SlpSetupImport)obj).m_nKeyboardType = (int)Uni3PresetKbdType.MAX;
+                    ((SlpSetupImport)obj).m_bIsSingleKeyboard = false;
                     return SlpErrCode.WRN_CANCELLED_BY_USER;
                 }
                 TextImport textImport = new TextImport(m_SlpClient, setupImport.m_ImportSettings);
@@ -2643,10 +2649,10 @@ namespace Teltavik.Slp.SlpClientTools
             m_bCaptureMouse = false;
 
             // Prevent memory leaks
-            if (m_cursorKeyDrag != null)
+            if (m_cursorKeyDrag != null && m_cursorKeyDrag != Cursors.Arrow)
                 m_cursorKeyDrag.Dispose();
             m_cursorKeyDrag = null;
-            if (m_cursorKeyDragPlus != null)
+            if (m_cursorKeyDragPlus != null && m_cursorKeyDragPlus != Cursors.Arrow)
                 m_cursorKeyDragPlus.Dispose();
             m_cursorKeyDragPlus = null;
 
@@ -2775,7 +2781,7 @@ namespace Teltavik.Slp.SlpClientTools
                     else if (m_bIsModified || (oldName != newName))
                     {
                         DialogResult dlgret = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"),
-                                SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+                                SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
                         if (dlgret == DialogResult.Cancel)
                         {
                             return;
@@ -3101,7 +3107,7 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 nKeyLink = (KeyLinkOptions)m_tableUni3PresetKeys.GetNumericValue(rowLower, (int)SlpPresetSetup.Uni3PresetKeyFieldId.KEY_LINK);
                 CopyToKey(m_nSelectedRow, m_nSelectedCol,
-                    rowLower, rowUpper, nKeyLink);
+                    rowLower, rowKeyUpper, nKeyLink);
             }
             panelDrawArea.Invalidate();
             m_bIsModified = true;
