@@ -1314,7 +1314,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuEditPaste_Click(object sender, System.EventArgs e)
 		{
-			if (m_dataRowEdit != null)
+			if (CanPaste())
 			{
 				m_tableUni3SelfPresetKeys.SetValue(m_dataRowEdit, SlpKeyUni3.iGroupValue, listBoxPage.SelectedIndex);
 				CopyToKey(m_nSelectedRow, m_nSelectedCol, m_dataRowEdit);
@@ -1514,6 +1514,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 			e.Graphics.DrawImageUnscaled(bitmapDefault, 0, 0);
 			graphics.Dispose();
+			bitmapDefault.Dispose();
 		}
 
 		private void panelDrawArea_DoubleClick(object sender, System.EventArgs e)
@@ -1602,8 +1603,8 @@ namespace Teltavik.Slp.SlpClientTools
 			//reset default
 			this.Cursor = Cursors.Arrow;
 			m_bCaptureMouse = false;
-			if (m_cursorKeyDrag != null) m_cursorKeyDrag.Dispose(); m_cursorKeyDrag = null;
-			if (m_cursorKeyDragPlus != null) m_cursorKeyDragPlus.Dispose(); m_cursorKeyDragPlus = null;
+			if (m_cursorKeyDrag != null && m_cursorKeyDrag != Cursors.Arrow) m_cursorKeyDrag.Dispose(); m_cursorKeyDrag = null;
+			if (m_cursorKeyDragPlus != null && m_cursorKeyDragPlus != Cursors.Arrow) m_cursorKeyDragPlus.Dispose(); m_cursorKeyDragPlus = null;
 
 			int nRow, nCol;
 
@@ -1930,7 +1931,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		private void menuPaste_Click(object sender, EventArgs e)
 		{
-			if (m_dataRowEdit != null)
+			if (CanPaste())
 			{
 				m_tableUni3SelfPresetKeys.SetValue(m_dataRowEdit, SlpKeyUni3.iGroupValue, listBoxPage.SelectedIndex);
 				CopyToKey(m_nSelectedRow, m_nSelectedCol, m_dataRowEdit);
