@@ -1582,10 +1582,25 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     Cursor.Current = Cursors.WaitCursor;
 
-                    SlpArchive ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
-                    // The same SlpSerialize call reads here because the archive wraps a
-                    // BinaryReader. Fields in the file overwrite the live entry.
-                    sm.SlpSerialize(ar);
+                    SlpArchive ar = null;
+                    try
+                    {
+                        ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
+                        // The same SlpSerialize call reads here because the archive wraps a
+                        // BinaryReader. Fields in the file overwrite the entry of the locked copy,
+                        // which is dropped unstored when the file does not read.
+                        sm.SlpSerialize(ar);
+                    }
+                    catch (Exception exception)
+                    {
+                        if (ar != null)
+                            ar.Close();
+                        m_SlpClient.LockSetupObject(SlpSetupType.d_SETUP_SCALE_UNI3, false);
+                        Cursor.Current = Cursors.Default;
+                        SlpClient.m_EventLog.LogException(exception);
+                        ClientUtils.ShowErrorMessage(SlpErrCode.SLPERR_EXCEPTION, exception.Message);
+                        return;
+                    }
                     // Forced back to Uni3 regardless of what the file held.
                     sm.m_bIsUserForUni3 = true;
 
@@ -1632,8 +1647,22 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     Cursor.Current = Cursors.WaitCursor;
 
-                    SlpArchive ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
-                    sm7.SlpSerialize(ar);
+                    SlpArchive ar = null;
+                    try
+                    {
+                        ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
+                        sm7.SlpSerialize(ar);
+                    }
+                    catch (Exception exception)
+                    {
+                        if (ar != null)
+                            ar.Close();
+                        m_SlpClient.LockSetupObject(SlpSetupType.d_SETUP_SCALE_UNI7, false);
+                        Cursor.Current = Cursors.Default;
+                        SlpClient.m_EventLog.LogException(exception);
+                        ClientUtils.ShowErrorMessage(SlpErrCode.SLPERR_EXCEPTION, exception.Message);
+                        return;
+                    }
                     this.numTextKeyLockDisSize.NumValue         = sm7.m_nKeyLockDisplaySize;
                     this.numTextKeyLockFunSize.NumValue         = sm7.m_nKeyLockFunctionSize;
                     this.numTextKeyLockStrSize.NumValue         = sm7.m_nKeyLockStrokeSize;
