@@ -787,16 +787,16 @@ namespace Teltavik . Slp . SlpClientTools
                 string sKeyText = m_tablePresetKeys.GetStringValue(m_rowKey, 27);
                 int nImageNo = m_tablePresetKeys.GetNumericValue(m_rowKey, 28);
 
-                m_tablePresetKeys.SetValue(m_rowKey, 11, nKeyType);
+                m_tablePresetKeys.SetValue(m_rowKey, 7, nKeyType);
                 m_tablePresetKeys.SetValue(m_rowKey, 6, nKeySize);
                 m_tablePresetKeys.SetValue(m_rowKey, 4, nColor1);
                 m_tablePresetKeys.SetValue(m_rowKey, 5, nColor2);
-                m_tablePresetKeys.SetValue(m_rowKey, 12, nKeyJustification);
+                m_tablePresetKeys.SetValue(m_rowKey, 24, nKeyJustification);
 
-                m_tablePresetKeys.SetValue(m_rowKey, 14, nFontSize);
+                m_tablePresetKeys.SetValue(m_rowKey, 11, nFontSize);
                 m_tablePresetKeys.SetValue(m_rowKey, 13, sFontName);
-                m_tablePresetKeys.SetValue(m_rowKey, 7, nFontCharSet);
-                m_tablePresetKeys.SetValue(m_rowKey, 8, nFontStyle);
+                m_tablePresetKeys.SetValue(m_rowKey, 12, nFontCharSet);
+                m_tablePresetKeys.SetValue(m_rowKey, 14, nFontStyle);
 
                 m_tablePresetKeys.SetValue(m_rowKey, 9, sKeyText);
                 m_tablePresetKeys.SetValue(m_rowKey, 10, nImageNo);
