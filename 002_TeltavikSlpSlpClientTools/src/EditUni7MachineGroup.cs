@@ -365,7 +365,11 @@ namespace Teltavik.Slp.SlpClientTools
                 // m_nSelect must be a valid index into the list, and the entry there must be a
                 // Net4 group child, or the indexer or the cast throws.
                 SlpSetupNet4ScaleConfig.m_aDataDisMachineChild aTemp = (SlpSetupNet4ScaleConfig.m_aDataDisMachineChild)m_aNet4Config.m_aDataDistributionMachineFields[m_nSelect];
-                m_aNet4MachineStruct = aTemp;
+                m_aNet4MachineStruct = new SlpSetupNet4ScaleConfig.m_aDataDisMachineChild(aTemp.m_nId);
+                m_aNet4MachineStruct._sName = aTemp._sName;
+                m_aNet4MachineStruct.MachineNo = new SlpField(aTemp.MachineNo);
+                m_aNet4MachineStruct.SendFlag = new SlpField(aTemp.SendFlag);
+                m_aNet4MachineStruct.MachineAddr = new SlpField(aTemp.MachineAddr);
             }
             else
             {
@@ -379,7 +383,12 @@ namespace Teltavik.Slp.SlpClientTools
                         continue;
                     }
                     SlpSetupUni7ScaleConfig.m_aDataDisMachineChild aTemp = (SlpSetupUni7ScaleConfig.m_aDataDisMachineChild)m_aConfig.m_aDataDistributionMachineFields[i];
-                    m_aMachineStruct = aTemp;
+                    m_aMachineStruct = new SlpSetupUni7ScaleConfig.m_aDataDisMachineChild(aTemp.m_nId);
+                    m_aMachineStruct._sName = aTemp._sName;
+                    m_aMachineStruct.MachineNo = new SlpField(aTemp.MachineNo);
+                    m_aMachineStruct.SendFlag = new SlpField(aTemp.SendFlag);
+                    m_aMachineStruct.UserDefine = new SlpField(aTemp.UserDefine);
+                    m_aMachineStruct.MachineAddr = new SlpField(aTemp.MachineAddr);
                 }
             }               
         }
@@ -529,28 +538,48 @@ namespace Teltavik.Slp.SlpClientTools
 
                 if (nIndex == 0)
                 {
-                    // This path hands the dialog the stored field object itself, not a copy, so
-                    // anything the dialog does to m_FieldDef acts on the group directly.
-                    aFieldDlg.m_FieldDef = m_aMachineStruct.MachineNo;
+                    // This path hands the dialog a copy of the field. Changes reach the group
+                    // only through Copy after OK.
+                    aFieldDlg.m_FieldDef = new SlpField(m_aMachineStruct.MachineNo);
                 }
 
                 if (nIndex == 1)
                 {
-                    aFieldDlg.m_FieldDef = m_aMachineStruct.SendFlag;
+                    aFieldDlg.m_FieldDef = new SlpField(m_aMachineStruct.SendFlag);
                 }
 
                 if (nIndex == 2)
                 {
-                    aFieldDlg.m_FieldDef = m_aMachineStruct.UserDefine;
+                    aFieldDlg.m_FieldDef = new SlpField(m_aMachineStruct.UserDefine);
                 }
 
                 if (nIndex == 3)
                 {
-                    aFieldDlg.m_FieldDef = m_aMachineStruct.MachineAddr;
+                    aFieldDlg.m_FieldDef = new SlpField(m_aMachineStruct.MachineAddr);
                 }
 
                 if (aFieldDlg.ShowDialog() == DialogResult.OK)
                 {
+                    if (nIndex == 0)
+                    {
+                        m_aMachineStruct.MachineNo.Copy(aFieldDlg.m_FieldDef);
+                    }
+
+                    if (nIndex == 1)
+                    {
+                        m_aMachineStruct.SendFlag.Copy(aFieldDlg.m_FieldDef);
+                    }
+
+                    if (nIndex == 2)
+                    {
+                        m_aMachineStruct.UserDefine.Copy(aFieldDlg.m_FieldDef);
+                    }
+
+                    if (nIndex == 3)
+                    {
+                        m_aMachineStruct.MachineAddr.Copy(aFieldDlg.m_FieldDef);
+                    }
+
                     RefreshMachineGroup();
                 }
             }
