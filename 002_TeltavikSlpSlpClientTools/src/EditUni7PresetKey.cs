@@ -1241,6 +1241,10 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				this.m_ImageNo = 0;
 				this.pictureBoxImage.Image = null;
+				if (m_nTableId == SlpDataTableId.UNI7_PRESET && m_nKbdType == SrPresetKbdType.Image) 
+				{
+					RefreshTextAreaSize();
+				}
 				return;
 			}
 			// Images are matched by their display name, so if two images share a name the first
@@ -1251,6 +1255,10 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					this.pictureBoxImage.Image = SlpUtils.GetImageFromBytes((Byte[])image[4]);
 					m_ImageNo = Convert.ToInt32(image[0]);
+					if (m_nTableId == SlpDataTableId.UNI7_PRESET && m_nKbdType == SrPresetKbdType.Image) 
+					{
+						RefreshTextAreaSize();
+					}
 					return;
 				}
 			}
