@@ -965,7 +965,7 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				DialogResult nResult = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"),
 					theApp.sSoftName,
-					MessageBoxButtons.YesNo);
+					MessageBoxButtons.YesNoCancel);
 				if (nResult == DialogResult.Cancel)
 					return false;
 				else if (nResult == DialogResult.Yes && !SaveChanges())

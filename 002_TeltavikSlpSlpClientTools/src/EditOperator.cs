@@ -694,7 +694,7 @@ namespace Teltavik.Slp.SlpClientTools
 				return;
 			}
 
-			DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+			DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
             if (result == DialogResult.Yes)
             {
                 // Yes writes the current control values into the row before closing.

@@ -1261,7 +1261,7 @@ namespace Teltavik.Slp.SlpClientTools
                 return;
             }
 
-            DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+            DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
 
             if (result == DialogResult.Yes)
             {

@@ -254,7 +254,7 @@ namespace Teltavik.Slp.SlpClientTools
 				return;
 			}
 
-			DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+			DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
 			if(result == DialogResult.Yes)                               
 			{
 				// Values are written to the row before the result is set, so the caller sees the

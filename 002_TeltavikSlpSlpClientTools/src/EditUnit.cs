@@ -282,7 +282,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
   
 			// At this point, some changes were made to the form.
-			DialogResult res = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"),SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+			DialogResult res = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"),SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
 			if (res == DialogResult.Yes) 
 			{
 				// Answering Yes writes the controls into the row before closing.
