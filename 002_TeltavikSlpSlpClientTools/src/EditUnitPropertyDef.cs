@@ -602,29 +602,33 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonCancel_Click(object sender, System.EventArgs e)
         {
             // The field is only rebuilt when a type switch cleared the value list. The branch is
-            // chosen from m_UnitProperty.m_nId, which still holds the type that was active when
-            // the backup was made. Each number here must match the one used when the backup was
+            // chosen from the backup's m_nId, which holds the type that was active when the
+            // backup was made. Each number here must match the one used when the backup was
             // taken in comboBoxUnitPropertyType_SelectedIndexChanged.
             if (m_bFlg)
             {
-                if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
+                if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
                 {
                     // This assigns a new object to m_UnitProperty. A caller holding the reference
                     // it passed in only sees the restored field if it reads m_UnitProperty again
                     // after the dialog closes.
                     m_UnitProperty = new SlpField(m_UnitPropertyTemp, 1);
                 }
-                else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.FontType)
+                else if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.FontType)
                 {
                     m_UnitProperty = new SlpField(m_UnitPropertyTemp, 2);
                 }
-                else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.FontSize)
+                else if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.FontSize)
                 {
                     m_UnitProperty = new SlpField(m_UnitPropertyTemp, 3);
                 }
-                else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.Orientation)
+                else if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.Orientation)
                 {
                     m_UnitProperty = new SlpField(m_UnitPropertyTemp, 4);
+                }
+                else
+                {
+                    m_UnitProperty = new SlpField(m_UnitPropertyTemp);
                 }
             }
             m_bIsModified = false;
@@ -988,11 +992,9 @@ namespace Teltavik.Slp.SlpClientTools
                         if (dlg.m_bIsModify)
                         {
                             imageIdValue = dlg.imageIdValue;
-                            // The edited value is passed through the same sorted insert as Add. If
-                            // its m_nValue is unchanged, the equal match is found and only the
-                            // name is updated. If m_nValue was changed, the entry is already in
-                            // the list, so it may match itself or be inserted a second time at its
-                            // new position.
+                            // The edited entry is taken out of the list and passed through the same
+                            // sorted insert as Add, so a changed m_nValue moves it to its new
+                            // position, or merges it into an entry that already has that value.
                             EditFieldValueImageId(ref nIdx, ref bIsNew, imageIdValue);
                         }
                         else
@@ -1086,6 +1088,7 @@ namespace Teltavik.Slp.SlpClientTools
         private void EditFieldValueType(ref int nIdx, ref bool bIsNew, ScaleDb.SlpFontTypeValue fontTypeValue)
         {
             int i, nLen;
+            m_UnitProperty.m_aValues.RemoveAt(nIdx);
             nLen = m_UnitProperty.m_aValues.Count;
 
             bool bOK = false;
@@ -1122,6 +1125,7 @@ namespace Teltavik.Slp.SlpClientTools
         private void EditFieldValueOrient(ref int nIdx, ref bool bIsNew, ScaleDb.SlpOrientValue orientValue)
         {
             int i, nLen;
+            m_UnitProperty.m_aValues.RemoveAt(nIdx);
             nLen = m_UnitProperty.m_aValues.Count;
 
             bool bOK = false;
@@ -1157,6 +1161,7 @@ namespace Teltavik.Slp.SlpClientTools
         private void EditFieldValue(ref int nIdx, ref bool bIsNew, SlpFieldValue fieldValue)
         {
             int i, nLen;
+            m_UnitProperty.m_aValues.RemoveAt(nIdx);
             nLen = m_UnitProperty.m_aValues.Count;
 
             bool bOK = false;
@@ -1192,6 +1197,7 @@ namespace Teltavik.Slp.SlpClientTools
         private void EditFieldValueImageId(ref int nIdx, ref bool bIsNew, ScaleDb.SlpImageIdValue imageIdValue)
         {
             int i, nLen;
+            m_UnitProperty.m_aValues.RemoveAt(nIdx);
             nLen = m_UnitProperty.m_aValues.Count;
 
             bool bOK = false;
@@ -1227,6 +1233,7 @@ namespace Teltavik.Slp.SlpClientTools
         private void EditFieldValueSize(ref int nIdx, ref bool bIsNew, ScaleDb.SlpFontValue fontValue)
         {
             int i, nLen;
+            m_UnitProperty.m_aValues.RemoveAt(nIdx);
             nLen = m_UnitProperty.m_aValues.Count;
 
             bool bOK = false;
@@ -1320,7 +1327,8 @@ namespace Teltavik.Slp.SlpClientTools
             // FontType, FontSize or Orientation, the value list is backed up and then cleared.
             // Values of these kinds are typed objects (image, font, size, orientation) that
             // another type's list cannot hold. The stored m_nId is not changed here, so it still
-            // names the old type; buttonCancel_Click relies on this to pick the right restore.
+            // names the old type; the backup keeps it, and buttonCancel_Click picks the restore
+            // from the backup's m_nId.
             if (temp != m_UnitProperty.m_nId)
             {
                 // Each Is* helper is true when either the newly selected index or the stored m_nId
@@ -1332,8 +1340,12 @@ namespace Teltavik.Slp.SlpClientTools
                     // The second argument to the SlpField copy constructor is chosen by the old
                     // type: 1 for ImageID, 2 for FontType, 3 for FontSize, 4 for Orientation.
                     // buttonCancel_Click must use the same mapping when it builds the field back
-                    // from m_UnitPropertyTemp.
-                    if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
+                    // from m_UnitPropertyTemp. Only the first switch takes the backup, so it holds
+                    // the field as the dialog opened it.
+                    if (m_bFlg)
+                    {
+                    }
+                    else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
                     {
                         m_UnitPropertyTemp = new SlpField(this.m_UnitProperty, 1);
                     }
@@ -1348,6 +1360,10 @@ namespace Teltavik.Slp.SlpClientTools
                     else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.Orientation)
                     {
                         m_UnitPropertyTemp = new SlpField(this.m_UnitProperty, 4);
+                    }
+                    else
+                    {
+                        m_UnitPropertyTemp = new SlpField(this.m_UnitProperty);
                     }
                     // The backup must be taken before this Clear, otherwise Cancel has nothing to
                     // restore.
