@@ -1023,7 +1023,7 @@ namespace Teltavik.Slp.SlpClientTools
 
             // SelectionListControl
             this.selListCtrlUsers.RefreshItems();
-            // selListItemProfile is not refreshed here, unlike the other two lists.
+            this.selListItemProfile.RefreshItems();
             this.selListPluProfile.RefreshItems();
 
             // Sets the list box for General Operations
