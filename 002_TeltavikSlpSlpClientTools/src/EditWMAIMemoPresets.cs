@@ -217,7 +217,7 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 						
 			//save data
-			DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo);
+			DialogResult result = MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNoCancel);
 			if (result == DialogResult.Yes)
 			{
 				this.DialogResult = DialogResult.OK;
@@ -253,8 +253,9 @@ namespace Teltavik.Slp.SlpClientTools
 		private void SetArrayValue(int nValue, int nRow, int nCol)
 		{
 			int nLocation = GetArrayLocation(nRow, nCol);
-			// No bounds guard here. m_KeyData must hold at least (m_nPage + 1) * 30 entries, or
-			// this index throws.
+			// A shorter key string (a new preset's empty one) grows to hold the key.
+			if (nLocation >= m_KeyData.Length)
+				Array.Resize(ref m_KeyData, nLocation + 1);
 			m_KeyData[nLocation] = nValue.ToString().Trim();
 		}
 
@@ -356,6 +357,7 @@ namespace Teltavik.Slp.SlpClientTools
 			// Copy the offscreen bitmap onto the form
 			e.Graphics.DrawImageUnscaled(bitmap, 0, 0);
 			graphics.Dispose();
+			bitmap.Dispose();
 		}
 
 		private void DrawBackground(Graphics graphics)
@@ -441,12 +443,15 @@ namespace Teltavik.Slp.SlpClientTools
 
 			// When Big5 text is supported, a Big5-capable font of the same size is used for the
 			// key text.
+			Font font = m_defaultFont;
 			if (m_bIsSupportBig5Code)
 			{
 				Font bigFont = new System.Drawing.Font("MingLiU_HKSCS-ExtB", m_defaultFont.Size, System.Drawing.GraphicsUnit.Point);
-				m_defaultFont = bigFont;
+				font = bigFont;
 			}	
-			graphics.DrawString(strText, m_defaultFont, brushText, rect);
+			graphics.DrawString(strText, font, brushText, rect);
+			if (font != m_defaultFont)
+				font.Dispose();
 		}
 
 		private bool IsSelectedKey(int nRow, int nCol)
@@ -488,7 +493,7 @@ namespace Teltavik.Slp.SlpClientTools
 			try
 			{
                 // Drag cursors are loaded from files beside the executable on each press. If they
-                // cannot be loaded, the arrow is used. MouseUp disposes them.
+                // cannot be loaded, the arrow is used. MouseUp disposes those loaded.
                 m_cursorKeyDrag = new Cursor(Application.StartupPath + "\\KeyDrag.cur");
                 m_cursorKeyDragPlus = new Cursor(Application.StartupPath + "\\KeyDragPlus.cur");
             }
@@ -538,12 +543,12 @@ namespace Teltavik.Slp.SlpClientTools
 			Cursor = Cursors.Arrow;
 			m_bCaptureMouse = false;
 
-			if (m_cursorKeyDrag != null)
+			if (m_cursorKeyDrag != null && m_cursorKeyDrag != Cursors.Arrow)
 				m_cursorKeyDrag.Dispose();
 
 			m_cursorKeyDrag = null;
 			
-			if (m_cursorKeyDragPlus != null)
+			if (m_cursorKeyDragPlus != null && m_cursorKeyDragPlus != Cursors.Arrow)
 				m_cursorKeyDragPlus.Dispose();
 
 			m_cursorKeyDragPlus = null;
