@@ -113,8 +113,11 @@ namespace Teltavik.Slp.SlpClientTools
 
                 this.Width = this.Width + 20;
             }
-			catch
+			catch (Exception ex)
 			{
+                SlpClient.m_EventLog.LogException(ex);
+                ClientUtils.ShowErrorMessage(SlpErrCode.SQL_EXT_FAIL);
+                buttonOk.Enabled = false;
 			}
         }
 

@@ -143,8 +143,11 @@ namespace Teltavik.Slp.SlpClientTools
                 this.textName.Text = this.m_dataRow[4].ToString();
                 this.SetArrayList(this.oldValues);
             }
-            catch
+            catch (Exception exception)
             {
+                SlpClient.m_EventLog.LogException(exception);
+                ClientUtils.ShowErrorMessage(SlpErrCode.SLP_ERR_OPR_FAILED);
+                this.buttonOk.Enabled = false;
             }
         }
 
