@@ -637,9 +637,9 @@ namespace Teltavik.Slp.SlpClientTools
 								ArrayList a_TempKeysList = new ArrayList();
 								for (int i = 0; i < dtPresetPage.Rows.Count; i++)
 								{
-									a_TempKeysList.Add(dtPresetPage.Rows[i].ItemArray[2].ToString());
+									a_TempKeysList.Add(Convert.ToInt32(dtPresetPage.Rows[i].ItemArray[2].ToString()));
 								}
-								// This sorts the strings as text, not as numbers. A new page
+								// The page numbers are sorted as numbers. A new page
 								// number is added only when it is greater than the highest so far,
 								// so the sort order decides which numbers get listed.
 								a_TempKeysList.Sort();
@@ -1003,6 +1003,8 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				if (!field.HasValueList && field.m_nId != (int)DbFldNumbers.TitleNo) 
 				{
+					if (!(m_aActiveCtrlList[nIdx] is NumTextBox))
+						return;
 					NumTextBox numTextField = (NumTextBox) m_aActiveCtrlList[nIdx];
 					int nValue = RefreshNumericValue(numTextField, field);
 					m_aValuesList[nIdx] = nValue;
@@ -1225,6 +1227,8 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					if (!field.HasValueList && field.m_nId != (int)DbFldNumbers.TitleNo) 
 					{
+						if (!(m_aActiveCtrlList[counter] is NumTextBox))
+							continue;
 						int nValue = ((NumTextBox) m_aActiveCtrlList[counter]).NumValue;
 						if (!m_bIsModified)
 							m_bIsModified = !(((int) m_aValuesList[counter]) == nValue);
@@ -1283,7 +1287,7 @@ namespace Teltavik.Slp.SlpClientTools
 								if (comboBoxField.SelectedIndex >= 0 && comboBoxField.SelectedIndex < usedList.Count)
 								{
 									fieldValue = (SlpFieldValue) usedList[comboBoxField.SelectedIndex];
-									if (m_bIsAstraScale && field.m_nId == (int)DbFldNumbers.TitleNo)
+									if (m_bIsAstraScale && field.m_nId == (int)DbFldNumbers.TitleNo && !(m_nFlg == 2 && m_bEmptyAcAstra))
 									{
 										// This changes a copy made by GetUsedValueList.
 										// GetUsedValueListEx also returns copies, so the field's
@@ -1455,14 +1459,14 @@ namespace Teltavik.Slp.SlpClientTools
 			if (field.m_sDbName == "LabelFormatNo1")
 			{
 				int nPrevVal = 0;
+				nValue = SlpFieldList.GetComboBoxFieldValue(field, (ComboBoxEx) sender);
 				try
 				{
-					nValue = 0;
 					nPrevVal = Convert.ToInt32(((ArrayList)field.m_aValues)[0].ToString());
 				}
 				catch
 				{
-					nValue = 0;
+					nPrevVal = 0;
 				}
 				if (nPrevVal != nValue)
 				{
@@ -1473,14 +1477,14 @@ namespace Teltavik.Slp.SlpClientTools
 			if (field.m_sDbName == "LabelFormatNo2")
 			{
 				int nPrevVal = 0;
+				nValue = SlpFieldList.GetComboBoxFieldValue(field, (ComboBoxEx) sender);
 				try
 				{
-					nValue = 0;
 					nPrevVal = Convert.ToInt32(((ArrayList)field.m_aValues)[0].ToString());
 				}
 				catch
 				{
-					nValue = 0;
+					nPrevVal = 0;
 				}
 				if (nPrevVal != nValue)
 				{
@@ -1492,14 +1496,14 @@ namespace Teltavik.Slp.SlpClientTools
 			if (nIndex >= 0 && field.m_nId == (int)DbFldNumbers.TitleNo && m_aFieldTitle.Count > 0)
 			{
 				// Combo indexes below the title count map to title numbers 1..n. Indexes from
-				// there on map into the field's values, offset by the title count.
+				// there on map into the field's values of 51 and up, offset by the title count.
 				if (nIndex >= m_aFieldTitle.Count)
 				{
 					if (OnCheckValueUsed == null)
-						fieldValue = (SlpFieldValue) ((ArrayList)field.m_aValues)[nIndex-m_aFieldTitle.Count];
+						fieldValue = (SlpFieldValue) GetTitleComboValues(field.m_aValues)[nIndex-m_aFieldTitle.Count];
 					else
 					{
-						SlpArrayList m_nUsedValueList = GetUsedValueList(field);
+						SlpArrayList m_nUsedValueList = GetTitleComboValues(GetUsedValueList(field));
 						if (nIndex < m_nUsedValueList.Count + m_aFieldTitle.Count)
 						{
 							fieldValue = (SlpFieldValue) m_nUsedValueList[nIndex-m_aFieldTitle.Count];
@@ -1765,9 +1769,12 @@ namespace Teltavik.Slp.SlpClientTools
 			else if (m_aActiveCtrlList[nFieldIdx] is ComboBoxEx)
 			{
 				ComboBoxEx comboBoxField = (ComboBoxEx) m_aActiveCtrlList[nFieldIdx];
-				// This throws when nothing is selected, or when the combo is filtered by
-				// OnCheckValueUsed so its index does not match m_aValues.
-				int nOldValue = ((SlpFieldValue) ((ArrayList)field.m_aValues)[comboBoxField.SelectedIndex]).m_nValue;
+				// The old value is read from the values the combo shows. With nothing selected
+				// it is the value the field was loaded with.
+				SlpArrayList aShownValues = GetUsedValueList(field);
+				int nOldValue = (comboBoxField.SelectedIndex >= 0 && comboBoxField.SelectedIndex < aShownValues.Count) ?
+					((SlpFieldValue) aShownValues[comboBoxField.SelectedIndex]).m_nValue :
+					(int) m_aValuesList[nFieldIdx];
 			
 				int nValue = nOldValue;
 				if (OnFieldRightClick != null)
@@ -1776,9 +1783,9 @@ namespace Teltavik.Slp.SlpClientTools
 				if (nValue != nOldValue)
 				{
 					m_bIsModified = true;
-					for (int i = 0; i < field.m_aValues.Count; i++) 
+					for (int i = 0; i < aShownValues.Count; i++) 
 					{
-						if (((SlpFieldValue) ((ArrayList)field.m_aValues)[i]).m_nValue == nValue)
+						if (((SlpFieldValue) aShownValues[i]).m_nValue == nValue)
 							comboBoxField.SelectedIndex = i;
 					}
 				}
@@ -1838,6 +1845,17 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 
 			return usedValueList;
+		}
+
+		private SlpArrayList GetTitleComboValues(ArrayList aValues)
+		{
+			SlpArrayList aListed = new SlpArrayList();
+			foreach (SlpFieldValue listedValue in aValues)
+			{
+				if (listedValue.m_nValue >= 51)
+					aListed.Add(listedValue);
+			}
+			return aListed;
 		}
 
 		private void comboBoxField_KeyDown(object sender, KeyEventArgs e)
