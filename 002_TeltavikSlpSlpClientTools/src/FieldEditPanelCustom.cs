@@ -1058,15 +1058,18 @@ namespace Teltavik.Slp.SlpClientTools
 			for (int i = 0; i < m_aActiveFieldList.Count; i++)
 			{
 				SlpField field = (SlpField)m_aActiveFieldList[i];
-				// MAC-address and formatted-display fields are skipped, so their edits are never
-				// written back by this method. Only text, numeric and drop-down fields are stored.
+				// MAC-address, formatted-display and date/time fields are skipped, so their edits are
+				// never written back by this method. Only text, numeric and drop-down fields are stored.
 				if( field.m_nType != dbType.UNKNOWN &&
 					field.m_nId != (int)CONFIG_FIELDS.MacAddress &&
-					!IsFormatDisplay( field) )
+					!IsFormatDisplay( field) &&
+					!FieldIsDateTimeTrue( field) )
 				{
 					if( (field.m_nType == dbType.BYTESTRING ||
 						 field.m_nType == dbType.CHAR ) &&
-						 field.m_nId != (int)CONFIG_FIELDS.Baudrate)
+						 field.m_nId != (int)CONFIG_FIELDS.Baudrate &&
+						( IsGeneralField( field) ||
+						  IsCassetteField( field) ) )
 					{
 						TextBox textField = (TextBox)m_aActiveCtrlList[i];
 						if( !m_bIsModified)
@@ -1268,7 +1271,9 @@ namespace Teltavik.Slp.SlpClientTools
 			else if( m_aActiveCtrlList[nFieldIdx] is ComboBoxEx)
 			{
 				ComboBoxEx comboField = (ComboBoxEx)m_aActiveCtrlList[nFieldIdx];
-				int nOldValue = ((SlpFieldValue)field.m_aValues[comboField.SelectedIndex]).m_nValue;
+				int nOldValue = comboField.SelectedIndex >= 0 ?
+					((SlpFieldValue)field.m_aValues[comboField.SelectedIndex]).m_nValue :
+					(int)m_aValuesList[nFieldIdx];
 				int nNewValue = nOldValue;
 				if( OnFieldRightClick != null)
 					OnFieldRightClick( field, ref nNewValue);
