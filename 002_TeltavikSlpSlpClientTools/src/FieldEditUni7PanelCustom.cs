@@ -1207,9 +1207,9 @@ namespace Teltavik.Slp.SlpClientTools
                 SlpField field = (SlpField)m_aActiveFieldList[i];
                 if (field.m_nType == dbType.DB_NULL) continue;
 
-                if (field.m_nType == dbType.DB_STRING || field.m_nType == dbType.DB_BIN)
+                if ((field.m_nType != dbType.DB_SIGN_INT && IsFormatDisplay(field)) || field.m_nType == dbType.DB_STRING || field.m_nType == dbType.DB_BIN)
                 {
-                    TextBox textField = (TextBox)m_aActiveCtrlList[i];
+                    Control textField = (Control)m_aActiveCtrlList[i];
                     // Once m_bIsModified is true it is not re-evaluated, so it stays set until
                     // RefreshFieldValues or the IsModified setter clears it.
                     if(!m_bIsModified)
