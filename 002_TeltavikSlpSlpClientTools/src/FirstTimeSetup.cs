@@ -103,6 +103,7 @@ namespace Teltavik.Slp.SlpClientTools
 				eErrCode = m_SlpClient.GetSetupObject(SlpSetupType.ST_USERS, true, out Userobj);
 				if (eErrCode != SlpErrCode.SLPERR_OK)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.ST_DB, false);
 					ClientUtils.ShowErrorMessage(eErrCode);
 					return;
 				}
