@@ -137,7 +137,7 @@ namespace Teltavik.Slp.SlpClientTools
             else
                             if (e.KeyCode == Keys.Back)
             {
-                if (this.m_nCursorPosition > 0)
+                if (this.m_nCursorPosition > 0 || this.SelectionLength > 0)
                 {
                     if (this.SelectionLength == 0)
                     {
@@ -150,10 +150,9 @@ namespace Teltavik.Slp.SlpClientTools
                     else
                     {
                         // Clears the selected span from right to left, restoring separators from
-                        // the mask. For example, with the caret at 5 and the selection starting at
-                        // 2, cells 4, 3 and 2 are cleared and the caret moves back by the
-                        // selection length.
-                        for (int i = this.m_nCursorPosition; i > this.SelectionStart; i--)
+                        // the mask. For example, with the selection running from 2 to 5, cells 4,
+                        // 3 and 2 are cleared and the caret moves to the selection start.
+                        for (int i = this.SelectionStart + this.SelectionLength; i > this.SelectionStart; i--)
                         {
                             if (this.m_sFormatTxt.Substring(i - 1, 1) == this.m_sListSeparator)
                             {
@@ -164,7 +163,7 @@ namespace Teltavik.Slp.SlpClientTools
                                 this.m_sDisTxtValue[i - 1] = " ";
                             }
                         }
-                        this.m_nCursorPosition = this.m_nCursorPosition - this.SelectionLength;
+                        this.m_nCursorPosition = this.SelectionStart;
                     }
                 }
             }
@@ -204,22 +203,25 @@ namespace Teltavik.Slp.SlpClientTools
         /// </summary>
         private void RefrashControl()
         {
-            if (this.m_sTxtValue != "")
+            if (!string.IsNullOrEmpty(this.m_sTxtValue))
             {
                 if (this.m_nCursorPosition <= this.m_nTxtLenght)
                 {
                     if (!this.m_bIsDelete)
                     {
                         // At the end of the mask a typed character is dropped. A separator under
-                        // the caret is skipped first, which assumes the next cell exists.
+                        // the caret is skipped first, and the character is dropped when no cell follows.
                         if (this.m_nCursorPosition < this.m_nTxtLenght)
                         {
                             if (this.m_sDisTxtValue[this.m_nCursorPosition] == this.m_sListSeparator)
                             {
                                 this.m_nCursorPosition++;
                             }
-                            this.m_sDisTxtValue[this.m_nCursorPosition] = this.m_sTxtValue;
-                            this.m_nCursorPosition++;
+                            if (this.m_nCursorPosition < this.m_nTxtLenght)
+                            {
+                                this.m_sDisTxtValue[this.m_nCursorPosition] = this.m_sTxtValue;
+                                this.m_nCursorPosition++;
+                            }
                         }
                     }
                     else
