@@ -178,9 +178,8 @@ namespace Teltavik.Slp.SlpClientTools
             for (int i = 0; i < m_aTitleList.Count; i++)
             {
                 DataColumn column = new DataColumn(m_aTitleList[i].ToString(), typeof(string));
-                // The TimeHour column is left out of the grid and Day is shown as Date. Row values
-                // are still written by position, so data rows must not contain a TimeHour value,
-                // or the indices will shift.
+                // The TimeHour column is left out of the grid and Day is shown as Date. The
+                // TimeHour value is likewise skipped when row values are written by position.
                 if (column.ToString() != "TimeHour")
                 {
                     if (column.ToString() == "Day")
@@ -194,12 +193,18 @@ namespace Teltavik.Slp.SlpClientTools
                 }
             }
 
+            int hourCol = m_aTitleList.IndexOf("TimeHour");
             foreach (ArrayList m_aDataRow in m_aDataList)
             {
                 DataRow row = dt.NewRow();
+                int col = 0;
                 for (int i = 0; i < m_aDataRow.Count; i++)
                 {
-                    row[i] = m_aDataRow[i].ToString();
+                    if (i == hourCol)
+                    {
+                        continue;
+                    }
+                    row[col++] = m_aDataRow[i].ToString();
                 }
                 dt.Rows.Add(row);
             }
@@ -698,6 +703,10 @@ namespace Teltavik.Slp.SlpClientTools
             }
 
             GenerateReportXml();
+            if (this.m_aFieldNameList == null || this.aTotalRecords == null)
+            {
+                return;
+            }
             // Table.isDrawLine and isHasTotalRow are static flags. They are switched on only for
             // this preview and switched back off afterwards. An exception from preview setup would
             // skip the reset.
@@ -798,6 +807,10 @@ namespace Teltavik.Slp.SlpClientTools
             else
             {
                 GenerateReportXml();
+                if (this.m_aFieldNameList == null || this.aTotalRecords == null)
+                {
+                    return;
+                }
                 if (aTotalRecords.Count <= 0)
                 {
                     ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, false);
@@ -1406,8 +1419,10 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, true);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    SlpClient.m_EventLog.LogException(ex);
+                    ClientUtils.ShowErrorMessage(SlpErrCode.ERR_REPORT_EXCEPTION, ex.Message);
                     return;
                 }
                 finally
