@@ -815,13 +815,15 @@ namespace Teltavik.Slp.SlpClientTools
 		{
             GenerateReportXml();
 
+            if (m_aFieldNameList == null || aTotalRecords == null)
+                return;
+
             // These are static flags shared by every report that uses Table. They are set only for
             // the duration of this preview and are turned off again on each return path that this
             // code reaches.
             Table.isDrawLine = true;
             Table.isHasTotalRow = true;
 
-			// This throws when GenerateReportXml failed before aTotalRecords had ever been set.
 			if (aTotalRecords.Count <= 0)
 			{
                 ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, false);
@@ -848,6 +850,9 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonPrint_Click(object sender, EventArgs e)
         {
             GenerateReportXml();
+
+            if (m_aFieldNameList == null || aTotalRecords == null)
+                return;
 
             if (aTotalRecords.Count <= 0)
             {

@@ -487,8 +487,10 @@ namespace Teltavik.Slp.SlpClientTools
         {
             GenerateReportXml();
 
-            // aTotalRecords is null if GenerateReportXml failed on its first call; unlike Export,
-            // this does not check for null first.
+            // aTotalRecords is null if GenerateReportXml failed on its first call; as in Export,
+            // nothing more is done then.
+            if (m_aFieldNameList == null || aTotalRecords == null)
+                return;
             if (aTotalRecords.Count <= 0)
             {
                 MessageBox.Show(ResourceManage.GetString("No Report Data!"), SlpApp.theApp.sSoftName);
@@ -509,6 +511,9 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonPrint_Click(object sender, System.EventArgs e)
         {
             GenerateReportXml();
+
+            if (m_aFieldNameList == null || aTotalRecords == null)
+                return;
 
             if (aTotalRecords.Count <= 0)
             {
@@ -839,8 +844,8 @@ namespace Teltavik.Slp.SlpClientTools
                 // and UNI7 becomes the default. radioNet4 and radioUni7 are moved last because
                 // radioUni8 and radioUni10 read their old Left values first.
                 this.radioSr2000.Visible = false;
-                this.radioUni8.Left = this.radioNet4.Left;
                 this.radioUni10.Left = this.radioUni8.Left;
+                this.radioUni8.Left = this.radioNet4.Left;
                 this.radioNet4.Left = this.radioUni7.Left;
                 this.radioUni7.Left = this.radioSr2000.Left;
                 this.radioUni7.Checked = true;
