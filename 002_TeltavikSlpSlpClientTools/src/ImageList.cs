@@ -333,8 +333,8 @@ namespace Teltavik.Slp.SlpClientTools
                     fileTypeInex = 3;
 
                     string file = one[noIndex].ToString() + "." + one[fileTypeInex].ToString();
-                    // Models 14 and 15 call the same info helper as model 12.
-                    string uni8Info = ClientUtils.GetNet4ImageInfo(file, true);
+                    // Models 14 and 15 read the info from their own image store.
+                    string uni8Info = ClientUtils.GetUni8ImageInfo(file, true);
                     msg = ResourceManage.GetString("Image No") + ":" + one[noIndex].ToString() + "\r\n" +
                           ResourceManage.GetString("Scale File") + ": imgsv" +
                           one[noIndex].ToString().PadLeft(3, '0') + Path.GetExtension(file) + "\r\n" + uni8Info;
@@ -347,7 +347,7 @@ namespace Teltavik.Slp.SlpClientTools
                     fileTypeInex = 3;
 
                     string file = one[noIndex].ToString() + "." + one[fileTypeInex].ToString();
-                    string uni10Info = ClientUtils.GetNet4ImageInfo(file, true);
+                    string uni10Info = ClientUtils.GetUni10ImageInfo(file, true);
                     msg = ResourceManage.GetString("Image No") + ":" + one[noIndex].ToString() + "\r\n" +
                           ResourceManage.GetString("Scale File") + ": imgsv" +
                           one[noIndex].ToString().PadLeft(3, '0') + Path.GetExtension(file) + "\r\n" + uni10Info;
