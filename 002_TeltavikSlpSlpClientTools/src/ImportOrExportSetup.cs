@@ -765,9 +765,9 @@ namespace Teltavik.Slp.SlpClientTools
 			TabPage tabPage = tabControl1.SelectedTab;
 			if (IsSelected(tabPage))
 			{
-				// OpenOrCreate does not truncate an existing file. Emptying the target relies on
-				// btBrowse_Click deleting it when it is chosen.
-				FileStream saveFileStream = new FileStream(m_sSetupFile, FileMode.OpenOrCreate, FileAccess.Write);
+				// Create empties an existing file, so every save starts from offset 0 with none
+				// of the previous contents left behind.
+				FileStream saveFileStream = new FileStream(m_sSetupFile, FileMode.Create, FileAccess.Write);
 				BinaryWriter binSave = new BinaryWriter(saveFileStream);
 				SlpArchive ariSave = new SlpArchive(binSave);
 				Cursor.Current = Cursors.WaitCursor;
@@ -1876,8 +1876,8 @@ namespace Teltavik.Slp.SlpClientTools
 					{
 						return;
 					}
-					// An existing file is deleted. The save handler opens the file with
-					// OpenOrCreate, which would otherwise keep old bytes past the new data.
+					// An existing file is deleted when it is chosen. The save handler also
+					// empties the file each time it writes.
 					if (File.Exists(m_sSetupFile))
 					{
 						File.Delete(m_sSetupFile);
