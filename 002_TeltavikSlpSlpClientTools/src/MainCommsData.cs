@@ -1457,9 +1457,9 @@ namespace Teltavik.Slp.SlpClientTools
                 listViewUsed.Items.Remove(item);
                 listViewAvailable.Items.Add(item);
                 // The position is read from the row's second column, and the row has already been
-                // moved back to the available list. Because the loop removes by stored index
-                // without renumbering between removals, deleting several rows at once shifts later
-                // indices. The multiple-selection case applies only where the used view allows it.
+                // moved back to the available list. After each removal, the stored positions of the
+                // remaining rows above it are shifted down by one so later removals stay aligned.
+                // The multiple-selection case applies only where the used view allows it.
                 nIndex = Convert.ToInt32(item.SubItems[1].Text);
 
                 if (m_bIsNet4Config)
@@ -1515,6 +1515,14 @@ namespace Teltavik.Slp.SlpClientTools
                         break;
                     }
                     m_ScaleConfigSetup.m_aConfigCommsFields.RemoveAt(nIndex);
+                }
+                foreach (ListViewItem usedItem in listViewUsed.Items)
+                {
+                    int nUsedIndex = Convert.ToInt32(usedItem.SubItems[1].Text);
+                    if (nUsedIndex > nIndex)
+                    {
+                        usedItem.SubItems[1].Text = (nUsedIndex - 1).ToString();
+                    }
                 }
             }
             // The rows are renumbered once after all removals, so the next operation sees
