@@ -493,6 +493,7 @@ namespace Teltavik.Slp.SlpClientTools
                     if (iCheckData < 0)
                     {
                         MessageBox.Show(ResourceManage.GetString("OverFlagData"));
+                        aTotalRecords = null;
                         return;
                     }
 
@@ -795,8 +796,10 @@ namespace Teltavik.Slp.SlpClientTools
                 }
                 MessageBox.Show(ResourceManage.GetString("FileExport"), SlpApp.theApp.sSoftName);
             }
-            catch
+            catch (Exception Error)
             {
+                SlpClient.m_EventLog.LogException(Error);
+                MessageBox.Show(Error.Message, SlpApp.theApp.sSoftName);
             }
             finally
             {
