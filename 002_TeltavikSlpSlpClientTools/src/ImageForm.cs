@@ -819,6 +819,7 @@ namespace Teltavik.Slp.SlpClientTools
                     streamWriter.WriteLine(strRec.Substring(0, strRec.Length - 1));
                 }
 
+                streamWriter.Flush();
                 System.Windows.Forms.MessageBox.Show(ResourceManage.GetString("FileExport"), SlpApp.theApp.sSoftName);
 
             }

@@ -358,7 +358,7 @@ namespace Teltavik.Slp.SlpClientTools {
         /// <summary>
         /// Rebuilds the record list, field names and header text from the current range and sort
         /// choice. Every action calls this first so output always matches the controls. On an
-        /// exception the fields keep their previous values.
+        /// exception the record list is emptied and the other fields keep their previous values.
         /// </summary>
         private void GenerateReportXml() {
             try {
@@ -376,6 +376,7 @@ namespace Teltavik.Slp.SlpClientTools {
                 this.m_aFieldNameList = fieldList;
                 this.m_sCondition = conditions;
             } catch (Exception exception) {
+                this.aTotalRecords = new ArrayList();
                 AppLogic.SlpClient.m_EventLog.LogException(exception);
                 ClientUtils.ShowErrorMessage(SlpErrCode.ER_UNEXPECTED_ERROR);
             }
@@ -596,8 +597,11 @@ namespace Teltavik.Slp.SlpClientTools {
                                 }
                                 writer.WriteLine(str3.Substring(0, str3.Length - 1));
                             }
+                            writer.Flush();
                             MessageBox.Show(ResourceManage.GetString("FileExport"), SlpApp.theApp.sSoftName);
-                        } catch {
+                        } catch (Exception exception) {
+                            AppLogic.SlpClient.m_EventLog.LogException(exception);
+                            ClientUtils.ShowErrorMessage(SlpErrCode.ER_UNEXPECTED_ERROR);
                         } finally {
                             if (writer != null) {
                                 writer.Close();

@@ -1553,6 +1553,7 @@ namespace Teltavik.Slp.SlpClientTools
 					sw.WriteLine(row.Substring(0, row.Length - 1));
 				}
 
+				sw.Flush();
 				MessageBox.Show(ResourceManage.GetString("FileExport"), SlpApp.theApp.sSoftName);
 			}
 			catch
