@@ -278,15 +278,15 @@ namespace Teltavik.Slp.SlpClientTools
                     // Corner arcs use a fixed 20-pixel box, so keys smaller than about 20 pixels
                     // will not show proper rounded corners.
                     graphicspath.AddArc(0, 0, 20, 20, 180, 90);
-                    graphicspath.AddLine(0, 0, this.Width, 0);
+                    graphicspath.AddLine(10, 0, this.Width - 10, 0);
                     graphicspath.AddArc(this.Width - 20, 0, 20, 15, 270, 90);
-                    graphicspath.AddLine(this.Width, 0, this.Width, this.Height);
+                    graphicspath.AddLine(this.Width, 10, this.Width, this.Height - 10);
                     graphicspath.AddArc(this.Width - 20, this.Height - 20, 20, 20, 0, 90);
                     graphicspath.AddLine(20, this.Height, this.Width - 20, this.Height);
                     graphicspath.AddArc(0, this.Height - 20, 20, 20, 90, 90);
                     graphicspath.CloseFigure();
                     g.FillPath(_brush, graphicspath);
-                    this.Region = new Region(graphicspath);
+                    SetRegionIfChanged(graphicspath, g);
                 }
                 else
                 {
@@ -296,7 +296,7 @@ namespace Teltavik.Slp.SlpClientTools
                     graphicspath.AddLine(this.Width, this.Height, 0, this.Height);
                     graphicspath.CloseFigure();
                     g.FillPath(_brush, graphicspath);
-                    this.Region = new Region(graphicspath);
+                    SetRegionIfChanged(graphicspath, g);
                 }
 
                 allpath = graphicspath;
@@ -400,6 +400,17 @@ namespace Teltavik.Slp.SlpClientTools
                 nSize = m_table.GetNumericValue(m_DataRow, (int)DB_NET2_PRESET.FontSize);
             }
             return (float)nSize;
+        }
+
+        private void SetRegionIfChanged(System.Drawing.Drawing2D.GraphicsPath path, Graphics g)
+        {
+            Region rgn = new Region(path);
+            if (this.Region != null && this.Region.Equals(rgn, g))
+            {
+                rgn.Dispose();
+                return;
+            }
+            this.Region = rgn;
         }
 
         protected override void OnSizeChanged(EventArgs e)
