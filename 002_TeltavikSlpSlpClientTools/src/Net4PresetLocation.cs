@@ -538,6 +538,7 @@ namespace Teltavik.Slp.SlpClientTools
             int nAdjustLocationX = 0;
             int nAdjustLocationY = 0;
             Net4PresetLocationTable tableNet4PresetLocation = new Net4PresetLocationTable();
+            panelArea.AutoScrollPosition = new Point(0, 0);
                 tableNet4PresetLocation.changePanelLocation(m_nKeyboardType, 1, out nAdjustLocationX, out nAdjustLocationY);
                 panelMain.Left = panelMain.Left + nAdjustLocationX;
                 panelMain.Top = panelMain.Top + nAdjustLocationY;
@@ -785,14 +786,14 @@ namespace Teltavik.Slp.SlpClientTools
         {
             if (m_nKeyboardType == 4)
             {
-                if (((Net4PresetLocationPanel)sender).Location.Y > numTextBoxAreaPosY.NumValue - 46)
+                if (((Net4PresetLocationPanel)sender).Location.Y > numTextBoxAreaPosY.MaximumValue - 46)
                 {
                     ((Net4PresetLocationPanel)sender).Top = numTextBoxAreaPosY.MaximumValue - 46;
                 }
             }
             else
             {
-                if (((Net4PresetLocationPanel)sender).Location.Y > numTextBoxAreaPosY.NumValue)
+                if (((Net4PresetLocationPanel)sender).Location.Y > numTextBoxAreaPosY.MaximumValue)
                 {
                     ((Net4PresetLocationPanel)sender).Top = numTextBoxAreaPosY.MaximumValue;
                 }            
