@@ -97,12 +97,12 @@ namespace Teltavik.Slp.SlpClientTools
 		public void SetMaxLength() {
 			if (UseRangeCheck) {
 				int	 nAddDecPt;
-				// Hex digit count grows until 16^n reaches the maximum, e.g. max 255: 16 < 255
+				// Hex digit count grows until 16^n exceeds the maximum, e.g. max 255: 16 <= 255
 				// gives 256 and length 2.
 				if (m_bIsHex) {
-					int nCheckMax = 16;
+					long nCheckMax = 16;
 					int nLen = 1;
-					while (nCheckMax < m_nMaxValue) {
+					while (nCheckMax <= m_nMaxValue) {
 						nCheckMax *= 16;
 						nLen++;
 					}
@@ -245,7 +245,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 				if (bOK) {
 					// Save the value if changed
-					if (lValue != m_nValue) {
+					if (lValue != m_nOldValue) {
 						m_bIsModified = true;
 					}
 					if (bShowFeedback) {
