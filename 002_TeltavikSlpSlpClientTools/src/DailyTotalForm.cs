@@ -1202,13 +1202,14 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     sw.WriteLine(strRow.Substring(0, strRow.Length - 1));
                 }
-                // The success log is written only after every row is written. Write errors return
-                // silently, and finally closes the writer and the stream.
+                // The success log is written only after every row is written. Write errors are
+                // reported, and finally closes the writer and the stream.
                 ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, true);
                 return;
             }
-            catch
+            catch (Exception ex)
             {
+                ClientUtils.ShowErrorMessage(SlpErrCode.ERR_REPORT_EXCEPTION, ex.Message);
                 return;
             }
             finally

@@ -1059,8 +1059,9 @@ namespace Teltavik.Slp.SlpClientTools
                 }
                 ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, true);
             }
-            catch
+            catch (Exception ex)
             {
+                ClientUtils.ShowErrorMessage(SlpErrCode.ERR_REPORT_EXCEPTION, ex.Message);
                 return;
             }
             finally

@@ -797,7 +797,7 @@ namespace Teltavik.Slp.SlpClientTools
                     strTitle += m_aFieldNameList[i].ToString() + ",";
                 }
                 // Drops the trailing comma. With no field names the title is empty, and
-                // Substring(0, -1) throws, which the empty catch below swallows.
+                // Substring(0, -1) throws, which the catch below reports.
                 streamWriter.WriteLine(strTitle.Substring(0, strTitle.Length - 1));
 
                 //write rec
@@ -823,8 +823,9 @@ namespace Teltavik.Slp.SlpClientTools
                 System.Windows.Forms.MessageBox.Show(ResourceManage.GetString("FileExport"), SlpApp.theApp.sSoftName);
 
             }
-            catch 
+            catch (Exception ex)
             {
+                ClientUtils.ShowErrorMessage(SlpErrCode.ERR_REPORT_EXCEPTION, ex.Message);
                 return;
             }
             finally 

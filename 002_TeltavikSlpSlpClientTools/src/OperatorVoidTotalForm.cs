@@ -506,6 +506,8 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonPreview_Click(object sender, EventArgs e)
         {
             GenerateReportXml();
+            if (m_aFieldNameList == null || aTotalRecords == null)
+                return;
             // These static Table flags are turned on only for this preview and reset afterwards.
             // The reset is skipped on the early return when no printer is found, and if an
             // exception is thrown.
@@ -535,6 +537,8 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonPrint_Click(object sender, EventArgs e)
         {
             GenerateReportXml();
+            if (m_aFieldNameList == null || aTotalRecords == null)
+                return;
             if (aTotalRecords.Count <= 0)
             {
                 ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, false);
@@ -753,8 +757,9 @@ namespace Teltavik.Slp.SlpClientTools
                 }
                 ReportLogControl.GetInstance().WriteTotalDataLog(m_sConditionForLog, true);
             }
-            catch
+            catch (Exception ex)
             {
+                ClientUtils.ShowErrorMessage(SlpErrCode.ERR_REPORT_EXCEPTION, ex.Message);
                 return;
             }
             finally

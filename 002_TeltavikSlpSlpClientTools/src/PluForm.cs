@@ -1556,9 +1556,10 @@ namespace Teltavik.Slp.SlpClientTools
 				sw.Flush();
 				MessageBox.Show(ResourceManage.GetString("FileExport"), SlpApp.theApp.sSoftName);
 			}
-			catch
+			catch (Exception ex)
 			{
-			    return;
+				ClientUtils.ShowErrorMessage(SlpErrCode.ERR_REPORT_EXCEPTION, ex.Message);
+				return;
 			}
 			finally
 			{
