@@ -178,10 +178,13 @@ namespace Teltavik.Slp.SlpClientTools
 					}
 				}
 				aLists.Add(arraylists);
-				// Removes only the chosen record, so each other record of the same scale id comes
-				// round again as the head on a later pass. This step depends on the ascending sort
+				// Removes every record of this scale id, which all sit at the head of the list.
+				// This step depends on the ascending sort
 				// done before it.
-				array_records.Remove(arraylists);
+				while (array_records.Count > 0 && (int)((ArrayList)array_records[0])[2] == nScaleId)
+				{
+					array_records.RemoveAt(0);
+				}
 			}
 
 			return aLists;
@@ -289,7 +292,7 @@ namespace Teltavik.Slp.SlpClientTools
 						sValue = GetEditedData(field_info.m_nId, aRecord, nDataPoint);
 
 
-						if (aExportList.Count < 1)
+						if (aExportList.Count < 1 && field_info.m_nId != 62 && field_info.m_nId != 63)
 						{
 							aList1.Add(sLabel);
 						}
