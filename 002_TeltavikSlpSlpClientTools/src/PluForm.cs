@@ -937,6 +937,10 @@ namespace Teltavik.Slp.SlpClientTools
 		private void buttonPreiviw_Click(object sender, EventArgs e)
 		{
 			GenerateReportXml();
+			if (aTotalRecords == null)
+			{
+				return;
+			}
 			Table.isDrawLine = true;
 			if (aTotalRecords.Count > 0)
 			{
@@ -958,6 +962,10 @@ namespace Teltavik.Slp.SlpClientTools
 		private void buttonPrint_Click(object sender, EventArgs e)
 		{
 			GenerateReportXml();
+			if (aTotalRecords == null)
+			{
+				return;
+			}
 			if (aTotalRecords.Count > 0)
 			{
 				if (!previewControl1.PrinterExist())
@@ -1063,8 +1071,7 @@ namespace Teltavik.Slp.SlpClientTools
 						strCondition = ResourceManage.GetString("Preset Group:") + String.Format(ResourceManage.GetString("From {0} to {1}"), combPresetGroupFrom.Text, combPresetGroupTo.Text);
 					}
 				}
-				// A generator exception is caught below, and aTotalRecords then keeps the result
-				// of the previous report, or stays null if no report has run yet.
+				// A generator exception is caught below, and aTotalRecords is then set to null.
 				aTotalRecords = _total.GetData();
 
 				if (radioAlphabeSort.Checked)
@@ -1090,6 +1097,7 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				SlpClient.m_EventLog.LogException(ex);
 				ClientUtils.ShowErrorMessage(SlpErrCode.REPORT_ERROR);
+				aTotalRecords = null;
 			}
             btnControl();
         }
