@@ -1050,8 +1050,7 @@ namespace Teltavik.Slp.SlpClientTools
                 pluListCtrl1.ListPluSummary = m_aPluSummary;
                 Cursor.Current = Cursors.Default;
 
-                // The Argentine check below always overwrites this result. For USA/Canada it ends
-                // up as NUTRITION unless the Argentine condition also holds.
+                // The Argentine check below keeps a NUTRITION_USA result from this check.
                 if (theApp.theSetup.m_GeneralSettings.m_nCountryVersion == SlpCountryVersion.USA_CAN
                     && SlpUtils.GetSetting(SlpSettingId.SETTING_NEW_NUTRITION_FORMAT)) {
                     Nutr = SlpDataTableId.NUTRITION_USA;
@@ -1061,8 +1060,9 @@ namespace Teltavik.Slp.SlpClientTools
                     Nutr = SlpDataTableId.NUTRITION;
                 }
 
-                if (theApp.theSetup.m_GeneralSettings.m_nCountryVersion == SlpCountryVersion.ARGENTINA
+                if ((theApp.theSetup.m_GeneralSettings.m_nCountryVersion == SlpCountryVersion.ARGENTINA
                     && SlpUtils.GetSetting(SlpSettingId.SETTING_NEW_NUTRITION_FORMAT_ARG))
+                    || Nutr == SlpDataTableId.NUTRITION_USA)
                 {
                     Nutr = SlpDataTableId.NUTRITION_USA;
                 }
@@ -1362,6 +1362,9 @@ namespace Teltavik.Slp.SlpClientTools
                 else
                 {
                     dlg.ShowDialog();
+                    m_SlpClient.PluSummary = null;
+                    m_aPluSummary = m_SlpClient.PluSummary;
+                    pluListCtrl1.m_aPluSummary = m_aPluSummary;
                     pluListCtrl1.RefreshList();
                     PluSummary addPlu = m_SlpClient.GetPluSummary(dlg.m_nCurrentPluNo, out nIdx);
                     if (addPlu != null)
