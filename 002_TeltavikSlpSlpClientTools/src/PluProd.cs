@@ -395,12 +395,12 @@ namespace Teltavik.Slp.SlpClientTools
                 nTemp++;
                 if (nTemp == 1)
                 {
-                    // Column 21 is first set to the date and then overwritten by hour and minute
-                    // from column 22 joined without padding, so 9:05 becomes "95".
+                    // Column 21 is set to the date and column 22 to the hour and minute, each
+                    // padded to two digits, so 9:05 becomes "0905".
                     DateTime dt = Convert.ToDateTime(row[21]);
                     row[21] = dt.Date.ToString();
                     DateTime dt1 = Convert.ToDateTime(row[22]);
-                    row[21] = dt1.Hour.ToString() + dt1.Minute.ToString();
+                    row[22] = dt1.Hour.ToString("D2") + dt1.Minute.ToString("D2");
 
                     //Calculate Down Time
                     if (Convert.ToInt32(row[5]) == 2)
@@ -445,7 +445,7 @@ namespace Teltavik.Slp.SlpClientTools
                         DateTime dt = Convert.ToDateTime(row[21]);
                         row[21] = dt.Date.ToString();
                         DateTime dt1 = Convert.ToDateTime(row[22]);
-                        row[21] = dt1.Hour.ToString() + dt1.Minute.ToString();
+                        row[22] = dt1.Hour.ToString("D2") + dt1.Minute.ToString("D2");
 
                         //Calculate Down Time.
                         if (Convert.ToInt32(row[5]) == 2)
@@ -540,7 +540,7 @@ namespace Teltavik.Slp.SlpClientTools
                         {
                             // With no calculated first column, field lookups use nIndex+1, so they
                             // look one field ahead of the column being read.
-                            if (((SlpField)m_aFields[nIndex]).m_nId == 3)
+                            if (nIndex == 0 && ((SlpField)m_aFields[nIndex]).m_nId == 3)
                             {
                                 totalValue.Add("");
                                 i++;
@@ -576,7 +576,7 @@ namespace Teltavik.Slp.SlpClientTools
                         }
                         else // For Bug 12823
                         {
-                            if (((SlpField)m_aFields[nIndex]).m_nId == 3)
+                            if (nIndex == 0 && ((SlpField)m_aFields[nIndex]).m_nId == 3)
                             {
                                 i++;
                             }
@@ -644,7 +644,7 @@ namespace Teltavik.Slp.SlpClientTools
                                 {
                                     temp_field_id++;
                                 }
-                                else if (((SlpField)m_aFields[i]).m_nId == 3)
+                                else if (!IsTranProd && ((SlpField)m_aFields[i]).m_nId == 3)
                                 {
                                     temp_field_id++;
                                 }
