@@ -534,6 +534,10 @@ namespace Teltavik.Slp.SlpClientTools
 		private void buttonPreview_Click(object sender, System.EventArgs e)
 		{
 			GenerateReportXml();
+			if (aTotalRecords == null)
+			{
+				return;
+			}
 			// These are static flags, so they affect every Table user. They are switched on only
 			// around preview and always reset at the end, including on the no-data path. The
 			// printer-missing return exits before the reset.
@@ -569,6 +573,10 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonPrint_Click(object sender, System.EventArgs e)
 		{
 			GenerateReportXml();
+			if (aTotalRecords == null)
+			{
+				return;
+			}
 			if(aTotalRecords.Count<= 0)
 			{
                 // For event log
@@ -793,7 +801,7 @@ namespace Teltavik.Slp.SlpClientTools
                     header = header + m_aFieldNameList[i].ToString() + ",";
                 }
                 // Removes the trailing comma. With an empty field name list the header is empty
-                // and Substring(0, -1) throws, which the empty catch swallows.
+                // and Substring(0, -1) throws, which the catch reports.
                 streamWriter.WriteLine(header.Substring(0, header.Length - 1));
                 foreach (ArrayList arrayList in aTotalRecords)
                 {
@@ -814,8 +822,10 @@ namespace Teltavik.Slp.SlpClientTools
 
                 return;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message, Teltavik.Slp.SlpApp.theApp.sSoftName);
+            }
             finally
             {
                 if (streamWriter != null)
