@@ -820,7 +820,10 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			else {
 				MessageBox.Show(ResourceManage.GetString("MsgPluDeletedByOther"), SlpApp.theApp.sSoftName);
-				m_aPluSummary.RemoveAt(m_nCurrentIdx);
+				m_aPluSummary.RemoveAt(dlg.m_nSelectedIndex);
+				if (dlg.m_nSelectedIndex < m_nCurrentIdx) {
+					m_nCurrentIdx--;
+				}
 			}
 		}
 
@@ -828,10 +831,11 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			SaveIfModified();
 			// Stepping continues past items whose main rows have vanished. If none are left, the
-			// index stays at the last tried position and the display is not refreshed.
-			while (m_nCurrentIdx > 0) {
-				m_nCurrentIdx--;
-				if (RefreshFromDb(m_nCurrentIdx)) {
+			// index and the display stay on the current item.
+			int nIdx = m_nCurrentIdx;
+			while (nIdx > 0) {
+				nIdx--;
+				if (RefreshFromDb(nIdx)) {
 					RefreshDisplay();
 					return;
 				}
@@ -842,9 +846,10 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			SaveIfModified();
 
-			while (m_nCurrentIdx < m_aPluSummary.Count - 1) {
-				m_nCurrentIdx++;
-				if (RefreshFromDb(m_nCurrentIdx)) {
+			int nIdx = m_nCurrentIdx;
+			while (nIdx < m_aPluSummary.Count - 1) {
+				nIdx++;
+				if (RefreshFromDb(nIdx)) {
 					RefreshDisplay();
 					return;
 				}
