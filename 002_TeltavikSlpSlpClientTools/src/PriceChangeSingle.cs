@@ -496,9 +496,10 @@ namespace Teltavik.Slp.SlpClientTools
 			else
 			{
 				MessageBox.Show(ResourceManage.GetString("MsgPluDeletedByOther"), SlpApp.theApp.sSoftName);
-				// Removes at m_nCurrentIdx, which RefreshFromDb left unchanged, not at the picked
-				// index.
-				m_aPluSummary.RemoveAt(m_nCurrentIdx);
+				// Removes the picked entry, keeping m_nCurrentIdx on the current item.
+				m_aPluSummary.RemoveAt(x.m_nSelectedIndex);
+				if(x.m_nSelectedIndex < m_nCurrentIdx)
+					--m_nCurrentIdx;
 			}
 		}
 
@@ -507,10 +508,11 @@ namespace Teltavik.Slp.SlpClientTools
 			SaveIfModified();
 			// Skips items whose rows are gone; if none remain after the current one, the display
 			// stays on the current item.
-			while(m_nCurrentIdx < m_aPluSummary.Count-1)
+			int nIdx = m_nCurrentIdx;
+			while(nIdx < m_aPluSummary.Count-1)
 			{
-				++m_nCurrentIdx;
-				if(RefreshFromDb(m_nCurrentIdx))
+				++nIdx;
+				if(RefreshFromDb(nIdx))
 				{
 					RefreshDisplay();
 					return;
@@ -521,10 +523,11 @@ namespace Teltavik.Slp.SlpClientTools
 		private void buttonPrev_Click(object sender, System.EventArgs e)
 		{
 			SaveIfModified();
-			while(m_nCurrentIdx > 0)
+			int nIdx = m_nCurrentIdx;
+			while(nIdx > 0)
 			{
-				--m_nCurrentIdx;
-				if(RefreshFromDb(m_nCurrentIdx))
+				--nIdx;
+				if(RefreshFromDb(nIdx))
 				{
 					RefreshDisplay();
 					return;

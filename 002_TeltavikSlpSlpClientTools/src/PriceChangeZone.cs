@@ -564,15 +564,15 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 // get plu item from database
                 PluSummary pluSummary = (PluSummary)m_aPluSummary[nIdx];
-                m_nCurrentPluNo = pluSummary.m_nPluNo;
                 DataTable dataTable;
                 if (m_tablePlus.Get(pluSummary.m_nPluNo, out dataTable) != SlpErrCode.ERR_OK)
                     return true;
                 if (dataTable.Rows.Count == 0)
                     return false;
-                // The current index moves only once the item is known to exist, so a missing item
-                // leaves the index on the last good one.
+                // The current index and PLU move only once the item is known to exist, so a
+                // missing item leaves them on the last good one.
                 m_nCurrentIdx = nIdx;
+                m_nCurrentPluNo = pluSummary.m_nPluNo;
                 pluSummary.Copy(dataTable.Rows[0], m_tablePlus);
 
                 // get zone items from database
@@ -843,9 +843,10 @@ namespace Teltavik.Slp.SlpClientTools
             else
             {
                 MessageBox.Show(ResourceManage.GetString("MsgPluDeletedByOther"), theApp.sSoftName);
-                // This removes the entry at m_nCurrentIdx, which RefreshFromDb left on the
-                // previously shown item.
-                m_aPluSummary.RemoveAt(m_nCurrentIdx);
+                // Removes the picked entry, keeping m_nCurrentIdx on the previously shown item.
+                m_aPluSummary.RemoveAt(dlg.m_nSelectedIndex);
+                if (dlg.m_nSelectedIndex < m_nCurrentIdx)
+                    m_nCurrentIdx--;
             }
         }
 
@@ -853,11 +854,12 @@ namespace Teltavik.Slp.SlpClientTools
         {
             SaveIfModified();
             // Items that RefreshFromDb rejects are skipped. If none is left in that direction, the
-            // index ends at the first item while the display still shows the earlier one.
-            while (m_nCurrentIdx > 0)
+            // index and the display stay on the current item.
+            int nIdx = m_nCurrentIdx;
+            while (nIdx > 0)
             {
-                m_nCurrentIdx--;
-                if (RefreshFromDb(m_nCurrentIdx))
+                nIdx--;
+                if (RefreshFromDb(nIdx))
                 {
                     RefreshDisplay();
                     return;
@@ -868,10 +870,11 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonNext_Click(object sender, System.EventArgs e)
         {
             SaveIfModified();
-            while (m_nCurrentIdx < m_aPluSummary.Count-1)
+            int nIdx = m_nCurrentIdx;
+            while (nIdx < m_aPluSummary.Count-1)
             {
-                m_nCurrentIdx++;
-                if (RefreshFromDb(m_nCurrentIdx))
+                nIdx++;
+                if (RefreshFromDb(nIdx))
                 {
                     RefreshDisplay();
                     return;
