@@ -292,7 +292,7 @@ namespace Teltavik.Slp.SlpClientTools
 			// The owner lives on another thread and is reactivated after the modal dialog ends so
 			// focus returns to it.
 			if ( m_OwnerForm != null ) {
-				m_OwnerForm.Activate();
+				m_OwnerForm.BeginInvoke( new MethodInvoker( m_OwnerForm.Activate ));
 			}
 		}
 
@@ -403,8 +403,14 @@ namespace Teltavik.Slp.SlpClientTools
 
 		protected virtual void Dispose( bool disposing )
 		{
-			// Disposing the form from the caller thread while the dialog thread still runs it is
-			// the caller's responsibility; call Close first.
+			// The dialog thread disposes the form itself, so this waits for that thread to finish
+			// first, closing the dialog if Close has not been called.
+			if ( disposing && thread != null && thread.IsAlive ) {
+				if ( ! m_bClosing ) {
+					Close();
+				}
+				thread.Join();
+			}
 			if ( disposing && m_ProgressForm != null ) {
 				m_ProgressForm.Dispose();
 			}
