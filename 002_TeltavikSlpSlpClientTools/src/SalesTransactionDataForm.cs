@@ -942,6 +942,8 @@ namespace Teltavik.Slp.SlpClientTools
         /// </summary>
         private void GenerateReportXml()
         {
+            this._aResults = null;
+            this._aSelectResults = new ArrayList();
             try
             {
                 this._total = new SalesTransactionData(this.m_SlpClient);
