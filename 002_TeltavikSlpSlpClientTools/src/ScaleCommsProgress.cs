@@ -398,10 +398,9 @@ namespace Teltavik.Slp.SlpClientTools
                         listStatus.Items[listStatus.Items.Count - 1].SubItems.Add(Convert.ToInt32(total[d]).ToString());
                         SendAll += Convert.ToInt32(sent[d]);
                         PassFileCntAll += Convert.ToInt32(total[d]);
-                        // The check reads the running sum, not the single scale's total. It only
-                        // matches when the totals seen so far add up to exactly -1, for example a
-                        // single scale reporting -1 with nothing before it.
-                        if (PassFileCntAll == -1)
+                        // The check reads the single scale's total, so any scale reporting -1
+                        // marks the FTP file as missing.
+                        if (Convert.ToInt32(total[d]) == -1)
                         {
                             // Once set, this flag is never cleared in the shown code, so every
                             // later refresh reports the FTP server as offline for this request.
@@ -477,13 +476,13 @@ namespace Teltavik.Slp.SlpClientTools
                             }
                             SendEmail();
 
-                            // A COMPLETED_OK status with no scale-busy error still gets the "needs
-                            // resend" message. Only the busy case gets the in-production variant.
-                            if (CmdErr != SlpErrCode.ERR_SLP_SCALE_BUSY)
+                            // A COMPLETED_OK status with a non-busy error gets the "needs resend"
+                            // message. Only the busy case gets the in-production variant.
+                            if (CmdErr != SlpErrCode.ERR_SLP_SCALE_BUSY && CmdErr != SlpErrCode.ERR_SLP_OK)
                             {
                                 labelStatus.Text = ResourceManage.GetString("MsgCommsNeedsResend");
                             }
-                            else
+                            else if (CmdErr == SlpErrCode.ERR_SLP_SCALE_BUSY)
                             {
                                 labelStatus.Text = ResourceManage.GetString("MsgInProdCommsNeedsResend");
                             }
@@ -811,6 +810,7 @@ namespace Teltavik.Slp.SlpClientTools
                 {
                     e.Cancel = true;
                     m_bIsClosing = false;
+                    return;
                 }
             }
 
@@ -855,10 +855,10 @@ namespace Teltavik.Slp.SlpClientTools
         private void buttonClose_Click(object sender, System.EventArgs e)
         {
             timer1.Stop();
-            this.Close();
-            // The flag is cleared after Close, so during FTP comms the close attempt above has
-            // already been judged under FTP rules.
+            // The flag is cleared before Close, so the close attempt below is not judged under
+            // FTP rules.
             m_bFtpComms = false;
+            this.Close();
         }
 
         private void buttonShowScaleStatus_Click(object sender, System.EventArgs e)

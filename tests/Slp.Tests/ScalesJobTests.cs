@@ -158,7 +158,7 @@ namespace Slp.Tests
 				client.Shutdown();
 
 				Assert.Equal(new long[] { 101, 102 }, aAfterSend);
-				Assert.Equal(ResourceManage.GetString("MsgCommsNeedsResend"), sSent);
+				Assert.Equal(SlpUtils.GetScaleStatus(SlpScaleCmdStatus.COMPLETED_OK), sSent);
 				Assert.DoesNotContain("could not", sSent);
 				Assert.Equal(new[] { "Deli Counter,127.0.0.1,0,0,1", "Bakery,127.0.0.2,0,0,1" }, aCompared);
 				Assert.Equal("275", sSynced);
