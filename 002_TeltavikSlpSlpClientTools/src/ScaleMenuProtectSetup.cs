@@ -389,6 +389,22 @@ namespace Teltavik.Slp.SlpClientTools
                 sel = this.m_MenuProtects.m_aMenuProtects.Count - 1;
             }
 
+            if (menuProtect.m_nId != item.m_nFieldId)
+            {
+                for (int i = 0; i < this.m_MenuProtects.m_aMenuProtects.Count; i++)
+                {
+                    if (((SlpSetupMenuProtect)this.m_MenuProtects.m_aMenuProtects[i]).m_nId == item.m_nFieldId)
+                    {
+                        this.m_MenuProtects.m_aMenuProtects.RemoveAt(i);
+                        if (i < sel)
+                        {
+                            sel--;
+                        }
+                        break;
+                    }
+                }
+            }
+
             RefreshFieldLists();
 			setFieldSeqCtrlDisplay.SelectedIndex = sel;
         }
