@@ -247,6 +247,8 @@ namespace Teltavik.Slp.SlpClientTools
 		/// </summary>
 		private void InitScaleStatusList()
 		{
+			GetColWidths();
+
 			if( m_bSort )
 			{
 				if (listScales != null)
@@ -261,7 +263,7 @@ namespace Teltavik.Slp.SlpClientTools
 				listScaleItemSorter = new ListScaleItemComparer();
 				// One mode per ScaleStatusColumns entry, in enum order. The date columns sort as
 				// plain text, not by time.
-				listScaleItemSorter.ColumnModes = new ListScaleItemComparer.ComparerMode[]{
+				ListScaleItemComparer.ComparerMode[] enumModes = new ListScaleItemComparer.ComparerMode[]{
 																						ListScaleItemComparer.ComparerMode.String,		// ScaleStatusColumns.Name
 																						ListScaleItemComparer.ComparerMode.IpAdress,	// ScaleStatusColumns.IpAddress
 																						ListScaleItemComparer.ComparerMode.String,		// ScaleStatusColumns.Enabled
@@ -270,6 +272,19 @@ namespace Teltavik.Slp.SlpClientTools
 																						ListScaleItemComparer.ComparerMode.String,       // ScaleStatusColumns.LastSendDateTime
 																						ListScaleItemComparer.ComparerMode.String       // ScaleStatusColumns.LastRecvDateTime
 																					  };
+
+				// The sorter is given column indexes by display position, so the modes of hidden
+				// columns are skipped and later modes move left.
+				ListScaleItemComparer.ComparerMode[] displayModes = new ListScaleItemComparer.ComparerMode[enumModes.Length];
+				int nMode = 0;
+				for (int n = 0; n < enumModes.Length; n++)
+				{
+					if (m_nColWidths[n] > 0)
+					{
+						displayModes[nMode++] = enumModes[n];
+					}
+				}
+				listScaleItemSorter.ColumnModes = displayModes;
 
 				listScales.ListViewItemSorter = listScaleItemSorter;
 			}
@@ -375,7 +390,10 @@ namespace Teltavik.Slp.SlpClientTools
 						// SubItems is indexed by enum value here. Any exception leaves both keys
 						// empty, which then selects the first row.
 						sSelectedNameOld = listScales.Items[listScales.SelectedIndices[0]].SubItems[(int)ScaleStatusColumns.Name].Text;
-						sSelectedIpAddress = listScales.Items[listScales.SelectedIndices[0]].SubItems[(int)ScaleStatusColumns.IpAddress].Text;
+						if (m_nColWidths[(int)ScaleStatusColumns.IpAddress] > 0)
+						{
+							sSelectedIpAddress = listScales.Items[listScales.SelectedIndices[0]].SubItems[(int)ScaleStatusColumns.IpAddress].Text;
+						}
 					}
 				}
 				catch
@@ -614,8 +632,8 @@ namespace Teltavik.Slp.SlpClientTools
                     if (m_bSort)
                     {
                         // Reselects the row that was selected before the rebuild, matched by name
-                        // and address.
-                        if (scaleSts.m_sName == sSelectedNameOld && scaleSts.m_sAddress == sSelectedIpAddress)
+                        // and, when its column is shown, address.
+                        if (scaleSts.m_sName == sSelectedNameOld && (m_nColWidths[(int)ScaleStatusColumns.IpAddress] == 0 || scaleSts.m_sAddress == sSelectedIpAddress))
                         {
                             lvItem.Selected = true;
                         }
