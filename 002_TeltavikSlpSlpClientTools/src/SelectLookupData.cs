@@ -308,6 +308,23 @@ namespace Teltavik.Slp.SlpClientTools
 				nIdx = m_aRows.Count-1;
 			}
 
+			// An edited row saved under another number leaves its old number behind.
+			if (row != null && nRecNo != nOldRecNo)
+			{
+				int nOldIdx = m_aRows.IndexOf(row);
+				m_dataTableLookup.Rows.Remove(row);
+				m_aRows.Remove(row);
+				if (nOldIdx >= 0 && nOldIdx < nIdx)
+				{
+					nIdx--;
+				}
+				m_SlpClient.LogDeletion(m_tableLookupData, nOldRecNo, nOldRecNo);
+				m_tableLookupData.Delete(numAttributeId.NumValue, nOldRecNo, "LookupData");
+				m_SlpClient.DeleteOnScale((SlpDataTableId)m_tableLookupData.m_nTableIdx, numAttributeId.NumValue, nOldRecNo);
+				bIsNew = false;
+				selectionList.RefreshItems();
+			}
+
 			// The database is written before the change goes to the scale, keyed by attribute id
 			// and record number.
 			m_tableLookupData.Update(m_dataTableLookup, "LookupData");
