@@ -187,17 +187,23 @@ namespace Teltavik.Slp.SlpClientTools
         public bool IsSelectNeeded()
         {
             // only one scale
-			if(m_ScaleStsList.Count == 1)
+			RefreshScaleList();
+			if(m_AllScales.Count == 1)
 			{
-                // Fills the result directly from the single status entry, even if the filters in
-                // RefreshScaleList would have hidden it.
+                // Fills the result directly from the single entry that passed the filters in
+                // RefreshScaleList.
                 m_SelectScales.Clear();
                 m_SelectScalesModel.Clear();
 
-				SlpScaleSts scaleSts = (SlpScaleSts)m_ScaleStsList[0];
-				m_SelectScales.Add(scaleSts.m_nId);
-				m_SelectScalesModel.Add(scaleSts.m_nModel);
-				return false;
+				foreach (SlpScaleSts scaleSts in m_ScaleStsList)
+				{
+					if (m_AllScales[0].Equals(scaleSts.m_nId))
+					{
+						m_SelectScales.Add(scaleSts.m_nId);
+						m_SelectScalesModel.Add(scaleSts.m_nModel);
+						return false;
+					}
+				}
 			}
 
             return true;

@@ -219,17 +219,22 @@ namespace Teltavik.Slp.SlpClientTools
         /// <returns></returns>
         public bool IsSelectNeeded()
         {
-            // Only valid after RefreshScaleList has filled m_ScaleStsList. The count is of the raw
-            // status list, before the model, enabled and connected filters, so a single unlisted
-            // scale is still auto-selected.
-            if (m_ScaleStsList.Count == 1)
+            // The count is of the scales that passed the model, enabled and connected filters in
+            // RefreshScaleList, so a single unlisted scale is not auto-selected.
+            RefreshScaleList();
+            if (m_AllScales.Count == 1)
             {
                 m_SelectScales.Clear();
                 m_SelectScalesModel.Clear();
-                SlpScaleSts scaleSts = (SlpScaleSts)m_ScaleStsList[0];
-                m_SelectScales.Add(scaleSts.m_nId);
-                m_SelectScalesModel.Add(scaleSts.m_nModel);
-                return false;
+                foreach (SlpScaleSts scaleSts in m_ScaleStsList)
+                {
+                    if (m_AllScales[0].Equals(scaleSts.m_nId))
+                    {
+                        m_SelectScales.Add(scaleSts.m_nId);
+                        m_SelectScalesModel.Add(scaleSts.m_nModel);
+                        return false;
+                    }
+                }
             }
             return true;
         }
