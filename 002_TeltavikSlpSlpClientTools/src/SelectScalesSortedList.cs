@@ -251,9 +251,10 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 return;
             }
-            // m_AllScales is never cleared here. The constructor and the Load handler both call
-            // this method, so each id can be added twice.
+            // m_AllScales is cleared with the list box. The constructor and the Load handler both
+            // call this method.
             listScale.Items.Clear();
+            m_AllScales.Clear();
             foreach (SlpScaleSts scaleSts in m_ScaleStsList)
             {
                 if (AllowScaleModel(scaleSts.m_nModel))
