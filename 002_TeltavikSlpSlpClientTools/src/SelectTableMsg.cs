@@ -194,11 +194,12 @@ namespace Teltavik.Slp.SlpClientTools
         /// <returns></returns>
         public Int64 GetSelectedRecNo()
         {
-            if ((selectionList.m_nSelectionIdx < 0) || (selectionList.m_nSelectionIdx >= m_aRows.Count))
+            ArrayList aRows = (m_sSearchString == string.Empty) ? m_aRows : m_aFilterRows;
+            if ((selectionList.m_nSelectionIdx < 0) || (selectionList.m_nSelectionIdx >= aRows.Count))
             {
                 return 0;
             }
-            DataRow Row = (DataRow)m_aRows[selectionList.m_nSelectionIdx];
+            DataRow Row = (DataRow)aRows[selectionList.m_nSelectionIdx];
             return m_table.GetRecordNo(Row);
         }
         #endregion Visial Item...
