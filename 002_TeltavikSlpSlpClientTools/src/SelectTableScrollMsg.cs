@@ -174,7 +174,7 @@ namespace Teltavik.Slp.SlpClientTools
 
             // When this update is not supported, only additions go through. An accepted edit
             // returns false before anything is logged, saved or sent.
-            if (m_SlpClient.IsDataUpdateSupported(SlpDataTableId.DT_DBSIZE) == false)
+            if (m_SlpClient.IsDataUpdateSupported((SlpDataTableId)m_table.m_nTableIdx) == false)
             {
                 if (m_bIsAddNew == false)
                     return false;
