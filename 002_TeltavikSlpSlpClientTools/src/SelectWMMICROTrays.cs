@@ -293,6 +293,7 @@ namespace Teltavik.Slp.SlpClientTools
                             Thread.Sleep(500);
                         }
                     }
+                    GetShowData();
                 }
             }
         }
