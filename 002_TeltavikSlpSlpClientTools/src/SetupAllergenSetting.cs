@@ -355,6 +355,13 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				CheckState itemCheckState = checkMasterData.GetItemCheckState(i);
 				string strName = checkMasterData.Items[i].ToString();
+				if (SlpUtils.IsNzAust)
+				{
+					if (strName == ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Food))
+					{
+						strName = ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Additive);
+					}
+				}
 				foreach (SlpDataTableId dataTableId in AllergenStatusConvert.m_UseMasterData.Keys)
 				{
 					string str = ResourceManage.GetString("DataTable" + (int)dataTableId);
@@ -647,7 +654,7 @@ namespace Teltavik.Slp.SlpClientTools
 				string strName = checkMasterData.Items[i].ToString();
 				if (SlpUtils.IsNzAust)
 				{
-					if (strName == SlpDataTableId.Food.ToString())
+					if (strName == ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Food))
 					{
 						strName = ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Additive);
 					}
