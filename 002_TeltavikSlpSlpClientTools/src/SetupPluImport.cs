@@ -202,6 +202,13 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					if (ctl.Tag != null)
 					{
+						int nValue;
+						if (!int.TryParse(ctl.Text, out nValue))
+						{
+							MessageBox.Show(ResourceManage.GetString("The From or To value specified for one or more fields in invalid"), SlpApp.theApp.sSoftName);
+							ctl.Focus();
+							return false;
+						}
 						if (ctl.Tag.ToString().Equals(FIX))
 						{
                             slpField.m_nImportSeqNoList[m_nFieldIndex] = Convert.ToInt32(ctl.Text);
