@@ -882,8 +882,8 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 
 				// The true argument locks the block for this user; every successful fetch must be
-				// matched by a LockSetupObject(..., false) below. An error or failure in between
-				// skips the unlock.
+				// matched by a LockSetupObject(..., false) below. An exception in between skips
+				// the unlock.
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.PluImportSetup, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
@@ -897,6 +897,7 @@ namespace Teltavik.Slp.SlpClientTools
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.PluFields, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.PluImportSetup, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -949,6 +950,7 @@ namespace Teltavik.Slp.SlpClientTools
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.ItemFields, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.ItemImportSetup, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -1039,6 +1041,7 @@ namespace Teltavik.Slp.SlpClientTools
                 nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.Users, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.DbSettings, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -1363,7 +1366,7 @@ namespace Teltavik.Slp.SlpClientTools
 			try
 			{
 				// All four blocks are fetched with a lock before the dialog opens; if a later
-				// fetch fails the method returns and the earlier locks stay held.
+				// fetch fails the earlier locks are released before the method returns.
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.Wm4000Fields, true, out object objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
@@ -1376,6 +1379,7 @@ namespace Teltavik.Slp.SlpClientTools
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.WmNanoFields, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.Wm4000Fields, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -1384,6 +1388,8 @@ namespace Teltavik.Slp.SlpClientTools
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.WmAiFields, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.Wm4000Fields, false);
+					m_SlpClient.LockSetupObject(SlpSetupType.WmNanoFields, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -1392,6 +1398,9 @@ namespace Teltavik.Slp.SlpClientTools
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.WmMicroFields, true, out objTemp);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.Wm4000Fields, false);
+					m_SlpClient.LockSetupObject(SlpSetupType.WmNanoFields, false);
+					m_SlpClient.LockSetupObject(SlpSetupType.WmAiFields, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -1494,6 +1503,7 @@ namespace Teltavik.Slp.SlpClientTools
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.CommErrorCodes, true, out object objCommErrCode);
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.ScaleError, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
@@ -2632,18 +2642,39 @@ namespace Teltavik.Slp.SlpClientTools
 			try
 			{
 				SlpErrCode nErrCode;
-				// Four blocks are fetched with locks but only the last error code is checked, so
-				// an earlier failure is not reported and its object may be null when cast below.
+				// Four blocks are fetched with locks; if one fails, the blocks already locked are
+				// released before the method returns.
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.ProdReportFields, true, out object objProdReportsObj);
+				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
+				{
+					ClientUtils.ShowErrorMessage(nErrCode);
+					return;
+				}
 
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.SalesTranFields, true, out object objSalesTranFields);
+				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
+				{
+					m_SlpClient.LockSetupObject(SlpSetupType.ProdReportFields, false);
+					ClientUtils.ShowErrorMessage(nErrCode);
+					return;
+				}
 
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.SetupTranProdReportFields, true, out object objTranProdObj);
+				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
+				{
+					m_SlpClient.LockSetupObject(SlpSetupType.ProdReportFields, false);
+					m_SlpClient.LockSetupObject(SlpSetupType.SalesTranFields, false);
+					ClientUtils.ShowErrorMessage(nErrCode);
+					return;
+				}
 
 				nErrCode = m_SlpClient.GetSetupObject(SlpSetupType.SetupIzTranProdReportFields, true, out object objIzTranProdObj);
 
 				if (nErrCode != SlpErrCode.ERR_NO_ERROR)
 				{
+					m_SlpClient.LockSetupObject(SlpSetupType.ProdReportFields, false);
+					m_SlpClient.LockSetupObject(SlpSetupType.SalesTranFields, false);
+					m_SlpClient.LockSetupObject(SlpSetupType.SetupTranProdReportFields, false);
 					ClientUtils.ShowErrorMessage(nErrCode);
 					return;
 				}
