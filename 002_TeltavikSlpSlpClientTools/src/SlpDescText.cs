@@ -1417,6 +1417,10 @@ namespace Teltavik.Slp.SlpClientTools
                         {
                             descString.m_sString = new string(aFilteredText, 0, idxFiltered);
                         }
+                        else
+                        {
+                            descString.m_sString = "";
+                        }
                         destLine = new SlpDescTextLine(currentLine.m_nFont, this);
                         destLine.m_aStrings.Add(descString);
                         aNewLines.Add(destLine);
@@ -2383,7 +2387,7 @@ namespace Teltavik.Slp.SlpClientTools
                                               (i < m_aLines.Count); i++)
                 {
                     currentLine        = ((SlpDescTextLine)m_aLines[i]);
-                    currentLine.SetFontColors(aColors, m_nCurrentLine);
+                    currentLine.SetFontColors(aColors, i);
                     if (i == m_nSelStartLine)
                     {
                         InvalidateToBottom(currentLine);
@@ -2929,6 +2933,7 @@ namespace Teltavik.Slp.SlpClientTools
             
             SaveUndoData();
             DeleteSelection();
+            currentLine = GetFocusLine();
             currentLine.InsertChar(m_nCurrentLine, cToInsert);
             currentLine.CheckStringList();
             RefreshScrollSizes();
