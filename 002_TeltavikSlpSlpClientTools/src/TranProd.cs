@@ -259,9 +259,9 @@ namespace Teltavik.Slp.SlpClientTools
 							// SlpDbTableはTableIDで検索処理しているので、自力で検索を行う。(GetString())
 							if (result.Count() > 0)
 							{
-								// This reads column 15 of a trace row through the TRANPROD table
-								// definition, unlike 902 to 904, which use the trace table.
-								row[dataColumn] = m_tableTranProd.GetStringValue(result.ToList()[0], 15);
+								// This reads column 15 of a trace row through the trace table
+								// definition, as 902 to 904 do.
+								row[dataColumn] = m_tableTrace.GetStringValue(result.ToList()[0], 15);
 							}
 							else
 							{
