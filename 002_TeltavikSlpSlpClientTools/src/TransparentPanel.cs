@@ -144,9 +144,8 @@ namespace Teltavik.Slp.SlpClientTools
 				Pen pen1 = new Pen(this.BorderColor, (float)this.BorderWidth);
 				pen1.DashStyle = this.BorderStyle;
 				// The rectangle is Width-1 by Height-1 so the right and bottom edges stay inside
-				// the client area, but its origin follows the clip rectangle, not the control's
-				// corner.
-				e.Graphics.DrawRectangle(pen1, e.ClipRectangle.Left, e.ClipRectangle.Top, Width - 1, Height - 1);
+				// the client area, with its origin at the control's corner.
+				e.Graphics.DrawRectangle(pen1, 0, 0, Width - 1, Height - 1);
 				pen1.Dispose();
 			}
 		}
