@@ -419,7 +419,7 @@ namespace Teltavik.Slp.SlpClientTools
                     {
                         case ConfigUni7FieldType.eKeyLockDisplayField:
                             // The old entry is removed before the search so it is never compared
-                            // with itself. With more than one entry left, the new entry goes in
+                            // with itself. With at least one entry left, the new entry goes in
                             // front of the first entry whose value is equal or greater. Ties
                             // therefore land ahead of existing equal values, and duplicates are
                             // not rejected. Example: with 1, 4, 7 and 4 edited to 5, removal
@@ -428,9 +428,9 @@ namespace Teltavik.Slp.SlpClientTools
                             // 9 with nPos 2.
                             this.m_aConfig.m_aKeyLockDisplayFields.RemoveAt(nIdx);
                             nPos = 0;
-                            // With one entry or none left after the removal, the new entry is
+                            // With no entry left after the removal, the new entry is
                             // appended without any comparison.
-                            if (this.m_aConfig.m_aKeyLockDisplayFields.Count > 1)
+                            if (this.m_aConfig.m_aKeyLockDisplayFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 // Inserting into the list while enumerating it works only because
@@ -464,7 +464,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.eKeyLockFunctionField:
                             this.m_aConfig.m_aKeyLockFunctionFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aKeyLockFunctionFields.Count > 1)
+                            if (this.m_aConfig.m_aKeyLockFunctionFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aKeyLockFunctionFields)
@@ -492,7 +492,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.eKeyLockStrokeField:
                             this.m_aConfig.m_aKeyLockStrokeFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aKeyLockStrokeFields.Count > 1)
+                            if (this.m_aConfig.m_aKeyLockStrokeFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aKeyLockStrokeFields)
@@ -520,7 +520,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.ePluOverwriteField:
                             this.m_aConfig.m_aPluFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aPluFields.Count > 1)
+                            if (this.m_aConfig.m_aPluFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aPluFields)
@@ -548,7 +548,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.eDataDistributionDataField:
                             this.m_aConfig.m_aDataDistributionDataFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aDataDistributionDataFields.Count > 1)
+                            if (this.m_aConfig.m_aDataDistributionDataFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aDataDistributionDataFields)
@@ -576,7 +576,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.ePresetReportCumulativeField:
                             this.m_aConfig.m_aPresetReportCumuFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aPresetReportCumuFields.Count > 1)
+                            if (this.m_aConfig.m_aPresetReportCumuFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aPresetReportCumuFields)
@@ -604,7 +604,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.ePresetReportDailyField:
                             this.m_aConfig.m_aPresetReportDailyFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aPresetReportDailyFields.Count > 1)
+                            if (this.m_aConfig.m_aPresetReportDailyFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aPresetReportDailyFields)
@@ -632,7 +632,7 @@ namespace Teltavik.Slp.SlpClientTools
                         case ConfigUni7FieldType.ePresetReportWeeklyField:
                             this.m_aConfig.m_aPresetReportWeeklyFields.RemoveAt(nIdx);
                             nPos = 0;
-                            if (this.m_aConfig.m_aPresetReportWeeklyFields.Count > 1)
+                            if (this.m_aConfig.m_aPresetReportWeeklyFields.Count > 0)
                             {
                                 bool bInserted = false;
                                 foreach (object item in this.m_aConfig.m_aPresetReportWeeklyFields)
