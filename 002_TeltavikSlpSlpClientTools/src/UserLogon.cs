@@ -275,7 +275,10 @@ namespace Teltavik.Slp.SlpClientTools
                     nFirst = nFirst + 1;
                 }
 			}
-			comboBoxUserName.SelectedIndex = nDefSel;
+			if (comboBoxUserName.Items.Count > 0)
+			{
+				comboBoxUserName.SelectedIndex = nDefSel;
+			}
 
 			// When there is a parent form, its icon replaces the designer icon.
 			if (this.Parent is System.Windows.Forms.Form) 
