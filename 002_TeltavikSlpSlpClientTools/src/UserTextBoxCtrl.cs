@@ -215,7 +215,8 @@ namespace Teltavik.Slp.SlpClientTools
 					// Text without a point is read as a scaled integer. With decCount 3, "1250"
 					// becomes 1.25, which is shown as "1.250". The format always gives three
 					// decimals, whatever decCount is.
-					int n = Convert.ToInt32(textBox1.Text);
+					int n;
+					if (!int.TryParse(textBox1.Text, out n)) return;
 					if( n != 0 ) {
 						double d=1;
 						for (int m=0;m<decCount;m++) {
@@ -237,7 +238,9 @@ namespace Teltavik.Slp.SlpClientTools
 			} 
 			else
 			{
-				if (Convert.ToInt32(textBox1.Text) == 0 && bMustMinus)
+				int nVal;
+				if (!int.TryParse(textBox1.Text, out nVal)) return;
+				if (nVal == 0 && bMustMinus)
 				{
 					textBox1.Text = "-0";
 				}
