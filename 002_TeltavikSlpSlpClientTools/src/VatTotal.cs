@@ -194,17 +194,8 @@ namespace Teltavik.Slp.SlpClientTools
                             }
                             else
                             {
-                                if (((SlpField)m_aFields[nfieldNumber]).m_nId == FIELD_PLU)
-                                {
-                                    summary_record.Add("");
-                                    // This skips the next cell after the PLU, so the following
-                                    // field is also left blank and is not summed.
-                                    index = index + 1;
-                                }
-                                else
-                                {
-                                    summary_record.Add("");
-                                }
+                                // The PLU has no description cell after it, so no cell is skipped.
+                                summary_record.Add("");
                             }
                         }
                         else
@@ -217,15 +208,7 @@ namespace Teltavik.Slp.SlpClientTools
                             }
                             else
                             {
-                                if (nfieldNumber > 0 && ((SlpField)m_aFields[nfieldNumber + 1]).m_nId == FIELD_PLU)
-                                {
-                                    summary_record.Add("");
-                                    index = index + 1;
-                                }
-                                else
-                                {
-                                    summary_record.Add("");
-                                }
+                                summary_record.Add("");
                             }
                         }
                     }
