@@ -34,11 +34,12 @@ namespace Teltavik.Slp.SlpClientTools
                 return;
             }
 
-            // When SaveIfModified returns false, ReturnForm runs here and again at the end of the
-            // method, so the parent form is asked to return twice on that path.
+            // When SaveIfModified returns false, ReturnForm runs here and the method stops, so the
+            // parent form is asked to return only once on that path.
             if (!SaveIfModified())
             {
 				ParentForm.ReturnForm();
+				return;
             }
 
 			// Set before returning so the modified check is active again the next time this form
