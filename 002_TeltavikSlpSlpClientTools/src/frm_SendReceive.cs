@@ -452,7 +452,7 @@ namespace Teltavik.Slp.SlpClientTools
 							// With bitmaps enabled, ExtraMsg sends only its logo data, not the
 							// ExtraMsg table itself. The logos are skipped when Pricing is also
 							// checked, so ExtraMsg adds no logo commands in that case.
-							if (DescBitmapUtil.IsCreateBitmap() && id == SlpDataTableId.ExtraMsg)
+							else if (DescBitmapUtil.IsCreateBitmap() && id == SlpDataTableId.ExtraMsg)
 							{
 								List<string> aLgoKeyList;
 								Teltavik.Slp.Setup.SlpScaleCmd scalecmd;
