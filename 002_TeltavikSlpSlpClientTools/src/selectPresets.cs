@@ -137,8 +137,11 @@ namespace Teltavik.Slp.SlpClientTools
 				if( m_nRecNo != nFindRecNo )
 					listBoxPage.Items.Add( m_table.GetStringValue(row, 1) );
 			}
-			// At least one other row is needed, since index 0 is always selected.
-			listBoxPage.SelectedIndex = 0;
+			// Index 0 is selected when at least one other row exists; otherwise nothing can be selected.
+			if( listBoxPage.Items.Count > 0 )
+				listBoxPage.SelectedIndex = 0;
+			else
+				buttonSelect.Enabled = false;
 		}
 		private void buttonSelect_Click(object sender, System.EventArgs e)
 		{
