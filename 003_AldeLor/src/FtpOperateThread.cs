@@ -113,7 +113,14 @@ namespace AldeLor
                         sts = CheckAnswerFile(setupDef, para, k, ref answerFileSize,
                             ref isRetry2, ref isScaleSuccess);
                     k++;
-                } while (sts == 0 && isRetry2);
+                } while (k <= Settings.Default.EXCEPTION_COUNT + Settings.Default.RETRY_COUNT && sts == 0 && isRetry2);
+
+                if (isRetry2)
+                {
+                    isScaleSuccess = false;
+                    LogMsg(9, setupDef, "CheckAnswerFile: answer file not ready", para);
+                    sts = 9;
+                }
 
                 if (sts == 0) LogMsg(17, setupDef, "Check answer file", para);
 
@@ -279,7 +286,8 @@ namespace AldeLor
             {
                 // Exceptions are tolerated at first; only after more than EXCEPTION_COUNT tries
                 // does one fail the step, and a message containing 550, which is the FTP reply for
-                // a file not found or not ready yet, is tolerated forever.
+                // a file not found or not ready yet, is tolerated on every try; the loop in
+                // DoAction gives up after EXCEPTION_COUNT + RETRY_COUNT tries.
                 isScaleSuccess = true;
 
                 if (Settings.Default.EXCEPTION_COUNT < i)
