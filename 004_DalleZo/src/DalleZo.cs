@@ -128,7 +128,7 @@ namespace DalleZo
             IPAddress ip4Address = null;
 
             // This keeps the last IPv4 address that DNS returns. With no IPv4 address, ip4Address
-            // stays null and the TcpListener constructor throws, which ends this thread unlogged.
+            // stays null and the TcpListener constructor throws, which is logged and ends this thread.
             foreach (IPAddress ip in host.AddressList)
             {
                 if (ip.AddressFamily == AddressFamily.InterNetwork)
@@ -137,12 +137,12 @@ namespace DalleZo
 
             Utils.LogMsg(Utils.LOGCLASS.Port, Properties.Settings.Default.PORT.ToString());
 
-            tcpListener = new TcpListener(ip4Address, Properties.Settings.Default.PORT);
-            tcpListener.Start();
-            Utils.LogMsg(Utils.LOGCLASS.ListenerStart);
-
             try
             {
+                tcpListener = new TcpListener(ip4Address, Properties.Settings.Default.PORT);
+                tcpListener.Start();
+                Utils.LogMsg(Utils.LOGCLASS.ListenerStart);
+
                 while (true)
                 {
                     Socket newSocket = tcpListener.AcceptSocket();
@@ -187,10 +187,9 @@ namespace DalleZo
                     String strSettings = null;
                     SlpUtils.GetSetting(out strSettings);
            
-                    // The returned text is turned back into bytes with the system ANSI code page,
-                    // and StreamReader then decodes them as UTF-8. Non-ASCII names may therefore
-                    // not round-trip.
-                    byte[] byteArray = System.Text.Encoding.Default.GetBytes(strSettings);
+                    // The returned text is turned back into UTF-8 bytes, and StreamReader then
+                    // decodes them as UTF-8.
+                    byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(strSettings);
                     using (MemoryStream stream = new MemoryStream(byteArray))
                     {
                         using (StreamReader sr = new StreamReader(stream))
