@@ -473,9 +473,8 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 				SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo)))
 			{
 				SaveResult result = DoSave();
-				// Only ErrorInput blocks navigation or closing; a refused overwrite or a database
-				// error still lets the caller move on and drops the edit.
-				if (SaveResult.ErrorInput == result)
+				// Any result other than Success blocks navigation or closing, so the edit is kept.
+				if (SaveResult.Success != result)
 				{
 					bRetVal = false;
 				}
@@ -545,6 +544,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			errCode = m_table.Update(m_dataTable);
 			if (SlpErrCode.SLPERR_OK != errCode)
 			{
+				ClientUtils.ShowErrorMessage(errCode);
 				return SaveResult.ErrorDB;
 			}
 
@@ -600,6 +600,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
                 errCode = m_tableDetail.Update(m_dataTableDetail, "RecordNo");
                 if (SlpErrCode.SLPERR_OK != errCode)
                 {
+                    ClientUtils.ShowErrorMessage(errCode);
                     return SaveResult.ErrorDB;
                 }
             }
