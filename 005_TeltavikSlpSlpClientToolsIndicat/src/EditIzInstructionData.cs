@@ -420,10 +420,9 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 					if (System.Windows.Forms.MessageBox.Show(ResourceManage.GetString("MsgSaveChanges"), SlpApp.theApp.sSoftName, System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
 					{
 						SaveResult result = DoSave();
-						// Only an input error blocks the caller. After a refused overwrite, a
-						// missing permission or a database error the caller still moves on or
-						// closes, and the edits on screen are lost.
-						if (result == SaveResult.ErrorInput)
+						// An input error, a refused overwrite or a database error blocks the
+						// caller, so the edits on screen are kept.
+						if (result == SaveResult.ErrorInput || result == SaveResult.DenyOverwrite || result == SaveResult.ErrorDB)
 						{
 							isOk = false;
 						}
@@ -517,6 +516,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			SlpErrCode sec = m_table.Update(m_dataTable, "RecordNo");
 			if (sec != SlpErrCode.ERR_NONE)
 			{
+				ClientUtils.ShowErrorMessage(sec);
 				return SaveResult.ErrorDB;
 			}
 
