@@ -550,7 +550,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 		/// <summary>
 		/// If data is modified, ask operator if we should save data. If yes, save.
 		/// </summary>
-		/// <returns>Return false if the data could not be saved because of an input error</returns>
+		/// <returns>Return false if the data could not be saved because of an input error, a declined overwrite or a database failure</returns>
 		private bool SaveIfModified()
 		{
 			bool bRet = true;
@@ -575,9 +575,9 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 				if (DialogResult.Yes == ret)
 				{
 					SaveResult eRes = DoSave();
-					// Only an ErrorInput result stops the caller. Other save failures still let
-					// navigation or closing proceed.
-					if (SaveResult.ErrorInput == eRes)
+					// An input error, a declined overwrite or a database failure stops the caller.
+					// Other results still let navigation or closing proceed.
+					if (SaveResult.ErrorInput == eRes || SaveResult.DenyOverwrite == eRes || SaveResult.ErrorDB == eRes)
 					{
 						bRet = false;
 					}
@@ -663,6 +663,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 			SlpErrCode iRet = m_table.Update(m_dataTable);
 			if (SlpErrCode.ERR_SUCCESS != iRet)
 			{
+				ClientUtils.ShowErrorMessage(iRet);
 				return SaveResult.ErrorDB;
 			}
 			eRes = SaveResult.Success;
