@@ -262,7 +262,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
             {
                 SlpClient.m_EventLog.LogException(exp);
                 ClientUtils.ShowErrorMessage(SlpErrCode.ERR_UNEXPECTED, exp.Message);
-                return null;
+                return new ArrayList();
             }
         }
         protected virtual ArrayList SortDisplayByKey(ArrayList source_list)
