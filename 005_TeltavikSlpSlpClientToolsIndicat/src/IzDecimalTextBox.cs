@@ -78,14 +78,15 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 		{
 			string str = "";
 			// Builds a string of FieldLength - 1 nines, so FieldLength 5 gives a maximum of 9999
-			// and a minimum of 0, while MaxLength is set to the full FieldLength.
+			// and a minimum of 0, while MaxLength is set to the full FieldLength. FieldLength 0 or 1
+			// gives no nines, and range checking stays off.
 			for (int i = 1; i <= m_nFieldLength - 1; i++)
 			{
 				str += "9";
 			}
 			base.MaxLength = m_nFieldLength;
 			m_nMinValue = 0L;
-			m_nMaxValue = Convert.ToInt64(str);
+			m_nMaxValue = (str == "") ? -1L : Convert.ToInt64(str);
 		}
 
         /// <summary>
@@ -106,6 +107,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
                 try
                 {
                     this.Text = SlpConvert.GetDecString(this.Text);
+                    nValue = Convert.ToInt64(Convert.ToDecimal(this.Text));
                 }
                 catch
                 {
@@ -201,7 +203,7 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
                     nValue = Convert.ToInt64(sText);
                     if (UseRangeCheck && (nValue < m_nMinValue || nValue > m_nMaxValue)) bResult = false;
                 }
-                else
+                else if (UseRangeCheck)
                 {
                     char cPT = SlpConvert.GetDecPtChar();
                     // With decimals, only the digit count is compared against the length of the
