@@ -32,7 +32,7 @@ namespace JalvoRia.VBBarCode
                 case GraphicsUnit.Point:
                     return ConvertFromPoint(destinationUnit, value, resolution);
                 case GraphicsUnit.Display:
-                    return ConvertFromPoint(destinationUnit, value, resolution);
+                    return ConvertFromDisplay(destinationUnit, value, resolution);
                 case GraphicsUnit.Document:
                     // Document units are 1/300 inch, so 300 units are one inch.
                     return ConvertFromDocument(destinationUnit, value, resolution);
