@@ -62,7 +62,7 @@ namespace JalvoRia.VBBarCode
             // Size is written in points and the viewBox uses the same numbers, so one user unit is
             // one point and later coordinates get the same factor. Example: 200 x 100 pixels at 96
             // dpi give 150pt x 75pt and viewBox 0 0 150 75.
-            this.writer.WriteLine(string.Format("<svg width=\"{0}pt\" height=\"{1}pt\" viewBox=\"0 0 {0} {1}\" version=\"{2}\" xmlns=\"http://www.w3.org/2000/svg\">", new object[] { width * factorX, height * factorY, version}));
+            this.writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "<svg width=\"{0}pt\" height=\"{1}pt\" viewBox=\"0 0 {0} {1}\" version=\"{2}\" xmlns=\"http://www.w3.org/2000/svg\">", new object[] { width * factorX, height * factorY, version}));
         }
         /// <summary>
         /// IDisposable interface
@@ -180,7 +180,7 @@ namespace JalvoRia.VBBarCode
             float factorY = PointFactor(this.pageUnit, dpiY);
             // Scaled by the same factors as the root size so the values land in the point-based
             // viewBox. Example: pixels at 96 dpi turn x 40 into 30.
-            var sb = new System.Text.StringBuilder(string.Format("x=\"{0}\" y=\"{1}\" width=\"{2}\" height=\"{3}\" fill=\"{4}\"", new object[] { rc.X * factorX, rc.Y * factorY, rc.Width * factorX, rc.Height * factorY, fBrush.Color.Name.ToString().ToLower() }));
+            var sb = new System.Text.StringBuilder(string.Format(System.Globalization.CultureInfo.InvariantCulture, "x=\"{0}\" y=\"{1}\" width=\"{2}\" height=\"{3}\" fill=\"{4}\"", new object[] { rc.X * factorX, rc.Y * factorY, rc.Width * factorX, rc.Height * factorY, ToSvgColor(fBrush.Color) }));
             writer.WriteLine(string.Format("<rect {0} />",sb.ToString()));
         }
         /// <summary>
@@ -198,7 +198,7 @@ namespace JalvoRia.VBBarCode
             float factorY = PointFactor(this.pageUnit, dpiY);
             // As in Graphics.FillRectangle, the last two arguments are written as width and
             // height, scaled like x and y.
-            var sb = new System.Text.StringBuilder(string.Format("x=\"{0}\" y=\"{1}\" width=\"{2}\" height=\"{3}\" fill=\"{4}\"", new object[] { sx * factorX, sy * factorY, ex * factorX, ey * factorY, fBrush.Color.Name.ToString().ToLower() }));
+            var sb = new System.Text.StringBuilder(string.Format(System.Globalization.CultureInfo.InvariantCulture, "x=\"{0}\" y=\"{1}\" width=\"{2}\" height=\"{3}\" fill=\"{4}\"", new object[] { sx * factorX, sy * factorY, ex * factorX, ey * factorY, ToSvgColor(fBrush.Color) }));
             writer.WriteLine(string.Format("<rect {0} />", sb.ToString()));
         }
         /// <summary>
@@ -246,13 +246,13 @@ namespace JalvoRia.VBBarCode
                         // 90,270度は縦横交替　サイズも交替
                         double translateX = ((cWidth - cHeight) / 2);
                         double translateY = ((cHeight - cWidth) / 2);
-                        writer.WriteLine(string.Format("<g transform=\"rotate({0}, {1}, {2}) translate({3}, {4})\">", new object[] { this.angle, cWidth / 2, cHeight / 2, translateX, translateY }));
+                        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "<g transform=\"rotate({0}, {1}, {2}) translate({3}, {4})\">", new object[] { this.angle, cWidth / 2, cHeight / 2, translateX, translateY }));
                     }
                     else if (this.angle == 180)
                     {
                         // A half turn about the centre keeps the same box, so no translate is
                         // needed.
-                        writer.WriteLine(string.Format("<g transform=\"rotate({0}, {1}, {2})\">", this.angle, cWidth / 2, cHeight / 2));
+                        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "<g transform=\"rotate({0}, {1}, {2})\">", this.angle, cWidth / 2, cHeight / 2));
                     }
                 }
             }
@@ -301,21 +301,27 @@ namespace JalvoRia.VBBarCode
         {
             float factorX = PointFactor(this.pageUnit, dpiX);
             float factorY = PointFactor(this.pageUnit, dpiY);
-            var sb1 = new System.Text.StringBuilder(string.Format("font-family=\"{0}\" font-size=\"{1}\"", new object[] { font.FontFamily.Name, font.Size }));
+            var sb1 = new System.Text.StringBuilder(string.Format(System.Globalization.CultureInfo.InvariantCulture, "font-family=\"{0}\" font-size=\"{1}\"", new object[] { font.FontFamily.Name, font.Size }));
             // Only bold and italic are carried over; underline and strikeout are not written.
             if (font.Bold) { sb1.Append(" font-weight=\"bold\""); }
             if (font.Italic) { sb1.Append(" font-style=\"italic\""); }
             // Other brushes get no fill attribute, so the SVG default fill of black applies.
             if (brush is SolidBrush)
             {
-                sb1.Append(string.Format(" fill=\"{0}\"",((SolidBrush)brush).Color.Name.ToString().ToLower()));
+                sb1.Append(string.Format(" fill=\"{0}\"",ToSvgColor(((SolidBrush)brush).Color)));
             }
             // Graphics.DrawString places the top of the text, while SVG places the baseline.
             // font.Size is added unscaled to y to approximate that offset.
-            sb1.Append(string.Format(" x=\"{0}\" y=\"{1}\"", new object[] { pt.X * factorX, pt.Y * factorY + font.Size }));
+            sb1.Append(string.Format(System.Globalization.CultureInfo.InvariantCulture, " x=\"{0}\" y=\"{1}\"", new object[] { pt.X * factorX, pt.Y * factorY + font.Size }));
             // SecurityElement.Escape replaces <, >, &, quotes and apostrophes so the text cannot
             // end the element early.
             writer.WriteLine(string.Format("<text {0}>{1}</text>", new object[] { sb1.ToString(), System.Security.SecurityElement.Escape(s) }));
+        }
+        private static string ToSvgColor(Color color)
+        {
+            // A fully transparent colour (for example Color.Transparent) fills nothing, as in GDI+.
+            if (color.A == 0) return "none";
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "#{0:x2}{1:x2}{2:x2}", color.R, color.G, color.B);
         }
         private float PointFactor(GraphicsUnit unit,float dpi)
         {
