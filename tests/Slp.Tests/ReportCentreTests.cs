@@ -625,6 +625,36 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Department totals with the first PLU in department 0: its production opens a row of
+		/// its own (the report is not lost).
+		/// </summary>
+		[Fact]
+		public void DepartmentTotalsBeginWithDepartmentZero()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				object[] aApples = new object[95], aPears = new object[95];
+				aApples[0] = 101;
+				aPears[0] = 102;
+				aApples[71] = 0;
+				aPears[71] = 2;
+				aApples[72] = aPears[72] = 1;
+				StoreRecords(client.GetTable(SlpDataTableId.PLU), aApples, aPears);
+				Store(client, SlpDataTableId.SYS_DEPT_TABLE_ID, 4, 0, 2);
+				StoreDailyProduction(client);
+				List<string> aTold = new List<string>();
+				List<string> aDepts = PrintedRows(main, "linkDeptGroupProd_LinkClicked", "linkDeptGroupProd", "DeptGroupForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { " |500|2|100", " |250|1|40", "Total|750|3|140" }, aDepts);
+			});
+		}
+
+		/// <summary>
 		/// The image list lists an image stored without its picture beside one with a picture,
 		/// and prints them under its title when a printer is installed.
 		/// </summary>
