@@ -775,6 +775,34 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// VAT Totals with a summed field first and the PLU before the VAT amount: every summed
+		/// field is totalled under its own column.
+		/// </summary>
+		[Fact]
+		public void VatTotalsSumTheFieldsAfterThePlu()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				DateTime dtNine = DateTime.Today.AddHours(9);
+				StoreRecords(client.GetProdTable(SlpProdTableId.VAT_TOTAL_TABLE_ID), new object[] { 1, dtNine, 1, 101, 1700, 351, 51, 300 },
+					new object[] { 2, dtNine, 1, 102, 1700, 117, 17, 100 });
+				SlpArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aVatTotalFields.m_aFields;
+				aFields.Clear();
+				aFields.AddRange(new[] { Field(5, "Amount", true, 1), Field(3, "PLU", false, 2), Field(6, "VAT Amount", true, 3), Field(7, "Net Amount", true, 4) });
+				List<string> aTold = new List<string>();
+				List<string> aRows = PrintedRows(main, "linkVatTotal_LinkClicked", "linkVatTotal", "VatTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(3, aRows.Count);
+				Assert.Equal("Total|468||68|400", aRows[2]);
+			});
+		}
+
+		/// <summary>
 		/// Export writes a report's rows and total to the file chosen, on a fresh site's report
 		/// fields: the markdown PLUs totalled by PLU, the drawer openings counted.
 		/// </summary>
