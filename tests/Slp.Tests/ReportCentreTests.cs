@@ -991,5 +991,40 @@ namespace Slp.Tests
 				Assert.StartsWith("Local,12.34,-3.00,", aLines[1]);
 			});
 		}
+
+		/// <summary>
+		/// Paid In/Out exports one row a scale, its last log record of the day, though the scale
+		/// logged several times, and each row has a value under each heading.
+		/// </summary>
+		[Fact]
+		public void PaidInOutExportsOneRowAScale()
+		{
+			string sFile = Path.Combine(m_sFolder, "paid.txt");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				object[] aEarly = new object[109], aLate = new object[109];
+				aEarly[0] = 1;
+				aLate[0] = 2;
+				aEarly[2] = aLate[2] = 1;
+				aEarly[7] = 1000;
+				aLate[7] = 1234;
+				aLate[11] = -300;
+				aEarly[60] = aEarly[61] = DateTime.Today.AddHours(9);
+				aLate[60] = aLate[61] = DateTime.Today.AddHours(10);
+				StoreRecords(client.GetProdTable(SlpProdTableId.ProductionLog), aEarly, aLate);
+				List<string> aTold = new List<string>();
+				Export(main, "linkPaidInOut_LinkClicked", "linkPaidInOut", "PaidInOutForm", sFile, aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				string[] aLines = File.ReadAllLines(sFile);
+				Assert.Equal(2, aLines.Length);
+				Assert.StartsWith("Local,12.34,-3.00,", aLines[1]);
+				Assert.Equal(aLines[0].Split(',').Length, aLines[1].Split(',').Length);
+			});
+		}
 	}
 }
