@@ -638,6 +638,45 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A new NET keyboard with a key drawn in it takes the keys of a stored keyboard through
+		/// Copy From Keyboard: the copy deleted the drawn key's new row while it went through the
+		/// key rows, and stopped with "Collection was modified".
+		/// </summary>
+		[Fact]
+		public void NetKeyboardWithADrawnKeyCopiesAnotherKeyboard()
+		{
+			List<string> aCopied = null;
+			OnNewNetKeyboard((driver, editor) =>
+			{
+				DrawKey(editor, 6, 6);
+				SetKeyText(driver, editor, "Apple");
+			});
+			// A second new keyboard, on the same site
+			OnPresetScreen("NET Preset Keyboard", "SelectNet4KeyboardType", (driver, type) =>
+			{
+				driver.On("EditNet4Preset", editor =>
+				{
+					DrawKey(editor, 56, 6);
+					SetKeyText(driver, editor, "Pear");
+					driver.On("SelectNet4TableKbd", list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						control.SelectItem(0);
+						control.buttonSelect.PerformClick();
+					});
+					Click(editor, "buttonCopyFromKeyboard");
+					Pump(300);
+					aCopied = Private<DataTable>(editor, "m_datatablePresetKey").Select().Select(r => Convert.ToString(r[16])).ToList();
+					Click(editor, "buttonSave");
+					Click(editor, "buttonBack");
+				});
+				driver.On("SelectNet4TableKbd", list => Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick());
+				Click(type, "button1");
+			}, (main, driver) => { });
+			Assert.Equal(new[] { "Apple" }, aCopied);
+		}
+
+		/// <summary>
 		/// Gives the NET keyboard editor's area a default layout key for group 1's PLUs and ticks
 		/// "Automated key layout" (which asks to take the default layout).
 		/// </summary>
