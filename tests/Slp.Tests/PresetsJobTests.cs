@@ -677,6 +677,33 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A NET keyboard's main area dragged down to 600 and saved while the layout window is
+		/// scrolled is stored at 600: the save stored the position less the scroll distance.
+		/// </summary>
+		[Fact]
+		public void NetKeyboardAreaSavedScrolledIsStoredWhereDragged()
+		{
+			object nStoredY = null;
+			OnNewNetKeyboard((driver, editor) =>
+			{
+				driver.On("Net4PresetLocation", location =>
+				{
+					// The main area dragged down, out of sight; the window scrolled 100 down
+					Private<Control>(location, "panelMain").Top = 600;
+					Private<Panel>(location, "panelArea").AutoScrollPosition = new System.Drawing.Point(0, 100);
+					driver.m_aAnswers.Enqueue(DialogResult.Yes);
+					Click(location, "buttonClose");
+					Assert.Single(driver.m_aBoxTexts);
+					driver.m_aBoxTexts.Clear();
+				});
+				Click(editor, "buttonLocation");
+				Pump(300);
+				nStoredY = Private<DataRow>(editor, "m_rowConfigMain")[4];
+			});
+			Assert.Equal(600, Convert.ToInt32(nStoredY));
+		}
+
+		/// <summary>
 		/// Gives the NET keyboard editor's area a default layout key for group 1's PLUs and ticks
 		/// "Automated key layout" (which asks to take the default layout).
 		/// </summary>
