@@ -224,6 +224,63 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Tables > Lookup Data: a value edited to another number moves there, and its old
+		/// number is no longer listed or stored.
+		/// </summary>
+		[Fact]
+		public void ALookupValueGivenAnotherNumberMovesThere()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				List<string> aListed = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectLookup", list =>
+					{
+						driver.On("SelectLookupData", values =>
+						{
+							SelectionListControl control = Private<SelectionListControl>(values, "selectionList");
+							for (int i = 1; i <= 2; i++)
+							{
+								string sText = "1." + i;
+								driver.On("EditLookupData", entry =>
+								{
+									Private<TextBox>(entry, "textBoxText").Text = sText;
+									Press(entry, ButtonEx.ButtonTypes.OK);
+								});
+								control.buttonAdd.PerformClick();
+								Pump(300);
+							}
+							driver.On("EditLookupData", entry =>
+							{
+								Private<NumTextBoxCtrl>(entry, "numTextNo").NumValue = 3;
+								Press(entry, ButtonEx.ButtonTypes.OK);
+							});
+							control.SelectItem(1);
+							control.buttonEdit.PerformClick();
+							Pump(300);
+							aListed = TestHelpers.Listed(control.listItem);
+							values.Close();
+						});
+						Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+						Pump(300);
+						list.Close();
+					});
+					Choose(main, "Data/Tables/Lookup Data");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { "1|1.1", "3|1.2" }, aListed);
+				Assert.Equal(new[] { "1|1|1.1", "1|3|1.2" }, Rows(client, SlpDataTableId.SLP_DATA_LOOKUP).Rows.Cast<DataRow>()
+					.Select(r => r[0] + "|" + r[1] + "|" + r[2]).OrderBy(t => t));
+			});
+		}
+
+		/// <summary>
 		/// Data > Promotion Message: the message number given is stored and shown when the
 		/// promotion message is opened again.
 		/// </summary>
