@@ -397,6 +397,43 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Promotion Message: a free message found by typing in Browse's search box and
+		/// chosen there is the one the promotion message takes.
+		/// </summary>
+		[Fact]
+		public void AFreeMessageFoundBySearchIsTheOneChosen()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.SQL_TABLE_002, 4, 1, 2, 3);
+				int nChosen = 0;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("EditPromoMsg", promo =>
+					{
+						driver.On("SelectTableMsg", list =>
+						{
+							Private<TextBox>(list, "textBoxName").Text = "Record 3";
+							SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+							control.SelectItem(0);
+							control.buttonSelect.PerformClick();
+						});
+						Click(promo, "buttonBrowse");
+						nChosen = Private<NumTextBoxCtrl>(promo, "numTextMsgNo").NumValue;
+						Click(promo, "buttonCancel");
+					});
+					Choose(main, "Data/Promotion Message");
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(3, nChosen);
+			});
+		}
+
+		/// <summary>
 		/// Data > Tables > Scroll Messages: a message added is stored with its text speeds and
 		/// the editor closes.
 		/// </summary>
