@@ -113,6 +113,49 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A first-run flag file (FirstTime.slp in the start folder) that is empty counts as a
+		/// first run: the first-time setup shows, the administrator is logged on and the main
+		/// window made, and the file then says FALSE.
+		/// </summary>
+		[Fact]
+		public void AnEmptyFirstRunFileStillLetsTheAdministratorLogOn()
+		{
+			string sFlagFile = Path.Combine(Directory.GetCurrentDirectory(), "FirstTime.slp");
+			File.WriteAllText(sFlagFile, string.Empty);
+			try
+			{
+				OnWindowThread(() =>
+				{
+					SlpErrCode nErr;
+					SlpClient client = StartToLicenceCheck(out nErr);
+					Assert.Equal(SlpErrCode.ERR_NONE, client.PutSetupObject(SlpSetupType.Users, new SlpUsers()));
+					SlpMainForm form;
+					List<string> aShown;
+					using (Driver driver = new Driver(null))
+					{
+						driver.On("FirstTimeSetup", setup => setup.Close());
+						driver.On("NotifyNoServer", notify => Click(notify, "buttonClose"));
+						nErr = Program.LogOnAndOpenMainWindow(client, SlpUsers.ADMINISTRATOR, string.Empty, -99, out form);
+						aShown = driver.m_aShown;
+					}
+					if (form != null)
+					{
+						form.Dispose();
+					}
+					client.Shutdown();
+
+					Assert.Equal(SlpErrCode.ERR_NONE, nErr);
+					Assert.Equal(new[] { "FirstTimeSetup" }, aShown);
+				});
+				Assert.Equal(new[] { "FALSE" }, File.ReadAllLines(sFlagFile));
+			}
+			finally
+			{
+				File.Delete(sFlagFile);
+			}
+		}
+
+		/// <summary>
 		/// The menu entries: the path of menu texts, the screen it opens (the first window that
 		/// appears), the table whose records the screen lists (0: none) and the scale model the
 		/// database needs a scale of (-1: none).
