@@ -722,6 +722,58 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Setup Utility > Save Selected Setup pressed a second time on the file chosen, without
+		/// choosing it again, replaces what the first save wrote: Load Selected Setup brings back the
+		/// setup of the second save.
+		/// </summary>
+		[Fact]
+		public void ASecondSaveToTheSameFileIsTheOneLoadedBack()
+		{
+			string sFile = Path.Combine(m_sFolder, "site.sit");
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 33);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						Action<string> menu = sName => setup.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic)
+							.Invoke(setup, new object[] { null, EventArgs.Empty });
+						driver.On("ImportOrExportSetup", dialog =>
+						{
+							ChooseFile(driver, sFile);
+							Click(dialog, "btBrowse");
+							Pump(300);
+							foreach (CheckBox box in Private<TabPage>(dialog, "tabPageSaveToFile").Controls.OfType<CheckBox>())
+							{
+								box.Checked = box.Enabled;
+							}
+							Click(dialog, "btSave2File");
+							Pump(300);
+							ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 55);
+							Click(dialog, "btSave2File");
+							Pump(300);
+							dialog.Close();
+						});
+						menu("menuSaveSelectedSetup_Click");
+						ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 44);
+						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageLoadFromFile", "btLoadFromFile"));
+						menu("menuLoadSelectedSetup_Click");
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(55, Setup<SlpGeneralSetup>(NewClient(), SlpSetupType.GeneralSetup).m_nEventLogKeepDays);
+			});
+		}
+
+		/// <summary>
 		/// The welcome dialog's defaults save the port it names.
 		/// </summary>
 		[Fact]
