@@ -108,6 +108,33 @@ namespace Slp.Tests
 		}
 
 		[Fact]
+		public void MissingAnswerFileEndsWithStatus9()
+		{
+			string folder = Folder();
+			string root = Path.Combine(Path.GetTempPath(), "indicator-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(root);
+			int port = FreePort();
+			// With --scale the stand-in writes no answer files, as a terminal that never answers
+			System.Diagnostics.Process ftp = StartStandIn(root, port, "--scale");
+			try
+			{
+				File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
+
+				System.Threading.Tasks.Task<FtpOperateThreadRes> run = System.Threading.Tasks.Task.Run(
+					() => new FtpOperateThread().DoAction(Indicator("IndSilent", port), Para(TeltavikDriver.Process.upload, "items.csv")));
+				Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the wait for the answer file never ended");
+				Assert.Equal(9, run.Result.sts);
+				Assert.False(run.Result.isScaleSuccess);
+				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(root, "ITEMCSV.TXT")));
+			}
+			finally
+			{
+				ftp.Kill();
+				Directory.Delete(root, true);
+			}
+		}
+
+		[Fact]
 		public void RefusedConnectionEndsWithStatus9AfterTheRetries()
 		{
 			string folder = Folder();
