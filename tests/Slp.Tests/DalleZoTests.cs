@@ -93,6 +93,34 @@ namespace Slp.Tests
 		}
 
 		[Fact]
+		public void PortInUseIsLoggedAndEndsTheListener()
+		{
+			global::DalleZo.DalleZo service = NewService();
+			ApplicationSettingsBase settings = Settings();
+			// The address the service listens on: the last IPv4 address DNS gives for the host
+			IPAddress host = null;
+			foreach (IPAddress ip in Dns.GetHostEntry(Dns.GetHostName()).AddressList)
+				if (ip.AddressFamily == AddressFamily.InterNetwork) host = ip;
+			TcpListener other = new TcpListener(host, 0);
+			other.Start();
+			object oldPort = settings["PORT"];
+			string log = Path.Combine(EntryAssembly.Folder(typeof(ClientHandler).Assembly), (string)settings["LOG_FILENAME"]);
+			long nLogged = File.Exists(log) ? new FileInfo(log).Length : 0;
+			try
+			{
+				settings["PORT"] = ((IPEndPoint)other.LocalEndpoint).Port;
+				// Run here rather than on the service's thread, where an escaping exception ends the process
+				typeof(global::DalleZo.DalleZo).GetMethod("ServerListen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
+				Assert.Contains("ServerListen:", File.ReadAllText(log, Encoding.Default).Substring((int)nLogged));
+			}
+			finally
+			{
+				settings["PORT"] = oldPort;
+				other.Stop();
+			}
+		}
+
+		[Fact]
 		public void StopClosesEveryConnection()
 		{
 			global::DalleZo.DalleZo service = NewService();
