@@ -937,6 +937,37 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// The UNI-7 list sorted by scale name (Z to A) takes a preset on each scale's combo: each
+		/// goes to the scale named beside it. The list reloaded its scales in setup order after the
+		/// first assignment while the names stayed sorted, so the second went to the first's scale.
+		/// </summary>
+		[Fact]
+		public void Uni7PresetsChosenInAListSortedByNameGoToTheirScales()
+		{
+			List<int> aShown = null;
+			OnPresetScreen("UNI-7 Presets", "AssignUni7Presets", (driver, list) =>
+			{
+				CallHandler(list, "labelScale_Click", list, EventArgs.Empty);
+				CallHandler(list, "labelScale_Click", list, EventArgs.Empty);
+				ArrayList aCombos = Private<ArrayList>(list, "m_aScaleKbdCtrls");
+				((ComboBox)aCombos[0]).SelectedIndex = 1;
+				((ComboBox)aCombos[1]).SelectedIndex = 2;
+				list.Close();
+			}, (main, driver) =>
+			{
+				Store(main.m_SlpClient, SlpDataTableId.TBL_UNI7_PRESETS, 1, 1, 2);
+				AddScales(main.m_SlpClient, SlpScaleModel.UNI_7, 1, 2);
+			});
+			OnPresetScreen("UNI-7 Presets", "AssignUni7Presets", (driver, list) =>
+			{
+				aShown = Private<ArrayList>(list, "m_aScaleKbdCtrls").Cast<ComboBox>().Select(c => c.SelectedIndex).ToList();
+				list.Close();
+			}, (main, driver) => { });
+			// Scale 2 was listed first and took the first preset; Scale 1 took the second.
+			Assert.Equal(new[] { 2, 1 }, aShown);
+		}
+
+		/// <summary>
 		/// A WM-AI memo preset chosen for a Daiichi and a Unified scale in its Assign list is held by
 		/// both scales: the list deletes it on the scales before it assigns it, and the assignment
 		/// sent it to none.
