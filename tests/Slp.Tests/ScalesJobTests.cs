@@ -403,6 +403,54 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A WM-Nano tray transferred to the other WM-Nano scale and then deleted in the same list
+		/// is gone from the first scale and kept by the second: the list still held the rows of the
+		/// table read before the transfer, so the delete threw.
+		/// </summary>
+		[Fact]
+		public void WmNanoTrayDeletedAfterATransferStaysOnTheOtherScale()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				using (Driver driver = new Driver(main))
+				{
+					AddScales(main, driver, new[] { SlpScaleModel.WM_NANO_BATCH, SlpScaleModel.WM_NANO_BATCH }, "", "");
+					ChooseScales(driver, 0);
+					driver.On("SelectWMMICROTrays", list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						driver.On("EditWMMICROTray", editor =>
+						{
+							Private<TextBox>(editor, "textName").Text = "Tray A";
+							Click(editor, "buttonOk");
+						});
+						control.buttonAdd.PerformClick();
+						Pump(300);
+						driver.On("SelectWMNANOTrayTransfer", transfer =>
+						{
+							Click(transfer, "buttonSelectAll");
+							Press(transfer, ButtonEx.ButtonTypes.OK);
+						});
+						Click(list, "buttonTransfer");
+						Pump(300);
+						control.SelectItem(0);
+						control.buttonDelete.PerformClick();
+						Pump(300);
+						list.Close();
+					});
+					ScreenJobsTests.Choose(main, "Scales/WM-Nano Tray");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.Equal(new[] { 2 }, Rows(client, SlpDataTableId.TABLE_WM_MICRO_TRAY).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[1])));
+			});
+		}
+
+		/// <summary>
 		/// Receive Setup Data offers the setup data (all parameters), as its first-commit screen
 		/// does, and brings back the setup the scale was sent when the scale setup was saved.
 		/// </summary>
