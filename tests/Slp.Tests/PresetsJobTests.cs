@@ -364,6 +364,46 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A UNI-3 preset whose blank keys are not stored (as an import leaves it) opens with its
+		/// stored keys in their slots: it had only as many slots as stored keys, so a key in a later
+		/// slot was dropped.
+		/// </summary>
+		[Fact]
+		public void Uni3PresetWithBlankKeysUnstoredOpensWithItsKeys()
+		{
+			List<int> aSlots = null;
+			OnPresetScreen("UNI-3 Presets", "AssignUni3Presets", "EditUni3Preset", (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textName").Text = "Fruit U3";
+				Click(editor, "buttonOK");
+			}, (driver, control) => { });
+			OnPresetScreen("UNI-3 Presets", "AssignUni3Presets", (driver, list) =>
+			{
+				SelectionListControl control = Private<SelectionListControl>(list, "selectionListKeyboards");
+				control.SelectItem(0);
+				driver.On("EditUni3Preset", editor =>
+				{
+					ArrayList aRows = ((EditUni3Preset)editor).m_aPresetKeyRows;
+					aSlots = Enumerable.Range(0, aRows.Count).Where(i => aRows[i] != null).ToList();
+					editor.Close();
+				});
+				control.buttonEdit.PerformClick();
+				Pump(300);
+				list.Close();
+			}, (main, driver) =>
+			{
+				SlpDbTable table;
+				DataTable rows = Rows(main.m_SlpClient, SlpDataTableId.UNI3_PRESET_KEY_TABLE, out table);
+				foreach (DataRow row in rows.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r[3]) != 1 && Convert.ToInt32(r[3]) != 130).ToList())
+				{
+					row.Delete();
+				}
+				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+			});
+			Assert.Equal(new[] { 1, 130 }, aSlots);
+		}
+
+		/// <summary>
 		/// A new UNI-3 bench preset is stored with its self-service keys, opens again with them, and
 		/// the scale holds them: they were sent under another table id than stored, so none went.
 		/// </summary>
