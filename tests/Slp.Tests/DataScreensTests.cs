@@ -116,6 +116,59 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Setup Utility > Scale Configuration > Cassette Fields: a field of a meaning of its own
+		/// (an id above LABEL_NEW_FIELDS) edited and taken with OK keeps its id.
+		/// </summary>
+		[Fact]
+		public void ACassetteFieldOfItsOwnKeepsItsIdWhenEdited()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				int nId = (int)CONFIG_FIELDS.LABEL_NEW_FIELDS + 1;
+				ChangeSetup<SlpSetupScaleConfigList>(client, SlpSetupType.ScaleConfig, configs =>
+				{
+					SlpSetupScaleConfig config = new SlpSetupScaleConfig();
+					config.m_aCassetteFields.m_aFields.Add(Field(nId, "Lot", true));
+					configs.m_aScaleConfigSetups.Add(config);
+				});
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SetupUtility", setup =>
+					{
+						driver.On("SelectScaleConfigSetup", configs =>
+						{
+							driver.On("EditCassetteFields", fields =>
+							{
+								SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
+								driver.On("EditCassetteFieldDef", def => Click(def, "buttonOK"));
+								list.SelectItem(0);
+								list.buttonEdit.PerformClick();
+								Pump(200);
+								fields.Close();
+							});
+							SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
+							rows.SelectItem(7);
+							rows.buttonEdit.PerformClick();
+							Pump(200);
+							configs.Close();
+						});
+						OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
+						setup.Close();
+					});
+					Choose(main, "File/Setup Utility");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				SlpSetupScaleConfig stored = (SlpSetupScaleConfig)Setup<SlpSetupScaleConfigList>(NewClient(), SlpSetupType.ScaleConfig).m_aScaleConfigSetups[0];
+				Assert.Equal(nId, stored.m_aCassetteFields.m_aFields.Cast<SlpField>().Single().m_nId);
+			});
+		}
+
+		/// <summary>
 		/// Setup Utility > Scale Configuration > Cassette Comms Data: two cassette fields of
 		/// meanings the field editor gives (Baudrate, MAC address) put in the used list reopen
 		/// as themselves, not as fillers.
