@@ -548,6 +548,64 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Tables > Label Batches: an item of a stored batch whose PLU no longer exists,
+		/// changed to a stored PLU, is listed with that PLU.
+		/// </summary>
+		[Fact]
+		public void ALabelBatchItemOfAMissingPluTakesAStoredOne()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 1);
+				SlpDbTable table;
+				DataTable batches = Rows(client, SlpDataTableId.LabelBatchStore, out table);
+				DataRow batch = batches.NewRow();
+				table.SetDefaults(batch, 1);
+				table.SetValue(batch, 2, "5");
+				table.SetValue(batch, 3, "2");
+				batches.Rows.Add(batch);
+				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(batches));
+				List<string> aListed = null;
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("SelectTableLabelBatch", list =>
+					{
+						SelectionListControl control = Private<SelectionListControl>(list, "selectionList");
+						driver.On("EditLabelBatch", editor =>
+						{
+							ListView items = Private<ListView>(editor, "listPlu");
+							items.Items[0].Selected = true;
+							driver.On("SelectLabelBatchPlu", item =>
+							{
+								Private<NumTextBoxCtrl>(item, "numTextPluNo").NumValue = 1;
+								Press(item, ButtonEx.ButtonTypes.OK);
+							});
+							Click(editor, "buttonEdit");
+							Pump(300);
+							aListed = TestHelpers.Listed(items);
+							driver.m_aAnswers.Enqueue(DialogResult.No);
+							Click(editor, "buttonClose");
+						});
+						control.SelectItem(0);
+						control.buttonEdit.PerformClick();
+						Pump(300);
+						list.Close();
+					});
+					Choose(main, "Data/Tables/Label Batches");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				Assert.NotNull(aListed);
+				Assert.StartsWith("1|2|", Assert.Single(aListed));
+				Assert.Equal(4, aListed[0].Split('|').Length);
+			});
+		}
+
+		/// <summary>
 		/// Data > PLU: a PLU's nutrients typed in its nutrition editor are stored, and an odd
 		/// tare typed in the PLU editor is refused with one message.
 		/// </summary>
