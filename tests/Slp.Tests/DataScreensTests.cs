@@ -667,6 +667,48 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > PLU: saving the nutrients of a PLU that has them already keeps its stored
+		/// nutrition flag.
+		/// </summary>
+		[Fact]
+		public void SavingStoredNutrientsKeepsThePlusNutritionFlag()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				Store(client, SlpDataTableId.PLUS, 0, 1);
+				Store(client, SlpDataTableId.NUTRITION, 0, 1);
+				using (Driver driver = new Driver(main))
+				{
+					driver.On("PluListForm", list =>
+					{
+						All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 1;
+						driver.On("EditNutritionNZ", nutrition =>
+						{
+							Private<TextBox>(nutrition, "textServeSize").Text = "150";
+							Click(nutrition, "buttonSave");
+							Click(nutrition, "buttonClose");
+						});
+						Click(list, "buttonNutr");
+						Pump(300);
+						list.Close();
+					});
+					Choose(main, "Data/PLU");
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+
+				SlpDbTable table;
+				DataRow row = Rows(client, SlpDataTableId.PLUS, out table).Rows.Cast<DataRow>().Single();
+				Assert.Equal(0, table.GetNumericValue(row, (int)PluItems.NUTRITION_INFO));
+				row = Rows(client, SlpDataTableId.NUTRITION, out table).Rows.Cast<DataRow>().Single();
+				Assert.Equal("150", table.GetStringValue(row, (int)NutritionItems.SERVE_SIZE));
+			});
+		}
+
+		/// <summary>
 		/// Data > PLU: an odd tare is refused when its box is left (the box keeps the focus, so
 		/// it is not saved), an even one is saved.
 		/// </summary>
