@@ -431,6 +431,44 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A PLU import layout whose From box is left empty is refused on OK with the editor's
+		/// message, and the editor stays open.
+		/// </summary>
+		[Fact]
+		public void AnEmptyFromBoxOfAPluImportLayoutIsRefused()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				bool bStaysOpen = false;
+				List<string> aBoxTexts;
+				using (Driver driver = new Driver(main))
+				{
+					InSetupUtility(main, driver, SetupUtilMenu.PluImportSetup, "SelectPluImportSetup", list =>
+					{
+						driver.On("SetupPluImport", layout =>
+						{
+							All(layout).OfType<NumTextBox>().First(c => "UnFixFrom".Equals(c.Tag)).Text = "";
+							Click(layout, "buttonOK");
+							Pump(300);
+							bStaysOpen = layout.Visible;
+							Click(layout, "buttonCancel");
+						});
+						Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+						Pump(300);
+						list.Close();
+					});
+					aBoxTexts = driver.m_aBoxTexts;
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.True(bStaysOpen, "the layout editor closed");
+				Assert.Contains(aBoxTexts, t => t.Contains("invalid"));
+			});
+		}
+
+		/// <summary>
 		/// A department record stored after File > Database Utilities' backup is gone after its
 		/// restore.
 		/// </summary>
