@@ -247,6 +247,42 @@ namespace Slp.Tests
 			Assert.False(bHostSave, "Save enabled for the host PLU 5401");
 		}
 
+		/// <summary>
+		/// Text pasted into a PLU's description with a leading line break starts a new line; the
+		/// line typed before it keeps its own text once.
+		/// </summary>
+		[Fact]
+		public void TextPastedAfterALineBreakLeavesTheTypedLineAsItWas()
+		{
+			string sText = null;
+			OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				using (PluListForm list = new PluListForm())
+				{
+					list.m_SlpClient = client;
+					list.m_tablePlus = client.GetTable(SlpDataTableId.PLUS);
+					list.m_tablePresetConfig = client.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
+					list.m_tablePresetKey = client.GetTable(SlpDataTableId.dn_scpreset_key);
+					list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
+					list.m_tableDefLayoutAssign = client.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
+					list.Show();
+					Application.DoEvents();
+					WithEditor(Private<Button>(list, "buttonAdd"), editor =>
+					{
+						DescTextBox desc = Private<DescTextBox>(editor, "descTextBox1");
+						TypeText(desc, "Red");
+						desc.m_DescText.InsertText("\r\nApples");
+						sText = SlpDescTextUtils.GetAsText(desc.DescText);
+						Click(editor, "buttonSave");
+						Click(editor, "buttonClose");
+					});
+					list.Close();
+				}
+			});
+			Assert.Equal("Red\r\nApples", sText.TrimEnd());
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
