@@ -4,7 +4,7 @@ namespace Teltavik.Slp.Common
 {
 	/// <summary>
 	/// The product's common message box. The first commit only names it in a using alias
-	/// (EditPlu.4.cs) and calls none of its members, so it has none yet.
+	/// (EditPlu.RefreshDisplay.cs) and calls none of its members, so it has none yet.
 	/// </summary>
 	public static class MessageBoxDX
 	{

@@ -175,7 +175,7 @@ namespace Teltavik.Slp.Setup
 		SQL_TABLE_151 = 151,
 		SQL_TABLE_169 = 169,
 		SQL_TABLE_171 = 171,
-		SQL_TABLE_112 = 112,	// promotions (data permission 112 gates them; EditGeneralSetup.9, EditPlu.7)
+		SQL_TABLE_112 = 112,	// promotions (data permission 112 gates them; EditGeneralSetup.Events, EditPlu.Commands)
 		PROMO_PLUS = SQL_TABLE_112,
 		DB_PROMOTION_TABLE = SQL_TABLE_112,
 		SLPTBL_PROMOTIONPRICE = SQL_TABLE_112,

@@ -25,11 +25,11 @@ namespace Teltavik.Slp.Setup
 		InitializeGroupSettings = 16,
 		Nutrition_USA = 17,
 		NutrPreR365CostaRica = 18,
-		ApplyPluImage = 19,	// setting 19, PLU images (EditPlu.9)
+		ApplyPluImage = 19,	// setting 19, PLU images (EditPlu.Images)
 		CN_SETTING_SIMPLIFIED_CHINESE = 20,
 		RU_DISABLE_BRAND = 21,
 		ENABLE_USB_TRANSFER_FUNCTIONS = 22,
-		LabelFormatFromDBSetting = 23,	// setting 23 (EditPlu.7)
+		LabelFormatFromDBSetting = 23,	// setting 23 (EditPlu.Commands)
 		ENABLE_STARTUP_RECEIVE = 24,
 		SlpSet_CampaignDayOfWeek3 = 25,
 		SlpSet_CampaignDayOfWeek = 26,
@@ -51,7 +51,7 @@ namespace Teltavik.Slp.Setup
 		PLU_LINK_ID = 42,
 		m_bShowSalesMode = 43,
 		m_bShowDecMarkOfPrice = 44,
-		UseDefaultLabelField = 45,	// setting 45 (EditPlu.7)
+		UseDefaultLabelField = 45,	// setting 45 (EditPlu.Commands)
 		SLP_BUSINESS_DAY_SEL = 46,
 		PRESET_KEY_AUTO_ASSIGN = 47,	// setting 47 (SlpSetupData): named here for its title in General Settings
 		COMMS_ENABLE_USA_8_PLU_RECORDS = 48,
