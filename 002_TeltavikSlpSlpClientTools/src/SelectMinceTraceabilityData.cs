@@ -313,7 +313,7 @@ namespace Teltavik.Slp.SlpClientTools
 
             try
             {
-                MinceTraceabili minceTraceabilityView = new MinceTraceabili();
+                MinceTraceability minceTraceabilityView = new MinceTraceability();
                 minceTraceabilityView.m_SlpClient = this.m_SlpClient;
                 // A null MdiParent casts to null and the view opens modally. A parent that is not
                 // an IParentForm throws here.

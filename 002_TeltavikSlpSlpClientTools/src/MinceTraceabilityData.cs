@@ -12,7 +12,7 @@ namespace Teltavik.Slp.SlpClientTools
     /// <summary>
     /// Shows lot traceability rows: lot number, date, time and up to twelve lot codes.
     /// </summary>
-    public class MinceTraceabiliData : BaseGenerator
+    public class MinceTraceabilityData : BaseGenerator
     {
         /// <summary>
         /// Fills m_aFields with 15 null placeholders; only the number of entries is used here,
@@ -26,7 +26,7 @@ namespace Teltavik.Slp.SlpClientTools
         public bool isScaleCheck;
         public bool isDateCheck;
 
-        public MinceTraceabiliData(SlpClient slp_client):base(slp_client)
+        public MinceTraceabilityData(SlpClient slp_client):base(slp_client)
         {
             //初始化m_aFields
             m_aFields = new System.Collections.ArrayList();

@@ -15,7 +15,7 @@ using Teltavik.Slp.Utils;
 
 namespace Teltavik.Slp.SlpClientTools
 {
-    public class MinceTraceabili : FormEx
+    public class MinceTraceability : FormEx
     {
         private GroupBoxEx groupToal;
         private LabelTitleEx label2;
@@ -42,7 +42,7 @@ namespace Teltavik.Slp.SlpClientTools
         private TextBox txbLotNoFor;
         private TextBox txbLotNoTo;
         private int iCheckData;
-        private MinceTraceabiliData _total;
+        private MinceTraceabilityData _total;
         private ArrayList m_aFieldNameList;
         private ButtonEx buttonSetup;
         private ButtonEx buttonPrint;
@@ -54,7 +54,7 @@ namespace Teltavik.Slp.SlpClientTools
         private string m_sTitle;
         private DataGridViewPrinter MyDataGridViewPrinter;
 
-        public MinceTraceabili()
+        public MinceTraceability()
         {
             InitializeComponent();
             ResourceManage.ChangeControlText(this.Controls);
@@ -77,7 +77,7 @@ namespace Teltavik.Slp.SlpClientTools
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MinceTraceabili));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MinceTraceability));
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             groupToal = new Teltavik.Slp.UI.WinControls.GroupBoxEx();
@@ -373,7 +373,7 @@ namespace Teltavik.Slp.SlpClientTools
             //
             MyPrintDocument.PrintPage += new PrintPageEventHandler(this.MyPrintDocument_PrintPage);
             // 
-            // MinceTraceabili
+            // MinceTraceability
             // 
             ClientSize = new System.Drawing.Size(749, 667);
             Controls.Add(dataGridView1);
@@ -390,11 +390,11 @@ namespace Teltavik.Slp.SlpClientTools
             KeyPreview = true;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "MinceTraceabili";
+            Name = "MinceTraceability";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Mince Traceability Data";
-            Load += new EventHandler(this.MinceTraceabiliData_Load);
+            Load += new EventHandler(this.MinceTraceabilityData_Load);
             groupToal.ResumeLayout(false);
             groupToal.PerformLayout();
             groupBox1.ResumeLayout(false);
@@ -428,11 +428,11 @@ namespace Teltavik.Slp.SlpClientTools
             this.InitPreview();
         }
 
-        private void MinceTraceabiliData_Load(object sender, EventArgs e)
+        private void MinceTraceabilityData_Load(object sender, EventArgs e)
         {
             this.FillScaleComb();
 
-            _total = new MinceTraceabiliData(m_SlpClient);
+            _total = new MinceTraceabilityData(m_SlpClient);
 
             previewControl1.m_bPageSetting = _total.GetPageSettingLandscapeValue();
             previewControl1.PageSettingSetup();
@@ -470,14 +470,14 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 if (!radioAllLine.Checked)
                 {
-                    MinceTraceabiliData.iFieldCount = 9;
+                    MinceTraceabilityData.iFieldCount = 9;
                 }
                 else
                 {
-                    MinceTraceabiliData.iFieldCount = 15;
+                    MinceTraceabilityData.iFieldCount = 15;
                 }
 
-                _total = new MinceTraceabiliData(m_SlpClient);
+                _total = new MinceTraceabilityData(m_SlpClient);
 
                 if (radioAllLine.Checked)
                 {
