@@ -71,40 +71,13 @@ namespace Slp.Tests
 				});
 				List<string> aListed = null;
 				bool bEnableShown = true;
-				using (Driver driver = new Driver(main))
+				EditFirstCassetteField(main, list => aListed = list.listItem.Items.Cast<ListViewItem>().Select(i => i.Text).ToList(), def =>
 				{
-					driver.On("SetupUtility", setup =>
-					{
-						driver.On("SelectScaleConfigSetup", configs =>
-						{
-							driver.On("EditCassetteFields", fields =>
-							{
-								SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
-								aListed = list.listItem.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
-								driver.On("EditCassetteFieldDef", def =>
-								{
-									CheckBox enable = Private<CheckBox>(def, "checkBoxEnable");
-									bEnableShown = enable.Checked;
-									enable.Checked = true;
-									Click(def, "buttonOK");
-								});
-								list.SelectItem(0);
-								list.buttonEdit.PerformClick();
-								Pump(200);
-								fields.Close();
-							});
-							SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
-							rows.SelectItem(7);
-							rows.buttonEdit.PerformClick();
-							Pump(200);
-							configs.Close();
-						});
-						OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
-						setup.Close();
-					});
-					Choose(main, "File/Setup Utility");
-					Pump(300);
-				}
+					CheckBox enable = Private<CheckBox>(def, "checkBoxEnable");
+					bEnableShown = enable.Checked;
+					enable.Checked = true;
+					Click(def, "buttonOK");
+				});
 				main.Close();
 				client.Shutdown();
 
@@ -133,39 +106,49 @@ namespace Slp.Tests
 					config.m_aCassetteFields.m_aFields.Add(Field(nId, "Lot", true));
 					configs.m_aScaleConfigSetups.Add(config);
 				});
-				using (Driver driver = new Driver(main))
-				{
-					driver.On("SetupUtility", setup =>
-					{
-						driver.On("SelectScaleConfigSetup", configs =>
-						{
-							driver.On("EditCassetteFields", fields =>
-							{
-								SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
-								driver.On("EditCassetteFieldDef", def => Click(def, "buttonOK"));
-								list.SelectItem(0);
-								list.buttonEdit.PerformClick();
-								Pump(200);
-								fields.Close();
-							});
-							SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
-							rows.SelectItem(7);
-							rows.buttonEdit.PerformClick();
-							Pump(200);
-							configs.Close();
-						});
-						OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
-						setup.Close();
-					});
-					Choose(main, "File/Setup Utility");
-					Pump(300);
-				}
+				EditFirstCassetteField(main, list => { }, def => Click(def, "buttonOK"));
 				main.Close();
 				client.Shutdown();
 
 				SlpSetupScaleConfig stored = (SlpSetupScaleConfig)Setup<SlpSetupScaleConfigList>(NewClient(), SlpSetupType.ScaleConfig).m_aScaleConfigSetups[0];
 				Assert.Equal(nId, stored.m_aCassetteFields.m_aFields.Cast<SlpField>().Single().m_nId);
 			});
+		}
+
+		/// <summary>
+		/// Setup Utility > Scale Configuration, the first scale configuration's Cassette Fields:
+		/// the list is handed to onList, then its first field is edited and its editor handed to onDef.
+		/// </summary>
+		static void EditFirstCassetteField(SlpMainForm main, Action<SelectionListControl> onList, Action<Form> onDef)
+		{
+			using (Driver driver = new Driver(main))
+			{
+				driver.On("SetupUtility", setup =>
+				{
+					driver.On("SelectScaleConfigSetup", configs =>
+					{
+						driver.On("EditCassetteFields", fields =>
+						{
+							SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
+							onList(list);
+							driver.On("EditCassetteFieldDef", onDef);
+							list.SelectItem(0);
+							list.buttonEdit.PerformClick();
+							Pump(200);
+							fields.Close();
+						});
+						SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
+						rows.SelectItem(7);
+						rows.buttonEdit.PerformClick();
+						Pump(200);
+						configs.Close();
+					});
+					OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
+					setup.Close();
+				});
+				Choose(main, "File/Setup Utility");
+				Pump(300);
+			}
 		}
 
 		/// <summary>

@@ -112,16 +112,8 @@ namespace Slp.Tests
 			{
 				SlpClient client = Connect();
 				// Opened as the main window's PLU entry opens it.
-				using (PluListForm list = new PluListForm())
+				using (PluListForm list = ShowPluList(client))
 				{
-					list.m_SlpClient = client;
-					list.m_tablePlus = client.GetTable(SlpDataTableId.PLUS);
-					list.m_tablePresetConfig = client.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
-					list.m_tablePresetKey = client.GetTable(SlpDataTableId.dn_scpreset_key);
-					list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
-					list.m_tableDefLayoutAssign = client.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
-					list.Show();
-					Application.DoEvents();
 					PluListCtrl listCtrl = All(list).OfType<PluListCtrl>().Single();
 					Assert.Empty(listCtrl.m_aPluSummary);
 
@@ -248,6 +240,23 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// The PLU list shown with the tables it is given when the main window's PLU entry opens it.
+		/// </summary>
+		static PluListForm ShowPluList(SlpClient client)
+		{
+			PluListForm list = new PluListForm();
+			list.m_SlpClient = client;
+			list.m_tablePlus = client.GetTable(SlpDataTableId.PLUS);
+			list.m_tablePresetConfig = client.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
+			list.m_tablePresetKey = client.GetTable(SlpDataTableId.dn_scpreset_key);
+			list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
+			list.m_tableDefLayoutAssign = client.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
+			list.Show();
+			Application.DoEvents();
+			return list;
+		}
+
+		/// <summary>
 		/// Text pasted into a PLU's description with a leading line break starts a new line; the
 		/// line typed before it keeps its own text once.
 		/// </summary>
@@ -258,16 +267,8 @@ namespace Slp.Tests
 			OnWindowThread(() =>
 			{
 				SlpClient client = Connect();
-				using (PluListForm list = new PluListForm())
+				using (PluListForm list = ShowPluList(client))
 				{
-					list.m_SlpClient = client;
-					list.m_tablePlus = client.GetTable(SlpDataTableId.PLUS);
-					list.m_tablePresetConfig = client.GetTable(SlpDataTableId.AUTO_PRESET_KEY_DATA);
-					list.m_tablePresetKey = client.GetTable(SlpDataTableId.dn_scpreset_key);
-					list.m_tablePresetDefLayout = client.GetTable(SlpDataTableId.KEY_FILE_DATA);
-					list.m_tableDefLayoutAssign = client.GetTable(SlpDataTableId.KEY_GROUP_KEY_DATA);
-					list.Show();
-					Application.DoEvents();
 					WithEditor(Private<Button>(list, "buttonAdd"), editor =>
 					{
 						DescTextBox desc = Private<DescTextBox>(editor, "descTextBox1");
