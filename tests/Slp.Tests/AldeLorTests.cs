@@ -120,11 +120,14 @@ namespace Slp.Tests
 			{
 				File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
 
-				System.Threading.Tasks.Task<FtpOperateThreadRes> run = System.Threading.Tasks.Task.Run(
-					() => new FtpOperateThread().DoAction(Indicator("IndSilent", port), Para(TeltavikDriver.Process.upload, "items.csv")));
-				Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the wait for the answer file never ended");
-				Assert.Equal(9, run.Result.sts);
-				Assert.False(run.Result.isScaleSuccess);
+				FtpOperateThreadRes res = null;
+				System.Threading.Thread run = new System.Threading.Thread(
+					() => res = new FtpOperateThread().DoAction(Indicator("IndSilent", port), Para(TeltavikDriver.Process.upload, "items.csv")));
+				run.IsBackground = true;
+				run.Start();
+				Assert.True(run.Join(TimeSpan.FromSeconds(60)), "the wait for the answer file never ended");
+				Assert.Equal(9, res.sts);
+				Assert.False(res.isScaleSuccess);
 				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(root, "ITEMCSV.TXT")));
 			}
 			finally
