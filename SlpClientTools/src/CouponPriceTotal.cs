@@ -287,8 +287,8 @@ namespace Teltavik.Slp.SlpClientTools
 			{
 				nCol = 0;
 
-				// nCol follows the field index while i follows the record slot; they move apart
-				// when a blank first column is present.
+				// i walks the record slots from 1 and nCol is always i - 1: with a blank first
+				// column slot i shows field nCol, without one it shows field nCol + 1.
 				for (int i = 1; i < aRecord.Count; i++)
 				{
 					// The first record decides the layout: edit columns start their sums and every
@@ -304,14 +304,7 @@ namespace Teltavik.Slp.SlpClientTools
 							}
 							else
 							{
-								if (((SlpField)m_aFields[nCol]).m_nId == 2)
-								{
-									size_total.Add("");
-								}
-								else
-								{
-									size_total.Add("");
-								}
+								size_total.Add("");
 							}
 						}
 						else
@@ -323,15 +316,7 @@ namespace Teltavik.Slp.SlpClientTools
 							}
 							else
 							{
-								if ((nCol > 0) &&
-									((SlpField)m_aFields[nCol + 1]).m_nId == 2)
-								{
-									size_total.Add("");
-								}
-								else
-								{
-									size_total.Add("");
-								}
+								size_total.Add("");
 							}
 						}
 					}
