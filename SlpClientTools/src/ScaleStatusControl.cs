@@ -289,8 +289,6 @@ namespace Teltavik.Slp.SlpClientTools
 				listScales.ListViewItemSorter = listScaleItemSorter;
 			}
 
-			GetColWidths();
-
 			// Get total width of all columns
 			int	nTotWidth = 6;
 
