@@ -322,7 +322,6 @@ namespace Teltavik.Slp.SlpClientTools
 				m_tableLookupData.Delete(numAttributeId.NumValue, nOldRecNo, "LookupData");
 				m_SlpClient.DeleteOnScale((SlpDataTableId)m_tableLookupData.m_nTableIdx, numAttributeId.NumValue, nOldRecNo);
 				bIsNew = false;
-				selectionList.RefreshItems();
 			}
 
 			// The database is written before the change goes to the scale, keyed by attribute id
