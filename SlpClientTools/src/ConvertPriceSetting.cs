@@ -337,9 +337,10 @@ namespace Teltavik.Slp.SlpClientTools
             int index = (int)(m_tableUnit.GetNumericValue(m_dataRow, 5));
             // Only positions above 0 are applied. A match at position 0, or no match (-1), keeps
             // the selection set by InitializeCombox.
-            if (m_aStringNos != null && GetStringTpSelIndex(index) > 0)
+            int nSelIndex = GetStringTpSelIndex(index);
+            if (nSelIndex > 0)
             {
-                combxStrNo.SelectedIndex = GetStringTpSelIndex(index);
+                combxStrNo.SelectedIndex = nSelIndex;
             }
             numTextBoxRateDec.NumValue = m_tableUnit.GetNumericValue(m_dataRow, 3);
 
@@ -485,11 +486,15 @@ namespace Teltavik.Slp.SlpClientTools
         }
 
         /// <summary>
-        /// Returns the position of the entry whose ID equals selectIndex, or -1 if none does. For
-        /// example, with IDs 5, 7, 9, an input of 7 gives 1.
+        /// Returns the position of the entry whose ID equals selectIndex, or -1 if none does (or
+        /// no string numbers are loaded). For example, with IDs 5, 7, 9, an input of 7 gives 1.
         /// </summary>
         private int GetStringTpSelIndex(int selectIndex)
         {
+            if (m_aStringNos == null)
+            {
+                return -1;
+            }
             int select = 0;
             bool matchFlag = false;
             foreach (Object obj in m_aStringNos.m_aStringNo)
