@@ -175,63 +175,37 @@ namespace Teltavik.Slp.SlpClientTools
             // The first row fills summary_record with ints or blanks, so its layout sets the
             // layout of the sum. Later rows only add into the positions already filled.
             int nRecordNumber = 0;
-            int nfieldNumber = 0;
             foreach (ArrayList single_record in data_list)
             {
-                nfieldNumber = 0;
                 // Column 0 is skipped because it is the blank leading column or the first field,
                 // and the label takes that place in the total row.
                 for (int index = 1; index < single_record.Count; index++)
                 {
+                    // With a leading blank column, cell index shows field index - 1. Without it,
+                    // cell index lines up with field index, because field 0 sits at cell 0.
+                    SlpField singleField = (SlpField)m_aFields[bFirstColumnIsCalColumn ? index - 1 : index];
                     //  Only editable fields other than the vat rate are added together.
                     if (nRecordNumber == 0)
                     {
-                        if (bFirstColumnIsCalColumn)
+                        if (singleField.m_bIsEdit && singleField.m_nId != FIELD_VATRATE)
                         {
-                            if (((SlpField)m_aFields[nfieldNumber]).m_bIsEdit && ((SlpField)m_aFields[nfieldNumber]).m_nId != FIELD_VATRATE)
-                            {
-                                summary_record.Add(Convert.ToInt32(single_record[index]));
-                            }
-                            else
-                            {
-                                // The PLU has no description cell after it, so no cell is skipped.
-                                summary_record.Add("");
-                            }
+                            summary_record.Add(Convert.ToInt32(single_record[index]));
                         }
                         else
                         {
-                            // Without a leading blank column, cell index lines up with field
-                            // nfieldNumber + 1, because field 0 sits at cell 0, which is skipped.
-                            if (((SlpField)m_aFields[nfieldNumber + 1]).m_bIsEdit && ((SlpField)m_aFields[nfieldNumber + 1]).m_nId != FIELD_VATRATE)
-                            {
-                                summary_record.Add(Convert.ToInt32(single_record[index]));
-                            }
-                            else
-                            {
-                                summary_record.Add("");
-                            }
+                            // The PLU has no description cell after it, so no cell is skipped.
+                            summary_record.Add("");
                         }
                     }
                     else
                     {
-                        if (bFirstColumnIsCalColumn)
+                        if (singleField.m_bIsEdit && singleField.m_nId != FIELD_VATRATE)
                         {
-                            if (((SlpField)m_aFields[nfieldNumber]).m_bIsEdit && ((SlpField)m_aFields[nfieldNumber]).m_nId != FIELD_VATRATE)
-                            {
-                                // Slot index - 1 is used because summary_record starts with the
-                                // cell at index 1.
-                                summary_record[index - 1] = Convert.ToInt32(summary_record[index - 1]) + Convert.ToInt32(single_record[index]);
-                            }
-                        }
-                        else
-                        {
-                            if (((SlpField)m_aFields[nfieldNumber + 1]).m_bIsEdit && ((SlpField)m_aFields[nfieldNumber + 1]).m_nId != FIELD_VATRATE)
-                            {
-                                summary_record[index - 1] = Convert.ToInt32(summary_record[index - 1]) + Convert.ToInt32(single_record[index]);
-                            }
+                            // Slot index - 1 is used because summary_record starts with the
+                            // cell at index 1.
+                            summary_record[index - 1] = Convert.ToInt32(summary_record[index - 1]) + Convert.ToInt32(single_record[index]);
                         }
                     }
-                    nfieldNumber++;
                 }
                 nRecordNumber++;
             }
