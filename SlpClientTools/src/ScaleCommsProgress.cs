@@ -476,19 +476,20 @@ namespace Teltavik.Slp.SlpClientTools
                             }
                             SendEmail();
 
-                            // A COMPLETED_OK status with a non-busy error gets the "needs resend"
-                            // message. Only the busy case gets the in-production variant.
-                            if (CmdErr != SlpErrCode.ERR_SLP_SCALE_BUSY && CmdErr != SlpErrCode.ERR_SLP_OK)
-                            {
-                                labelStatus.Text = ResourceManage.GetString("MsgCommsNeedsResend");
-                            }
-                            else if (CmdErr == SlpErrCode.ERR_SLP_SCALE_BUSY)
+                            // A COMPLETED_OK status with a busy scale gets the in-production
+                            // "needs resend" message (and, if enabled, the busy error box after
+                            // it); any other error gets the plain "needs resend" message.
+                            if (CmdErr == SlpErrCode.ERR_SLP_SCALE_BUSY)
                             {
                                 labelStatus.Text = ResourceManage.GetString("MsgInProdCommsNeedsResend");
+                                if (m_bShowScaleBusyError)
+                                {
+                                    MessageBox.Show(ResourceManage.GetString("MsgScaleBusyError"), SlpApp.theApp.sSoftName);
+                                }
                             }
-                            if (m_bShowScaleBusyError && CmdErr == SlpErrCode.ERR_SLP_SCALE_BUSY)
+                            else if (CmdErr != SlpErrCode.ERR_SLP_OK)
                             {
-                                MessageBox.Show(ResourceManage.GetString("MsgScaleBusyError"), SlpApp.theApp.sSoftName);
+                                labelStatus.Text = ResourceManage.GetString("MsgCommsNeedsResend");
                             }
 
                             if (m_bFtpComms)
