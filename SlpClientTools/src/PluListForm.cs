@@ -1060,15 +1060,10 @@ namespace Teltavik.Slp.SlpClientTools
                     Nutr = SlpDataTableId.NUTRITION;
                 }
 
-                if ((theApp.theSetup.m_GeneralSettings.m_nCountryVersion == SlpCountryVersion.ARGENTINA
+                if (theApp.theSetup.m_GeneralSettings.m_nCountryVersion == SlpCountryVersion.ARGENTINA
                     && SlpUtils.GetSetting(SlpSettingId.SETTING_NEW_NUTRITION_FORMAT_ARG))
-                    || Nutr == SlpDataTableId.NUTRITION_USA)
                 {
                     Nutr = SlpDataTableId.NUTRITION_USA;
-                }
-                else
-                {
-                    Nutr = SlpDataTableId.NUTRITION;
                 }
 
                 // Order matters here. Search fields set presetGroupFlag before the lists use it,
