@@ -211,18 +211,18 @@ namespace Teltavik.Slp.SlpClientTools
 						}
 						if (ctl.Tag.ToString().Equals(FIX))
 						{
-                            slpField.m_nImportSeqNoList[m_nFieldIndex] = Convert.ToInt32(ctl.Text);
+                            slpField.m_nImportSeqNoList[m_nFieldIndex] = nValue;
 						}
 						else if (ctl.Tag.ToString().Equals(UNFIX_FROM))
 						{
-                            slpField.m_nImportFromList[m_nFieldIndex] = Convert.ToInt32(ctl.Text);
+                            slpField.m_nImportFromList[m_nFieldIndex] = nValue;
                             // Only the last From box seen is kept, so the focus goes to the From
                             // box of the row that failed the check.
                             CtlErr = ctl;
 						}
 						else if (ctl.Tag.ToString().Equals(UNFIX_TO))
 						{
-                            slpField.m_nImportToList[m_nFieldIndex] = Convert.ToInt32(ctl.Text);
+                            slpField.m_nImportToList[m_nFieldIndex] = nValue;
 						}
 					}
 				}
