@@ -344,6 +344,23 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
+		/// Display name of master list item i, with Food read as Additive for NZ/Australia, so
+		/// it can be matched against the table names.
+		/// </summary>
+		private string GetMasterItemName(int i)
+		{
+			string strName = checkMasterData.Items[i].ToString();
+			if (SlpUtils.IsNzAust)
+			{
+				if (strName == ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Food))
+				{
+					strName = ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Additive);
+				}
+			}
+			return strName;
+		}
+
+		/// <summary>
 		/// This only compares the UI against m_RowAllergen and saves nothing. List items are
 		/// matched back to their table by the localized display name.
 		/// </summary>
@@ -354,14 +371,7 @@ namespace Teltavik.Slp.SlpClientTools
 			for(int i = 0; i < checkMasterData.Items.Count; i++)
 			{
 				CheckState itemCheckState = checkMasterData.GetItemCheckState(i);
-				string strName = checkMasterData.Items[i].ToString();
-				if (SlpUtils.IsNzAust)
-				{
-					if (strName == ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Food))
-					{
-						strName = ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Additive);
-					}
-				}
+				string strName = GetMasterItemName(i);
 				foreach (SlpDataTableId dataTableId in AllergenStatusConvert.m_UseMasterData.Keys)
 				{
 					string str = ResourceManage.GetString("DataTable" + (int)dataTableId);
@@ -651,14 +661,7 @@ namespace Teltavik.Slp.SlpClientTools
 			for (int i = 0; i < checkMasterData.Items.Count; i++)
 			{
 				CheckState itemCheckState = checkMasterData.GetItemCheckState(i);
-				string strName = checkMasterData.Items[i].ToString();
-				if (SlpUtils.IsNzAust)
-				{
-					if (strName == ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Food))
-					{
-						strName = ResourceManage.GetString("DataTable" + (int)SlpDataTableId.Additive);
-					}
-				}
+				string strName = GetMasterItemName(i);
 				foreach (SlpDataTableId dataTableId in AllergenStatusConvert.m_UseMasterData.Keys)
 				{
 					if (ResourceManage.GetString("DataTable" + (int)dataTableId) == strName)
