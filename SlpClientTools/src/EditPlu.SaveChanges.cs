@@ -236,44 +236,15 @@ namespace Teltavik.Slp.SlpClientTools
 		        {
 			        SlpDbTable tableWho = m_SlpClient.GetTable(SlpDataTableId.ID_WHO_PLU);
 			
-			        // With the lock panel hidden, the else branch below exports the PLU as
-			        // unlocked.
-			        if (panelLock.Visible)
+			        // The PLU is exported locked only when the lock panel is shown and radioLock is checked;
+			        // otherwise it is exported unlocked.
+			        SlpErrCode ret = m_SlpClient.ExportPlusToServer(m_tablePlus, tableWho, m_nCurrentPluNo, panelLock.Visible && radioLock.Checked);
+			        if(ret != SlpErrCode.ERR_NONE)
 			        {
-				        if (panelLock.Visible)
-				        {
-					        if (radioLock.Checked)
-					        {
-						        // The last argument carries the lock state chosen on the form.
-						        SlpErrCode ret = m_SlpClient.ExportPlusToServer(m_tablePlus, tableWho, m_nCurrentPluNo, true);
-						        if(ret != SlpErrCode.ERR_NONE)
-						        {
-							        ClientUtils.ShowErrorMessage(ret);
-							        // On export failure the summary list below is left unchanged,
-							        // though the tables are already saved.
-							        return;
-						        }
-					        }
-					
-					        else
-					        {
-						        SlpErrCode ret = m_SlpClient.ExportPlusToServer(m_tablePlus, tableWho, m_nCurrentPluNo, false);
-						        if(ret != SlpErrCode.ERR_NONE)
-						        {
-							        ClientUtils.ShowErrorMessage(ret);
-							        return;
-						        }
-					        }
-				        }
-			        }
-			        else
-			        {
-				        SlpErrCode ret = m_SlpClient.ExportPlusToServer(m_tablePlus, tableWho, m_nCurrentPluNo, false);
-				        if(ret != SlpErrCode.ERR_NONE)
-				        {
-					        ClientUtils.ShowErrorMessage(ret);
-					        return;
-				        }
+				        ClientUtils.ShowErrorMessage(ret);
+				        // On export failure the summary list below is left unchanged,
+				        // though the tables are already saved.
+				        return;
 			        }
 		        }
 		        else
