@@ -601,38 +601,47 @@ namespace Teltavik.Slp.SlpClientTools
 
         private void buttonCancel_Click(object sender, System.EventArgs e)
         {
-            // The field is only rebuilt when a type switch cleared the value list. The branch is
+            // The field is only rebuilt when a type switch cleared the value list. The copy is
             // chosen from the backup's m_nId, which holds the type that was active when the
-            // backup was made. Each number here must match the one used when the backup was
-            // taken in comboBoxUnitPropertyType_SelectedIndexChanged.
+            // backup was made.
             if (m_bFlg)
             {
-                if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
-                {
-                    // This assigns a new object to m_UnitProperty. A caller holding the reference
-                    // it passed in only sees the restored field if it reads m_UnitProperty again
-                    // after the dialog closes.
-                    m_UnitProperty = new SlpField(m_UnitPropertyTemp, 1);
-                }
-                else if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.FontType)
-                {
-                    m_UnitProperty = new SlpField(m_UnitPropertyTemp, 2);
-                }
-                else if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.FontSize)
-                {
-                    m_UnitProperty = new SlpField(m_UnitPropertyTemp, 3);
-                }
-                else if (m_UnitPropertyTemp.m_nId == (int)ScaleDb.SlpLabelProp.Orientation)
-                {
-                    m_UnitProperty = new SlpField(m_UnitPropertyTemp, 4);
-                }
-                else
-                {
-                    m_UnitProperty = new SlpField(m_UnitPropertyTemp);
-                }
+                // This assigns a new object to m_UnitProperty. A caller holding the reference
+                // it passed in only sees the restored field if it reads m_UnitProperty again
+                // after the dialog closes.
+                m_UnitProperty = CopyWithTypedValues(m_UnitPropertyTemp);
             }
             m_bIsModified = false;
             this.Close();
+        }
+
+        /// <summary>
+        /// Copies a field, its values too. The SlpField copy constructor is picked from the
+        /// field's m_nId: ImageID, FontType, FontSize and Orientation values are copied as their
+        /// typed objects (kinds 1 to 4), any other type as plain values.
+        /// </summary>
+        private static SlpField CopyWithTypedValues(SlpField field)
+        {
+            if (field.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
+            {
+                return new SlpField(field, 1);
+            }
+            else if (field.m_nId == (int)ScaleDb.SlpLabelProp.FontType)
+            {
+                return new SlpField(field, 2);
+            }
+            else if (field.m_nId == (int)ScaleDb.SlpLabelProp.FontSize)
+            {
+                return new SlpField(field, 3);
+            }
+            else if (field.m_nId == (int)ScaleDb.SlpLabelProp.Orientation)
+            {
+                return new SlpField(field, 4);
+            }
+            else
+            {
+                return new SlpField(field);
+            }
         }
 
         private void buttonSet_Click(object sender, System.EventArgs e)
@@ -1337,33 +1346,11 @@ namespace Teltavik.Slp.SlpClientTools
                 // keeps the values.
                 if (IsImageID() || IsFontType() || IsFontSize() || IsOrient())
                 {
-                    // The second argument to the SlpField copy constructor is chosen by the old
-                    // type: 1 for ImageID, 2 for FontType, 3 for FontSize, 4 for Orientation.
-                    // buttonCancel_Click must use the same mapping when it builds the field back
-                    // from m_UnitPropertyTemp. Only the first switch takes the backup, so it holds
-                    // the field as the dialog opened it.
-                    if (m_bFlg)
+                    // The copy keeps the values as the old type's objects. Only the first switch
+                    // takes the backup, so it holds the field as the dialog opened it.
+                    if (!m_bFlg)
                     {
-                    }
-                    else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.ImageID)
-                    {
-                        m_UnitPropertyTemp = new SlpField(this.m_UnitProperty, 1);
-                    }
-                    else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.FontType)
-                    {
-                        m_UnitPropertyTemp = new SlpField(this.m_UnitProperty, 2);
-                    }
-                    else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.FontSize)
-                    {
-                        m_UnitPropertyTemp = new SlpField(this.m_UnitProperty, 3);
-                    }
-                    else if (m_UnitProperty.m_nId == (int)ScaleDb.SlpLabelProp.Orientation)
-                    {
-                        m_UnitPropertyTemp = new SlpField(this.m_UnitProperty, 4);
-                    }
-                    else
-                    {
-                        m_UnitPropertyTemp = new SlpField(this.m_UnitProperty);
+                        m_UnitPropertyTemp = CopyWithTypedValues(this.m_UnitProperty);
                     }
                     // The backup must be taken before this Clear, otherwise Cancel has nothing to
                     // restore.
