@@ -1582,25 +1582,9 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     Cursor.Current = Cursors.WaitCursor;
 
-                    SlpArchive ar = null;
-                    try
-                    {
-                        ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
-                        // The same SlpSerialize call reads here because the archive wraps a
-                        // BinaryReader. Fields in the file overwrite the entry of the locked copy,
-                        // which is dropped unstored when the file does not read.
-                        sm.SlpSerialize(ar);
-                    }
-                    catch (Exception exception)
-                    {
-                        if (ar != null)
-                            ar.Close();
-                        m_SlpClient.LockSetupObject(SlpSetupType.d_SETUP_SCALE_UNI3, false);
-                        Cursor.Current = Cursors.Default;
-                        SlpClient.m_EventLog.LogException(exception);
-                        ClientUtils.ShowErrorMessage(SlpErrCode.SLPERR_EXCEPTION, exception.Message);
+                    SlpArchive ar = ReadSetupFile(sm, SlpSetupType.d_SETUP_SCALE_UNI3);
+                    if (ar == null)
                         return;
-                    }
                     // Forced back to Uni3 regardless of what the file held.
                     sm.m_bIsUserForUni3 = true;
 
@@ -1647,22 +1631,9 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                     Cursor.Current = Cursors.WaitCursor;
 
-                    SlpArchive ar = null;
-                    try
-                    {
-                        ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
-                        sm7.SlpSerialize(ar);
-                    }
-                    catch (Exception exception)
-                    {
-                        if (ar != null)
-                            ar.Close();
-                        m_SlpClient.LockSetupObject(SlpSetupType.d_SETUP_SCALE_UNI7, false);
-                        Cursor.Current = Cursors.Default;
-                        SlpClient.m_EventLog.LogException(exception);
-                        ClientUtils.ShowErrorMessage(SlpErrCode.SLPERR_EXCEPTION, exception.Message);
+                    SlpArchive ar = ReadSetupFile(sm7, SlpSetupType.d_SETUP_SCALE_UNI7);
+                    if (ar == null)
                         return;
-                    }
                     this.numTextKeyLockDisSize.NumValue         = sm7.m_nKeyLockDisplaySize;
                     this.numTextKeyLockFunSize.NumValue         = sm7.m_nKeyLockFunctionSize;
                     this.numTextKeyLockStrSize.NumValue         = sm7.m_nKeyLockStrokeSize;
@@ -1687,6 +1658,35 @@ namespace Teltavik.Slp.SlpClientTools
                                                          Teltavik.Slp.SlpApp.theApp.sSoftName);
                 }
             }
+        }
+
+        /// <summary>
+        /// Opens m_sSetupFile and reads it into config. On failure the archive is closed, the
+        /// setup object of setupType is unlocked, the cursor reset, the exception logged and
+        /// shown, and null returned; otherwise the open archive is returned.
+        /// </summary>
+        private SlpArchive ReadSetupFile(Teltavik.Slp.ScaleDb.SlpSetupUni7ScaleConfig config, SlpSetupType setupType)
+        {
+            SlpArchive ar = null;
+            try
+            {
+                ar = new SlpArchive(new BinaryReader(new FileStream(m_sSetupFile, FileMode.Open, FileAccess.Read)));
+                // The same SlpSerialize call reads here because the archive wraps a
+                // BinaryReader. Fields in the file overwrite the entry of the locked copy,
+                // which is dropped unstored when the file does not read.
+                config.SlpSerialize(ar);
+            }
+            catch (Exception exception)
+            {
+                if (ar != null)
+                    ar.Close();
+                m_SlpClient.LockSetupObject(setupType, false);
+                Cursor.Current = Cursors.Default;
+                SlpClient.m_EventLog.LogException(exception);
+                ClientUtils.ShowErrorMessage(SlpErrCode.SLPERR_EXCEPTION, exception.Message);
+                return null;
+            }
+            return ar;
         }
 
         /// <summary>
