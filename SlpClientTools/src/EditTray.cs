@@ -44,7 +44,6 @@ namespace Teltavik.Slp.SlpClientTools {
 		public bool bIsCancel;
 
 		private bool	m_bIsSave;
-		private bool	m_bIsNotSaved;
 		private bool	m_bIsFormClosed = false;
 
 		private System.Collections.ArrayList oldValues = new System.Collections.ArrayList();
@@ -363,8 +362,7 @@ namespace Teltavik.Slp.SlpClientTools {
 		/// OK Button
 		/// </summary>
 		private void buttonSave_Click(object sender, System.EventArgs e) {	// Save...
-			SetValues();
-			if (m_bIsNotSaved) {
+			if (!SetValues()) {
 				this.DialogResult = DialogResult.None;
 				return;
 			}
@@ -377,9 +375,9 @@ namespace Teltavik.Slp.SlpClientTools {
 			}
 		}
 		/// <summary>
-		/// Update
+		/// Update. Returns false when the record could not be saved.
 		/// </summary>
-		private void SaveChanges() {
+		private bool SaveChanges() {
 			try {
 				fieldEditPanel1.UpdateFieldValues();
 
@@ -389,9 +387,8 @@ namespace Teltavik.Slp.SlpClientTools {
 
 				// Get Tray table data
 				if(m_tableTray.Get((long)numTextTrayNo.NumValue, out dataTable) != SlpErrCode.ERR_NONE) {
-					m_bIsNotSaved = true;
 					ClientUtils.ShowErrorMessage(SlpErrCode.ERR_UNKNOWN);
-					return;
+					return false;
 				}
 				if (dataTable.Rows.Count > 0)
 					rowFind = dataTable.Rows[0];
@@ -420,27 +417,26 @@ namespace Teltavik.Slp.SlpClientTools {
 
 				m_tableTray.Update(dataTable);
 
+				return true;
 			}
 			catch(Exception ex) {
-				m_bIsNotSaved = true;
 				SlpClient.m_EventLog.LogException(ex);
 				ClientUtils.ShowErrorMessage(SlpErrCode.ERR_UNKNOWN);
+				return false;
 			}
 		}
 		/// <summary>
-		/// Set values
+		/// Set values. Returns false when the long name is refused or the save fails.
 		/// </summary>
-		private void SetValues() {
+		private bool SetValues() {
 			String sName = textName.Text;
-			m_bIsNotSaved = false;
 			// Over 20 characters only asks for confirmation. Answering Yes keeps the full name.
 			if(sName.Length > 20) {
 				if (MessageBox.Show(ResourceManage.GetString("MsgDescTextTooLong"), "", MessageBoxButtons.YesNo) == DialogResult.No) {
 					// buttonSave carries DialogResult.OK, which would close the dialog. Resetting
 					// it to None keeps the form open and skips writing and saving the record.
 					this.DialogResult = DialogResult.None;
-					m_bIsNotSaved = true;
-					return;
+					return false;
 				}
 			}
 
@@ -455,7 +451,7 @@ namespace Teltavik.Slp.SlpClientTools {
 				m_tableTray.SetValue(m_dataRow, (int)SlpFieldId.PLU_FIELD_RECID, numTextTrayNo.NumValue);
 				m_tableTray.SetValue(m_dataRow, (int)SlpFieldId.COM_FIELD_NAME, sName);
 			}
-			SaveChanges();
+			return SaveChanges();
 		}
 		/// <summary>
 		/// Set ArrayList
@@ -519,8 +515,7 @@ namespace Teltavik.Slp.SlpClientTools {
 							return ;
 						}
 					}
-					SetValues();
-					if (m_bIsNotSaved) {
+					if (!SetValues()) {
 						e.Cancel = true;
 						m_bIsClosing = false;
 						return;
