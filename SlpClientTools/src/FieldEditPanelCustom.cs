@@ -606,6 +606,19 @@ namespace Teltavik.Slp.SlpClientTools
 			return true;
 		}
 
+		/// <summary>
+		/// A text field is a BYTESTRING or CHAR field, other than the baud rate, that is a general
+		/// or cassette field. It is shown and stored through a TextBox.
+		/// </summary>
+		private bool IsTextField( SlpField field)
+		{
+			return (field.m_nType == dbType.BYTESTRING ||
+					field.m_nType == dbType.CHAR ) &&
+					field.m_nId != (int)CONFIG_FIELDS.Baudrate &&
+					( IsGeneralField( field) ||
+					  IsCassetteField( field) );
+		}
+
 		private bool IsFormatDisplay( SlpField field)
 		{
 			bool ret = false;
@@ -680,11 +693,7 @@ namespace Teltavik.Slp.SlpClientTools
 					m_aActiveFieldList.Add( field);
 					m_aValuesList.Add( (object)fmtTextField.Text);
 				}
-				else if( (field.m_nType == dbType.BYTESTRING ||
-						 field.m_nType == dbType.CHAR ) &&
-						 field.m_nId != (int)CONFIG_FIELDS.Baudrate &&
-						( IsGeneralField( field) ||
-						  IsCassetteField( field) ) )
+				else if( IsTextField( field))
 				{
 					TextBox textField = new TextBox();
 					textField.Location = rectField.Location;
@@ -1003,11 +1012,7 @@ namespace Teltavik.Slp.SlpClientTools
 					RefreshStringValue( fmtTextField, field);
 					m_aValuesList[nIdx] = (object)fmtTextField.Text;
 				}
-				else if( (field.m_nType == dbType.BYTESTRING ||
-						 field.m_nType == dbType.CHAR ) &&
-						 field.m_nId != (int)CONFIG_FIELDS.Baudrate &&
-						( IsGeneralField( field) ||
-						  IsCassetteField( field) ) )
+				else if( IsTextField( field))
 				{
 					TextBox textField = (TextBox)m_aActiveCtrlList[nIdx];
 					RefreshStringValue( textField, field);
@@ -1065,11 +1070,7 @@ namespace Teltavik.Slp.SlpClientTools
 					!IsFormatDisplay( field) &&
 					!FieldIsDateTimeTrue( field) )
 				{
-					if( (field.m_nType == dbType.BYTESTRING ||
-						 field.m_nType == dbType.CHAR ) &&
-						 field.m_nId != (int)CONFIG_FIELDS.Baudrate &&
-						( IsGeneralField( field) ||
-						  IsCassetteField( field) ) )
+					if( IsTextField( field))
 					{
 						TextBox textField = (TextBox)m_aActiveCtrlList[i];
 						if( !m_bIsModified)
