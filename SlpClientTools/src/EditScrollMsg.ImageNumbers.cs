@@ -106,7 +106,7 @@ namespace Teltavik.Slp.SlpClientTools
             bytes = (byte[])item[4];
           }
 
-          if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageUni8.Image && m_Image != pictureBoxImageUni10.Image)
+          if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImageNet4))
           {
             m_Image.Dispose();
             m_Image = null;
@@ -224,7 +224,7 @@ namespace Teltavik.Slp.SlpClientTools
             bytes = (byte[])item[4];
           }
 
-          if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni10.Image)
+          if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImageUni8))
           {
             m_Image.Dispose();
             m_Image = null;
@@ -337,7 +337,7 @@ namespace Teltavik.Slp.SlpClientTools
             bytes = (byte[])item[4];
           }
 
-          if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni8.Image)
+          if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImageUni10))
           {
             m_Image.Dispose();
             m_Image = null;
@@ -630,7 +630,7 @@ namespace Teltavik.Slp.SlpClientTools
       {
         if (array[1].ToString() == comboNo.Text)
         {
-          if (m_Image != null && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni8.Image && m_Image != pictureBoxImageUni10.Image)
+          if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImage))
           {
             m_Image.Dispose();
           }
@@ -714,7 +714,7 @@ namespace Teltavik.Slp.SlpClientTools
         {
           // The previous preview image is disposed before being replaced, so the PictureBox must
           // be given the new image before it paints again.
-          if (m_Image != null && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni8.Image && m_Image != pictureBoxImageUni10.Image)
+          if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImage))
           {
             m_Image.Dispose();
           }

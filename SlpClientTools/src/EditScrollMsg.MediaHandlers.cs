@@ -119,9 +119,8 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					btImage = (byte[])aRow[4];
 				}
-				// The previous bitmap is disposed before it is replaced unless another preview
-				// still shows it, so no preview holds a disposed image.
-				if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni10.Image) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
+				// The previous bitmap is disposed before it is replaced unless another preview still shows it.
+				if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImageUni8)) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
 				m_Image = SlpUtils.GetImageFromBytes(btImage);
 				// The preview is shown only when the image decodes and its file, named code plus
 				// "." plus row column 3 (e.g. 12.png), exists locally.
@@ -192,9 +191,8 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					btImage = (byte[])aRow[4];
 				}
-				// Uses the same m_Image field as the other previews, so a bitmap still shown in
-				// one of them is not disposed here.
-				if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageNet4.Image && m_Image != pictureBoxImageUni8.Image) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
+				// The previous bitmap is disposed before it is replaced unless another preview still shows it.
+				if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImageUni10)) { m_Image.Dispose(); }		// BitmapのDispose(GDI+リソース解放) 2011/10/02
 				m_Image = SlpUtils.GetImageFromBytes(btImage);
 				if (m_Image != null && ClientUtils.ExistsUni10ImageFile(nCode + "." + aRow[3].ToString()))
 				{

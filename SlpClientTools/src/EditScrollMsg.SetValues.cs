@@ -546,9 +546,8 @@ namespace Teltavik.Slp.SlpClientTools
 						imagedata = (byte[])ar[4];
 					}
 
-					// The previous image is disposed before it is replaced, unless another
-					// generation's preview still shows it, as m_Image is shared by the four tabs.
-					if (m_Image != null && m_Image != pictureBoxImage.Image && m_Image != pictureBoxImageUni8.Image && m_Image != pictureBoxImageUni10.Image)
+					// The previous image is disposed before it is replaced, unless another preview still shows it.
+					if (m_Image != null && !IsImageShownByOtherPreview(pictureBoxImageNet4))
 					{
 						m_Image.Dispose();
 					}

@@ -253,6 +253,18 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
+		/// m_Image is shared by the four previews. True when a preview other than ownPreview still
+		/// shows it, so it must not be disposed yet.
+		/// </summary>
+		private bool IsImageShownByOtherPreview(PictureBox ownPreview)
+		{
+			return (ownPreview != pictureBoxImage && m_Image == pictureBoxImage.Image)
+				|| (ownPreview != pictureBoxImageNet4 && m_Image == pictureBoxImageNet4.Image)
+				|| (ownPreview != pictureBoxImageUni8 && m_Image == pictureBoxImageUni8.Image)
+				|| (ownPreview != pictureBoxImageUni10 && m_Image == pictureBoxImageUni10.Image);
+		}
+
+		/// <summary>
 		/// Enables each settings group only when a scale model or country version that uses it is
 		/// present in the setup. Enabling depends on which models exist, not on the record being
 		/// edited.
