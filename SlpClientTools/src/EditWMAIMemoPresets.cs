@@ -339,8 +339,9 @@ namespace Teltavik.Slp.SlpClientTools
 
 			// Draw keys
 			DrawBackground(graphics);
-			// The font is created for each paint and disposed after the keys are drawn.
-			m_defaultFont = new Font(FontFamily.GenericSansSerif, 9f, GraphicsUnit.Point);
+			// The key font is created for each paint and disposed after the keys are drawn. When
+			// Big5 text is supported, the Big5-capable face is used at the same size.
+			m_defaultFont = m_bIsSupportBig5Code ? new Font("MingLiU_HKSCS-ExtB", 9f, GraphicsUnit.Point) : new Font(FontFamily.GenericSansSerif, 9f, GraphicsUnit.Point);
 			
 			// Draw Key
 			for (int nRow = 0; nRow < this.ROWS; nRow++)
@@ -441,17 +442,7 @@ namespace Teltavik.Slp.SlpClientTools
 			else
 				strText = "";
 
-			// When Big5 text is supported, a Big5-capable font of the same size is used for the
-			// key text.
-			Font font = m_defaultFont;
-			if (m_bIsSupportBig5Code)
-			{
-				Font bigFont = new System.Drawing.Font("MingLiU_HKSCS-ExtB", m_defaultFont.Size, System.Drawing.GraphicsUnit.Point);
-				font = bigFont;
-			}	
-			graphics.DrawString(strText, font, brushText, rect);
-			if (font != m_defaultFont)
-				font.Dispose();
+			graphics.DrawString(strText, m_defaultFont, brushText, rect);
 		}
 
 		private bool IsSelectedKey(int nRow, int nCol)
