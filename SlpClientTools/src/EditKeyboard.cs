@@ -2164,22 +2164,17 @@ namespace Teltavik.Slp.SlpClientTools
                 ((KeyboardKeyTable)m_tableKeyboardKeys).GetDefaultKeyDataRows(table, m_aKbdKeyRows, defaultKbd, nRemarks);
             }
 
-            DataRow row = null;
             for (int i = 0; i < (int)table.Rows.Count; i++)
             {
-                row = null;
                 DataRow rowSrc = table.Rows[i];
                 int nKeyIdx = m_tableKeyboardKeys.GetNumericValue(rowSrc, (int)KeyboardKeyTable.Field.Index);
                 // The stored key Index picks an existing row to overwrite. The copy is then placed
                 // at that index.
-                if ((nKeyIdx >= 0) && (nKeyIdx < KeyboardKeyTable.MAX_TOTAL_KEYS + KeyboardKeyTable.MAX_ASTRA_DEFAULT_KEYS))
-                {
-                    row = (DataRow)m_aKbdKeyRows[nKeyIdx];
-                }
-                else
+                if ((nKeyIdx < 0) || (nKeyIdx >= KeyboardKeyTable.MAX_TOTAL_KEYS + KeyboardKeyTable.MAX_ASTRA_DEFAULT_KEYS))
                 {
                     continue;
                 }
+                DataRow row = (DataRow)m_aKbdKeyRows[nKeyIdx];
                 if (row == null)
                 {
                     row = table.NewRow();
