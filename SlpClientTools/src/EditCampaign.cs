@@ -1724,7 +1724,6 @@ namespace Teltavik.Slp.SlpClientTools
 				}
 				else
 				{
-					nDayOfWeek = -1;
 					nDayOfWeek = dayOfWeekCtrl1.DayOfWeek + 1;
 				}
 
