@@ -925,6 +925,12 @@ namespace Teltavik.Slp.SlpClientTools
                     m_aScales.Add(scaleDef);
                 }
             }
+
+            // A reload keeps the order the user chose by clicking the scale header.
+            if (m_bIsScaleSorted)
+            {
+                m_aScales.Sort(new ScaleNameComparer(bSortFlg));
+            }
         }
 
         private bool AssignIndexToScale(SlpScaleDef scaleDef,
@@ -947,10 +953,6 @@ namespace Teltavik.Slp.SlpClientTools
                     // reloaded and the status column is redrawn.
                     scaleDef.m_nKeyboardId = nIndexId;
                     RefreshScaleSetup();
-                    if (m_bIsScaleSorted)
-                    {
-                        m_aScales.Sort(new ScaleNameComparer(bSortFlg));
-                    }
                     selectionListKeyboards.RefreshItems();
                     break;
 
