@@ -69,9 +69,8 @@ namespace Slp.Tests
 					config.m_aCassetteFields.m_aFields.Add(field);
 					configs.m_aScaleConfigSetups.Add(config);
 				});
-				List<string> aListed = null;
 				bool bEnableShown = true;
-				EditFirstCassetteField(main, list => aListed = list.listItem.Items.Cast<ListViewItem>().Select(i => i.Text).ToList(), def =>
+				List<string> aListed = EditFirstCassetteField(main, def =>
 				{
 					CheckBox enable = Private<CheckBox>(def, "checkBoxEnable");
 					bEnableShown = enable.Checked;
@@ -106,7 +105,7 @@ namespace Slp.Tests
 					config.m_aCassetteFields.m_aFields.Add(Field(nId, "Lot", true));
 					configs.m_aScaleConfigSetups.Add(config);
 				});
-				EditFirstCassetteField(main, list => { }, def => Click(def, "buttonOK"));
+				EditFirstCassetteField(main, def => Click(def, "buttonOK"));
 				main.Close();
 				client.Shutdown();
 
@@ -117,38 +116,27 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Setup Utility > Scale Configuration, the first scale configuration's Cassette Fields:
-		/// the list is handed to onList, then its first field is edited and its editor handed to onDef.
+		/// the texts the list shows are returned, and its first field is edited and its editor
+		/// handed to onDef.
 		/// </summary>
-		static void EditFirstCassetteField(SlpMainForm main, Action<SelectionListControl> onList, Action<Form> onDef)
+		static List<string> EditFirstCassetteField(SlpMainForm main, Action<Form> onDef)
 		{
+			List<string> aListed = null;
 			using (Driver driver = new Driver(main))
 			{
-				driver.On("SetupUtility", setup =>
+				driver.On("EditCassetteFields", fields =>
 				{
-					driver.On("SelectScaleConfigSetup", configs =>
-					{
-						driver.On("EditCassetteFields", fields =>
-						{
-							SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
-							onList(list);
-							driver.On("EditCassetteFieldDef", onDef);
-							list.SelectItem(0);
-							list.buttonEdit.PerformClick();
-							Pump(200);
-							fields.Close();
-						});
-						SelectionListControl rows = ((SelectionListFormBase)configs).selectionList;
-						rows.SelectItem(7);
-						rows.buttonEdit.PerformClick();
-						Pump(200);
-						configs.Close();
-					});
-					OpenSetupItem(setup, SetupUtilMenu.ScaleConfig);
-					setup.Close();
+					SelectionListControl list = Private<SelectionListControl>(fields, "selectionList");
+					aListed = list.listItem.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+					driver.On("EditCassetteFieldDef", onDef);
+					list.SelectItem(0);
+					list.buttonEdit.PerformClick();
+					Pump(200);
+					fields.Close();
 				});
-				Choose(main, "File/Setup Utility");
-				Pump(300);
+				EditSetupRow(main, driver, SetupUtilMenu.ScaleConfig, "SelectScaleConfigSetup", 7, 1);
 			}
+			return aListed;
 		}
 
 		/// <summary>
