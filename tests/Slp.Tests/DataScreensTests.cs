@@ -791,8 +791,11 @@ namespace Slp.Tests
 			});
 		}
 
-		/// <summary>Ticks the boxes of a page of ImportOrExportSetup and presses its button.</summary>
-		private static void SaveOrLoad(Driver driver, Form dialog, string sFile, string sPage, string sButton)
+		/// <summary>
+		/// Ticks the boxes of a page of ImportOrExportSetup and presses its button; when beforeAgain
+		/// is given, it is run and the button pressed a second time.
+		/// </summary>
+		private static void SaveOrLoad(Driver driver, Form dialog, string sFile, string sPage, string sButton, Action beforeAgain = null)
 		{
 			ChooseFile(driver, sFile);
 			Click(dialog, "btBrowse");
@@ -803,6 +806,12 @@ namespace Slp.Tests
 			}
 			Click(dialog, sButton);
 			Pump(300);
+			if (beforeAgain != null)
+			{
+				beforeAgain();
+				Click(dialog, sButton);
+				Pump(300);
+			}
 			dialog.Close();
 		}
 
@@ -865,22 +874,8 @@ namespace Slp.Tests
 					{
 						Action<string> menu = sName => setup.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic)
 							.Invoke(setup, new object[] { null, EventArgs.Empty });
-						driver.On("ImportOrExportSetup", dialog =>
-						{
-							ChooseFile(driver, sFile);
-							Click(dialog, "btBrowse");
-							Pump(300);
-							foreach (CheckBox box in Private<TabPage>(dialog, "tabPageSaveToFile").Controls.OfType<CheckBox>())
-							{
-								box.Checked = box.Enabled;
-							}
-							Click(dialog, "btSave2File");
-							Pump(300);
-							ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 55);
-							Click(dialog, "btSave2File");
-							Pump(300);
-							dialog.Close();
-						});
+						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageSaveToFile", "btSave2File",
+							() => ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 55)));
 						menu("menuSaveSelectedSetup_Click");
 						ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 44);
 						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageLoadFromFile", "btLoadFromFile"));
