@@ -261,39 +261,31 @@ namespace Slp.Tests
 				List<string> aListed = null;
 				using (Driver driver = new Driver(main))
 				{
-					driver.On("SelectLookup", list =>
+					AddThroughList(main, driver, "Data/Tables/Lookup Data", "SelectLookup", "SelectLookupData", values =>
 					{
-						driver.On("SelectLookupData", values =>
+						SelectionListControl control = Private<SelectionListControl>(values, "selectionList");
+						for (int i = 1; i <= 2; i++)
 						{
-							SelectionListControl control = Private<SelectionListControl>(values, "selectionList");
-							for (int i = 1; i <= 2; i++)
-							{
-								string sText = "1." + i;
-								driver.On("EditLookupData", entry =>
-								{
-									Private<TextBox>(entry, "textBoxText").Text = sText;
-									Press(entry, ButtonEx.ButtonTypes.OK);
-								});
-								control.buttonAdd.PerformClick();
-								Pump(300);
-							}
+							string sText = "1." + i;
 							driver.On("EditLookupData", entry =>
 							{
-								Private<NumTextBoxCtrl>(entry, "numTextNo").NumValue = 3;
+								Private<TextBox>(entry, "textBoxText").Text = sText;
 								Press(entry, ButtonEx.ButtonTypes.OK);
 							});
-							control.SelectItem(1);
-							control.buttonEdit.PerformClick();
+							control.buttonAdd.PerformClick();
 							Pump(300);
-							aListed = TestHelpers.Listed(control.listItem);
-							values.Close();
+						}
+						driver.On("EditLookupData", entry =>
+						{
+							Private<NumTextBoxCtrl>(entry, "numTextNo").NumValue = 3;
+							Press(entry, ButtonEx.ButtonTypes.OK);
 						});
-						Private<SelectionListControl>(list, "selectionList").buttonAdd.PerformClick();
+						control.SelectItem(1);
+						control.buttonEdit.PerformClick();
 						Pump(300);
-						list.Close();
+						aListed = TestHelpers.Listed(control.listItem);
+						values.Close();
 					});
-					Choose(main, "Data/Tables/Lookup Data");
-					Pump(300);
 				}
 				main.Close();
 				client.Shutdown();
