@@ -74,15 +74,30 @@ namespace Slp.Tests
 			}
 		}
 
+		// Starts the stand-in with options on a fresh temporary root, runs test with its root and port,
+		// then stops the stand-in and deletes the root.
+		static void AgainstStandIn(string options, Action<string, int> test)
+		{
+			string root = Path.Combine(Path.GetTempPath(), "indicator-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(root);
+			int port = FreePort();
+			System.Diagnostics.Process ftp = StartStandIn(root, port, options);
+			try
+			{
+				test(root, port);
+			}
+			finally
+			{
+				ftp.Kill();
+				Directory.Delete(root, true);
+			}
+		}
+
 		[Fact]
 		public void UploadThenDownloadAgainstStandIn()
 		{
 			string folder = Folder();
-			string root = Path.Combine(Path.GetTempPath(), "indicator-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(root);
-			int port = FreePort();
-			System.Diagnostics.Process ftp = StartStandIn(root, port);
-			try
+			AgainstStandIn("", (root, port) =>
 			{
 				File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
 
@@ -99,24 +114,15 @@ namespace Slp.Tests
 				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(root, "ITEMDEL.TXT")));
 				Assert.True(File.Exists(Path.Combine(folder, "ITEMDEL.ANS")));
 				Assert.False(File.Exists(Path.Combine(root, "ITEMDEL.ANS")));
-			}
-			finally
-			{
-				ftp.Kill();
-				Directory.Delete(root, true);
-			}
+			});
 		}
 
 		[Fact]
 		public void MissingAnswerFileEndsWithStatus9()
 		{
 			string folder = Folder();
-			string root = Path.Combine(Path.GetTempPath(), "indicator-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(root);
-			int port = FreePort();
 			// With --scale the stand-in writes no answer files, as a terminal that never answers
-			System.Diagnostics.Process ftp = StartStandIn(root, port, "--scale");
-			try
+			AgainstStandIn("--scale", (root, port) =>
 			{
 				File.WriteAllText(Path.Combine(folder, "items.csv"), "1,APPLE,100\r\n");
 
@@ -129,12 +135,7 @@ namespace Slp.Tests
 				Assert.Equal(9, res.sts);
 				Assert.False(res.isScaleSuccess);
 				Assert.Equal("1,APPLE,100\r\n", File.ReadAllText(Path.Combine(root, "ITEMCSV.TXT")));
-			}
-			finally
-			{
-				ftp.Kill();
-				Directory.Delete(root, true);
-			}
+			});
 		}
 
 		[Fact]
