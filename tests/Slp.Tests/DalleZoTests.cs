@@ -4,7 +4,6 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using DalleZo;
 using Xunit;
@@ -110,7 +109,7 @@ namespace Slp.Tests
 			{
 				settings["PORT"] = ((IPEndPoint)other.LocalEndpoint).Port;
 				// Run here rather than on the service's thread, where an escaping exception ends the process
-				typeof(global::DalleZo.DalleZo).GetMethod("ServerListen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
+				TestHelpers.CallHandler(service, "ServerListen");
 				Assert.Contains("ServerListen:", File.ReadAllText(log, Encoding.Default).Substring((int)nLogged));
 			}
 			finally
@@ -133,7 +132,7 @@ namespace Slp.Tests
 				{
 					global::DalleZo.DalleZo.listClientHandler.Add(new ClientHandler(Accept(listener, first)));
 					global::DalleZo.DalleZo.listClientHandler.Add(new ClientHandler(Accept(listener, second)));
-					typeof(global::DalleZo.DalleZo).GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
+					TestHelpers.CallHandler(service, "OnStop");
 					Assert.Empty(global::DalleZo.DalleZo.listClientHandler);
 				}
 			}

@@ -825,13 +825,11 @@ namespace Slp.Tests
 				{
 					driver.On("SetupUtility", setup =>
 					{
-						Action<string> menu = sName => setup.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic)
-							.Invoke(setup, new object[] { null, EventArgs.Empty });
 						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageSaveToFile", "btSave2File"));
-						menu("menuSaveSelectedSetup_Click");
+						CallHandler(setup, "menuSaveSelectedSetup_Click", null, EventArgs.Empty);
 						ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 44);
 						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageLoadFromFile", "btLoadFromFile"));
-						menu("menuLoadSelectedSetup_Click");
+						CallHandler(setup, "menuLoadSelectedSetup_Click", null, EventArgs.Empty);
 						setup.Close();
 					});
 					Choose(main, "File/Setup Utility");
@@ -864,14 +862,12 @@ namespace Slp.Tests
 				{
 					driver.On("SetupUtility", setup =>
 					{
-						Action<string> menu = sName => setup.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic)
-							.Invoke(setup, new object[] { null, EventArgs.Empty });
 						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageSaveToFile", "btSave2File",
 							() => ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 55)));
-						menu("menuSaveSelectedSetup_Click");
+						CallHandler(setup, "menuSaveSelectedSetup_Click", null, EventArgs.Empty);
 						ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup, general => general.m_nEventLogKeepDays = 44);
 						driver.On("ImportOrExportSetup", dialog => SaveOrLoad(driver, dialog, sFile, "tabPageLoadFromFile", "btLoadFromFile"));
-						menu("menuLoadSelectedSetup_Click");
+						CallHandler(setup, "menuLoadSelectedSetup_Click", null, EventArgs.Empty);
 						setup.Close();
 					});
 					Choose(main, "File/Setup Utility");

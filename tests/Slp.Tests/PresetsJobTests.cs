@@ -67,11 +67,6 @@ namespace Slp.Tests
 			}, onSite);
 		}
 
-		private static void CallHandler(object form, string sHandler, params object[] args)
-		{
-			form.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-		}
-
 		/// <summary>Edits the keys of a key list: each key (by its item) through its key editor.</summary>
 		private static void EditKeys(Driver driver, Form editor, string sKeyEditor, Action<Form, int> setKey)
 		{

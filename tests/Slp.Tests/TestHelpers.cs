@@ -312,6 +312,12 @@ namespace Slp.Tests
 			return (T)obj.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
 		}
 
+		/// <summary>Calls a private method of a screen (or other object), such as an event handler, with args.</summary>
+		public static void CallHandler(object form, string sHandler, params object[] args)
+		{
+			form.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+		}
+
 		/// <summary>Clicks a button of a screen kept in a field.</summary>
 		public static void Click(Control form, string sButton)
 		{
