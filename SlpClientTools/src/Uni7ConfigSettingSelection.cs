@@ -414,61 +414,254 @@ namespace Teltavik.Slp.SlpClientTools
                 }
                 else
                 {
-                    // The old entry is removed before the new one is placed, so it is never
-                    // compared with itself.
+                    int nPos = 0;
                     switch (this.m_nFieldType)
                     {
                         case ConfigUni7FieldType.eKeyLockDisplayField:
+                            // The old entry is removed before the search so it is never compared
+                            // with itself. With at least one entry left, the new entry goes in
+                            // front of the first entry whose value is equal or greater. Ties
+                            // therefore land ahead of existing equal values, and duplicates are
+                            // not rejected. Example: with 1, 4, 7 and 4 edited to 5, removal
+                            // leaves 1, 7, and 5 is inserted at position 1, giving 1, 5, 7.
+                            // Editing 4 to 9 finds no value of 9 or more and appends, giving 1, 7,
+                            // 9 with nPos 2.
                             this.m_aConfig.m_aKeyLockDisplayFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            // With no entry left after the removal, the new entry is
+                            // appended without any comparison.
+                            if (this.m_aConfig.m_aKeyLockDisplayFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                // Inserting into the list while enumerating it works only because
+                                // the loop breaks right after Insert. An ArrayList enumerator
+                                // throws InvalidOperationException if MoveNext runs after the list
+                                // has changed. Every case below relies on the same break.
+                                foreach (object item in this.m_aConfig.m_aKeyLockDisplayFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aKeyLockDisplayFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                // If no entry was large enough, nPos has counted every remaining
+                                // entry, so it equals the index the appended entry receives.
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aKeyLockDisplayFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aKeyLockDisplayFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.eKeyLockFunctionField:
                             this.m_aConfig.m_aKeyLockFunctionFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aKeyLockFunctionFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aKeyLockFunctionFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aKeyLockFunctionFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aKeyLockFunctionFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aKeyLockFunctionFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.eKeyLockStrokeField:
                             this.m_aConfig.m_aKeyLockStrokeFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aKeyLockStrokeFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aKeyLockStrokeFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aKeyLockStrokeFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aKeyLockStrokeFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aKeyLockStrokeFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.ePluOverwriteField:
                             this.m_aConfig.m_aPluFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aPluFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aPluFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aPluFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aPluFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aPluFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.eDataDistributionDataField:
                             this.m_aConfig.m_aDataDistributionDataFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aDataDistributionDataFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aDataDistributionDataFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aDataDistributionDataFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aDataDistributionDataFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aDataDistributionDataFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.ePresetReportCumulativeField:
                             this.m_aConfig.m_aPresetReportCumuFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aPresetReportCumuFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aPresetReportCumuFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aPresetReportCumuFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aPresetReportCumuFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aPresetReportCumuFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.ePresetReportDailyField:
                             this.m_aConfig.m_aPresetReportDailyFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aPresetReportDailyFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aPresetReportDailyFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aPresetReportDailyFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aPresetReportDailyFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aPresetReportDailyFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         case ConfigUni7FieldType.ePresetReportWeeklyField:
                             this.m_aConfig.m_aPresetReportWeeklyFields.RemoveAt(nIdx);
+                            nPos = 0;
+                            if (this.m_aConfig.m_aPresetReportWeeklyFields.Count > 0)
+                            {
+                                bool bInserted = false;
+                                foreach (object item in this.m_aConfig.m_aPresetReportWeeklyFields)
+                                {
+                                    if (((SlpFieldValue) item).m_nValue >= field.m_nValue)
+                                    {
+                                        this.m_aConfig.m_aPresetReportWeeklyFields.Insert(nPos, field);
+                                        bInserted = true;
+                                        break;
+                                    }
+                                    nPos++;
+                                }
+                                if (!bInserted)
+                                {
+                                    this.m_aConfig.m_aPresetReportWeeklyFields.Add(field);
+                                }
+                            }
+                            else
+                            {
+                                this.m_aConfig.m_aPresetReportWeeklyFields.Add(field);
+                            }
                             this.m_bIsModified = true;
                             break;
 
                         default:
                             break;
                     }
-                    // The edited entry is placed as an added one is: in front of the first entry
-                    // whose value is equal or greater, or appended when there is none. Ties
-                    // therefore land ahead of existing equal values, and duplicates are not
-                    // rejected. Example: with 1, 4, 7 and 4 edited to 5, removal leaves 1, 7, and
-                    // 5 is inserted at position 1, giving 1, 5, 7. Editing 4 to 9 appends, giving
-                    // 1, 7, 9 with nPos 2. nPos is the edited entry's new index; an unknown
-                    // m_nFieldType places nothing and leaves it 0, which selects nothing.
-                    int nPos = this.DoGenerateValueField(field);
+                    // nPos is the edited entry's new index. After the append in the else branch it
+                    // is still 0, so nothing is selected.
                     this.RefreshListBox(nPos);
                 }
             }
@@ -512,7 +705,7 @@ namespace Teltavik.Slp.SlpClientTools
 
         private int DoGenerateValueField(SlpFieldValue fieldValue)
         {
-            // A fresh helper is created for each call. An unknown m_nFieldType calls no Add method
+            // A fresh helper is created for each add. An unknown m_nFieldType calls no Add method
             // and returns 0, which RefreshListBox treats as no selection.
             SlpSetupUni7ScaleConfigList list = new SlpSetupUni7ScaleConfigList();
             int nIndex = 0;
