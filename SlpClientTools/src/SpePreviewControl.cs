@@ -415,6 +415,9 @@ namespace Teltavik.Slp.SlpClientTools
             salesTransData = new SalesTransactionData(m_SlpClient);
             dTotalPrice = 0.00;
             aTotalRecords = new ArrayList();
+            // The export keys are collected here, not in InitializeList, so a list rebuilt on a
+            // splitter move or double-click keeps them.
+            aKeyArray = new ArrayList();
             InitializeList();
             if (_aSelectResults != null && _aSelectResults.Count > 0)
             {
@@ -488,7 +491,6 @@ namespace Teltavik.Slp.SlpClientTools
             listItem.Clear();
             aFieldNames = new ArrayList();
             aTotalRecords = new ArrayList();
-            aKeyArray = new ArrayList();
 
             string sTotalAmount = "";
             if (this.bIsSet == false)

@@ -835,10 +835,13 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Sales Transaction Data's preview exports the receipts it lists (its Export, a file
-		/// chosen, the text export's OK): their records.
+		/// chosen, the text export's OK): their records, also after the splitter was moved (the
+		/// list is rebuilt to the new width).
 		/// </summary>
-		[Fact]
-		public void SalesTransactionsAreExported()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void SalesTransactionsAreExported(bool bMoveSplitter)
 		{
 			string sFile = Path.Combine(m_sFolder, "sales.txt");
 			OnWindowThread(() =>
@@ -850,6 +853,10 @@ namespace Slp.Tests
 				List<string> aTold = new List<string>();
 				InSalesPreview(main, aTold, (receipts, driver) =>
 				{
+					if (bMoveSplitter)
+					{
+						Private<SplitContainer>(receipts, "splitContainer1").SplitterDistance = 400;
+					}
 					ChooseFile(driver, sFile);
 					driver.On("SetupTextExport", setup => Press(setup, ButtonEx.ButtonTypes.OK));
 					Click(receipts, "buttonExport");
