@@ -1314,8 +1314,8 @@ namespace Teltavik.Slp.SlpClientTools
         public ArrayList GetPrintBodyData(ArrayList _aResults)
         {
             // Each record becomes one group of rows. A title row goes in front of a group only
-            // when the record type changes: types 0 and 3 are weighed, and 1 and 2 are counted.
-            // Other types are left out.
+            // when the record type changes: types 0, 3 and 4 are weighed, and 1, 2 and 5 are
+            // counted, as in GetBodyData. Other types are left out.
             bool bIsWeighted = false;
             bool bIsPcsed = false;
             ArrayList aArrayList = null;
@@ -1325,7 +1325,8 @@ namespace Teltavik.Slp.SlpClientTools
             foreach (ArrayList _aResult in _aResults)
             {
                 if (Convert.ToInt32(_aResult[18]) == 0
-                   || Convert.ToInt32(_aResult[18]) == 3)
+                   || Convert.ToInt32(_aResult[18]) == 3
+                   || Convert.ToInt32(_aResult[18]) == 4)
                 {
                     aArrayList = GetWeightFormatResult(_aResult, ref aPerResult);
                     if (bIsWeighted)
@@ -1341,7 +1342,8 @@ namespace Teltavik.Slp.SlpClientTools
                     }
                 }
                 else if (Convert.ToInt32(_aResult[18]) == 1
-                         || Convert.ToInt32(_aResult[18]) == 2)
+                         || Convert.ToInt32(_aResult[18]) == 2
+                         || Convert.ToInt32(_aResult[18]) == 5)
                 {
                     aArrayList = GetPcsFormatResult(_aResult, ref aPerResult);
                     if (bIsPcsed)
@@ -1367,8 +1369,8 @@ namespace Teltavik.Slp.SlpClientTools
         /// <returns>The counts of body.</returns>
         public ArrayList GetBodyData(ArrayList _aResults, ref int nPlayCount)
         {
-            // Unlike GetPrintBodyData, this returns one flat row list and also accepts types 4
-            // (weighed) and 5 (counted). nPlayCount is raised once for each title row inserted.
+            // Unlike GetPrintBodyData, this returns one flat row list. nPlayCount is raised once
+            // for each title row inserted.
             bool bIsWeighted = false;
             bool bIsPcsed = false;
 

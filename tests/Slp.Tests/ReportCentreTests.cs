@@ -251,13 +251,15 @@ namespace Slp.Tests
 
 		/// <summary>
 		/// Stores a sale of today in a sales transaction table (1 the line's level, 8 and 71 the
-		/// times, 12 receipt 5, 14 total 3.00, 15 PLU 101).
+		/// times, 12 receipt 5, 14 total 3.00, 15 PLU 101), with a further line of the receipt
+		/// for each kind given (18 the kind, 15 PLU 4001, 4002, ..., 74 the line's number).
 		/// </summary>
-		private static void StoreReceipt(SlpClient client, SlpSTranTableId nTable)
+		private static void StoreReceipt(SlpClient client, SlpSTranTableId nTable, params int[] aKinds)
 		{
 			DateTime dtNoon = DateTime.Today.AddHours(12);
-			StoreRecords(client.GetSTranTable(nTable), SalesRecord(1, At(1, 1), At(8, dtNoon), At(9, dtNoon),
-				At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, 101), At(70, dtNoon), At(71, dtNoon)));
+			Func<int, int, int, object[]> line = (nRecNo, nPlu, nKind) => SalesRecord(nRecNo, At(1, 1), At(8, dtNoon), At(9, dtNoon),
+				At(10, 1), At(12, 5), At(13, 1), At(14, 300), At(15, nPlu), At(18, nKind), At(70, dtNoon), At(71, dtNoon), At(74, nRecNo));
+			StoreRecords(client.GetSTranTable(nTable), new[] { line(1, 101, 0) }.Concat(aKinds.Select((nKind, i) => line(i + 2, 4001 + i, nKind))).ToArray());
 		}
 
 		/// <summary>
@@ -872,10 +874,13 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// A receipt printed from Sales Transaction Data's preview (Print Sel) holds its text.
+		/// A receipt printed from Sales Transaction Data's preview (Print Sel) holds its text,
+		/// also its lines of kinds 4 (weighed) and 5 (counted), as the preview shows them.
 		/// </summary>
-		[Fact]
-		public void PrintedReceiptHoldsItsText()
+		[Theory]
+		[InlineData(new int[0])]
+		[InlineData(new[] { 4, 5 })]
+		public void PrintedReceiptHoldsItsText(int[] aKinds)
 		{
 			if (!PrinterInstalled)
 			{
@@ -885,7 +890,7 @@ namespace Slp.Tests
 			{
 				SlpClient client;
 				SlpMainForm main = LogOnBehindTheCheck(out client);
-				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN);
+				StoreReceipt(client, SlpSTranTableId.SELECT_SALESTRAN, aKinds);
 				Dictionary<string, string> before = PrintedPdfs();
 				List<string> aTold = new List<string>();
 				InSalesPreview(main, aTold, (receipts, driver) => Click(receipts, "buttonPrint"));
@@ -893,7 +898,8 @@ namespace Slp.Tests
 				client.Shutdown();
 
 				Assert.Empty(aTold);
-				Assert.True(Printed(before, t => t.Contains("Receipt No.5") && t.Contains("TOTAL") && t.Contains("3.00")));
+				Assert.True(Printed(before, t => t.Contains("Receipt No.5") && t.Contains("TOTAL") && t.Contains("3.00")
+					&& aKinds.Select((nKind, i) => (4001 + i).ToString()).All(t.Contains)));
 			});
 		}
 
