@@ -169,9 +169,6 @@ namespace Teltavik.Slp.SlpClientTools
 							else if(((SlpField)m_aFields[j]).m_nId == (int)SlpConfProd1RecordFields.OP_NO)
 							{
 								returnValue.Add("");
-								// The extra step in k skips one column after the operator-name
-								// field, so from there on k and j no longer advance together.
-								k=k+1;
 							}
 							else
 							{
@@ -189,7 +186,6 @@ namespace Teltavik.Slp.SlpClientTools
 							else if(j > 0 && ((SlpField)m_aFields[j+1]).m_nId == (int)SlpConfProd1RecordFields.OP_NO)
 							{
 								returnValue.Add("");
-								k=k+1;
 							}
 							else
 							{

@@ -545,6 +545,35 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// The operator void report with a column after the operator: each total stays under its
+		/// column.
+		/// </summary>
+		[Fact]
+		public void OperatorVoidColumnsAfterTheOperatorKeepTheirPlace()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				StoreRecords(client.GetProdTable(SlpProdTableId.VOID_WEIGHING),
+					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 2, 100, 500, 3 },
+					new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 1, 40, 250, 3 },
+					new object[] { 3, DateTime.Today.AddHours(11), 1, 101, 1, 50, 100, 4 });
+				ArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aOperatorVoidTotalFields.m_aFields;
+				aFields.Clear();
+				aFields.AddRange(new[] { Field(6, "Weight", true, 1), Field(7, "Operator", false, 3), Field(4, "Void Qty", true, 4) });
+				List<string> aTold = new List<string>();
+
+				List<string> aOperator = PrintedRows(main, "linkOperatorVoid_LinkClicked", "linkOperatorVoid", "OperatorVoidTotalForm", aTold);
+				main.Close();
+				client.Shutdown();
+
+				Assert.Empty(aTold);
+				Assert.Equal(new[] { "|750|3|3", "|100|4|1", "Total|850||4" }, aOperator);
+			});
+		}
+
+		/// <summary>
 		/// The reports over the scales' logs: paid in and out (the production log: 2 scale, 6
 		/// currency, 7 on the amounts, 60 and 61 date and time) and the markdown PLUs (1 time,
 		/// 2 scale, 3 PLU), each PLU on its own line.
