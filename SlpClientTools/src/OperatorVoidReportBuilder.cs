@@ -13,7 +13,8 @@ using Teltavik.Slp.Utils;
 namespace Teltavik.Slp.SlpClientTools
 {
     /// <summary>
-    /// Builds the operator void report from every operator void total field marked for printing.
+    /// Builds the operator void report from the operator void total fields marked for printing,
+    /// other than product number and pack time.
     /// </summary>
     public class OperatorVoidReportBuilder : ReportBuilder
     {
@@ -32,7 +33,10 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 foreach (SlpField field in aReportFileds)
                 {
-                    if (field.m_bIsPrint)
+                    // Product number and pack time are left out, as the void total leaves them out.
+                    if (field.m_nId != (int)SlpConfProd1RecordFields.PRODUCT_NO &&
+                        field.m_nId != (int)SlpConfProd1RecordFields.PACK_TIME &&
+                        field.m_bIsPrint)
                         m_aFields.Add(field);
                 }
 

@@ -545,12 +545,13 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// The operator void report with a column after the operator: each total stays under its
-		/// column.
+		/// The operator void report with a column after the operator, and its builder given the
+		/// pack time the report leaves out: each total and each width stays under its column.
 		/// </summary>
 		[Fact]
 		public void OperatorVoidColumnsAfterTheOperatorKeepTheirPlace()
 		{
+			string sFile = Path.Combine(m_sFolder, "operatorvoid.xml");
 			OnWindowThread(() =>
 			{
 				SlpClient client;
@@ -559,17 +560,28 @@ namespace Slp.Tests
 					new object[] { 1, DateTime.Today.AddHours(9), 1, 101, 2, 100, 500, 3 },
 					new object[] { 2, DateTime.Today.AddHours(10), 1, 102, 1, 40, 250, 3 },
 					new object[] { 3, DateTime.Today.AddHours(11), 1, 101, 1, 50, 100, 4 });
+				SlpField operatorField = Field(7, "Operator", false, 3);
+				operatorField.m_nEditWidth = 20;
 				ArrayList aFields = theApp.theSetup.m_SlpSetupProdReport.m_aOperatorVoidTotalFields.m_aFields;
 				aFields.Clear();
-				aFields.AddRange(new[] { Field(6, "Weight", true, 1), Field(7, "Operator", false, 3), Field(4, "Void Qty", true, 4) });
+				aFields.AddRange(new[] { Field(6, "Weight", true, 1), Field(1, "Time", false, 2), operatorField, Field(4, "Void Qty", true, 4) });
 				List<string> aTold = new List<string>();
 
 				List<string> aOperator = PrintedRows(main, "linkOperatorVoid_LinkClicked", "linkOperatorVoid", "OperatorVoidTotalForm", aTold);
+				using (Driver driver = new Driver(main))
+				{
+					OperatorVoidTotal total = new OperatorVoidTotal(client, -1);
+					new OperatorVoidReportBuilder(sFile, "").Write(total.GetDisplayProdReportFieldNames(), total.GetProdReportData());
+					aTold.AddRange(driver.m_aBoxTexts);
+				}
 				main.Close();
 				client.Shutdown();
 
 				Assert.Empty(aTold);
 				Assert.Equal(new[] { "|750|3|3", "|100|4|1", "Total|850||4" }, aOperator);
+				XmlDocument doc = new XmlDocument();
+				doc.Load(sFile);
+				Assert.Equal(new[] { "15", "11", "26", "11" }, doc.SelectNodes("Report/Columns/Column").Cast<XmlElement>().Select(c => c.GetAttribute("Width")));
 			});
 		}
 
