@@ -1,4 +1,5 @@
 using System.Drawing;
+using Teltavik.Slp.SlpClientTools.Indicator;
 using Teltavik.Slp.UI.WinControls;
 using Xunit;
 using static Slp.Tests.TestHelpers;
@@ -44,6 +45,33 @@ namespace Slp.Tests
 					Assert.True(colorPlain.R > 200 && colorPlain.G > 200 && colorPlain.B > 200, "face " + colorPlain);
 
 					Assert.Equal("Cancel", ButtonEx.GetToolTip(buttonCancel.ButtonType));
+				}
+			});
+		}
+
+		/// <summary>
+		/// The indicator tare's weight box (7 long, 1 decimal: at most 99999.9) refuses a weight
+		/// above that typed without decimals or ending in the point, and takes the largest.
+		/// </summary>
+		[Fact]
+		public void IndicatorDecimalBoxRefusesWholeWeightsAboveItsMaximum()
+		{
+			OnWindowThread(() =>
+			{
+				using (IzDecimalTextBox box = new IzDecimalTextBox())
+				{
+					box.FieldLength = 7;
+					box.CreateControl();
+					foreach (string sText in new[] { "999999", "999999." })
+					{
+						box.Text = sText;
+						Assert.False(box.DoOnValidating(false), sText);
+					}
+					foreach (string sText in new[] { "99999", "99999.9" })
+					{
+						box.Text = sText;
+						Assert.True(box.DoOnValidating(false), sText);
+					}
 				}
 			});
 		}

@@ -206,9 +206,10 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
                 else if (UseRangeCheck)
                 {
                     char cPT = SlpConvert.GetDecPtChar();
-                    // With decimals, only the digit count is compared against the length of the
-                    // maximum, with the point ignored. For example, when the maximum is 9999,
-                    // "12.345" has 5 digits and fails.
+                    // With decimals, the digit count, counting at least nDecPtDigits decimals, is
+                    // compared against the length of the maximum, with the point ignored. For
+                    // example, when the maximum is 9999 with 2 decimals (99.99), "12.345" has 5
+                    // digits and fails, and so do "999" and "999.9", which count as 999.00.
                     int nMaxLen = Convert.ToString(m_nMaxValue).Length;
 
                     if (this.Text.IndexOf(cPT) >= 0)
@@ -217,11 +218,11 @@ namespace Teltavik.Slp.SlpClientTools.Indicator
 
                         // This assumes exactly one point. Split on text that contains the point
                         // always yields at least two parts.
-                        if ((arrSrc[0].Length + arrSrc[1].Length) > nMaxLen) bResult = false;
+                        if ((arrSrc[0].Length + Math.Max(arrSrc[1].Length, nDecPtDigits)) > nMaxLen) bResult = false;
                     }
                     else
                     {
-                        if (sText.Length > nMaxLen) bResult = false;
+                        if ((sText.Length + nDecPtDigits) > nMaxLen) bResult = false;
                     }
                 }
             }
