@@ -213,8 +213,7 @@ namespace Teltavik.Slp.SlpClientTools
 				else
 				{
 					// Text without a point is read as a scaled integer. With decCount 3, "1250"
-					// becomes 1.25, which is shown as "1.250". The format always gives three
-					// decimals, whatever decCount is.
+					// becomes 1.25, which is shown with decCount decimals as "1.250".
 					int n;
 					if (!int.TryParse(textBox1.Text, out n)) return;
 					if( n != 0 ) {
@@ -223,7 +222,7 @@ namespace Teltavik.Slp.SlpClientTools
 							d=d*10;
                         }
 						double nn = n/d;
-						string strRet = nn.ToString("0.000");
+						string strRet = nn.ToString("F" + decCount);
 						textBox1.Text = strRet;
                     } else if(bMustMinus) {
                         // Zero is written as "-0." plus decCount zeros, for example "-0.000" when

@@ -1,4 +1,5 @@
 using System.Drawing;
+using Teltavik.Slp.SlpClientTools;
 using Teltavik.Slp.SlpClientTools.Indicator;
 using Teltavik.Slp.UI.WinControls;
 using Xunit;
@@ -71,6 +72,28 @@ namespace Slp.Tests
 					{
 						box.Text = sText;
 						Assert.True(box.DoOnValidating(false), sText);
+					}
+				}
+			});
+		}
+
+		/// <summary>
+		/// A number typed without a point in the decimal box is shown, on leaving it, with the
+		/// box's count of decimals (kept negative).
+		/// </summary>
+		[Fact]
+		public void UserTextBoxShowsAWholeNumberWithItsDecimals()
+		{
+			OnWindowThread(() =>
+			{
+				foreach (int nDecCount in new[] { 1, 2, 3 })
+				{
+					using (UserTextBoxCtrl box = new UserTextBoxCtrl())
+					{
+						box.nDecCount = nDecCount;
+						box.TextValue = "1250";
+						CallHandler(box, "textBox1_Leave", null, System.EventArgs.Empty);
+						Assert.Equal(new[] { "-125.0", "-12.50", "-1.250" }[nDecCount - 1], box.TextValue);
 					}
 				}
 			});
