@@ -1936,14 +1936,14 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				// OpenOrCreate does not truncate an existing file. Deleting the file first stops
-				// bytes from a longer earlier file from being left behind after the new data.
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					// OpenOrCreate does not truncate an existing file. Deleting the file first stops
+					// bytes from a longer earlier file from being left behind after the new data.
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesAc3000 != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -1979,12 +1979,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesAstra != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2017,12 +2017,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesAc4000 != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2055,12 +2055,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesBc4000 != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2093,12 +2093,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesSr2000 != null || this.m_PresetKeySettings.m_aSrPresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2135,12 +2135,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesUni7 != null || this.m_PresetKeySettings.m_aUni7PresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2217,12 +2217,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesWMAI != null || this.m_PresetKeySettings.m_aWMAIPresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2334,12 +2334,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesUni9 != null || this.m_PresetKeySettings.m_aUni9PresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2428,12 +2428,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesUni8 != null || this.m_PresetKeySettings.m_aUni8PresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2522,12 +2522,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesUni10 != null || this.m_PresetKeySettings.m_aUni10PresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -2616,12 +2616,12 @@ namespace Teltavik.Slp.SlpClientTools
 			dialog.Filter = "Setup files (*.sit)|*.sit|All files (*.*)|*.*";
 			if (dialog.ShowDialog() == DialogResult.OK && dialog.FileName.Trim() != "")
 			{
-				if (File.Exists(dialog.FileName))
-				{
-					File.Delete(dialog.FileName);
-				}
 				try
 				{
+					if (File.Exists(dialog.FileName))
+					{
+						File.Delete(dialog.FileName);
+					}
 					if (this.m_PresetKeySettings.m_aKeyTypesWmMicro != null || this.m_PresetKeySettings.m_aWmMicroPresetKeyColors != null)
 					{
 						Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;

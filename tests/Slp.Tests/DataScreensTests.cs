@@ -770,14 +770,18 @@ namespace Slp.Tests
 			});
 		}
 
-		/// <summary>Has the next file dialog choose a file (typed into its file name box).</summary>
-		internal static void ChooseFile(Driver driver, string sFile)
+		/// <summary>Has the next file dialog choose a file (typed into its file name box), under its file type nFileType if given.</summary>
+		internal static void ChooseFile(Driver driver, string sFile, int nFileType = -1)
 		{
 			driver.On("DialogForm", form =>
 			{
 				FileDialog dialog = form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
 					.Select(f => f.GetValue(form)).OfType<FileDialog>().First();
 				Func<string, Control> control = sName => (Control)typeof(FileDialog).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+				if (nFileType >= 0)
+				{
+					((ComboBox)control("fileTypeComboBox")).SelectedIndex = nFileType;
+				}
 				control("fileNameComboBox").Text = sFile;
 				((Button)control("openSaveButton")).PerformClick();
 			});

@@ -270,6 +270,31 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// The AC-3000 key types saved over a file that cannot be deleted (/proc/version) report
+		/// that the file could not be saved; the delete ran outside the handler's try and threw.
+		/// </summary>
+		[Fact]
+		public void KeyTypesSavedOverAnUndeletableFileReportTheFailure()
+		{
+			OnWindowThread(() =>
+			{
+				using (SelectPresetSetup form = new SelectPresetSetup())
+				{
+					form.m_SlpClient = Connect();
+					form.m_PresetKeySettings = new SlpPresetKeySetup();
+					form.Show();
+					Application.DoEvents();
+					using (Driver driver = new Driver(form))
+					{
+						DataScreensTests.ChooseFile(driver, "/proc/version", 1);
+						CallHandler(form, "buttonAc3000Export_Click", form, EventArgs.Empty);
+						Assert.Contains(driver.m_aBoxTexts, s => s.Contains("The setup file could not be saved."));
+					}
+				}
+			});
+		}
+
+		/// <summary>
 		/// A new SR preset is named and one of its keys given a text through the key editor, as a
 		/// user does it; OK stores the preset and its keys, and another client reads them back.
 		/// </summary>
