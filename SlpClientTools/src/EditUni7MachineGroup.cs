@@ -373,12 +373,11 @@ namespace Teltavik.Slp.SlpClientTools
             }
             else
             {
-                // m_nSelect is not used here. Each pass overwrites m_aMachineStruct, so the group
-                // loaded is the last entry that is not an SlpField. If there is no such entry,
+                // Only the entry at m_nSelect is loaded, and only if it is not an SlpField; else
                 // m_aMachineStruct stays null.
                 for (int i = 0; i < m_aConfig.m_aDataDistributionMachineFields.Count; i++)
                 {
-                    if (m_aConfig.m_aDataDistributionMachineFields[i] is SlpField)
+                    if (i != m_nSelect || m_aConfig.m_aDataDistributionMachineFields[i] is SlpField)
                     {
                         continue;
                     }
@@ -449,11 +448,16 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 m_aMachineStruct._sName = textBoxName.Text;
 
-                // This path ignores m_bIsAdd. The list is emptied and refilled with this one
-                // group, so it always holds exactly one entry afterwards, and any SlpField entries
-                // it held before are dropped too.
-                m_aConfig.m_aDataDistributionMachineFields.Clear();
-                m_aConfig.m_aDataDistributionMachineFields.Add(m_aMachineStruct);
+                // A new group is added at the end; an edited one replaces the entry at m_nSelect,
+                // so the other entries of the list, SlpField entries too, are kept.
+                if (m_bIsAdd == true)
+                {
+                    m_aConfig.m_aDataDistributionMachineFields.Add(m_aMachineStruct);
+                }
+                else
+                {
+                    m_aConfig.m_aDataDistributionMachineFields[m_nSelect] = m_aMachineStruct;
+                }
             }
         }
 

@@ -270,6 +270,51 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A UNI-7 machine group added beside a field entry of the area, then renamed with another
+		/// group after it, keeps those entries and its own id and place: OK emptied the area and
+		/// left only the group, and Edit loaded the last group of the area.
+		/// </summary>
+		[Fact]
+		public void AUni7MachineGroupSavedKeepsTheAreasOtherEntries()
+		{
+			SlpSetupUni7ScaleConfig config = new SlpSetupUni7ScaleConfig();
+			SlpField field = new SlpField();
+			config.m_aDataDistributionMachineFields.Add(field);
+			SlpSetupUni7ScaleConfig.m_aDataDisMachineChild other = new SlpSetupUni7ScaleConfig.m_aDataDisMachineChild(9);
+			OnWindowThread(() =>
+			{
+				using (EditUni7MachineFields machines = new EditUni7MachineFields())
+				{
+					machines.m_aConfig = config;
+					machines.Show();
+					Application.DoEvents();
+					using (Driver driver = new Driver(machines))
+					{
+						Action<string, ButtonEx.ButtonTypes> save = (sName, type) =>
+						{
+							driver.On("EditUni7MachineGroup", group =>
+							{
+								Private<TextBox>(group, "textBoxName").Text = sName;
+								Click(group, "buttonOK");
+							});
+							Press(machines, type);
+							Pump(300);
+						};
+						save("Group A", ButtonEx.ButtonTypes.Add);
+						((SlpSetupUni7ScaleConfig.m_aDataDisMachineChild)config.m_aDataDistributionMachineFields[1]).m_nId = 7;
+						config.m_aDataDistributionMachineFields.Add(other);
+						save("Group B", ButtonEx.ButtonTypes.Edit);
+					}
+				}
+			});
+			Assert.Equal(3, config.m_aDataDistributionMachineFields.Count);
+			Assert.Same(field, config.m_aDataDistributionMachineFields[0]);
+			Assert.Same(other, config.m_aDataDistributionMachineFields[2]);
+			SlpSetupUni7ScaleConfig.m_aDataDisMachineChild saved = (SlpSetupUni7ScaleConfig.m_aDataDisMachineChild)config.m_aDataDistributionMachineFields[1];
+			Assert.Equal(new object[] { "Group B", 7 }, new object[] { saved._sName, saved.m_nId });
+		}
+
+		/// <summary>
 		/// The AC-3000 key types saved over a file that cannot be deleted (/proc/version) report
 		/// that the file could not be saved; the delete ran outside the handler's try and threw.
 		/// </summary>

@@ -121,8 +121,8 @@ namespace Teltavik.Slp.SlpClientTools
 				dlg.m_nSelect = nSelect;
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 				{
-					// A new group is the area's last entry; the UNI-7 area is refilled with its group.
-					RefreshList(bIsAdd || !m_bIsNet4Config ? Machines.Count - 1 : nSelect);
+					// A new group is the area's last entry; an edited one keeps its place.
+					RefreshList(bIsAdd ? Machines.Count - 1 : nSelect);
 				}
 			}
 		}
