@@ -616,8 +616,8 @@ namespace Teltavik.Slp.SlpClientTools
                 }
 
                 // Category presets merge instead of replacing: a key row whose key index already
-                // exists overwrites that row's values, otherwise it is added. Existing rows are
-                // never deleted here, so a slot emptied in the editor keeps its old key.
+                // exists overwrites that row's values, otherwise it is added. A slot emptied in
+                // the editor drops its stored key below.
                 foreach (DataRow keyRow in editForm.m_aKbdKeyRows)
                 {
                     nKeyIndex = m_tableKeyboardKeys.GetNumericValue(keyRow, 1);
@@ -644,6 +644,14 @@ namespace Teltavik.Slp.SlpClientTools
                             dataTableKeys.Rows.Add(keyRow);
                         }
                     }
+                }
+
+                foreach (DataRow keyRow in dataTableKeys.Rows)
+                {
+                    nKeyIndex = m_tableKeyboardKeys.GetNumericValue(keyRow, 1);
+
+                    if (0 <= nKeyIndex && nKeyIndex < 12 && editForm.m_aKbdKeyRows[nKeyIndex] == null)
+                        keyRow.Delete();
                 }
 
                 m_table.Update(m_dataTable);

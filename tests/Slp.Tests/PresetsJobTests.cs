@@ -262,6 +262,37 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A key deleted from a stored category preset (its slot left empty) is gone from the key
+		/// table after OK, the other keys kept; the stored key stayed.
+		/// </summary>
+		[Fact]
+		public void CategoryPresetKeyDeletedIsNoLongerStored()
+		{
+			SlpClient client = OnPresetScreen("Category Presets", "AssignIndexPresets", "EditIndexPreset", (driver, editor) =>
+			{
+				Private<TextBox>(editor, "textBoxName").Text = "Fruit Category";
+				Private<ListViewEx>(editor, "listViewKeys").Items[1].Selected = true;
+				Private<NumericUpDown>(editor, "numericNumber").Value = 101;
+				Press(editor, ButtonEx.ButtonTypes.OK);
+			}, (driver, control) =>
+			{
+				control.SelectItem(0);
+				driver.On("EditIndexPreset", editor =>
+				{
+					Private<ListViewEx>(editor, "listViewKeys").Items[1].Selected = true;
+					Press(editor, ButtonEx.ButtonTypes.Delete);
+					Press(editor, ButtonEx.ButtonTypes.OK);
+				});
+				control.buttonEdit.PerformClick();
+				Pump(300);
+			});
+
+			DataRow[] aKeys = Stored(client, SlpDataTableId.SLP_TBL_ID_KEY_CATEGORY1, 0, 1);
+			Assert.Equal(11, aKeys.Length);
+			Assert.DoesNotContain(aKeys, r => Convert.ToInt32(r[1]) == 1);
+		}
+
+		/// <summary>
 		/// A memo preset (and a WM-AI memo preset) takes a PLU on two keys, each picked in the PLU
 		/// list: a new preset's key data had one slot, so the second key threw.
 		/// </summary>
