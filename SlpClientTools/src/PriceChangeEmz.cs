@@ -634,7 +634,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Returns false when the item's row is gone, which makes the navigation loops skip it.
-		/// m_nCurrentIdx moves to nIdx only once the main row is found.
+		/// m_nCurrentIdx moves to nIdx only once the main row and the price masters are read.
 		/// </summary>
 		private bool RefreshFromDb(int nIdx)
 		{
@@ -651,7 +651,6 @@ namespace Teltavik.Slp.SlpClientTools
 				if (aDataTable.Rows.Count == 0) {
 					return false;
 				}
-				m_nCurrentIdx = nIdx;
 				// The summary is refreshed from the database, so the display and the later Tag
 				// baselines reflect the stored values rather than the cached list.
 				summary.Copy(aDataTable.Rows[0], m_tablePlus);
@@ -662,6 +661,7 @@ namespace Teltavik.Slp.SlpClientTools
 						return false;
 					}
 				}
+				m_nCurrentIdx = nIdx;
 				return true;
 			}
 			catch (Exception exp) {

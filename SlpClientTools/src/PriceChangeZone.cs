@@ -569,15 +569,15 @@ namespace Teltavik.Slp.SlpClientTools
                     return true;
                 if (dataTable.Rows.Count == 0)
                     return false;
-                // The current index and PLU move only once the item is known to exist, so a
-                // missing item leaves them on the last good one.
-                m_nCurrentIdx = nIdx;
-                m_nCurrentPluNo = pluSummary.m_nPluNo;
                 pluSummary.Copy(dataTable.Rows[0], m_tablePlus);
 
                 // get zone items from database
                 if (m_tablePriceZone.GetChildRows(pluSummary.m_nPluNo, out m_dataTableZone) != SlpErrCode.ERR_OK)
                     return false;
+                // The current index and PLU move only once the item and its zone rows are read, so
+                // a missing or unreadable item leaves them on the last good one.
+                m_nCurrentIdx = nIdx;
+                m_nCurrentPluNo = pluSummary.m_nPluNo;
                 m_aZonePriceValues.Clear();
                 m_aZoneSaleModeValues.Clear();
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
@@ -282,6 +283,78 @@ namespace Slp.Tests
 				}
 			});
 			Assert.Equal("Red\r\nApples", sText.TrimEnd());
+		}
+
+		/// <summary>
+		/// Stores PLUs with their prices (PLU number, price, ...) and shows a price change screen
+		/// at the first with the tables the PLU list's price change gives it.
+		/// </summary>
+		static Form ShowPriceChange(SlpClient client, Type screen, params int[] aPluAndPrice)
+		{
+			SlpDbTable table;
+			DataTable rows = Rows(client, SlpDataTableId.PLUS, out table);
+			for (int i = 0; i < aPluAndPrice.Length; i += 2)
+			{
+				DataRow row = rows.NewRow();
+				table.SetDefaults(row, aPluAndPrice[i]);
+				table.SetValue(row, 62, (decimal)aPluAndPrice[i + 1]);
+				rows.Rows.Add(row);
+			}
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+			int nIdx;
+			client.PluSummary = null;
+			Assert.NotNull(client.GetPluSummary(aPluAndPrice[0], out nIdx));
+			Form form = (Form)Activator.CreateInstance(screen);
+			screen.GetField("m_aPluSummary").SetValue(form, client.PluSummary);
+			screen.GetField("m_nCurrentIdx").SetValue(form, nIdx);
+			screen.GetField("m_tablePlus").SetValue(form, client.GetTable(SlpDataTableId.PLUS));
+			screen.GetField("m_SlpClient").SetValue(form, client);
+			if (form is PriceChangeZone)
+				((PriceChangeZone)form).m_tablePriceZone = client.GetTable(SlpDataTableId.PRICE_ZONE);
+			for (int i = 0; form is PriceChangeEmz && i < 4; i++)
+				((PriceChangeEmz)form).m_aTablePriceMaster[i] = client.GetTable(SlpDataTableId.PRICE2 + i);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>Makes a table unreadable: its stored file no longer holds a table.</summary>
+		static void Spoil(SlpClient client, SlpDataTableId nTableId)
+		{
+			File.WriteAllText(Path.Combine(client.m_DbServer.TableFolder, "T" + ((int)nTableId).ToString() + ".xml"), "spoilt");
+		}
+
+		/// <summary>The stored price of a PLU.</summary>
+		static long StoredPrice(SlpClient client, long nPluNo)
+		{
+			SlpDbTable table = client.GetTable(SlpDataTableId.PLUS);
+			DataTable rows;
+			Assert.Equal(SlpErrCode.ERR_NONE, table.Get(nPluNo, out rows));
+			return table.GetNumericValue(rows.Rows[0], 62);
+		}
+
+		/// <summary>
+		/// Prev and Next past items whose zone rows or price masters can't be read leave the
+		/// screen on the shown item, so the prices typed for it are saved to it, not to the
+		/// items tried.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(PriceChangeZone), "numTextDefPrice", SlpDataTableId.PRICE_ZONE)]
+		[InlineData(typeof(PriceChangeEmz), "numTextPrice1", SlpDataTableId.PRICE2)]
+		public void PricesTypedAfterStepsPastUnreadableItemsGoToTheShownItem(Type screen, string sPriceBox, SlpDataTableId nSpoilt)
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, screen, 2, 200, 1, 100, 3, 300);
+				Spoil(client, nSpoilt);
+				Click(form, "buttonPrev");
+				Private<NumTextBoxCtrl>(form, sPriceBox).NumValue = 250;
+				Click(form, "buttonNext");
+				Private<NumTextBoxCtrl>(form, sPriceBox).NumValue = 260;
+				Click(form, "buttonPrev");
+				Assert.Equal(new long[] { 100, 260, 300 }, new long[] { StoredPrice(client, 1), StoredPrice(client, 2), StoredPrice(client, 3) });
+			});
 		}
 
 		[Fact]
