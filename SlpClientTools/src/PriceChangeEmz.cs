@@ -820,7 +820,11 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 			else {
 				MessageBox.Show(ResourceManage.GetString("MsgPluDeletedByOther"), SlpApp.theApp.sSoftName);
-				m_aPluSummary.RemoveAt(dlg.m_nSelectedIndex);
+				// The picked entry is removed unless it is the shown item, so the index never moves
+				// onto another item.
+				if (dlg.m_nSelectedIndex != m_nCurrentIdx) {
+					m_aPluSummary.RemoveAt(dlg.m_nSelectedIndex);
+				}
 				if (dlg.m_nSelectedIndex < m_nCurrentIdx) {
 					m_nCurrentIdx--;
 				}

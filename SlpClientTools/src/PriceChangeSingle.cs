@@ -496,8 +496,10 @@ namespace Teltavik.Slp.SlpClientTools
 			else
 			{
 				MessageBox.Show(ResourceManage.GetString("MsgPluDeletedByOther"), SlpApp.theApp.sSoftName);
-				// Removes the picked entry, keeping m_nCurrentIdx on the current item.
-				m_aPluSummary.RemoveAt(x.m_nSelectedIndex);
+				// Removes the picked entry, keeping m_nCurrentIdx on the current item. The shown
+				// item itself stays listed, so the index never moves onto another.
+				if(x.m_nSelectedIndex != m_nCurrentIdx)
+					m_aPluSummary.RemoveAt(x.m_nSelectedIndex);
 				if(x.m_nSelectedIndex < m_nCurrentIdx)
 					--m_nCurrentIdx;
 			}

@@ -843,8 +843,10 @@ namespace Teltavik.Slp.SlpClientTools
             else
             {
                 MessageBox.Show(ResourceManage.GetString("MsgPluDeletedByOther"), theApp.sSoftName);
-                // Removes the picked entry, keeping m_nCurrentIdx on the previously shown item.
-                m_aPluSummary.RemoveAt(dlg.m_nSelectedIndex);
+                // Removes the picked entry, keeping m_nCurrentIdx on the previously shown item. The
+                // shown item itself stays listed, so the index never moves onto another.
+                if (dlg.m_nSelectedIndex != m_nCurrentIdx)
+                    m_aPluSummary.RemoveAt(dlg.m_nSelectedIndex);
                 if (dlg.m_nSelectedIndex < m_nCurrentIdx)
                     m_nCurrentIdx--;
             }

@@ -357,6 +357,38 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// Select picks the shown item, which another user deletes meanwhile: the screen stays on
+		/// it, so a price then typed and saved is refused as the item is gone, not written to the
+		/// next item.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(PriceChangeZone), "numTextDefPrice")]
+		[InlineData(typeof(PriceChangeEmz), "numTextPrice1")]
+		[InlineData(typeof(PriceChangeSingle), "numTextPrice")]
+		public void PickingTheShownItemDeletedByAnotherUserSavesNothingToTheNextItem(Type screen, string sPriceBox)
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, screen, 1, 100, 2, 200);
+				using (Driver driver = new Driver(form))
+				{
+					driver.On("SelectTablePlu", picker =>
+					{
+						Private<PluListCtrl>(picker, "pluListCtrl1").SelectedPluNo = 1;
+						Assert.Equal(SlpErrCode.ERR_NONE, client.GetTable(SlpDataTableId.PLUS).Delete(1));
+						Click(picker, "buttonSelect");
+					});
+					Click(form, "buttonSelect");
+					Private<NumTextBoxCtrl>(form, sPriceBox).NumValue = 150;
+					Click(form, "buttonOK");
+					Assert.Equal(200, StoredPrice(client, 2));
+					Assert.Equal(2, driver.m_aBoxTexts.Count);
+				}
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
