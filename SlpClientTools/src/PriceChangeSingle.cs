@@ -560,6 +560,7 @@ namespace Teltavik.Slp.SlpClientTools
 				{
 					if(sum.m_nPluNo == nSelectedPlu)
 					{
+						SaveIfModified();
 						if(RefreshFromDb(nIdx))
 						{
 							RefreshDisplay();

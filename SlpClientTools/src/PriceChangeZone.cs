@@ -897,7 +897,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Jumps to a typed PLU number only if it is in the loaded list. An unknown number leaves
-		/// the display unchanged. This jump does not call SaveIfModified first.
+		/// the display unchanged. The shown item's edits are saved first, as the buttons do.
 		/// </summary>
 		private void numTextPluNo_Validated(object sender, System.EventArgs e)
 		{
@@ -911,6 +911,7 @@ namespace Teltavik.Slp.SlpClientTools
                     {
                         if (sum.m_nPluNo == nPluNo)
                         {
+                            SaveIfModified();
                             if (RefreshFromDb(n))
                                 RefreshDisplay();
                             return;

@@ -389,6 +389,27 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// A price typed for the shown item is saved before another PLU number typed in the number
+		/// box is shown.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(PriceChangeZone), "numTextDefPrice")]
+		[InlineData(typeof(PriceChangeSingle), "numTextPrice")]
+		public void APriceTypedIsSavedWhenAnotherPluNumberIsTyped(Type screen, string sPriceBox)
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, screen, 1, 100, 2, 200);
+				Private<NumTextBoxCtrl>(form, sPriceBox).NumValue = 150;
+				Private<NumTextBoxCtrl>(form, "numTextPluNo").NumValue = 2;
+				CallHandler(form, "numTextPluNo_Validated", form, EventArgs.Empty);
+				Assert.Equal(200, Private<NumTextBoxCtrl>(form, sPriceBox).NumValue);
+				Assert.Equal(150, StoredPrice(client, 1));
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
