@@ -633,7 +633,8 @@ namespace Teltavik.Slp.SlpClientTools
 		}
 
 		/// <summary>
-		/// Returns false when the item's row is gone, which makes the navigation loops skip it.
+		/// Returns false when the item's row is gone or cannot be read, which makes the navigation
+		/// loops skip it.
 		/// m_nCurrentIdx moves to nIdx only once the main row and the price masters are read.
 		/// </summary>
 		private bool RefreshFromDb(int nIdx)
@@ -646,7 +647,7 @@ namespace Teltavik.Slp.SlpClientTools
 				DataTable aDataTable;
 				sec = m_tablePlus.Get(summary.m_nPluNo, out aDataTable);
 				if (sec != SlpErrCode.ERR_OK) {
-					return true;
+					return false;
 				}
 				if (aDataTable.Rows.Count == 0) {
 					return false;

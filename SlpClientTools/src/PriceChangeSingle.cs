@@ -374,10 +374,9 @@ namespace Teltavik.Slp.SlpClientTools
 		{
 			PluSummary sum = (PluSummary)m_aPluSummary[nIdx];
 			DataTable dt;
-			// A failed read counts as success so navigation is not blocked by a read error; only a
-			// missing row (no rows returned) reports the item as gone.
+			// A failed read or a missing row (no rows returned) reports the item as not loaded.
 			if(m_tablePlus.Get(sum.m_nPluNo, out dt) != SlpErrCode.SLPERR_OK)
-				return true;
+				return false;
 
 			if(dt.Rows.Count == 0)
 				return false;

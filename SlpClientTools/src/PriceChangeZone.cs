@@ -555,8 +555,8 @@ namespace Teltavik.Slp.SlpClientTools
 
         /// <summary>
         /// Loads item nIdx and its zone overrides into the working lists. Returns false when the
-        /// item no longer exists, its zone rows cannot be read, or an exception occurs. Callers use
-        /// false to skip the item or report it deleted.
+        /// item cannot be read or no longer exists, its zone rows cannot be read, or an exception
+        /// occurs. Callers use false to skip the item or report it deleted.
         /// </summary>
         bool RefreshFromDb(int nIdx)
         {
@@ -566,7 +566,7 @@ namespace Teltavik.Slp.SlpClientTools
                 PluSummary pluSummary = (PluSummary)m_aPluSummary[nIdx];
                 DataTable dataTable;
                 if (m_tablePlus.Get(pluSummary.m_nPluNo, out dataTable) != SlpErrCode.ERR_OK)
-                    return true;
+                    return false;
                 if (dataTable.Rows.Count == 0)
                     return false;
                 pluSummary.Copy(dataTable.Rows[0], m_tablePlus);

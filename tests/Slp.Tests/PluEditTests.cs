@@ -410,6 +410,35 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// Select picks an item whose row then can't be read: the screen tells that the item was
+		/// not loaded instead of staying silently on the shown item as if it had.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(PriceChangeZone))]
+		[InlineData(typeof(PriceChangeEmz))]
+		[InlineData(typeof(PriceChangeSingle))]
+		public void AnItemPickedThatCannotBeReadIsToldNotLoaded(Type screen)
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, screen, 1, 100, 2, 200);
+				using (Driver driver = new Driver(form))
+				{
+					driver.On("SelectTablePlu", picker =>
+					{
+						Private<PluListCtrl>(picker, "pluListCtrl1").SelectedPluNo = 2;
+						Spoil(client, SlpDataTableId.PLUS);
+						Click(picker, "buttonSelect");
+					});
+					Click(form, "buttonSelect");
+					Assert.Single(driver.m_aBoxTexts);
+					Assert.Equal(1, Private<NumTextBoxCtrl>(form, "numTextPluNo").NumValue);
+				}
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
