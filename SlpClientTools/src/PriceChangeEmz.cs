@@ -635,7 +635,8 @@ namespace Teltavik.Slp.SlpClientTools
 		/// <summary>
 		/// Returns false when the item's row is gone or cannot be read, which makes the navigation
 		/// loops skip it.
-		/// m_nCurrentIdx moves to nIdx only once the main row and the price masters are read.
+		/// m_nCurrentIdx and m_nCurrentPluNo move to the item only once the main row and the price
+		/// masters are read.
 		/// </summary>
 		private bool RefreshFromDb(int nIdx)
 		{
@@ -643,7 +644,6 @@ namespace Teltavik.Slp.SlpClientTools
 				int i;
 				SlpErrCode sec;
 				SlpApp.PluSummary summary = (SlpApp.PluSummary)m_aPluSummary[nIdx];
-				m_nCurrentPluNo = summary.m_nPluNo;
 				DataTable aDataTable;
 				sec = m_tablePlus.Get(summary.m_nPluNo, out aDataTable);
 				if (sec != SlpErrCode.ERR_OK) {
@@ -663,6 +663,7 @@ namespace Teltavik.Slp.SlpClientTools
 					}
 				}
 				m_nCurrentIdx = nIdx;
+				m_nCurrentPluNo = summary.m_nPluNo;
 				return true;
 			}
 			catch (Exception exp) {

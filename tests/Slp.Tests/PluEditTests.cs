@@ -439,6 +439,25 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// Next past an item another user deleted leaves the screen's PLU number, which the PLU
+		/// list selects when the screen closes, on the shown item.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(PriceChangeZone))]
+		[InlineData(typeof(PriceChangeEmz))]
+		public void NextPastADeletedItemKeepsTheShownPluNumber(Type screen)
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, screen, 1, 100, 2, 200);
+				Assert.Equal(SlpErrCode.ERR_NONE, client.GetTable(SlpDataTableId.PLUS).Delete(2));
+				Click(form, "buttonNext");
+				Assert.Equal(1L, screen.GetField("m_nCurrentPluNo").GetValue(form));
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
