@@ -485,6 +485,11 @@ namespace Teltavik.Slp.SlpClientTools
 			if(x.ShowDialog() != DialogResult.OK)
 				return;
 
+			// The picker reads the PLU list afresh and its index points into that list, so the
+			// screen takes that list and finds its shown item in it again.
+			m_aPluSummary = m_SlpClient.PluSummary;
+			m_nCurrentIdx = m_aPluSummary.IndexOf(m_SlpClient.GetPluSummary(m_nCurrentPluNo));
+
 			if(RefreshFromDb(x.m_nSelectedIndex))
 			{
 				RefreshDisplay();

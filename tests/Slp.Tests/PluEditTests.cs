@@ -458,6 +458,35 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// Select picks a PLU from the list read afresh, after another user added one ahead of it:
+		/// the screen shows the PLU picked, not the one at the same place in its older list.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(PriceChangeZone))]
+		[InlineData(typeof(PriceChangeEmz))]
+		[InlineData(typeof(PriceChangeSingle))]
+		public void SelectShowsThePluPickedAfterAnotherUserAddedOne(Type screen)
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, screen, 1, 100, 3, 300);
+				using (Driver driver = new Driver(form))
+				{
+					Store(client, SlpDataTableId.PLUS, 0, 2);
+					driver.On("SelectTablePlu", picker =>
+					{
+						Private<PluListCtrl>(picker, "pluListCtrl1").SelectedPluNo = 2;
+						Click(picker, "buttonSelect");
+					});
+					Click(form, "buttonSelect");
+					Assert.Equal(2, Private<NumTextBoxCtrl>(form, "numTextPluNo").NumValue);
+					Assert.Empty(driver.m_aBoxTexts);
+				}
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
