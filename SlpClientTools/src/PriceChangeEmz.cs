@@ -705,7 +705,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 			if (m_fieldSaleMode != null) {
 				m_fieldSaleMode.RefreshComboBoxFromField((int)summary.m_nSalesMode, m_aComboSalesMode[0]);
-				m_aComboSalesMode[0].Tag = summary.m_nSalesMode;
+				m_aComboSalesMode[0].Tag = (byte)summary.m_nSalesMode;
 			}
 
 			labelDescription.Text = summary.m_sDescLine1;

@@ -487,6 +487,24 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// With sales modes on, a price typed in the EMZ price change is saved when Next is pressed.
+		/// </summary>
+		[Fact]
+		public void TheEmzPriceChangeSavesWithSalesModesOn()
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				ChangeSetup<SlpGeneralSetup>(client, SlpSetupType.GeneralSetup,
+					general => general.m_aSettings.SetSetting((int)SlpSettingId.ENABLE_SALES_MODE, true));
+				Form form = ShowPriceChange(client, typeof(PriceChangeEmz), 1, 100, 2, 200);
+				Private<NumTextBoxCtrl>(form, "numTextPrice1").NumValue = 150;
+				Click(form, "buttonNext");
+				Assert.Equal(150, StoredPrice(client, 1));
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
