@@ -588,12 +588,15 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 
 			// The main record is rewritten whenever any slot changed, even when only a price
-			// master was edited.
+			// master was edited. The Tags take the written values, so the next comparison sees
+			// them as unchanged.
 			m_tablePlus.SetValue(aDataTable.Rows[0], (int)SlpPluField.PRICE, (decimal)nNumValue[0]);
 			summary.m_nPrice = nNumValue[0];
+			m_aNumTextPrice[0].Tag = (int)nNumValue[0];
 			if (m_bUseSalesMode) {
 				m_tablePlus.SetValue(aDataTable.Rows[0], (int)SlpPluField.UNIT_TYPE, (int)nSalesMode[0]);
 				summary.m_nSalesMode = nSalesMode[0];
+				m_aComboSalesMode[0].Tag = nSalesMode[0];
 			}
 			m_tablePlus.Update(aDataTable);
 
@@ -613,8 +616,10 @@ namespace Teltavik.Slp.SlpClientTools
 					return;
 				}
 				m_aTablePriceMaster[i].SetValue(aDataTable.Rows[0], (int)SlpPluField.PRICE, (decimal)nNumValue[i + 1]);
+				m_aNumTextPrice[i + 1].Tag = (int)nNumValue[i + 1];
 				if (m_bUseSalesMode) {
 					m_aTablePriceMaster[i].SetValue(aDataTable.Rows[0], (int)SlpPluField.UNIT_TYPE, (int)nSalesMode[i + 1]);
+					m_aComboSalesMode[i + 1].Tag = nSalesMode[i + 1];
 				}
 				m_aTablePriceMaster[i].Update(aDataTable);
 			}

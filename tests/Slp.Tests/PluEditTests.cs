@@ -505,6 +505,30 @@ namespace Slp.Tests
 			});
 		}
 
+		/// <summary>
+		/// A price the EMZ price change saved on Select (the picker then cancelled) and typed back
+		/// to what it was is saved again by Save.
+		/// </summary>
+		[Fact]
+		public void AnEmzPriceTypedBackAfterASaveIsSavedAgain()
+		{
+			TestHelpers.OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				Form form = ShowPriceChange(client, typeof(PriceChangeEmz), 1, 100, 2, 200);
+				using (Driver driver = new Driver(form))
+				{
+					driver.On("SelectTablePlu", picker => Click(picker, "buttonCancel"));
+					Private<NumTextBoxCtrl>(form, "numTextPrice1").NumValue = 150;
+					Click(form, "buttonSelect");
+					Assert.Equal(150, StoredPrice(client, 1));
+					Private<NumTextBoxCtrl>(form, "numTextPrice1").NumValue = 100;
+					Click(form, "buttonOK");
+					Assert.Equal(100, StoredPrice(client, 1));
+				}
+			});
+		}
+
 		[Fact]
 		public void TheCustomerEditorOpensWithThePriceFieldsDecimals()
 		{
