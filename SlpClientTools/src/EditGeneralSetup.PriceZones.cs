@@ -145,8 +145,22 @@ namespace Teltavik.Slp.SlpClientTools
             {
                 return false;
             }
-            // If the number was changed in the dialog, the entry at the old index stays and the
-            // new number is inserted or merged separately.
+            // A changed number moves the zone: the entry at the old index goes, the new number is
+            // inserted or merged, and the groups that held the old number take the new one.
+            if (dlg.m_nValue != item.m_nValue)
+            {
+                m_GeneralSetup.m_aPriceZones.RemoveAt(nIdx);
+                foreach (SlpZoneGroup group in m_GeneralSetup.m_aPriceZoneGroups)
+                {
+                    for (int i = 0; i < group.m_aPriceZones.Count; i++)
+                    {
+                        if ((int)group.m_aPriceZones[i] == item.m_nValue)
+                        {
+                            group.m_aPriceZones[i] = dlg.m_nValue;
+                        }
+                    }
+                }
+            }
             return InsertZoneDef(dlg.m_nValue,dlg.m_sTitle,ref nIdx,ref bIsNew);
             
         }

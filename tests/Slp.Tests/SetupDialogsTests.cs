@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Teltavik.Slp.AppLogic;
 using Teltavik.Slp.ScaleDb;
@@ -111,6 +112,36 @@ namespace Slp.Tests
 					m_aWmNanoFields = Setup<SlpFieldList>(client, SlpSetupType.WmNanoFields).m_aFields,
 					m_aWmAiFields = Setup<SlpFieldList>(client, SlpSetupType.WmAiFields).m_aFields,
 					m_aWmMicroFields = Setup<SlpFieldList>(client, SlpSetupType.WmMicroFields).m_aFields });
+			});
+		}
+
+		/// <summary>
+		/// A price zone whose number is changed in its editor moves to the new number: the old
+		/// entry goes, and a zone group that held the old number holds the new one.
+		/// </summary>
+		[Fact]
+		public void AZoneRenumberedInItsEditorMovesWithItsGroups()
+		{
+			OnWindowThread(() =>
+			{
+				SlpGeneralSetup general = new SlpGeneralSetup();
+				general.m_aPriceZones.Add(new SlpFieldValue(1, "North"));
+				general.m_aPriceZones.Add(new SlpFieldValue(3, "South"));
+				general.m_aPriceZoneGroups.Add(new SlpZoneGroup(1, "All", new SlpArrayList { 1, 3 }));
+				using (EditGeneralSetup dlg = new EditGeneralSetup { m_GeneralSetup = general })
+				using (Driver driver = new Driver(null))
+				{
+					driver.On("EditFieldValue", edit =>
+					{
+						Private<NumTextBoxCtrl>(edit, "numTextValue").NumValue = 5;
+						((IButtonControl)edit.AcceptButton).PerformClick();
+					});
+					int nIdx = 1;
+					bool bIsNew = false;
+					Assert.True(dlg.DoEdit(ref nIdx, ref bIsNew));
+				}
+				Assert.Equal(new[] { "1 North", "5 South" }, general.m_aPriceZones.Cast<SlpFieldValue>().Select(z => z.m_nValue + " " + z.m_sName));
+				Assert.Equal(new[] { 1, 5 }, ((SlpZoneGroup)general.m_aPriceZoneGroups[0]).m_aPriceZones.Cast<int>());
 			});
 		}
 
