@@ -534,7 +534,7 @@ namespace Teltavik.Slp.SlpClientTools
 
 		/// <summary>
 		/// Maps a stored language number to its position in m_sMultiLanguage, which is taken as the
-		/// combo's item order. An empty string gives index 0.
+		/// combo's item order. An empty string, or one no entry matches, gives index 0.
 		/// </summary>
 		private int GetMultiLanguageComboIndex(string sLanguage)
 		{
@@ -544,17 +544,16 @@ namespace Teltavik.Slp.SlpClientTools
 			}
 
 			int nIndex = 0;
-			// The index is the position of the first entry equal to sLanguage; if no entry
-			// matches, the loop runs to the end and the result equals the number of entries.
+			// The index is the position of the first entry equal to sLanguage.
 			foreach (string sValue in this.m_sMultiLanguage)
 			{
 				if (sValue == sLanguage)
 				{
-					break;
+					return nIndex;
 				}
 				nIndex++;
 			}
-			return nIndex;
+			return 0;
 		}
 
 	}

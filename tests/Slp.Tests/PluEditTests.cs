@@ -241,6 +241,37 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A stored PLU whose language (column 130) is none of the editor's languages opens with the
+		/// first language chosen, not with an error that leaves the editor loaded half-way.
+		/// </summary>
+		[Fact]
+		public void APluOfAnUnlistedLanguageOpensWithTheFirstLanguage()
+		{
+			OnWindowThread(() =>
+			{
+				SlpClient client = Connect();
+				SlpDbTable table;
+				DataTable rows = Rows(client, SlpDataTableId.PLUS, out table);
+				DataRow plu = rows.NewRow();
+				table.SetDefaults(plu, 8);
+				table.SetValue(plu, PluFields.ENGLISH_LANGUAGE, "pt");
+				rows.Rows.Add(plu);
+				Assert.Equal(SlpErrCode.ERR_NONE, table.Update(rows));
+				using (PluListForm list = ShowPluList(client))
+				{
+					All(list).OfType<PluListCtrl>().Single().SelectedPluNo = 8;
+					WithEditor(Private<Button>(list, "buttonEdit"), editor =>
+					{
+						Assert.Equal(0, Private<ComboBox>(editor, "comboLanguage").SelectedIndex);
+						Click(editor, "buttonSave");
+						Click(editor, "buttonClose");
+					});
+					list.Close();
+				}
+			});
+		}
+
+		/// <summary>
 		/// The PLU list shown with the tables it is given when the main window's PLU entry opens it.
 		/// </summary>
 		static PluListForm ShowPluList(SlpClient client)
