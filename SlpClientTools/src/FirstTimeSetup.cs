@@ -160,13 +160,14 @@ namespace Teltavik.Slp.SlpClientTools
 					{
 						SlpApp.theApp.m_EventLog.RequestServiceControl(SlpRequestServiceTrigger.ST_RESTART);
 						// Waits in two-second steps until neither the stop nor the start trigger
-						// file remains in the Logs folder. The path is relative to the current
-						// directory, and there is no timeout, so the loop never ends while a
-						// trigger file stays.
+						// file remains in the Logs folder, for at most the minute the message
+						// above asks for (30 steps). The path is relative to the current directory.
+						int nWaitSteps = 0;
 						do
 							Thread.Sleep(2000);
-						while (File.Exists("Logs\\" + SlpApp.theApp.m_EventLog.ServiceStopTrigger)
-							 || File.Exists("Logs\\" + SlpApp.theApp.m_EventLog.ServiceStartTrigger));
+						while ((File.Exists("Logs\\" + SlpApp.theApp.m_EventLog.ServiceStopTrigger)
+							 || File.Exists("Logs\\" + SlpApp.theApp.m_EventLog.ServiceStartTrigger))
+							 && ++nWaitSteps < 30);
 						
 						Cursor.Current = Cursors.Default;
                         try
@@ -181,9 +182,9 @@ namespace Teltavik.Slp.SlpClientTools
                                 {
                                     sc.ServiceName = "Slp5Service";
                                 }
-                                // The status is read once, after the trigger files are gone; a
-                                // service that is still starting at that moment is reported as
-                                // failed.
+                                // The status is read once, after the trigger files are gone or
+                                // the minute is up; a service that is still starting at that
+                                // moment is reported as failed.
                                 if (sc.Status == ServiceControllerStatus.Running)
                                 {
                                     MessageBox.Show(ResourceManage.GetString("Service Restarted Successfully!"), SlpApp.theApp.sSoftName, MessageBoxButtons.OK);

@@ -156,6 +156,47 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// A change of the database mode in the first-time setup restarts the service and waits for
+		/// its trigger files to leave the Logs folder: one the service leaves there ends the wait
+		/// after the minute the restart message asks for, rather than holding the window for ever.
+		/// </summary>
+		[Fact]
+		public void TheFirstTimeSetupStopsWaitingForATriggerFileLeftInTheLogs()
+		{
+			// The name as the setup looks for it, in the current directory. Mono writes a new file
+			// of this name into a Logs folder but looks it up (and moves to it) by the name as it
+			// is, so the file is moved there.
+			string sTrigger = "Logs\\ServiceStop.trg";
+			File.Move(Path.GetTempFileName(), sTrigger);
+			try
+			{
+				OnWindowThread(() =>
+				{
+					SlpClient client;
+					SlpMainForm main = LogOnBehindTheCheck(out client);
+					using (FirstTimeSetup setup = new FirstTimeSetup { m_SlpClient = client })
+					using (Driver driver = new Driver(main))
+					{
+						setup.Show();
+						driver.On("EditDbSettings", db =>
+						{
+							Private<ComboBox>(db, "comboMode").SelectedIndex = (int)SlpDbMode.SLP_DbMode_Mdb;
+							Click(db, "buttonOK");
+						});
+						CallHandler(setup, "linkDbSettings_LinkClicked", null, null);
+						Assert.Contains(driver.m_aBoxTexts, t => t.Contains(ResourceManage.GetString("There Will be Restart Service, Please wait a minute")));
+					}
+					main.Close();
+					client.Shutdown();
+				});
+			}
+			finally
+			{
+				File.Delete(sTrigger);
+			}
+		}
+
+		/// <summary>
 		/// The menu entries: the path of menu texts, the screen it opens (the first window that
 		/// appears), the table whose records the screen lists (0: none) and the scale model the
 		/// database needs a scale of (-1: none).
