@@ -991,7 +991,7 @@ namespace Teltavik.Slp.SlpClientTools
                 }
 
                 // Yes sends the whole record range 1..MaxRecNo to the scales in one request, not
-                // only the files just loaded. The list is reloaded only in this branch.
+                // only the files just loaded.
                 if (MessageBox.Show(this.MdiParent, string.Format(ResourceManage.GetString("ResultImageBulkLoad"), nCount.ToString(), (files.Count - nCount).ToString()), SlpApp.theApp.sSoftName, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     SlpErrCode errCode = SlpErrCode.SUCCESS;
@@ -1025,10 +1025,11 @@ namespace Teltavik.Slp.SlpClientTools
                             ClientUtils.ShowErrorMessage(errCode);
                         }
                     }
-
-                    this.ShowImage(true, 0);
                 }
 
+                // The list is reloaded whether or not the data was sent, because rows were
+                // already added.
+                this.ShowImage(true, 0);
             }
             catch (Exception err)
             {

@@ -197,6 +197,50 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
+		/// Data > Images > UNI-10: a bulk load whose result is answered No (nothing sent) lists the
+		/// image it loaded too, so each row of the list stays the record it stands for.
+		/// </summary>
+		[Fact]
+		public void AUni10BulkLoadNotSentListsTheLoadedImage()
+		{
+			string sPictures = Path.Combine(m_sFolder, "Pictures");
+			Directory.CreateDirectory(sPictures);
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8))
+			{
+				bitmap.Save(Path.Combine(sPictures, "apple.png"), System.Drawing.Imaging.ImageFormat.Png);
+			}
+			OnWindowThread(() =>
+			{
+				SlpClient client;
+				SlpMainForm main = LogOnBehindTheCheck(out client);
+				int nRows = -1, nListed = -1;
+				using (Driver driver = new Driver(main))
+				using (PresetsJobTests.ActivateProgressDialogs())
+				{
+					driver.On("SelectTableUni10Image", images =>
+					{
+						driver.On("DialogForm", folders =>
+						{
+							((FolderBrowserDialog)Private<CommonDialog>(folders, "owner")).SelectedPath = sPictures;
+							folders.DialogResult = DialogResult.OK;
+						});
+						driver.m_aAnswers.Enqueue(DialogResult.No);
+						Click(images, "buttonBulkLoad");
+						nRows = Private<System.Collections.ArrayList>(images, "m_aRows").Count;
+						nListed = Private<ListView>(images, "listViewImage").Items.Count;
+						images.Close();
+					});
+					ScreenJobsTests.Choose(main, "Data/Images/" + Plain(SlpUtils.GetSlpDataTableName(SlpDataTableId.SQL_TABLE_175)));
+					Pump(300);
+				}
+				main.Close();
+				client.Shutdown();
+				Assert.Equal(1, nRows);
+				Assert.Equal(nRows, nListed);
+			});
+		}
+
+		/// <summary>
 		/// The menu entries: the path of menu texts, the screen it opens (the first window that
 		/// appears), the table whose records the screen lists (0: none) and the scale model the
 		/// database needs a scale of (-1: none).

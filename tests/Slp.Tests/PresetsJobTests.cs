@@ -877,7 +877,7 @@ namespace Slp.Tests
 		/// activated as a window manager does: their Show waits for it, and Xvfb has none. A tick
 		/// that meets the window list changing tries again on the next.
 		/// </summary>
-		private static IDisposable ActivateProgressDialogs()
+		internal static IDisposable ActivateProgressDialogs()
 		{
 			return new System.Threading.Timer(state =>
 			{
