@@ -1026,17 +1026,17 @@ namespace Teltavik.Slp.SlpClientTools
                 sFileName = saveFileDlg.FileName;
             }
 
-            //Delete file if exist
-            if (File.Exists(sFileName))
-            {
-                // The file is removed first because FileMode.OpenOrCreate below does not truncate.
-                // Writing a shorter archive over a longer file would otherwise leave the old tail
-                // bytes after the new data.
-                File.Delete(sFileName);
-            }
-
             try
             {
+                //Delete file if exist
+                if (File.Exists(sFileName))
+                {
+                    // The file is removed first because FileMode.OpenOrCreate below does not truncate.
+                    // Writing a shorter archive over a longer file would otherwise leave the old tail
+                    // bytes after the new data.
+                    File.Delete(sFileName);
+                }
+
                 object oSetup;
                 if (m_SlpClient.GetSetupObject(SlpSetupType.SST_LABELFORMAT, true, out oSetup) == SlpErrCode.ERR_NONE)
                 {

@@ -315,24 +315,28 @@ namespace Slp.Tests
 		}
 
 		/// <summary>
-		/// The AC-3000 key types saved over a file that cannot be deleted (/proc/version) report
-		/// that the file could not be saved; the delete ran outside the handler's try and threw.
+		/// The AC-3000 key types and the label format saved over a file that cannot be deleted
+		/// (/proc/version) report that the file could not be saved; the delete ran outside the
+		/// handler's try and threw.
 		/// </summary>
-		[Fact]
-		public void KeyTypesSavedOverAnUndeletableFileReportTheFailure()
+		[Theory]
+		[InlineData(false, "buttonAc3000Export_Click")]
+		[InlineData(true, "buttonSave2File_Click")]
+		public void SetupSavedOverAnUndeletableFileReportsTheFailure(bool bLabelFormat, string sHandler)
 		{
 			OnWindowThread(() =>
 			{
-				using (SelectPresetSetup form = new SelectPresetSetup())
+				Form form = bLabelFormat
+					? (Form)new EditLabelFormatSetup { m_SlpClient = Connect(), m_ScaleModel = SlpScaleModel.UNI7 }
+					: new SelectPresetSetup { m_SlpClient = Connect(), m_PresetKeySettings = new SlpPresetKeySetup() };
+				using (form)
 				{
-					form.m_SlpClient = Connect();
-					form.m_PresetKeySettings = new SlpPresetKeySetup();
 					form.Show();
 					Application.DoEvents();
 					using (Driver driver = new Driver(form))
 					{
 						DataScreensTests.ChooseFile(driver, "/proc/version", 1);
-						CallHandler(form, "buttonAc3000Export_Click", form, EventArgs.Empty);
+						CallHandler(form, sHandler, form, EventArgs.Empty);
 						Assert.Contains(driver.m_aBoxTexts, s => s.Contains("The setup file could not be saved."));
 					}
 				}
