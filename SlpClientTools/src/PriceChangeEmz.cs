@@ -822,7 +822,7 @@ namespace Teltavik.Slp.SlpClientTools
 			// The picker reads the PLU list afresh and its index points into that list, so the
 			// screen takes that list and finds its shown item in it again.
 			m_aPluSummary = m_SlpClient.PluSummary;
-			m_nCurrentIdx = m_aPluSummary.IndexOf(m_SlpClient.GetPluSummary(m_nCurrentPluNo));
+			m_SlpClient.GetPluSummary(m_nCurrentPluNo, out m_nCurrentIdx);
 			if (RefreshFromDb(dlg.m_nSelectedIndex)) {
 				RefreshDisplay();
 				m_aNumTextPrice[0].Focus();
